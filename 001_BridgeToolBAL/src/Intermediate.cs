@@ -1,0 +1,468 @@
+namespace BridgeTool.BAL
+{
+    using BridgeTool.BO;
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.IO;
+    using System.Text;
+    using System.Xml;
+
+    /// <summary>
+    /// Wraps one intermediate XML file: a root IntermediateData element with a reportingDate
+    /// attribute and one Row element per reported row. Each Row holds PrimEle (primary value) and
+    /// ctx (dimension context) children. Every writer except resetIntermediateXML appends rows and
+    /// never replaces them.
+    /// </summary>
+    public class Intermediate
+    {
+        private string FilePath = "";
+        private DataSet intermediateobj = new DataSet();
+
+        public Intermediate(string FilePath)
+        {
+            this.FilePath = FilePath;
+        }
+
+        private DataSet intermediateDS
+        {
+            get
+            {
+                return this.intermediateobj;
+            }
+            set
+            {
+                this.intermediateobj = value;
+            }
+        }
+
+        public DataSet getIntermediateXML()
+        {
+            try
+            {
+                // Clear drops the rows of any earlier read but keeps the tables, so a second call
+                // does not merge old rows into new ones. On a read failure the error is logged and
+                // the dataset is returned as it stands, possibly empty or partly filled.
+                this.intermediateDS.Clear();
+                this.intermediateDS.ReadXml(this.FilePath);
+            }
+            catch (Exception exception)
+            {
+                new ErrorLog().Save(exception);
+            }
+            return this.intermediateDS;
+        }
+
+        /// <summary>
+        /// Overwrites the file with an empty root stamped with FolderPath.repDate, discarding every
+        /// Row. Returns false and logs the error if the save fails.
+        /// </summary>
+        public bool resetIntermediateXML()
+        {
+            try
+            {
+                XmlDocument document1 = new XmlDocument();
+                XmlNode newChild = document1.CreateNode(XmlNodeType.Element, "IntermediateData", null);
+                XmlAttribute node = document1.CreateAttribute("reportingDate");
+                XmlText text = document1.CreateTextNode(FolderPath.repDate);
+                node.AppendChild(text);
+                newChild.Attributes.Append(node);
+                document1.AppendChild(newChild);
+                document1.Save(this.FilePath);
+                return true;
+            }
+            catch (Exception exception)
+            {
+                new ErrorLog().Save(exception);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Copies every child of fileName's root element into the intermediate file. Any failure,
+        /// including a missing source file, is logged and gives false.
+        /// </summary>
+        public bool setExcelIntermediateXML(string providerName, string formName, string fileName, string repDate)
+        {
+            try
+            {
+                XmlDocument document1;
+                XmlNode newChild;
+                try
+                {
+                    document1 = new XmlDocument();
+                    document1.Load(fileName);
+                    newChild = document1.DocumentElement;
+                }
+                catch (FileNotFoundException)
+                {
+                    throw new Exception("Intermediate File not present");
+                }
+                XmlDocument document = new XmlDocument();
+                XmlNode documentElement;
+                try
+                {
+                    document.Load(new FolderPath().getPath("Intermediate", formName));
+                    documentElement = document.DocumentElement;
+                }
+                catch (FileNotFoundException)
+                {
+                    // The form's intermediate file is missing, so it is first written with an
+                    // empty root carrying repDate.
+                    XmlTextWriter writer1 = new XmlTextWriter(new FolderPath().getPath("Intermediate", formName), Encoding.UTF8);
+                    writer1.Formatting = Formatting.Indented;
+                    writer1.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
+                    writer1.WriteStartElement("IntermediateData");
+                    writer1.WriteAttributeString("reportingDate", repDate);
+                    // Close also writes the end tag of the root element, which is still open.
+                    writer1.Close();
+                    document.Load(this.FilePath);
+                    documentElement = document.DocumentElement;
+                }
+                // Nodes belong to the document that created them, so each child is deep-imported
+                // before being appended. Appending them directly would throw.
+                foreach (XmlNode node3 in newChild.ChildNodes)
+                {
+                    documentElement.AppendChild(document.ImportNode(node3, true));
+                }
+                document.Save(this.FilePath);
+                return true;
+            }
+            catch (Exception exception)
+            {
+                new ErrorLog().Save(exception);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Turns a grid into Row elements. Row 0 of dataValue holds the header (field XML tags) and
+        /// rows 1 and up hold data. An entry is built per cell as
+        /// "Dimension|dim|member|value|rowNo" or "Primary|tag|value|rowNo", and each rowNo becomes
+        /// one Row with the given from/to dates.
+        /// </summary>
+        public bool setIntermediateXML(string providerName, string[,] dataValue, string fromDate, string toDate, string formName, string vendorCode, bool isExcel)
+        {
+            DataSet set = null;
+            DataSet set2 = null;
+            try
+            {
+                StagDbBAL sbal;
+                try
+                {
+                    if (isExcel)
+                    {
+                        set = new Field(formName).getExcelFieldMapped(providerName, formName);
+                        set2 = new BridgeTool.BO.Domain(formName).getExcelDomainMapped(providerName, formName);
+                    }
+                    else
+                    {
+                        // With a vendor code the field list comes from the staging database,
+                        // otherwise from the provider's field mapping.
+                        if (vendorCode != "")
+                        {
+                            sbal = new StagDbBAL(formName, providerName);
+                            set = sbal.GetElementDetails(false);
+                        }
+                        else
+                        {
+                            set = new Field(formName).getFieldMapped(providerName, "");
+                        }
+                        set2 = new BridgeTool.BO.Domain(formName).getDomainMapped(providerName, vendorCode);
+                    }
+                }
+                catch (InvalidDataException)
+                {
+                    // Rethrown so the outer catch logs it and the method returns false.
+                    throw new Exception("No data Found from Field or Domain mapper files");
+                }
+                string str = "";
+                string str2 = "";
+                string str3 = "";
+                string str4 = "";
+                ArrayList list = new ArrayList();
+                XmlDocument document = new XmlDocument();
+                // An existing file is appended to. A missing one is created with an empty root and
+                // saved before any rows are added.
+                if (File.Exists(this.FilePath))
+                {
+                    document.Load(this.FilePath);
+                }
+                else
+                {
+                    XmlNode node = document.CreateNode(XmlNodeType.Element, "IntermediateData", null);
+                    XmlAttribute attribute = document.CreateAttribute("reportingDate");
+                    XmlText text = document.CreateTextNode(FolderPath.repDate);
+                    attribute.AppendChild(text);
+                    node.Attributes.Append(attribute);
+                    document.AppendChild(node);
+                    document.Save(this.FilePath);
+                }
+                // Maps each default dimension (field with isDefault = 1) to the first of its
+                // taxonomy domain members that the provider has mapped. Hashtable.Add throws on a
+                // repeated key, which the outer catch turns into false.
+                Hashtable hashtable = new Hashtable();
+                DataRow[] rowArray = set.Tables["Element"].Select("isDefault='1'");
+                DataRow[] rowArray2 = null;
+                FolderPath path = new FolderPath();
+                BridgeTool.BO.Domain domain = new BridgeTool.BO.Domain(formName);
+                DataSet set3 = domain.getDomainMapper(formName);
+                foreach (DataRow row in rowArray)
+                {
+                    set3.Tables["Domain"].DefaultView.RowFilter = "Dim='" + row["TagName"] + "'";
+                    foreach (DataRowView view in set3.Tables["Domain"].DefaultView)
+                    {
+                        set3.Tables["Element"].DefaultView.RowFilter = "Domain_Id='" + view["Domain_Id"] + "'";
+                        foreach (DataRowView view2 in set3.Tables["Element"].DefaultView)
+                        {
+                            rowArray2 = set2.Tables["Element"].Select("TagName='" + view2["TagName"] + "'");
+                            if (rowArray2.Length > 0)
+                            {
+                                hashtable.Add(row["TagName"].ToString(), rowArray2[0]["TagName"].ToString());
+                                break;
+                            }
+                        }
+                    }
+                }
+                IList<ContextListBO> list2 = null;
+                FilterLogBAL sbal2 = new FilterLogBAL();
+                if (isExcel)
+                {
+                    list2 = sbal2.GetContextsForExcel(providerName, formName);
+                }
+                else
+                {
+                    list2 = sbal2.GetContexts(providerName, formName, vendorCode);
+                }
+                int num = 0;
+                if ((set != null) || (set2 != null))
+                {
+                    // Starts at 1 to skip the header row. num is the 1-based data row number that
+                    // groups entries into one Row.
+                    for (int i = 1; i < dataValue.GetLength(0); i++)
+                    {
+                        num++;
+                        // Every data row gets one context per default dimension, with an empty
+                        // Value field.
+                        foreach (string str5 in hashtable.Keys)
+                        {
+                            list.Add("Dimension|" + str5 + "|" + hashtable[str5] + "||" + num);
+                        }
+                        for (int j = 0; j < dataValue.GetLength(1); j++)
+                        {
+                            str4 = dataValue[i, j];
+                            // Empty cells produce no entry.
+                            if (str4 != "")
+                            {
+                                str = "";
+                                str2 = "";
+                                str3 = "";
+                                // A cell is a dimension value when a context matches both its
+                                // column header and its value. If several contexts match, the last
+                                // one's DomainTag is used.
+                                if (list2 != null)
+                                {
+                                    foreach (ContextListBO rbo in list2)
+                                    {
+                                        if ((rbo.DimensionVal == dataValue[0, j]) && (rbo.DomainValue == dataValue[i, j]))
+                                        {
+                                            str = rbo.DomainTag;
+                                        }
+                                    }
+                                }
+                                // A cell with a domain tag goes to the non-primary fields whose
+                                // XMLTag is the column header. Any other cell goes to the primary
+                                // fields with that header. Example: cell 120 under a primary
+                                // column in the second data row gives "Primary|<TagName>|120|2".
+                                foreach (DataRowView view3 in set.Tables["Element"].DefaultView)
+                                {
+                                    if (!str.Equals(""))
+                                    {
+                                        string text1 = dataValue[0, j];
+                                        if (view3["XMLTag"].ToString() != text1)
+                                        {
+                                            continue;
+                                        }
+                                        string text2 = view3["isPrimaryElement"].ToString();
+                                        if (text2 != "0")
+                                        {
+                                            continue;
+                                        }
+                                        str2 = view3["TagName"].ToString();
+                                        if ((((str2 != "") && (str != "")) && (str4 != "")) && !(str4 == ""))
+                                        {
+                                            list.Add("Dimension|" + str2 + "|" + str + "|" + str4 + "|" + num);
+                                        }
+                                    }
+                                    else if (str.Equals("") && (view3["XMLTag"].ToString() == dataValue[0, j]))
+                                    {
+                                        string text3 = view3["isPrimaryElement"].ToString();
+                                        if (text3 != "1")
+                                        {
+                                            continue;
+                                        }
+                                        str3 = view3["TagName"].ToString();
+                                        if (((str3 != "") && (str4 != "")) && !(str4 == ""))
+                                        {
+                                            list.Add("Primary|" + str3 + "|" + str4 + "|" + num);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                // str6 holds the row number of the previous entry. Entries of one data row are
+                // contiguous, so a change of number starts a new Row element. A data row that
+                // produced no entries yields no Row, but num still advanced for it.
+                string str6 = "";
+                XmlNode node2 = null;
+                if (list.Count > 0)
+                {
+                    for (int k = 0; k < list.Count; k++)
+                    {
+                        XmlText text4 = null;
+                        XmlAttribute attribute2 = null;
+                        string[] strArray = list[k].ToString().Split('|');
+                        if (str6 != strArray[strArray.Length - 1])
+                        {
+                            node2 = document.CreateNode(XmlNodeType.Element, "Row", null);
+                            attribute2 = document.CreateAttribute("from");
+                            text4 = document.CreateTextNode(fromDate);
+                            attribute2.AppendChild(text4);
+                            node2.Attributes.Append(attribute2);
+                            attribute2 = document.CreateAttribute("to");
+                            text4 = document.CreateTextNode(toDate);
+                            attribute2.AppendChild(text4);
+                            node2.Attributes.Append(attribute2);
+                        }
+                        str6 = strArray[strArray.Length - 1];
+                        if (strArray[0].ToString() == "Dimension")
+                        {
+                            XmlNode node3 = document.CreateNode(XmlNodeType.Element, "ctx", null);
+                            attribute2 = document.CreateAttribute("Dim");
+                            text4 = document.CreateTextNode(strArray[1]);
+                            attribute2.AppendChild(text4);
+                            node3.Attributes.Append(attribute2);
+                            XmlAttribute attribute3 = document.CreateAttribute("DomMem");
+                            XmlText text5 = document.CreateTextNode(strArray[2]);
+                            attribute3.AppendChild(text5);
+                            node3.Attributes.Append(attribute3);
+                            XmlAttribute attribute4 = document.CreateAttribute("Value");
+                            XmlText text6 = document.CreateTextNode(strArray[3]);
+                            attribute4.AppendChild(text6);
+                            node3.Attributes.Append(attribute4);
+                            node2.AppendChild(node3);
+                        }
+                        else if ((strArray[0].ToString() == "Primary") && (str6 == strArray[3].ToString()))
+                        {
+                            XmlNode node4 = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
+                            XmlAttribute attribute5 = document.CreateAttribute("Tag");
+                            XmlText text7 = document.CreateTextNode(strArray[1]);
+                            attribute5.AppendChild(text7);
+                            node4.Attributes.Append(attribute5);
+                            XmlAttribute attribute6 = document.CreateAttribute("Value");
+                            XmlText text8 = document.CreateTextNode(strArray[2]);
+                            attribute6.AppendChild(text8);
+                            node4.Attributes.Append(attribute6);
+                            node2.AppendChild(node4);
+                        }
+                        // The same Row is appended once per entry. AppendChild first removes a
+                        // node that is already in the tree, so the Row ends up in the root only
+                        // once.
+                        XmlNode documentElement = document.DocumentElement;
+                        documentElement.AppendChild(node2);
+                    }
+                    // With no entries the file is not saved again.
+                    document.Save(this.FilePath);
+                }
+                return true;
+            }
+            catch (Exception exception)
+            {
+                new ErrorLog().Save(exception);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Appends one Row per staging row, with one PrimEle first and then one ctx per Dimdom
+        /// entry. A null Dimdom throws, and the method logs it and returns false. An empty list
+        /// leaves the file's rows unchanged.
+        /// </summary>
+        public bool WriteIntermediateXML(List<StagingDataRow> StageData)
+        {
+            try
+            {
+                XmlDocument document = new XmlDocument();
+                if (File.Exists(this.FilePath))
+                {
+                    document.Load(this.FilePath);
+                }
+                else
+                {
+                    XmlNode node = document.CreateNode(XmlNodeType.Element, "IntermediateData", null);
+                    XmlAttribute attribute = document.CreateAttribute("reportingDate");
+                    XmlText text = document.CreateTextNode(FolderPath.repDate);
+                    attribute.AppendChild(text);
+                    node.Attributes.Append(attribute);
+                    document.AppendChild(node);
+                    document.Save(this.FilePath);
+                }
+                XmlNode newChild = null;
+                foreach (StagingDataRow row in StageData)
+                {
+                    XmlAttribute attribute2 = null;
+                    XmlText text2 = null;
+                    newChild = document.CreateNode(XmlNodeType.Element, "Row", null);
+                    attribute2 = document.CreateAttribute("from");
+                    text2 = document.CreateTextNode(row.FromDate);
+                    attribute2.AppendChild(text2);
+                    newChild.Attributes.Append(attribute2);
+                    attribute2 = document.CreateAttribute("to");
+                    text2 = document.CreateTextNode(row.ToDate);
+                    attribute2.AppendChild(text2);
+                    newChild.Attributes.Append(attribute2);
+                    XmlNode node3 = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
+                    XmlAttribute attribute3 = document.CreateAttribute("Tag");
+                    XmlText text3 = document.CreateTextNode(row.PrimaryElement);
+                    attribute3.AppendChild(text3);
+                    node3.Attributes.Append(attribute3);
+                    XmlAttribute attribute4 = document.CreateAttribute("Value");
+                    XmlText text4 = document.CreateTextNode(row.ActVal);
+                    attribute4.AppendChild(text4);
+                    node3.Attributes.Append(attribute4);
+                    newChild.AppendChild(node3);
+                    foreach (BridgeTool.BO.DimensionDomain domain in row.Dimdom)
+                    {
+                        XmlNode node4 = document.CreateNode(XmlNodeType.Element, "ctx", null);
+                        attribute2 = document.CreateAttribute("Dim");
+                        text2 = document.CreateTextNode(domain.Dimension);
+                        attribute2.AppendChild(text2);
+                        node4.Attributes.Append(attribute2);
+                        XmlAttribute attribute5 = document.CreateAttribute("DomMem");
+                        XmlText text5 = document.CreateTextNode(domain.Domain);
+                        attribute5.AppendChild(text5);
+                        node4.Attributes.Append(attribute5);
+                        XmlAttribute attribute6 = document.CreateAttribute("Value");
+                        XmlText text6 = document.CreateTextNode(domain.Value);
+                        attribute6.AppendChild(text6);
+                        node4.Attributes.Append(attribute6);
+                        newChild.AppendChild(node4);
+                    }
+                    XmlNode documentElement = document.DocumentElement;
+                    documentElement.AppendChild(newChild);
+                }
+                document.Save(this.FilePath);
+                return true;
+            }
+            catch (Exception exception)
+            {
+                new ErrorLog().Save(exception);
+                return false;
+            }
+        }
+    }
+
+}

@@ -1,0 +1,1 @@
+using System.Collections.Generic;using System.Linq;using System.Text;using System;namespace TaxonomyLoader{public static class InstanceType{public const string schemaRefbase="{http://www.xbrl.org/2003/linkbase}schemaRef";}}

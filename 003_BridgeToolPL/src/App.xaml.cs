@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace BridgeTool.PL
+{
+    public partial class App : Application
+    {
+    }
+}

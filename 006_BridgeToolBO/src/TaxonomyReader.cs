@@ -1,0 +1,15 @@
+using TaxonomyLoader.Creation;
+
+namespace BridgeTool.BO
+{
+    /// <summary>
+    /// Has no members beyond its empty constructor.
+    /// </summary>
+    public class TaxonomyReader
+    {
+        public TaxonomyReader()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,344 @@
+namespace com.brarozo.xbrl.validator.ElementValidators
+{
+	using System;
+	using com.brarozo.xbrl.validator.dao;
+	using com.brarozo.xbrl.validator.datamodel;
+	using s = java.lang.String;
+	using java.lang;
+	using java.util;
+	using org.apache.commons.lang;
+
+	public partial class ArcsValidator : object
+	{
+		public virtual void chkArcOverride(List arrLinkbaseDocument, int i, ExtendedLink extendedLink, TreeMap localErrorHash)
+		{
+			ArrayList arrayList = new ArrayList();
+			ExtendedLink searchLink = new ExtendedLink();
+			for (int j2 = i; j2 < arrLinkbaseDocument.size(); j2++)
+			{
+				string s1 = extendedLink.getLocalName();
+				string s2 = extendedLink.getRole();
+				searchLink.setRole(s2);
+				searchLink.setLocalName(s1);
+				// Only the first matching extended link in each document is taken, through
+				// indexOf.
+				if (((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().contains(searchLink))
+				{
+					arrayList.add(((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().get(((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().indexOf(searchLink)));
+				}
+				// Overrides are checked only once the same link role and name appear in at least
+				// two documents, counting from document i.
+				if (arrayList.size() > 1)
+				{
+					for (int k2 = 0; k2 < arrayList.size(); k2++)
+					{
+						ArrayList arrArcs = ((ExtendedLink) arrayList.get(k2)).getArrArcs();
+						for (int l2 = 0; l2 < arrArcs.size(); l2++)
+						{
+							if (s.instancehelper_equalsIgnoreCase(((Arcs) arrArcs.get(l2)).getUse(), "prohibited") && validateOverride(arrayList, k2, arrArcs, l2))
+							{
+								// The detail string is the arc target, "!!", then the arc's line
+								// number. The other checks use the same layout.
+								ErrorModel.addErrorCode("xbrl_ArcOverride", localErrorHash, new StringBuilder().append(((Arcs) arrArcs.get(l2)).getTo()).append("!!").append(((Arcs) arrArcs.get(l2)).getLinenumber()).toString());
+							}
+						}
+					}
+				}
+			}
+		}
+
+		public virtual void chkarcroleAttrValue(List defArcs, TreeMap localErrorHash)
+		{
+			int num_arcrole = 0;
+			try
+			{
+				for (int i = 0; i < defArcs.size(); i++)
+				{
+					if (s.instancehelper_equals(((Arcs) defArcs.get(i)).getArcRole(), "http://xbrl.org/int/dim/arcrole/all"))
+					{
+						num_arcrole += 1;
+						// Only the second arc with the "all" arcrole is reported, then the loop
+						// stops. Three or more such arcs still yield a single error.
+						if (num_arcrole > 1)
+						{
+							ErrorModel.addErrorCode("inconsistency_600-0010", localErrorHash, new StringBuilder().append(((Arcs) defArcs.get(i)).getFrom()).append("!!").append(((Arcs) defArcs.get(i)).getLinenumber()).toString());
+							break;
+						}
+					}
+				}
+			}
+			catch (System.Exception exception)
+			{
+				// Java exceptions are swallowed, and any errors already added stay in
+				// localErrorHash. Other .NET exceptions are rethrown.
+				if (!(ikvm.runtime.Util.mapException(exception) is java.lang.Exception))
+				{
+					throw;
+				}
+			}
+		}
+
+		public virtual void chkPriorityUsedOn(ArrayList arrArcs, ArrayList arrLocators, TreeMap localErrorHash)
+		{
+			ArrayList arrayList = new ArrayList();
+			HashMap labelsOfElement = getAllLabelsOfElement(arrLocators);
+			try
+			{
+				for (int i = 0; i < arrArcs.size(); i++)
+				{
+					bool isFirstMatch = true;
+					for (int k = i + 1; k < arrArcs.size(); k++)
+					{
+						// Arcs count as equivalent only when arcrole, type and weight match and
+						// both ends resolve to the same element key in labelsOfElement.
+						if (s.instancehelper_equals(((Arcs) arrArcs.get(i)).getArcRole(), ((Arcs) arrArcs.get(k)).getArcRole()) && s.instancehelper_equals(((Arcs) arrArcs.get(i)).getType(), ((Arcs) arrArcs.get(k)).getType()) && s.instancehelper_equals(((Arcs) arrArcs.get(i)).getWeight(), ((Arcs) arrArcs.get(k)).getWeight()))
+						{
+							bool fromMatch = false;
+							bool toMatch = false;
+							Iterator labelIterator = labelsOfElement.keySet().iterator();
+							Iterator toLabelIterator = labelsOfElement.keySet().iterator();
+							while (labelIterator.hasNext())
+							{
+								string key = (string) labelIterator.next();
+								List labels = (List) labelsOfElement.get(key);
+								if (labels.contains(((Arcs) arrArcs.get(i)).getFrom()) && labels.contains(((Arcs) arrArcs.get(k)).getFrom()))
+								{
+									fromMatch = true;
+									break;
+								}
+							}
+							while (toLabelIterator.hasNext())
+							{
+								string key = (string) toLabelIterator.next();
+								List labels2 = (List) labelsOfElement.get(key);
+								if (labels2.contains(((Arcs) arrArcs.get(i)).getTo()) && labels2.contains(((Arcs) arrArcs.get(k)).getTo()))
+								{
+									toMatch = true;
+									break;
+								}
+							}
+							if (fromMatch && toMatch)
+							{
+								arrayList.add(((Arcs) arrArcs.get(k)));
+								if (isFirstMatch)
+								{
+									// The outer arc joins the list once, on its first match. The
+									// list is not cleared between outer arcs, so groups from
+									// earlier arcs remain in later comparisons.
+									arrayList.add(((Arcs) arrArcs.get(i)));
+									isFirstMatch = false;
+								}
+							}
+						}
+						if (arrayList.size() > 1)
+						{
+							ArrayList arrayList2 = new ArrayList();
+							ArrayList arrayList3 = new ArrayList();
+							for (int l = 0; l < arrayList.size(); l++)
+							{
+								if (((Arcs) arrayList.get(l)).getUse().Contains("prohibited"))
+								{
+									arrayList2.add(((Arcs) arrayList.get(l)));
+								}
+								if (((Arcs) arrayList.get(l)).getUse().Contains("optional"))
+								{
+									arrayList3.add(((Arcs) arrayList.get(l)));
+								}
+								for (int m = 0; m < arrayList2.size(); m++)
+								{
+									for (int i2 = 0; i2 < arrayList3.size(); i2++)
+									{
+										// Priorities are parsed as integers. A non-numeric
+										// priority throws, the catch below swallows it, and the
+										// rest of the check is skipped. A prohibited arc with a
+										// higher priority than an equivalent optional arc is
+										// reported.
+										if (Integer.parseInt(((Arcs) arrayList2.get(m)).getPriority()) > Integer.parseInt(((Arcs) arrayList3.get(i2)).getPriority()))
+										{
+											ErrorModel.addErrorCode("xbrl_equivalenceArcsCheck", localErrorHash, new StringBuilder().append(((Arcs) arrayList2.get(m)).getTo()).append("!!").append(((Arcs) arrayList2.get(m)).getLinenumber()).toString());
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (System.Exception exception)
+			{
+				if (!(ikvm.runtime.Util.mapException(exception) is java.lang.Exception))
+				{
+					throw;
+				}
+			}
+		}
+
+		public virtual HashMap getAllLocatorsOfElement(ArrayList arrLocators)
+		{
+			ArrayList arrayList = new ArrayList();
+			arrayList.addAll(arrLocators);
+			Locator searchLocator = new Locator();
+			HashMap hashMap = new HashMap();
+			ArrayList arrayList2 = new ArrayList();
+			// The sentinel keeps this list non-empty. An href is stored only when none of the
+			// values collected here is already a key, so the count must reach the full list size.
+			arrayList2.add("!!@@!!");
+			try
+			{
+				for (int i = 0; i < arrLocators.size(); i++)
+				{
+					ArrayList arrayList3 = new ArrayList();
+					searchLocator.setHref(((Locator) arrLocators.get(i)).getHref());
+					// Removing the current locator from the copy means it cannot match itself. The
+					// copy is never refilled, so later passes search only the locators that
+					// remain.
+					arrayList.remove(arrLocators.get(i));
+					if (arrayList.contains(searchLocator))
+					{
+						for (int k = 0; k < arrayList.size(); k++)
+						{
+							if (s.instancehelper_equals(((Locator) arrLocators.get(i)).getHref(), ((Locator) arrayList.get(k)).getHref()))
+							{
+								arrayList3.add(((Locator) arrayList.get(k)));
+								arrayList2.add(((Locator) arrayList.get(k)).getHref());
+							}
+						}
+					}
+					int num = 0;
+					for (int k = 0; k < arrayList2.size(); k++)
+					{
+						if (!hashMap.containsKey(arrayList2.get(k)))
+						{
+							num += 1;
+							if (num == arrayList2.size())
+							{
+								arrayList3.add(((Locator) arrLocators.get(i)));
+								// The stored list holds the other locators with this href first
+								// and the current locator last.
+								hashMap.put(((Locator) arrLocators.get(i)).getHref(), arrayList3);
+							}
+						}
+					}
+				}
+			}
+			catch (System.Exception exception)
+			{
+				if (!(ikvm.runtime.Util.mapException(exception) is java.lang.Exception))
+				{
+					throw;
+				}
+			}
+			return hashMap;
+		}
+
+		public virtual void chkInconsistencyWeight(string href, string extendedLinkRole, List arrLinkBaseDocument, HashMap localErrorDetail)
+		{
+			try
+			{
+				for (int i = 0; i < arrLinkBaseDocument.size(); i++)
+				{
+					for (int j = 0; j < ((LinkbaseDocument) arrLinkBaseDocument.get(i)).getArrExtendedLink().size(); j++)
+					{
+						if (((ExtendedLink) ((LinkbaseDocument) arrLinkBaseDocument.get(i)).getArrExtendedLink().get(j)).getLocalName().Contains("calculationLink") && s.instancehelper_equals(((ExtendedLink) ((LinkbaseDocument) arrLinkBaseDocument.get(i)).getArrExtendedLink().get(j)).getRole(), extendedLinkRole))
+						{
+							ArrayList arcsList = ((ExtendedLink) ((LinkbaseDocument) arrLinkBaseDocument.get(i)).getArrExtendedLink().get(j)).getArrArcs();
+							for (int k = 0; k < arcsList.size(); k++)
+							{
+								if (((Arcs) arcsList.get(k)).getToLocator() != null && s.instancehelper_equals(((Arcs) arcsList.get(k)).getToLocator().getHref(), href) && !s.instancehelper_equals(((Arcs) arcsList.get(k)).getWeight(), "-1") && !s.instancehelper_equals(((Arcs) arcsList.get(k)).getWeight(), "-1.0"))
+								{
+									// Errors are grouped under the HTML-escaped file name of the
+									// linkbase that holds the arc.
+									TreeMap tmpError = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument) arrLinkBaseDocument.get(i)).getFileName()), localErrorDetail);
+									ErrorModel.addErrorCode("inconsistency_500-0001", tmpError, new StringBuilder().append("Weight : ").append(((Arcs) arcsList.get(k)).getWeight()).append("!!").append(((Arcs) arcsList.get(k)).getLinenumber()).toString());
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (System.Exception exception)
+			{
+				System.Exception mapped = ikvm.runtime.Util.mapException(exception);
+				if (!(mapped is java.lang.Exception))
+				{
+					throw;
+				}
+				// The stack trace is printed and execution continues, so the caller cannot tell
+				// whether the scan finished.
+				Throwable.instancehelper_printStackTrace(mapped);
+			}
+		}
+
+		public virtual void chkInconsistencyDuplicateCalculationRelationShip(List arrArcs, ExtendedLink extendedLink, TreeMap localErrorHash)
+		{
+			try
+			{
+				for (int i = 0; i < arrArcs.size(); i++)
+				{
+					string fromLabel = getRequiredLocator(extendedLink, ((Arcs) arrArcs.get(i)).getFrom());
+					string toLabel = getRequiredLocator(extendedLink, ((Arcs) arrArcs.get(i)).getTo());
+					for (int j = 0; j < arrArcs.size(); j++)
+					{
+						// Both (i, j) and (j, i) are visited, so each arc of a duplicate pair gets
+						// its own entry with its own line number. Resolved labels are compared
+						// ignoring case.
+						if (i != j)
+						{
+							string tempFromLabel = getRequiredLocator(extendedLink, ((Arcs) arrArcs.get(j)).getFrom());
+							string tempToLabel = getRequiredLocator(extendedLink, ((Arcs) arrArcs.get(j)).getTo());
+							if (s.instancehelper_equalsIgnoreCase(fromLabel, tempFromLabel) && s.instancehelper_equalsIgnoreCase(toLabel, tempToLabel))
+							{
+								ErrorModel.addErrorCode("inconsistency_500-0007", localErrorHash, new StringBuilder().append("Extended Link  : ").append(extendedLink.getRole()).append("  From:").append(((Arcs) arrArcs.get(i)).getFrom()).append("  To:").append(((Arcs) arrArcs.get(i)).getTo()).append("!!").append(((Arcs) arrArcs.get(i)).getLinenumber()).toString());
+							}
+						}
+					}
+				}
+			}
+			catch (System.Exception exception)
+			{
+				System.Exception mapped = ikvm.runtime.Util.mapException(exception);
+				if (!(mapped is java.lang.Exception))
+				{
+					throw;
+				}
+				Throwable.instancehelper_printStackTrace(mapped);
+			}
+		}
+
+		public virtual void chkInconsistencyCycleInDefibition(List arcsList, ExtendedLink extendedLink, TreeMap localErrorHash)
+		{
+			try
+			{
+				for (int i = 0; i < arcsList.size(); i++)
+				{
+					string fromLabel = getRequiredLocator(extendedLink, ((Arcs) arcsList.get(i)).getFrom());
+					string toLabel = getRequiredLocator(extendedLink, ((Arcs) arcsList.get(i)).getTo());
+					for (int j = 0; j < arcsList.size(); j++)
+					{
+						if (i != j)
+						{
+							string tempFromLabel = getRequiredLocator(extendedLink, ((Arcs) arcsList.get(j)).getFrom());
+							string tempToLabel = getRequiredLocator(extendedLink, ((Arcs) arcsList.get(j)).getTo());
+							// This uses the same pairwise from/to comparison as the calculation
+							// duplicate check, but reports under the definition code
+							// inconsistency_600-0013.
+							if (s.instancehelper_equalsIgnoreCase(fromLabel, tempFromLabel) && s.instancehelper_equalsIgnoreCase(toLabel, tempToLabel))
+							{
+								ErrorModel.addErrorCode("inconsistency_600-0013", localErrorHash, new StringBuilder().append("Extended Link  : ").append(extendedLink.getRole()).append("  From:").append(((Arcs) arcsList.get(i)).getFrom()).append("  To:").append(((Arcs) arcsList.get(i)).getTo()).append("!!").append(((Arcs) arcsList.get(i)).getLinenumber()).toString());
+							}
+						}
+					}
+				}
+			}
+			catch (System.Exception exception)
+			{
+				System.Exception mapped = ikvm.runtime.Util.mapException(exception);
+				if (!(mapped is java.lang.Exception))
+				{
+					throw;
+				}
+				Throwable.instancehelper_printStackTrace(mapped);
+			}
+		}
+	}
+}

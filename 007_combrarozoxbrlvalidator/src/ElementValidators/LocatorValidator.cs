@@ -1,0 +1,453 @@
+using com.brarozo.xbrl.validator.dao;
+using com.brarozo.xbrl.validator.datamodel;
+using java.util;
+using javax.xml.xquery;
+using org.apache.log4j;
+
+namespace com.brarozo.xbrl.validator.ElementValidators
+{
+	public class LocatorValidator
+	{
+		public static void ul()
+		{
+		}
+
+		
+		public LocatorValidator(LocalDAO localDAO)
+		{
+			arrAddInfo = new ArrayList();
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering Constructor, with no parameters, of LocatorValidator.");
+			this.localDAO = localDAO;
+			localname = "";
+			href = "";
+			label = "";
+			type = "";
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting Constructor, with no parameters, of LocatorValidator.");
+		}
+		
+		/// <summary>
+		/// Returns 0 when the type is "locator", 1 when it is empty, and 2 for any other type.
+		/// </summary>
+		public virtual int chkType(Locator l)
+		{
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkType, with Locator parameter, of LocatorValidator.");
+			if (java.lang.String.instancehelper_equals(l.getType(), (object)""))
+			{
+				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkType, with Locator parameter, from first if of LocatorValidator.");
+				return 1;
+			}
+			if (!java.lang.String.instancehelper_equals(l.getType(), (object)"locator"))
+			{
+				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkType, with Locator parameter, from second if of LocatorValidator.");
+				return 2;
+			}
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkType, with Locator parameter, of LocatorValidator.");
+			return 0;
+		}
+		
+		/// <summary>
+		/// Returns 1 for an empty href and 2 when it holds neither ".xsd" nor ".xml" anywhere.
+		/// Otherwise it returns 0.
+		/// </summary>
+		public virtual int chkHref(Locator l)
+		{
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkHref, with Locator parameter, of LocatorValidator.");
+			if (java.lang.String.instancehelper_equals(l.getHref(), (object)""))
+			{
+				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHref, with Locator parameter, from first if of LocatorValidator.");
+				return 1;
+			}
+			if (!l.getHref().Contains(".xsd"))
+			{
+				if (!l.getHref().Contains(".xml"))
+				{
+					LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHref, with Locator parameter, from second if of LocatorValidator.");
+					return 2;
+				}
+			}
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHref, with Locator parameter, of LocatorValidator.");
+			return 0;
+		}
+		
+		/// <summary>
+		/// Returns 2 for an empty label or the literal "NULL". Returns 1 when the first character
+		/// is not an ASCII letter or '_'. Otherwise it returns 0.
+		/// </summary>
+		public virtual int chkLabel(Locator l)
+		{
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkLabel, with Locator parameter, of LocatorValidator.");
+			string text = l.getLabel();
+			if (java.lang.String.instancehelper_equals(text, (object)"") || java.lang.String.instancehelper_equals(text, (object)"NULL"))
+			{
+				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkLabel, with Locator parameter, from first if of LocatorValidator.");
+				return 2;
+			}
+			if (java.lang.String.instancehelper_charAt(text, 0)<'A' || java.lang.String.instancehelper_charAt(text, 0)>'Z')
+			{
+				if (java.lang.String.instancehelper_charAt(text, 0)<'a' || java.lang.String.instancehelper_charAt(text, 0)>'z')
+				{
+					if (!java.lang.String.instancehelper_startsWith(text, "_"))
+					{
+						LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkLabel, with Locator parameter, from second if of LocatorValidator.");
+						return 1;
+					}
+				}
+			}
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkLabel, with Locator parameter, of LocatorValidator.");
+			return 0;
+		}
+		
+		/// <summary>
+		/// Returns 1 if any extended link, resource, arc or reference in the document carries the
+		/// type "locator". Otherwise it returns 0.
+		/// </summary>
+		public virtual int chklocator(LinkbaseDocument txd)
+		{
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chklocator, with LinkBaseDocument parameter, of LocatorValidator.");
+			int num = 0;
+			if (txd.getArrExtendedLink() != null)
+			{
+				int i = 0;
+				while (i < txd.getArrExtendedLink().size())
+				{
+					if (java.lang.String.instancehelper_equals(((ExtendedLink)txd.getArrExtendedLink().get(i)).getType(), (object)"locator"))
+					{
+						num = 1;
+					}
+					int j = 0;
+					while (j < ((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrResources().size())
+					{
+						if (java.lang.String.instancehelper_equals(((Resources)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrResources().get(j)).getType(), (object)"locator"))
+						{
+							num = 1;
+						}
+						j++;
+					}
+					int j2 = 0;
+					while (j2 < ((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrArcs().size())
+					{
+						if (java.lang.String.instancehelper_equals(((Arcs)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrArcs().get(j2)).getType(), (object)"locator"))
+						{
+							num = 1;
+						}
+						j2++;
+					}
+					int j3 = 0;
+					while (j3 < ((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrReference().size())
+					{
+						if (java.lang.String.instancehelper_equals(((Reference)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrReference().get(j3)).getType(), (object)"locator"))
+						{
+							num = 1;
+						}
+						j3++;
+					}
+					i++;
+				}
+			}
+			if (num != 0)
+			{
+				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chklocator, with LinkBaseDocument parameter, from if condition of LocatorValidator.");
+				return 1;
+			}
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chklocator, with LinkBaseDocument parameter, of LocatorValidator.");
+			return 0;
+		}
+		
+		/// <summary>
+		/// Only the first extended link is read. An empty list gives null.
+		/// </summary>
+		private List getarcslist(ArrayList a)
+		{
+			int i = 0;
+			if (i<a.size())
+			{
+				return (List)((ExtendedLink)a.get(i)).getArrArcs();
+			}
+			return null;
+		}
+		
+		private List getlocatorlist(ArrayList a)
+		{
+			int i = 0;
+			if (i<a.size())
+			{
+				return (List)((ExtendedLink)a.get(i)).getArrLocators();
+			}
+			return null;
+		}
+		
+		/// <summary>
+		/// Returns 0 when some arc names the locator's label in "from" or "to". Otherwise it
+		/// returns 1, and any exception while scanning also counts as unused.
+		/// </summary>
+		public virtual int chkunusedlocator(Locator locator, List arcsList)
+		{
+			try
+			{
+				int i = 0;
+				for (;
+				     i < arcsList.size();
+				     i++)
+				{
+					if (java.lang.String.instancehelper_equals(locator.getLabel(), (object)((Arcs)arcsList.get(i)).getFrom()) || java.lang.String.instancehelper_equals(locator.getLabel(), (object)((Arcs)arcsList.get(i)).getTo()))
+					{
+						return 0;
+					}
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+			return 1;
+		}
+		
+		public virtual int chkHrefURI(Locator locator)
+		{
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkHrefURI, with Locator parameter, of LocatorValidator.");
+			int num = 0;
+			// The part before '#' names the target document and the part after it is the fragment.
+			// For "dir/c.xsd#elem" the document is "c.xsd" and the fragment is "elem".
+			int num2 = java.lang.String.instancehelper_indexOf(locator.getHref(), '#');
+			string text = java.lang.String.instancehelper_substring(locator.getHref(), 0, num2);
+			if (text != null)
+			{
+				string linkbaseDocName;
+				// Only the file name is kept, cut after the last '/'. A '\\' is looked for only
+				// when the path has no '/'.
+				if (text.Contains("/"))
+				{
+					int num3 = java.lang.String.instancehelper_lastIndexOf(text, '/');
+					linkbaseDocName = java.lang.String.instancehelper_substring(text, num3+1);
+				}
+				else
+				{
+					if (text.Contains("\\"))
+					{
+						int num3 = java.lang.String.instancehelper_lastIndexOf(text, '\\');
+						linkbaseDocName = java.lang.String.instancehelper_substring(text, num3+1);
+					}
+					else
+					{
+						linkbaseDocName = text;
+					}
+				}
+				string text3 = java.lang.String.instancehelper_substring(locator.getHref(), num2+1);
+				int num5 = -1;
+				string text4 = null;
+				// A fragment such as "element(/1/14)" gives the line number 14. A text that will
+				// not parse leaves -1, and the locator then fails.
+				string text5 = "element(/1/";
+				if (text3.Contains(text5))
+				{
+					try
+					{
+						string text7 = java.lang.String.instancehelper_substring(text3, java.lang.String.instancehelper_lastIndexOf(text3, text5)+text5.Length, java.lang.String.instancehelper_lastIndexOf(text3, ")"));
+						num5 = java.lang.Integer.parseInt(text7);
+					}
+					catch (java.lang.NumberFormatException)
+					{
+						num5 = -1;
+					}
+				}
+				else
+				{
+					// "element(abc)" gives the id "abc". A fragment without "element(" is taken
+					// whole as the id.
+					if (text3.Contains("element("))
+					{
+						text4 = java.lang.String.instancehelper_substring(text3, java.lang.String.instancehelper_indexOf(text3, "(")+1, java.lang.String.instancehelper_indexOf(text3, ")"));
+					}
+					else
+					{
+						text4 = text3;
+					}
+				}
+				// The target counts as found when either the line number or the id matches.
+				if (num5 == -1 && text4 == null)
+				{
+					return 1;
+				}
+				if (linkbaseDocName.Contains(".xml"))
+				{
+					int num6 = -1;
+					for (int i = 0;
+					     i < localDAO.getArrLinkbaseDocument().size();
+					     i++)
+					{
+						if (java.lang.String.instancehelper_equals(((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(i)).toString(), (object)linkbaseDocName))
+						{
+							num6 = i;
+						}
+					}
+					// A document that is not yet loaded is read and appended to the shared DAO
+					// list, so later locators reuse it. Its index is then the last position.
+					if (num6 == -1)
+					{
+						localDAO.getArrLinkbaseDocument().add((object)DiscoverFiles.readLinkbaseFile(linkbaseDocName, localDAO.getFILEPATH(), localDAO));
+						num6 = localDAO.getArrLinkbaseDocument().size() - 1;
+					}
+					if (num6 != -1)
+					{
+						// Resources from every extended link of the target document are pooled.
+						// The line number is tried first, then the id.
+						List list = new ArrayList();
+						for (int j = 0;
+						     j < ((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(num6)).getArrExtendedLink().size();
+						     j++)
+						{
+							list.addAll((java.util.Collection)((ExtendedLink)((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(num6)).getArrExtendedLink().get(j)).getArrResources());
+						}
+						if (num5 != -1)
+						{
+							for (int j = 0;
+							     j < list.size();
+							     j++)
+							{
+								if (num5 == ((Resources)list.get(j)).getLinenumber())
+								{
+									num = 1;
+									break;
+								}
+							}
+						}
+						for (int j = 0; j < list.size(); j++)
+						{
+							if (text4 != null && java.lang.String.instancehelper_equals(text4, (object)((Resources)list.get(j)).getId()))
+							{
+								num = 1;
+								break;
+							}
+						}
+					}
+				}
+				else
+				{
+					if (linkbaseDocName.Contains(".xsd"))
+					{
+						int num7 = -1;
+						for (int k = 0; k < localDAO.getArrSchemaDocument().size(); k++)
+						{
+							if (java.lang.String.instancehelper_equals(((SchemaDocument)localDAO.getArrSchemaDocument().get(k)).toString(), (object)linkbaseDocName))
+							{
+								num7 = k;
+							}
+						}
+						if (num7 == -1)
+						{
+							try
+							{
+								localDAO.getArrSchemaDocument().add((object)DiscoverFiles.readSchemaFile(linkbaseDocName, localDAO.getFILEPATH(), localDAO));
+							}
+							catch (XQException ex)
+							{
+								ex.printStackTrace();
+							}
+							// The schema read above is appended, so its index is taken as the last
+							// position.
+							num7 = localDAO.getArrSchemaDocument().size() - 1;
+						}
+						if (num7 != -1 && ((SchemaDocument)localDAO.getArrSchemaDocument().get(num7)).getArrXsdElement().size() > 0)
+						{
+							List arrXsdElement = ((SchemaDocument)localDAO.getArrSchemaDocument().get(num7)).getArrXsdElement();
+							try
+							{
+								if (num5 != -1)
+								{
+									for (int k = 0;
+									     k < arrXsdElement.size();
+									     k++)
+									{
+										if (num5 == ((XsdElement)arrXsdElement.get(k)).getLinenumber())
+										{
+											num = 1;
+											break;
+										}
+									}
+								}
+								for (int k = 0; k < arrXsdElement.size(); k++)
+								{
+									if (java.lang.String.instancehelper_equals(text4, (object)((XsdElement)arrXsdElement.get(k)).getId()))
+									{
+										num = 1;
+										break;
+									}
+								}
+							}
+							catch (System.Exception)
+							{
+							}
+						}
+					}
+				}
+				if (num == 0)
+				{
+					return 1;
+				}
+			}
+			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHrefURI, with Locator parameter, of LocatorValidator.");
+			return 0;
+		}
+		
+		/// <summary>
+		/// The role must be empty or the standard link role. Any other role gives 1.
+		/// </summary>
+		public virtual int chkEDGAARLinkLocator(Locator loc)
+		{
+			if (!java.lang.String.instancehelper_equals(loc.getRole(), (object)"") && !java.lang.String.instancehelper_equals(loc.getRole(), (object)"http://www.xbrl.org/2003/role/link"))
+			{
+				return 1;
+			}
+			return 0;
+		}
+		
+		/// <summary>
+		/// The count includes the locator being checked, so a result of 1 means at least one other
+		/// locator in the same extended link has the same href.
+		/// </summary>
+		public virtual int chkDuplicateLocHref(string href, ExtendedLink extendedlink)
+		{
+			int num = 0;
+			for (int i = 0;
+			     i < extendedlink.getArrLocators().size();
+			     i++)
+			{
+				if (java.lang.String.instancehelper_equals(href, (object)((Locator)extendedlink.getArrLocators().get(i)).getHref()))
+				{
+					num++;
+				}
+			}
+			if (num > 1)
+			{
+				return 1;
+			}
+			return 0;
+		}
+		
+		static LocatorValidator()
+		{
+			LocatorValidatorLogger = Logger.getLogger(ikvm.@internal.ClassLiteral<LocatorValidator>.Value);
+		}
+
+		
+		
+		private static Logger LocatorValidatorLogger;
+
+		
+		internal ArrayList arrAddInfo;
+
+		
+		private LocalDAO localDAO;
+
+		
+		internal string localname;
+
+		
+		internal string href;
+
+		
+		internal string label;
+
+		
+		internal string type;
+	}
+}

@@ -1,0 +1,373 @@
+using java.lang;
+using java.util;
+using javax.xml.xquery;
+using net.sf.saxon.om;
+using net.sf.saxon.xqj;
+
+namespace com.brarozo.xbrl.validator.ElementValidators
+{
+	public partial class XHTMLValidator : Object
+	{
+		public virtual void checkIXBRL_13_1_2_8(TreeMap localErrorHash)
+		{
+			try
+			{
+				// Reports every ix:tuple that contains another ix:tuple at any depth.
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $numeric_tag := $cdocs//*[name()='ix:tuple'] \nreturn $numeric_tag[descendant::*[name()='ix:tuple']]");
+				while (xqresultSequence.next())
+				{
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					// The detail is the element name and its line number joined by "!!".
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.8", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("!!").append(nodeInfo.getLineNumber()).toString());
+				}
+				xqresultSequence.close();
+			}
+			catch (XQException ex)
+			{
+				// If the query fails, the stack trace is printed and this check records nothing.
+				ex.printStackTrace();
+			}
+		}
+
+		public virtual void checkIXBRL_13_1_2_9(TreeMap localErrorHash)
+		{
+			string text = null;
+			try
+			{
+				// The general comparison passes if the tupleRef equals any tupleID in the
+				// document, so only references that match no tuple at all are reported.
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $tuple :=$cdocs//*[name()='ix:tuple'] \nlet $element := $cdocs//*[attribute::*[name() = 'tupleRef'] and not(attribute::*[name() = 'tupleRef'] = $tuple/attribute::*[name()='tupleID'])] \nreturn $element");
+				while (xqresultSequence.next())
+				{
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.ATTRIBUTE);
+					while (axisIterator.moveNext())
+					{
+						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
+						if (nodeInfo2.getDisplayName().Contains("tupleRef"))
+						{
+							text = nodeInfo2.getStringValue();
+						}
+					}
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.9", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  tupleRef : ").append(text).append("!!").append(nodeInfo.getLineNumber()).toString());
+				}
+				xqresultSequence.close();
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+
+		public virtual void checkIXBRL_Lowercase_Mandate(TreeMap localErrorHash)
+		{
+			string text = null;
+			try
+			{
+				// $div[2] is the second div of the whole document in document order. Only its
+				// descendants without "ix:" in their name are checked, for an upper-case letter in
+				// the element name or in any attribute name.
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $div := $cdocs//*[name() = 'div'] \nlet $ele := $div[2]//*[not(contains(name(),'ix:'))] \nfor $i in $ele \nreturn if($i[matches(name(),'[A-Z]') or attribute::*[matches(name(),'[A-Z]')]])then($i) \nelse() ");
+				while (xqresultSequence.next())
+				{
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.ATTRIBUTE);
+					while (axisIterator.moveNext())
+					{
+						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
+						if (this.isUpper(nodeInfo2.getDisplayName()))
+						{
+							if (text == null)
+							{
+								text = "";
+							}
+							else
+							{
+								text += " , ";
+							}
+							text = text + " " + nodeInfo2.getDisplayName();
+						}
+					}
+					if (text != null)
+					{
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_Lowercase_Mandate", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Attribute Name : ").append(text).append("!!").append(nodeInfo.getLineNumber()).toString());
+					}
+					else
+					{
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_Lowercase_Mandate", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("!!").append(nodeInfo.getLineNumber()).toString());
+					}
+					// This is reset for each element, so when no attribute is collected the
+					// element name itself is the offence. Two collected attributes A and B give "
+					// A ,  B".
+					text = null;
+				}
+				xqresultSequence.close();
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+
+		public virtual void checkDefaultNamespaceAndPrefix(TreeMap localErrorHash)
+		{
+			try
+			{
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $namespaces := $cdocs//*[1] \nlet $prefix_with_uri := for $i in $namespaces \nreturn for $j in in-scope-prefixes( $i ) \nreturn <r prefix='{$j}' uri='{namespace-uri-for-prefix( $j, $i )}'/> \nlet $distinct_entry := distinct-values($prefix_with_uri/@prefix) \nlet $prefix := $prefix_with_uri[@prefix = '' or @prefix='xhtml'] \nreturn if($namespaces/name()='html')then(if($prefix[1][(@prefix = '' or @prefix = 'xhtml') and @uri = 'http://www.w3.org/1999/xhtml' ])then()else('error'))else('error')");
+				if (String.instancehelper_equals(xqresultSequence.getSequenceAsString(null), (object)"error"))
+				{
+					// No element or line is attached, and at most one error is recorded per call.
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_DefaultNamespace", localErrorHash, null);
+				}
+				xqresultSequence.close();
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+
+		public virtual void checkValueWithFormatAttr(TreeMap localErrorHash)
+		{
+			try
+			{
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $ele_with_format := $cdocs//*[@format] \nreturn $ele_with_format");
+				while (xqresultSequence.next())
+				{
+					string text = null;
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.ATTRIBUTE);
+					while (axisIterator.moveNext())
+					{
+						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
+						if (nodeInfo2.getDisplayName().Contains("format"))
+						{
+							text = nodeInfo2.getStringValue();
+						}
+					}
+					string regexVlaue;
+					if (XHTMLValidator.formatMap.containsKey(text))
+					{
+						regexVlaue = (string)XHTMLValidator.formatMap.get(text);
+					}
+					else
+					{
+						// An unknown format gets an empty pattern. A true result from
+						// validateValueWithPattern is recorded as an error.
+						regexVlaue = "";
+					}
+					// The trimmed string value includes the text of all descendants, not just
+					// direct text.
+					string text2 = String.instancehelper_trim(nodeInfo.getStringValue());
+					if (this.validateValueWithPattern(text, regexVlaue, text2))
+					{
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatAttribute", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Format : ").append(text).append("  Value : ").append(text2).append("!!").append(nodeInfo.getLineNumber()).toString());
+					}
+				}
+				xqresultSequence.close();
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+
+		public virtual void checkFactID(TreeMap localErrorHash)
+		{
+			string text = null;
+			try
+			{
+				// Having a factid attribute at all is the failure, so each such element is
+				// reported.
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $factid_ele := $cdocs//*[attribute::*[name()='factid']] \nreturn $factid_ele");
+				while (xqresultSequence.next())
+				{
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.ATTRIBUTE);
+					while (axisIterator.moveNext())
+					{
+						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
+						if (nodeInfo2.getDisplayName().Contains("factid"))
+						{
+							text = nodeInfo2.getStringValue();
+						}
+					}
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FactID", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append(" factid : ").append(text).append("!!").append(nodeInfo.getLineNumber()).toString());
+				}
+				xqresultSequence.close();
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+
+		public virtual void checkXsiNilForParticularElement(TreeMap localErrorHash)
+		{
+			string text = null;
+			string text2 = null;
+			try
+			{
+				// Either director signature concept with an xsi:nil attribute is reported,
+				// whatever that attribute's value.
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $xsiNIL_ele := $cdocs//*[(attribute::*[name()='name']='uk-direp:DirectorSigningReport' or attribute::*[name()='name']='uk-gaap:NameDirectorSigningAccounts') and attribute::*[name()='xsi:nil']] \nreturn $xsiNIL_ele");
+				while (xqresultSequence.next())
+				{
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.ATTRIBUTE);
+					while (axisIterator.moveNext())
+					{
+						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
+						// "xsi:nil" does not contain "name", but any other attribute whose name
+						// contains "name" replaces the value captured, and the last one wins.
+						if (nodeInfo2.getDisplayName().Contains("name"))
+						{
+							text = nodeInfo2.getStringValue();
+						}
+						if (nodeInfo2.getDisplayName().Contains("xsi:nil"))
+						{
+							text2 = nodeInfo2.getStringValue();
+						}
+					}
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_xsinil", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append(" name : ").append(text).append(" xsi:nil :").append(text2).append("!!").append(nodeInfo.getLineNumber()).toString());
+				}
+				xqresultSequence.close();
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+
+		private void checkFormatAttrForDateType(TreeMap localErrorHash, List items)
+		{
+			try
+			{
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; \nlet $span :=  $cdocs//*[name()='span'] \nreturn $span");
+				while (xqresultSequence.next())
+				{
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.CHILD);
+					// Only direct children of span elements are inspected, and the error carries
+					// the span's name and line, not the child's.
+					while (axisIterator.moveNext())
+					{
+						string regexVlaue = null;
+						string text = null;
+						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
+						AxisIterator axisIterator2 = nodeInfo2.iterateAxis(Axis.ATTRIBUTE);
+						while (axisIterator2.moveNext())
+						{
+							NodeInfo nodeInfo3 = (NodeInfo)axisIterator2.current();
+							if (nodeInfo3.getDisplayName().Contains("name"))
+							{
+								text = nodeInfo3.getStringValue();
+							}
+							if (nodeInfo3.getDisplayName().Contains("format"))
+							{
+								regexVlaue = nodeInfo3.getStringValue();
+							}
+						}
+						if (text != null)
+						{
+							string itemType = this.getItemType(text, items);
+							if (itemType != null && itemType.Contains("dateItemType"))
+							{
+								// A date item with no format, or with a format outside these eight
+								// (compared ignoring case), is reported under the same code.
+								if (regexVlaue == null)
+								{
+									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatMissing", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Item Name : ").append(text).append("  Type : ").append(itemType).append("  Format : ").append(regexVlaue).append("!!").append(nodeInfo.getLineNumber()).toString());
+								}
+								else if (!String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datedoteu") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datedotus") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datelonguk") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datelongus") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateshortuk") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateshortus") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateslasheu") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateslashus"))
+								{
+									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatMissing", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Item Name : ").append(text).append("  Type : ").append(itemType).append("  Format : ").append(regexVlaue).append("!!").append(nodeInfo.getLineNumber()).toString());
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+
+		private void checkTupleOrder(TreeMap localErrorHash, List items)
+		{
+			try
+			{
+				// The union returns the tuple and its members in document order, so members can
+				// come before the tuple. The name-to-order map and the sequence list are read only
+				// after every child is visited, so that order does not matter.
+				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; \nlet $tuple := $cdocs//ix:hidden/*[name() = 'ix:tuple'] \n for $i in $tuple \nreturn <r>{$i | $cdocs//*[@tupleRef = $i/@tupleID]}</r>");
+				while (xqresultSequence.next())
+				{
+					string tupeleName = null;
+					string tupleId = null;
+					List list = null;
+					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
+					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
+					HashMap hashMap = new HashMap();
+					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.CHILD);
+					while (axisIterator.moveNext())
+					{
+						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
+						// Any child whose name contains "tuple" is taken as the tuple itself.
+						// Every other child is a member keyed by its exact "name" attribute, and a
+						// repeated name keeps the last "order" value.
+						if (nodeInfo2.getDisplayName().Contains("tuple"))
+						{
+							AxisIterator axisIterator2 = nodeInfo2.iterateAxis(Axis.ATTRIBUTE);
+							while (axisIterator2.moveNext())
+							{
+								NodeInfo nodeInfo3 = (NodeInfo)axisIterator2.current();
+								if (String.instancehelper_equals(nodeInfo3.getDisplayName(), (object)"name"))
+								{
+									tupeleName = nodeInfo3.getStringValue();
+								}
+								if (String.instancehelper_equals(nodeInfo3.getDisplayName(), (object)"tupleID"))
+								{
+									tupleId = nodeInfo3.getStringValue();
+								}
+							}
+							list = this.getTupleSequence(tupeleName, items);
+						}
+						else
+						{
+							AxisIterator axisIterator3 = nodeInfo2.iterateAxis(Axis.ATTRIBUTE);
+							string text = null;
+							string text2 = null;
+							while (axisIterator3.moveNext())
+							{
+								NodeInfo nodeInfo4 = (NodeInfo)axisIterator3.current();
+								if (String.instancehelper_equals(nodeInfo4.getDisplayName(), (object)"name"))
+								{
+									text = nodeInfo4.getStringValue();
+								}
+								else if (String.instancehelper_equals(nodeInfo4.getDisplayName(), (object)"order"))
+								{
+									text2 = nodeInfo4.getStringValue();
+								}
+							}
+							hashMap.put(text, text2);
+						}
+					}
+					this.chkTupleOrder(list, hashMap, localErrorHash, tupleId);
+				}
+			}
+			catch (XQException ex)
+			{
+				ex.printStackTrace();
+			}
+		}
+	}
+}

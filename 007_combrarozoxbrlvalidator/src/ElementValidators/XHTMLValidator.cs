@@ -1,0 +1,495 @@
+using IKVM.Attributes;
+
+namespace com.brarozo.xbrl.validator.ElementValidators
+{
+    public partial class XHTMLValidator : java.lang.Object
+    {
+        /// <summary>
+        /// Static, so every instance shares one expression. Each validate call replaces it and
+        /// rebinds $cdocs, and every condition query then runs against whichever document was bound
+        /// last.
+        /// </summary>
+        private static net.sf.saxon.xqj.SaxonXQExpression expr;
+        [Signature("Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]
+        [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
+        private static global::java.util.Map formatMap;
+        internal global::com.brarozo.xbrl.validator.dao.IxbrlDocument ixbrlDocument;
+        internal global::com.brarozo.xbrl.validator.dao.IxbrlDocument ixbrlFactDocument;
+        internal global::com.brarozo.xbrl.validator.dao.InstanceDocument instanceDocument;
+        [Signature("Ljava/util/HashMap<Ljava/lang/String;Ljava/lang/String;>;")]
+        private global::java.util.HashMap unitNameSpace;
+        [Signature("Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/ContextDao;>;")]
+        private global::java.util.List contextDao;
+        [Signature("Ljava/util/HashSet<Ljava/lang/String;>;")]
+        private global::java.util.HashSet nameSpace_List;
+        /// <summary>
+        /// Replaced on every validate call. getXQItem fetches its own connection and does not use
+        /// this field.
+        /// </summary>
+        private net.sf.saxon.xqj.SaxonXQConnection con;
+        [Signature("Ljava/util/HashMap<Ljava/lang/Object;Ljava/lang/Object;>;")]
+        private global::java.util.HashMap localErrorDetails;
+
+        public XHTMLValidator()
+        {
+            this.ixbrlDocument = new global::com.brarozo.xbrl.validator.dao.IxbrlDocument();
+            this.ixbrlFactDocument = new global::com.brarozo.xbrl.validator.dao.IxbrlDocument();
+            this.instanceDocument = new global::com.brarozo.xbrl.validator.dao.InstanceDocument();
+            this.unitNameSpace = new global::java.util.HashMap();
+            this.contextDao = (global::java.util.List)new global::java.util.ArrayList();
+            this.nameSpace_List = new global::java.util.HashSet();
+            // con stays null until a validate method fetches a connection.
+            this.con = (net.sf.saxon.xqj.SaxonXQConnection)null;
+            this.localErrorDetails = new global::java.util.HashMap();
+        }
+
+        /// <summary>
+        /// Runs the XHTML layout conditions against the file at filepath, recording each hit in
+        /// localErrorHash.
+        /// </summary>
+        private void validateXHTML(
+          string filepath,
+          global::java.util.TreeMap localErrorHash)
+        {
+            global::java.io.PrintStream os = global::java.lang.System.@out;
+            java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder();
+            // Prints the path to standard output before any condition runs.
+            os.println((object)stringBuilder.append("From xhtml method : ").append(filepath).toString());
+            global::javax.xml.xquery.XQItem xqItem;
+            try
+            {
+                this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+                xqItem = XHTMLValidator.getXQItem(filepath);
+                // Created before the conditions run, because each condition calls executeQuery on
+                // this static expression.
+                XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
+                global::javax.xml.xquery.XQExpression expr1 = (global::javax.xml.xquery.XQExpression)XHTMLValidator.expr;
+                // This name must match "declare variable $cdocs external" in every query string.
+                // The queries read the document only through that variable.
+                global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
+                global::javax.xml.xquery.XQItem item = xqItem;
+                expr1.bindItem(qname, item);
+                // condition_7 runs first and reads the raw file rather than the bound item. The
+                // condition methods catch only XQException. Any other Java exception, such as a
+                // missing file here, reaches the catch below and skips every remaining condition.
+                this.condition_7(localErrorHash, filepath);
+                this.condition_1(localErrorHash);
+                this.condition_1_2(localErrorHash);
+                this.condition_2(localErrorHash);
+                this.condition_3(localErrorHash);
+                this.condition_4(localErrorHash);
+                this.condition_5(localErrorHash);
+                this.condition_6(localErrorHash);
+                this.condition_8(localErrorHash);
+                this.condition_9(localErrorHash);
+                this.condition_10(localErrorHash);
+                this.condition_11(localErrorHash);
+                this.condition_13(localErrorHash);
+                this.condition_14(localErrorHash);
+                this.condition_19(localErrorHash);
+                this.condition_25_1(localErrorHash);
+                this.condition_25_2(localErrorHash);
+                this.condition_align(localErrorHash);
+                this.condition_inline_tags(localErrorHash);
+            }
+            catch (global::System.Exception ex)
+            {
+                // A Java exception is printed and the method returns, keeping whatever errors were
+                // already recorded. Anything else is rethrown to the caller.
+                if (ex is global::java.lang.Exception)
+                {
+                    global::java.lang.Exception exception = (global::java.lang.Exception)ex;
+                    global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)exception);
+                    return;
+                }
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Prints heap use to standard output. Used memory is total minus free, reported against
+        /// maxMemory, the ceiling the heap may grow to.
+        /// </summary>
+        private static void getMemory()
+        {
+            long freeMemory = global::java.lang.Runtime.getRuntime().freeMemory();
+            long totalMemory = global::java.lang.Runtime.getRuntime().totalMemory();
+            long maxMemory = global::java.lang.Runtime.getRuntime().maxMemory();
+            long num1 = totalMemory - freeMemory;
+            global::java.io.PrintStream os = global::java.lang.System.@out;
+            java.lang.StringBuilder stringBuilder1 = new java.lang.StringBuilder();
+            // Both figures are divided by 1048576 (bytes per MB) and truncated. For example, total
+            // 512 MB with 128 MB free and a 1024 MB maximum prints "384 of 1024 MB used".
+            string str1 = stringBuilder1.append(global::java.lang.String.valueOf(num1 / 1048576L)).append(" of ").toString();
+            java.lang.StringBuilder stringBuilder2 = new java.lang.StringBuilder();
+            string str2 = stringBuilder2.append(global::java.lang.String.valueOf(maxMemory / 1048576L)).append(" MB used").toString();
+            string str3 = str1 + str2;
+            os.println((object)str3);
+        }
+
+        /// <summary>
+        /// Loads the facts, then runs the inline XBRL checks in a fixed order. Only the last two
+        /// checks also receive listofErrorDetail.
+        /// </summary>
+        private void validateIXBRL(
+          string filepath,
+          global::java.util.TreeMap localErrorHash,
+          global::java.util.TreeMap localErrorHash_IXBRL,
+          global::java.util.List listofErrorDetail)
+        {
+            // The connection and the document item are fetched outside the try, so nothing here is
+            // caught by this method.
+            this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+            global::javax.xml.xquery.XQItem xqItem = XHTMLValidator.getXQItem(filepath);
+            try
+            {
+                XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
+                global::javax.xml.xquery.XQExpression expr1 = (global::javax.xml.xquery.XQExpression)XHTMLValidator.expr;
+                global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
+                global::javax.xml.xquery.XQItem item = xqItem;
+                expr1.bindItem(qname, item);
+                // Facts are read into localErrorHash_IXBRL, while the checks below write to
+                // localErrorHash. The three-argument overload uses one map for both.
+                this.setixbrlfacts(localErrorHash_IXBRL, filepath);
+            }
+            catch (global::javax.xml.xquery.XQException ex)
+            {
+                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+            // These checks sit outside the try, so they still run when reading facts fails with an
+            // XQException.
+            this.checkIXBRL_4_1_1(localErrorHash);
+            this.checkIXBRL_5_1_1(localErrorHash);
+            this.checkIXBRL_5_1_2_1(localErrorHash);
+            this.checkIXBRL_5_1_2_2(localErrorHash);
+            this.checkIXBRL_5_1_2_3(localErrorHash);
+            this.checkIXBRL_6_1_1_1(localErrorHash);
+            this.checkIXBRL_6_1_1_2(localErrorHash);
+            this.checkIXBRL_6_1_1_3(localErrorHash);
+            this.checkIXBRL_6_1_1_4(localErrorHash);
+            this.checkIXBRL_6_1_1_5(localErrorHash);
+            this.checkIXBRL_6_1_2_1(localErrorHash);
+            this.checkIXBRL_6_1_2_2(localErrorHash);
+            this.checkIXBRL_6_1_2_3(localErrorHash);
+            this.checkIXBRL_6_1_2_4(localErrorHash);
+            this.checkIXBRL_6_1_2_5(localErrorHash);
+            this.checkIXBRL_6_1_2_7(localErrorHash);
+            this.checkIXBRL_6_1_2_8(localErrorHash);
+            this.checkIXBRL_6_1_2_10(localErrorHash);
+            this.checkIXBRL_6_1_2_11(localErrorHash);
+            this.checkIXBRL_7_1_1_1(localErrorHash);
+            this.checkIXBRL_7_1_1_2(localErrorHash);
+            this.checkIXBRL_7_1_1_3(localErrorHash);
+            this.checkIXBRL_7_1_3(localErrorHash);
+            this.checkIXBRL_8_1_1(localErrorHash);
+            this.checkIXBRL_9_1_1_1(localErrorHash);
+            this.checkIXBRL_9_1_1_2(localErrorHash);
+            this.checkIXBRL_9_1_1_3(localErrorHash);
+            this.checkIXBRL_9_1_1_4(localErrorHash);
+            this.checkIXBRL_9_1_2_1(localErrorHash);
+            this.checkIXBRL_9_1_2_2(localErrorHash);
+            this.checkIXBRL_9_1_2_3(localErrorHash);
+            this.checkIXBRL_9_1_2_4(localErrorHash);
+            this.checkIXBRL_9_1_2_5(localErrorHash);
+            this.checkIXBRL_9_1_2_7(localErrorHash);
+            this.checkIXBRL_9_1_2_8(localErrorHash);
+            this.checkIXBRL_10_1_1_1(localErrorHash);
+            this.checkIXBRL_10_1_1_2(localErrorHash);
+            this.checkIXBRL_10_1_2_1(localErrorHash);
+            this.checkIXBRL_10_1_2_2(localErrorHash);
+            this.checkIXBRL_10_1_2_3(localErrorHash);
+            this.checkIXBRL_10_1_2_5(localErrorHash);
+            this.checkIXBRL_10_1_2_6(localErrorHash);
+            this.checkIXBRL_11_1_1_1(localErrorHash);
+            this.checkIXBRL_11_1_1_2(localErrorHash);
+            this.checkIXBRL_11_1_2_1(localErrorHash);
+            this.checkIXBRL_11_1_2_2(localErrorHash);
+            this.checkIXBRL_11_1_2_3(localErrorHash);
+            this.checkIXBRL_11_1_2_4(localErrorHash);
+            this.checkIXBRL_12_1_1_1(localErrorHash);
+            this.checkIXBRL_12_1_2_1(localErrorHash);
+            this.checkIXBRL_12_1_2_2(localErrorHash);
+            this.checkIXBRL_12_1_2_3(localErrorHash);
+            this.checkIXBRL_13_1_1_1(localErrorHash);
+            this.checkIXBRL_13_1_1_2(localErrorHash);
+            this.checkIXBRL_13_1_1_3(localErrorHash);
+            this.checkIXBRL_13_1_2_1(localErrorHash);
+            this.checkIXBRL_13_1_2_3(localErrorHash);
+            this.checkIXBRL_13_1_2_4(localErrorHash);
+            this.checkIXBRL_13_1_2_5(localErrorHash);
+            this.checkIXBRL_13_1_2_6(localErrorHash);
+            this.checkIXBRL_13_1_2_7(localErrorHash);
+            this.checkIXBRL_13_1_2_8(localErrorHash);
+            this.checkIXBRL_13_1_2_9(localErrorHash);
+            this.checkIXBRL_Lowercase_Mandate(localErrorHash);
+            this.checkDefaultNamespaceAndPrefix(localErrorHash);
+            this.checkValueWithFormatAttr(localErrorHash);
+            this.checkFactID(localErrorHash);
+            this.checkXsiNilForParticularElement(localErrorHash);
+            this.checkFormatAttrForDateType(localErrorHash, listofErrorDetail);
+            this.checkTupleOrder(localErrorHash, listofErrorDetail);
+        }
+
+        /// <summary>
+        /// Same steps and order as the four-argument overload, except that fact errors and check
+        /// errors share localErrorHash.
+        /// </summary>
+        private void validateIXBRL(
+          string filepath,
+          global::java.util.TreeMap localErrorHash,
+          global::java.util.List listofErrorDetail)
+        {
+            this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+            global::javax.xml.xquery.XQItem xqItem = XHTMLValidator.getXQItem(filepath);
+            try
+            {
+                XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
+                global::javax.xml.xquery.XQExpression expr1 = (global::javax.xml.xquery.XQExpression)XHTMLValidator.expr;
+                global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
+                global::javax.xml.xquery.XQItem item = xqItem;
+                expr1.bindItem(qname, item);
+                this.setixbrlfacts(localErrorHash, filepath);
+            }
+            catch (global::javax.xml.xquery.XQException ex)
+            {
+                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+            this.checkIXBRL_4_1_1(localErrorHash);
+            this.checkIXBRL_5_1_1(localErrorHash);
+            this.checkIXBRL_5_1_2_1(localErrorHash);
+            this.checkIXBRL_5_1_2_2(localErrorHash);
+            this.checkIXBRL_5_1_2_3(localErrorHash);
+            this.checkIXBRL_6_1_1_1(localErrorHash);
+            this.checkIXBRL_6_1_1_2(localErrorHash);
+            this.checkIXBRL_6_1_1_3(localErrorHash);
+            this.checkIXBRL_6_1_1_4(localErrorHash);
+            this.checkIXBRL_6_1_1_5(localErrorHash);
+            this.checkIXBRL_6_1_2_1(localErrorHash);
+            this.checkIXBRL_6_1_2_2(localErrorHash);
+            this.checkIXBRL_6_1_2_3(localErrorHash);
+            this.checkIXBRL_6_1_2_4(localErrorHash);
+            this.checkIXBRL_6_1_2_5(localErrorHash);
+            this.checkIXBRL_6_1_2_7(localErrorHash);
+            this.checkIXBRL_6_1_2_8(localErrorHash);
+            this.checkIXBRL_6_1_2_10(localErrorHash);
+            this.checkIXBRL_6_1_2_11(localErrorHash);
+            this.checkIXBRL_7_1_1_1(localErrorHash);
+            this.checkIXBRL_7_1_1_2(localErrorHash);
+            this.checkIXBRL_7_1_1_3(localErrorHash);
+            this.checkIXBRL_7_1_3(localErrorHash);
+            this.checkIXBRL_8_1_1(localErrorHash);
+            this.checkIXBRL_9_1_1_1(localErrorHash);
+            this.checkIXBRL_9_1_1_2(localErrorHash);
+            this.checkIXBRL_9_1_1_3(localErrorHash);
+            this.checkIXBRL_9_1_1_4(localErrorHash);
+            this.checkIXBRL_9_1_2_1(localErrorHash);
+            this.checkIXBRL_9_1_2_2(localErrorHash);
+            this.checkIXBRL_9_1_2_3(localErrorHash);
+            this.checkIXBRL_9_1_2_4(localErrorHash);
+            this.checkIXBRL_9_1_2_5(localErrorHash);
+            this.checkIXBRL_9_1_2_7(localErrorHash);
+            this.checkIXBRL_9_1_2_8(localErrorHash);
+            this.checkIXBRL_10_1_1_1(localErrorHash);
+            this.checkIXBRL_10_1_1_2(localErrorHash);
+            this.checkIXBRL_10_1_2_1(localErrorHash);
+            this.checkIXBRL_10_1_2_2(localErrorHash);
+            this.checkIXBRL_10_1_2_3(localErrorHash);
+            this.checkIXBRL_10_1_2_5(localErrorHash);
+            this.checkIXBRL_10_1_2_6(localErrorHash);
+            this.checkIXBRL_11_1_1_1(localErrorHash);
+            this.checkIXBRL_11_1_1_2(localErrorHash);
+            this.checkIXBRL_11_1_2_1(localErrorHash);
+            this.checkIXBRL_11_1_2_2(localErrorHash);
+            this.checkIXBRL_11_1_2_3(localErrorHash);
+            this.checkIXBRL_11_1_2_4(localErrorHash);
+            this.checkIXBRL_12_1_1_1(localErrorHash);
+            this.checkIXBRL_12_1_2_1(localErrorHash);
+            this.checkIXBRL_12_1_2_2(localErrorHash);
+            this.checkIXBRL_12_1_2_3(localErrorHash);
+            this.checkIXBRL_13_1_1_1(localErrorHash);
+            this.checkIXBRL_13_1_1_2(localErrorHash);
+            this.checkIXBRL_13_1_1_3(localErrorHash);
+            this.checkIXBRL_13_1_2_1(localErrorHash);
+            this.checkIXBRL_13_1_2_3(localErrorHash);
+            this.checkIXBRL_13_1_2_4(localErrorHash);
+            this.checkIXBRL_13_1_2_5(localErrorHash);
+            this.checkIXBRL_13_1_2_6(localErrorHash);
+            this.checkIXBRL_13_1_2_7(localErrorHash);
+            this.checkIXBRL_13_1_2_8(localErrorHash);
+            this.checkIXBRL_13_1_2_9(localErrorHash);
+            this.checkIXBRL_Lowercase_Mandate(localErrorHash);
+            this.checkDefaultNamespaceAndPrefix(localErrorHash);
+            this.checkValueWithFormatAttr(localErrorHash);
+            this.checkFactID(localErrorHash);
+            this.checkXsiNilForParticularElement(localErrorHash);
+            this.checkFormatAttrForDateType(localErrorHash, listofErrorDetail);
+            this.checkTupleOrder(localErrorHash, listofErrorDetail);
+        }
+
+        /// <summary>
+        /// Parses the file into a document item over a connection it fetches itself. When reading
+        /// or parsing throws a Java exception, the stack trace is printed and null is returned
+        /// instead of the item.
+        /// </summary>
+        private static global::javax.xml.xquery.XQItem getXQItem(
+          string filepath)
+        {
+            global::javax.xml.xquery.XQItem xqItem = (global::javax.xml.xquery.XQItem)null;
+            try
+            {
+                global::java.io.InputStreamReader inputReader = com.brarozo.xbrl.validator.util.XMLReader.getInputStreamReader(filepath);
+                net.sf.saxon.xqj.SaxonXQConnection connection = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+                global::java.io.Reader reader = (global::java.io.Reader)inputReader;
+                xqItem = connection.createItemFromDocument(reader, (string)null, (global::javax.xml.xquery.XQItemType)null);
+                inputReader.close();
+            }
+            catch (global::javax.xml.xquery.XQException ex)
+            {
+                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+            catch (global::java.io.IOException ex)
+            {
+                global::java.io.IOException ioException = (global::java.io.IOException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)ioException);
+            }
+            catch (global::System.Exception ex)
+            {
+                if (ex is global::java.lang.Exception)
+                {
+                    global::java.lang.Exception exception = (global::java.lang.Exception)ex;
+                    global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)exception);
+                }
+                else
+                    throw;
+            }
+            return xqItem;
+        }
+
+        public virtual void condition_7(
+          global::java.util.TreeMap localErrorHash,
+          string filepath)
+        {
+            // Reads the file from disk by path, apart from the item bound to $cdocs.
+            global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader((global::java.io.Reader)new global::java.io.FileReader(filepath));
+            global::java.lang.StringBuffer stringBuffer1 = new global::java.lang.StringBuffer();
+            int num = 0;
+            string str1;
+            // num counts lines read, so each marker matches the line numbering of the file as read
+            // by BufferedReader.
+            while ((str1 = ((global::java.io.BufferedReader)bufferedReader).readLine()) != null)
+            {
+                ++num;
+                global::java.lang.StringBuffer stringBuffer3 = stringBuffer1;
+                java.lang.StringBuilder stringBuilder1 = new java.lang.StringBuilder();
+                string str2 = stringBuilder1.append("~!").append(global::java.lang.Integer.toString(num)).append("^!").toString();
+                ((global::java.lang.StringBuffer)stringBuffer3).append((string)str2);
+                global::java.lang.StringBuffer stringBuffer5 = stringBuffer1;
+                string str3 = str1;
+                ((global::java.lang.StringBuffer)stringBuffer5).append(str3);
+            }
+            // The search starts at the beginning of the buffer, so markers and text before the
+            // header end are included in the offset passed to condition_12.
+            int startIndex = 0;
+            // indexOf returns -1 when the file has no "</ix:header>", and that -1 is passed on
+            // unchanged. The search is case-sensitive and finds only the first occurrence.
+            int fromIndex = stringBuffer1.indexOf("</ix:header>", startIndex);
+            this.condition_12(localErrorHash, fromIndex, stringBuffer1);
+        }
+
+        public virtual void condition_1(
+          global::java.util.TreeMap localErrorHash)
+        {
+            try
+            {
+                // Flags a p that is the first element child of a table. Text before it does not
+                // count, because child::* selects elements only. name() compares the prefixed
+                // name, so elements written as "xhtml:table" or "xhtml:p" do not match.
+                global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; let $p := $cdocs//*[name()='table']/child::*[1][name() = 'p'] return $p");
+                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                {
+                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
+                    // Each hit is recorded as the element's display name, then "!!", then its line
+                    // number, for example "p!!42".
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_1", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                }
+                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+            }
+            catch (global::javax.xml.xquery.XQException ex)
+            {
+                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+        }
+
+        private void condition_1_2(global::java.util.TreeMap localErrorHash)
+        {
+            try
+            {
+                // Flags every table whose parent element is not a div. name() compares the
+                // prefixed name, so a parent written as "xhtml:div" also counts as not a div.
+                global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; \nlet $table :=  $cdocs//*[name()='table'] \nlet $temp := $table[(parent::*[not(name()='div')])] \nreturn $temp");
+                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                {
+                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_1_2", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                }
+                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+            }
+            catch (global::javax.xml.xquery.XQException ex)
+            {
+                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+        }
+
+        public virtual void condition_2(
+          global::java.util.TreeMap localErrorHash)
+        {
+            try
+            {
+                // Flags a tr that has neither element children nor text nodes. A row holding only
+                // text is not flagged.
+                global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; let $tr := $cdocs//*[name()='tr'] let $error_ele := $tr[(count(child::*)=0 and not(text()))] return $error_ele");
+                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                {
+                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_2", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                }
+                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+            }
+            catch (global::javax.xml.xquery.XQException ex)
+            {
+                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+        }
+
+        public virtual void condition_3(
+          global::java.util.TreeMap localErrorHash)
+        {
+            try
+            {
+                // Any attribute at all makes a p an error, including class, style or id.
+                global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; let $p := $cdocs//*[name()='p']  let $attr := $p[count(attribute::*)!= 0] return $attr");
+                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                {
+                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_3", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                }
+                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+            }
+            catch (global::javax.xml.xquery.XQException ex)
+            {
+                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+        }
+    }
+}

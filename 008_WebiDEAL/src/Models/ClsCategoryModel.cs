@@ -1,0 +1,152 @@
+namespace WebiDEAL.Models
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.ComponentModel;
+    using System.ComponentModel.DataAnnotations;
+    using System.Configuration;
+    using System.Web.Mvc;
+    using System.Web.UI.WebControls;
+    using System.Xml.Linq;
+
+    public class ClsCategoryModel : ClsMasterModel
+    {
+        [DisplayName("Category Id")]
+        public int PropPubIntId { get; set; }
+
+        [Required(ErrorMessage = "* Required")]
+        [DisplayName("Category Name")]
+        public string PropPubStrName { get; set; }
+
+        [DisplayName("Forms")]
+        public IEnumerable<ClsReturn> PropPubIEForms { get; set; }
+
+        public IEnumerable<ClsReturn> PropPubIESelForms { get; set; }
+
+        public string[] AvailableSelected { get; set; }
+
+        public string[] RequestedSelected { get; set; }
+
+        public bool PropPubBoolIsActive { get; set; }
+
+        public IEnumerable<ClsCategoryModel> GetIECategoryModel()
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            IEnumerable<XElement> xCategories = from xForm in xDoc.Descendants("Row") select xForm;
+            List<ClsCategoryModel> Categories = new List<ClsCategoryModel>();
+            foreach (XElement item in xCategories)
+            {
+                ClsCategoryModel Category = new ClsCategoryModel();
+                Category.PropPubIntId = Convert.ToInt32(item.Attribute("Id").Value);
+                Category.PropPubStrName = item.Attribute("Name").Value;
+                Category.RequestedSelected = item.Attribute("Forms").Value.Split('|').ToArray();
+                Category.PropPubBoolIsActive = Convert.ToBoolean(item.Attribute("IsActive").Value);
+                Categories.Add(Category);
+            }
+            IEnumerable<ClsCategoryModel> CatogoryModel = Categories;
+            return CatogoryModel;
+        }
+
+        public bool FunPubIsCategoryAlreadyExists(String Name, int id)
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            int xAttributes = xDoc.Descendants("Row").Where(xdoc => xdoc.Attribute("Name").Value == Name.Trim() && Convert.ToInt32(xdoc.Attribute("Id").Value) != id).Count();
+            if (xAttributes > 0)
+                return true;
+            else
+                return false;
+        }
+
+        public ClsCategoryModel GetCategoryMode(int id)
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            return (from xForm in xDoc.Descendants("Row").Where(xForm => Convert.ToInt32(xForm.Attribute("Id").Value) == id)
+                    select new ClsCategoryModel
+                    {
+                        PropPubIntId = Convert.ToInt32(xForm.Attribute("Id").Value),
+                        PropPubStrName = xForm.Attribute("Name").Value,
+                        RequestedSelected = xForm.Attribute("Forms").Value.Split('|').ToArray(),
+                        PropPubBoolIsActive = Convert.ToBoolean(xForm.Attribute("IsActive").Value)
+                    }).First();
+        }
+
+        public List<int> GetIntAllCategoryId()
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            IEnumerable<XElement> xFormNames = from xForm in xDoc.Descendants("Row") select xForm;
+            List<int> lstSourceColumns = new List<int>();
+            foreach (var id in xFormNames)
+            {
+                lstSourceColumns.Add(Convert.ToInt32(id.Attribute("Id").Value));
+            }
+            return lstSourceColumns;
+        }
+
+        public List<int> GetIntAllFormIdByCategoryId(int id)
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            XElement xFormNames = (from xForm in xDoc.Descendants("Row") where Convert.ToInt32(xForm.Attribute("Id").Value) == id select xForm).First();
+            List<int> lstSourceColumns = new List<int>();
+            foreach (var Id in xFormNames.Attribute("Forms").Value.Split('|'))
+            {
+                lstSourceColumns.Add(Convert.ToInt32(Id));
+            }
+            return lstSourceColumns;
+        }
+
+        public int maxId()
+        {
+            XDocument doc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            XElement xml = new XElement("Document");
+            int num = doc.Descendants("Row").Select(emp => int.Parse(emp.Attribute("Id").Value)).Max();
+            return num = num + 1;
+
+        }
+
+        public void FunPubVoidInsertCategory()
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            xDoc.Element("Document").Add(new XElement("Row",
+                        new XAttribute("Id",maxId()),
+                        new XAttribute("Name", PropPubStrName),
+                        new XAttribute("IsActive", PropPubBoolIsActive),
+                        new XAttribute("Forms", string.Join("|", RequestedSelected))
+                        ));
+            xDoc.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+        }
+
+        public void FunPubVoidUpdateCategory(int id)
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+            XElement xTest = (from xForm in xDoc.Descendants("Row") where Convert.ToInt32(xForm.Attribute("Id").Value) == id select xForm).First();
+            xTest.SetAttributeValue("Name", PropPubStrName);
+            xTest.SetAttributeValue("Forms", string.Join("|", RequestedSelected));
+            xTest.SetAttributeValue("IsActive", PropPubBoolIsActive);
+            xDoc.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
+        }
+
+        public string FunPubStrGetCategoryName(int Id)
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"\XML_Category.xml");
+            string CategoryName = (from xRole in xDoc.Descendants("Row")
+                                   where int.Parse(xRole.Attribute("Id").Value) == Id
+                                   select xRole.Attribute("Name").Value).First();
+            return CategoryName;
+        }
+
+        public string FunPubStrGetFormsByCategoryId(int Id)
+        {
+            XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"\XML_Category.xml");
+            string Forms = "";
+            if (Id != 0)
+                Forms = (from xRole in xDoc.Descendants("Row")
+                                   where int.Parse(xRole.Attribute("Id").Value) == Id
+                                   select xRole.Attribute("Forms").Value).First();
+            else
+                Forms = string.Join("|", new ClsReturn().FunPubSelectAllActiveForms().Select(s => s.PropPubStrName).ToArray());
+
+            return Forms;
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using com.brarozo.xbrl.validator.datamodel;
+using com.brarozo.xbrl.validator.dao;
+using com.brarozo.xbrl.validator.process;
+using System.IO;
+
+namespace InstanceValidator
+{
+    public class Program
+    {
+
+        static void Main(string[] args)
+        {
+        
+        }
+
+        public static Boolean ValidateData(string path)
+        {
+            string appPath = "";
+            try
+            {
+                // The trailing backslash is needed because file names are joined to this path by
+                // plain string concatenation.
+                appPath = @"C:\BridgeRepository\ValidatorTaxonomies\";
+
+                // The shared path has to be set before the Prepare calls, since it is the folder
+                // they read the reference lists from.
+                SharedDAO.setAPPPATH(appPath);
+
+                // loading all of configuration files which are go to use while instances validation
+                if (File.Exists(appPath + "langValueList.xml"))
+                    SharedDAO.setLangDetail(PrepareDataModel.readlangfile());
+                else
+                {
+                    // A missing reference file only prints a console line and the check still
+                    // runs, so it goes ahead without that list.
+                    Console.WriteLine("File not found: " + (appPath + "langValueList.xml"));
+                }
+
+                if (File.Exists(appPath + "type.xml"))
+                    SharedDAO.setItemType(PrepareDataModel.readItemType());
+                else
+                {
+                    Console.WriteLine("File not found: " + (appPath + "type.xml"));
+                }
+
+                if (File.Exists(appPath + "currencyCodes.xml"))
+                    SharedDAO.setArrCurrencyCode(PrepareDataModel.readCurrencyCode());
+                else
+                {
+                    Console.WriteLine("File not found: " + (appPath + "currencyCodes.xml"));
+                }
+
+                if (File.Exists(appPath + "StandardTaxonomies.xml"))
+                {
+                    SharedDAO.setTaxonomiesDetail(PrepareDataModel.readTaxonomiesDetail());
+                }
+                else
+                {
+                    Console.WriteLine("File not found: " + (appPath + "StandardTaxonomies.xml"));
+                }
+
+                string[] flags = { "-xbrl", "-fris", "-frta", "-dimension" };
+
+                Validator validate;
+
+                LocalDAO LocalVariable;
+
+                validate = new Validator();
+                LocalVariable = new LocalDAO();
+                // Replaces the LocalDAO made just above with the one loadModel builds from the
+                // document at path.
+                LocalVariable = validate.loadModel(path);
+
+                // Flags must be set on the model before startValidation.
+                Validator.setFlag(flags, LocalVariable);
+
+                // start the validation process 
+                validate.startValidation(LocalVariable);
+
+                // prepare the xml output file 
+                validate.prepareErrorFile(LocalVariable);
+
+                // clear previously loaded document
+                LocalVariable.clearDocs();
+
+                // check either error  or warning present or not in error log for validating status
+                Boolean errCnt = Validator.isCheckError(LocalVariable.getErrorDetail());
+                Boolean warCnt = Validator.isCheckWarning(LocalVariable.getErrorDetail());
+
+                // Returns true whenever no exception was thrown, even if the report logged errors
+                // or warnings; errCnt and warCnt do not affect the result.
+                return true;
+            }
+            catch (Exception)
+            {
+                // Any exception in loading, validating or writing the error file turns into false,
+                // with no message kept.
+                return false;
+            }
+        }
+    }
+
+
+}
