@@ -1,0 +1,1 @@
+namespace SqlServerStandIn { static class Program { static void Main(string[] args) { } } }
