@@ -5,7 +5,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 	using java.lang;
 	using java.util;
 
-	public partial class ArcsValidator : object
+	public partial class ArcsValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Returns 1 when a prohibiting arc with the same properties and a lower priority exists,

@@ -1,8 +1,6 @@
 using com.brarozo.xbrl.validator.common;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.datamodel;
-using com.brarozo.xbrl.validator.ELValidators.DimensionData;
-using com.brarozo.xbrl.validator.TaxonomyValidators;
 using ikvm.@internal;
 using java.io;
 using java.lang;
@@ -10,7 +8,7 @@ using java.util;
 using java.util.regex;
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class ArcsValidator : object
+	public partial class ArcsValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Returns 1 when the arc's parent has more than one non-prohibited arc to the same child,

@@ -8,7 +8,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 	using java.util;
 	using org.apache.commons.lang;
 
-	public partial class ArcsValidator : object
+	public partial class ArcsValidator : java.lang.Object
 	{
 		public virtual void chkArcOverride(List arrLinkbaseDocument, int i, ExtendedLink extendedLink, TreeMap localErrorHash)
 		{

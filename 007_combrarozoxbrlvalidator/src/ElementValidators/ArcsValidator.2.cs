@@ -2,6 +2,7 @@ using System;
 using com.brarozo.xbrl.validator.dao;
 using org.apache.log4j;
 using com.brarozo.xbrl.validator.common;
+using HyperCube = com.brarozo.xbrl.validator.common.HyperCube;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {

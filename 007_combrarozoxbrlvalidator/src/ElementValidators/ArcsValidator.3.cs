@@ -3,6 +3,7 @@ using java.util;
 using org.apache.log4j;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.common;
+using HyperCube = com.brarozo.xbrl.validator.common.HyperCube;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {

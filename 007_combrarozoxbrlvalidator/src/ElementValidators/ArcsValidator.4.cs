@@ -9,7 +9,7 @@ using org.apache.log4j;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class ArcsValidator : Object
+	public partial class ArcsValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Resolves an href of the form "path/file.xsd#elementId" to its schema element and tests

@@ -4,7 +4,6 @@ using System.Linq;
 using java.util;
 using com.brarozo.xbrl.validator.dao;
 using org.apache.log4j;
-using org.apache.log4j.varia;
 using com.brarozo.xbrl.validator.datamodel;
 
 namespace com.brarozo.xbrl.validator.ElementValidators

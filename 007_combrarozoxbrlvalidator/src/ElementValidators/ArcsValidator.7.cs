@@ -7,7 +7,6 @@ using org.apache.log4j;
 using java.lang;
 using java.util;
 
-using com.brarozo.xbrl.validator.exceptions;
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
     public partial class ArcsValidator

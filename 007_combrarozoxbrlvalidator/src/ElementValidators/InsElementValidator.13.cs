@@ -6,10 +6,11 @@ using java.util;
 using org.apache.log4j;
 using Object = java.lang.Object;
 using String = java.lang.String;
+using HyperCube = com.brarozo.xbrl.validator.common.HyperCube;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class InsElementValidator : Object
+	public partial class InsElementValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Returns 1 for a nil fact (report value "Nil" in any case, or xsi:nil "true") that no

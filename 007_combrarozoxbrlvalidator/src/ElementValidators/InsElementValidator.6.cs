@@ -6,6 +6,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 	using org.apache.log4j;
 
 	using com.brarozo.xbrl.validator.dao;
+	using HyperCube = com.brarozo.xbrl.validator.common.HyperCube;
 
 	/// <summary>
 	/// Class to validate 'xsi:nil' attribute in the Ins Element.

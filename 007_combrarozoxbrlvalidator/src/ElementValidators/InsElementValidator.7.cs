@@ -8,7 +8,7 @@ using java.util;
 using org.apache.log4j;
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class InsElementValidator : Object
+	public partial class InsElementValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Checks that the fact's period matches the period type declared in the schema, and

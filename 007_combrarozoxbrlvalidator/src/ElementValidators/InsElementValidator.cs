@@ -5,7 +5,7 @@ using org.apache.log4j;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class InsElementValidator : object
+	public partial class InsElementValidator : java.lang.Object
 	{
 		/// <summary>
 		/// The probe is found through contains and indexOf, so the match follows XsdElement

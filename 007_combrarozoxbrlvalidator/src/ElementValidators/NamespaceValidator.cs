@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using com.brarozo.xbrl.validator;
-using ikvm.lang;
 using IKVM.Attributes;
 using java.io;
 using java.lang;

@@ -7,7 +7,7 @@ using com.brarozo.xbrl.validator.datamodel;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class XHTMLValidator : Object
+	public partial class XHTMLValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Reports every ix:-prefixed descendant of an ix:fraction other than ix:numerator and

@@ -6,7 +6,7 @@ using net.sf.saxon.xqj;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class XHTMLValidator : Object
+	public partial class XHTMLValidator : java.lang.Object
 	{
 		public virtual void checkIXBRL_13_1_2_8(TreeMap localErrorHash)
 		{

@@ -10,7 +10,7 @@ using Object = java.lang.Object;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class XsdElementValidator : Object
+	public partial class XsdElementValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Returns 0 once a standard-role label reached by a label arc from this concept is found,

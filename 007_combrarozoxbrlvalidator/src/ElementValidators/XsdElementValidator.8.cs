@@ -1,8 +1,6 @@
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	using LineComponentValidator = com.brarozo.xbrl.validator.LineComponentValidator;
 
-	using Job = com.brarozo.xbrl.validator.Job;
 
 	using XsdElement = com.brarozo.xbrl.validator.dao.XsdElement;
 
@@ -16,13 +14,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 	using Locator = com.brarozo.xbrl.validator.dao.Locator;
 
-	using ValidationException = com.brarozo.xbrl.validator.verify.ValidationException;
 
-	using Verify = com.brarozo.xbrl.validator.verify.Verify;
 	using ArrayList = java.util.ArrayList;
-	using LinkedList = java.util.LinkedList;
 	using List = java.util.List;
-	using PrintWriter = java.io.PrintWriter;
 
 	public partial class XsdElementValidator
 	{

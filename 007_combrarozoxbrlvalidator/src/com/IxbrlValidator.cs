@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ikvm.lang;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using System.Runtime.CompilerServices;

@@ -3,7 +3,7 @@ using java.lang;
 
 namespace com.brarozo.xbrl.validator.connection
 {
-	public partial class XQuery : Object
+	public partial class XQuery : java.lang.Object
 	{
 		/// <summary>
 		/// Reports each SubscribedShareCapital fact that is greater than an IssuedShareCapital fact

@@ -9,7 +9,7 @@ namespace com.brarozo.xbrl.validator.connection
 	/// so an empty result means the check passed. The prefixes xsd, link, xbrli and xlink are not
 	/// declared in these texts, so the engine must bind them.
 	/// </summary>
-	public class XQuery
+	public partial class XQuery
 	{
 		public static string getImport()
 		{

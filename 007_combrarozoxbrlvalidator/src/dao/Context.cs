@@ -12,7 +12,6 @@ using IKVM.Attributes;
 
 using IKVM.Runtime;
 
-using ikvm.lang;
 
 namespace com.brarozo.xbrl.validator.dao
 {

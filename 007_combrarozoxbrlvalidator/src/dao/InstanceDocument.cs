@@ -10,7 +10,6 @@ using ikvm.@internal;
 
 using IKVM.Attributes;
 
-using ikvm.lang;
 
 namespace com.brarozo.xbrl.validator.dao
 {

@@ -1,5 +1,4 @@
 using System.Reflection;
-[assembly: AssemblyVersion("0.0.0.0")]
 namespace com.brarozo.xbrl.validator.process
 {
     public partial class USGAAPValidator : global::java.lang.Object, global::java.lang.Runnable

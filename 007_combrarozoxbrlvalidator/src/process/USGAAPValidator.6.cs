@@ -9,7 +9,7 @@ using org.apache.log4j;
 
 namespace com.brarozo.xbrl.validator.process
 {
-	public partial class USGAAPValidator : Object, Runnable
+	public partial class USGAAPValidator : java.lang.Object, Runnable
 	{
 		/// <summary>
 		/// Records 50101 for invalid file names of the instance, its linkbases and its schema refs,

@@ -1,23 +1,19 @@
 using System.Runtime.CompilerServices;
-using com.brarozo.xbrl.failsafe;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.datamodel;
-using com.brarozo.xbrl.validator.db;
 using com.brarozo.xbrl.validator.ElementValidators;
 using ikvm.@internal;
-using ikvm.lang;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using java.io;
 using java.lang;
-using java.lang.annotation;
 using java.util;
 using org.apache.commons.lang;
 using org.apache.log4j;
 
 namespace com.brarozo.xbrl.validator.process
 {
-	public partial class USGAAPValidator : object, Runnable
+	public partial class USGAAPValidator : java.lang.Object, Runnable
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void footnoteValidation()

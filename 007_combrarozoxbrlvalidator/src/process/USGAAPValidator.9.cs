@@ -17,7 +17,7 @@ using URLConnection = java.net.URLConnection;
 
 namespace com.brarozo.xbrl.validator.process
 {
-	public partial class USGAAPValidator : Object, Runnable
+	public partial class USGAAPValidator : java.lang.Object, Runnable
 	{
 		[LineNumberTable(new byte[]
 		{

@@ -7,7 +7,7 @@ using org.apache.commons.lang;
 using org.apache.log4j;
 namespace com.brarozo.xbrl.validator.process
 { 
-	public partial class XBRLValidator : Object, Runnable
+	public partial class XBRLValidator : java.lang.Object, Runnable
 	{
 		public virtual void validateLocator()
 		{
