@@ -5,6 +5,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 	using com.brarozo.xbrl.validator.datamodel;
 	using s = java.lang.String;
 	using java.lang;
+	using System = global::System;
 	using java.util;
 	using org.apache.commons.lang;
 

@@ -589,11 +589,6 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			return 1;
 		}
 
-		static InsElementValidator()
-		{
-			logger = Logger.getLogger(ikvm.@internal.ClassLiteral<InsElementValidator>.Value);
-		}
-
 		public InsElementValidator(LocalDAO localDAO)
 		{
 			this.xsi_nil = "";

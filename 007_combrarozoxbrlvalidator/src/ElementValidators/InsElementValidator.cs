@@ -422,5 +422,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		internal string unitref;
 
 		private static Logger logger;
+		static InsElementValidator()
+		{
+			logger = Logger.getLogger(ikvm.@internal.ClassLiteral<InsElementValidator>.Value);
+		}
 	}
 }

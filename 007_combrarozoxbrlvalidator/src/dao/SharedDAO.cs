@@ -1,5 +1,4 @@
-using System.Collections;
-using System.Collections.Generic;
+using java.util;
 
 namespace com.brarozo.xbrl.validator.dao
 {
@@ -9,17 +8,21 @@ namespace com.brarozo.xbrl.validator.dao
 	/// </summary>
 	public class SharedDAO : object
 	{
-		private static IDictionary<string, string> langDetail = new Dictionary<string, string>();
+		private static HashMap langDetail = new HashMap();
 		private static Hashtable sharedHash = new Hashtable();
-		private static ISet<string> itemType = new HashSet<string>();
-		private static IList<string> arrCurrencyCode = new List<string>();
+		private static Set itemType = new HashSet();
+		private static List arrCurrencyCode = new ArrayList();
 		/// <summary>
 		/// Stays null until setTaxonomiesDetail is called, so callers must check before they
 		/// iterate.
 		/// </summary>
-		private static IList<TaxonomiesDetail> taxonomiesDetail = null;
-		private static IList<string> HrefList = new List<string>();
-		private static IList<string> nameSpaceList = new List<string>();
+		private static List taxonomiesDetail = null;
+		private static List HrefList = new ArrayList();
+		private static List nameSpaceList = new ArrayList();
+		private static List arcroleList = new ArrayList();
+		private static List labelLinkbaseDocuments = new ArrayList();
+		private static HashMap finalMap = new HashMap();
+		private static HashMap dimensionKeyMap = new HashMap();
 		public static string dimErrorCode = "Dimension";
 		public static string FRISErrorCode = "FRIS";
 		public static string FRTAErrorCode = "FRTA";
@@ -32,19 +35,19 @@ namespace com.brarozo.xbrl.validator.dao
 
 
 
-		public static IList<TaxonomiesDetail> getTaxonomiesDetail()
+		public static List getTaxonomiesDetail()
 		{
 
 			return taxonomiesDetail;
 		}
 
-		public static IList<string> getArrCurrencyCode()
+		public static List getArrCurrencyCode()
 		{
 
 			return arrCurrencyCode;
 		}
 
-		public static ISet<string> getItemType()
+		public static Set getItemType()
 		{
 
 			return itemType;
@@ -82,27 +85,27 @@ namespace com.brarozo.xbrl.validator.dao
 			SharedDAO.sharedHash = sharedHash;
 		}
 
-		public static IDictionary<string, string> getLangDetail()
+		public static HashMap getLangDetail()
 		{
 			return langDetail;
 		}
 
-		public static void setLangDetail(IDictionary<string, string> langDetail)
+		public static void setLangDetail(HashMap langDetail)
 		{
 			SharedDAO.langDetail = langDetail;
 		}
 
-		public static void setItemType(ISet<string> itemType)
+		public static void setItemType(Set itemType)
 		{
 			SharedDAO.itemType = itemType;
 		}
 
-		public static void setArrCurrencyCode(IList<string> arrCurrencyCode)
+		public static void setArrCurrencyCode(List arrCurrencyCode)
 		{
 			SharedDAO.arrCurrencyCode = arrCurrencyCode;
 		}
 
-		public static void setTaxonomiesDetail(IList<TaxonomiesDetail> taxonomiesDetail)
+		public static void setTaxonomiesDetail(List taxonomiesDetail)
 		{
 			SharedDAO.taxonomiesDetail = taxonomiesDetail;
 		}
@@ -113,16 +116,16 @@ namespace com.brarozo.xbrl.validator.dao
 		/// </summary>
 		public static void clear()
 		{
-			langDetail.Clear();
+			langDetail.clear();
 			// The contents are emptied before the fields are dropped, so a caller still holding a
 			// returned reference sees an empty collection.
-			sharedHash.Clear();
-			itemType.Clear();
-			arrCurrencyCode.Clear();
+			sharedHash.clear();
+			itemType.clear();
+			arrCurrencyCode.clear();
 			// The taxonomy list starts null and has no default, unlike the other collections.
 			if (taxonomiesDetail != null)
 			{
-				taxonomiesDetail.Clear();
+				taxonomiesDetail.clear();
 			}
 			langDetail = null;
 			sharedHash = null;
@@ -131,24 +134,49 @@ namespace com.brarozo.xbrl.validator.dao
 			taxonomiesDetail = null;
 		}
 
-		public static IList<string> getHrefList()
+		public static List getHrefList()
 		{
 			return HrefList;
 		}
 
-		public static void setHrefList(IList<string> hrefList)
+		public static void setHrefList(List hrefList)
 		{
 			SharedDAO.HrefList = hrefList;
 		}
 
-		public static IList<string> getNameSpaceList()
+		public static List getNameSpaceList()
 		{
 			return nameSpaceList;
 		}
 
-		public static void setNameSpaceList(IList<string> nameSpaceList)
+		public static void setNameSpaceList(List nameSpaceList)
 		{
 			SharedDAO.nameSpaceList = nameSpaceList;
+		}
+
+		public static List getArcroleList()
+		{
+			return arcroleList;
+		}
+
+		public static void setArcroleList(List arcroleList)
+		{
+			SharedDAO.arcroleList = arcroleList;
+		}
+
+		public static List getLabelLinkbaseDocuments()
+		{
+			return labelLinkbaseDocuments;
+		}
+
+		public static HashMap getFinalMap()
+		{
+			return finalMap;
+		}
+
+		public static HashMap getDimensionKeyMap()
+		{
+			return dimensionKeyMap;
 		}
 	}
 }

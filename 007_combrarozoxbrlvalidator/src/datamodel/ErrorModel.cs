@@ -57,14 +57,14 @@ namespace com.brarozo.xbrl.validator.datamodel
         /// <summary>
         /// Get-or-create for the file level. It returns the stored code map rather than a copy.
         /// </summary>
-        public static HashMap addFile(string file, HashMap localHash)
+        public static TreeMap addFile(string file, HashMap localHash)
         {
             if (localHash.containsKey(file))
             {
-                return (HashMap)localHash.get(file);
+                return (TreeMap)localHash.get(file);
             }
-            localHash.put(file, new HashMap());
-            return (HashMap)localHash.get(file);
+            localHash.put(file, new TreeMap());
+            return (TreeMap)localHash.get(file);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ namespace com.brarozo.xbrl.validator.process {
     using com.brarozo.xbrl.validator.dao;
     using com.brarozo.xbrl.validator.datamodel;
     using org.apache.commons.lang;
+    using System = global::System;
     using java.util;
     using java.lang;
     using IKVM.Attributes;

@@ -1461,9 +1461,5 @@ namespace  com.brarozo.xbrl.validator.process {
 			}
 			return 0;
 		}
-		static USGAAPValidator()
-		{
-			logger = Logger.getLogger(typeof(USGAAPValidator));
-		}
 	}
 }

@@ -364,5 +364,9 @@ namespace com.brarozo.xbrl.validator.process
 		private java.util.HashMap qualityCheckErrorDetail;
 
 		private static org.apache.log4j.Logger logger;
+		static USGAAPValidator()
+		{
+			logger = Logger.getLogger(typeof(USGAAPValidator));
+		}
 	}
 }
