@@ -351,5 +351,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger = global::org.apache.log4j.Logger.getLogger(global::ikvm.@internal.ClassLiteral<global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator>.Value);
         }
 
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void ru()
+        {
+        }
     }
 }

@@ -178,6 +178,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
             return 1;
            }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void sg()
+        {
+        }
     }
 
 }

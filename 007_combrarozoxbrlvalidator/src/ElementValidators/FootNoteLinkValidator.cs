@@ -251,5 +251,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         internal string role;
         
         private static Logger FootNoteLinkValidatorLogger;
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        public static void ko()
+        {
+        }
     }
 }

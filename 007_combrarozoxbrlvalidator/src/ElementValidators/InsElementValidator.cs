@@ -426,5 +426,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			logger = Logger.getLogger(ikvm.@internal.ClassLiteral<InsElementValidator>.Value);
 		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void tk()
+		{
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void kr()
+		{
+		}
 	}
 }

@@ -600,5 +600,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				return 1;
 			return 0;
 		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void ve()
+		{
+		}
 	}
 }

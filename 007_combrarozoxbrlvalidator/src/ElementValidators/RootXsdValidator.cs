@@ -356,5 +356,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			return 0;
 		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void vf()
+		{
+		}
 	}
 }

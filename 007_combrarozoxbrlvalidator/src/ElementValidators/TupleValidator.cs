@@ -192,5 +192,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             return 0;
         }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void ld()
+        {
+        }
     }
 }

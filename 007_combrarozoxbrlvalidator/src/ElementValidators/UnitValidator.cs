@@ -349,5 +349,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
             return 0;
         }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void ts()
+        {
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void ks()
+        {
+        }
     }
 }

@@ -471,5 +471,210 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		internal string form;
 
 		internal string typedDomainRef;
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void sm()
+		{
+		}
+
+		/// <summary>
+		/// 3 when a tuple declares a periodType, 1 when an item has none, 2 when the value is neither
+		/// "instant" nor "duration", else 0.
+		/// </summary>
+		public virtual int chkPeriodType(XsdElement xe)
+		{
+			string group = xe.getSubstitutionGroup() == null ? "" : xe.getSubstitutionGroup();
+			string periodType = xe.getPeriodType() == null ? "" : xe.getPeriodType();
+			if (group.EndsWith("tuple"))
+			{
+				return periodType.Equals("") ? 0 : 3;
+			}
+			if (periodType.Equals(""))
+			{
+				return group.EndsWith("item") || group.EndsWith("Item") ? 1 : 0;
+			}
+			return periodType.Equals("instant") || periodType.Equals("duration") ? 0 : 2;
+		}
+
+		/// <summary>
+		/// 2 when a balance is neither "debit" nor "credit", 1 when a balance is set on an element whose
+		/// type is not monetary, else 0.
+		/// </summary>
+		public virtual int chkBalance(XsdElement xe)
+		{
+			string balance = xe.getBalance() == null ? "" : xe.getBalance();
+			if (balance.Equals(""))
+			{
+				return 0;
+			}
+			if (!balance.Equals("debit") && !balance.Equals("credit"))
+			{
+				return 2;
+			}
+			return xe.getType() != null && xe.getType().EndsWith("monetaryItemType") ? 0 : 1;
+		}
+
+		/// <summary>
+		/// 1 when an item, hypercube item or dimension item declares no type, else 0.
+		/// </summary>
+		public virtual int chkItemType(XsdElement xe)
+		{
+			string group = xe.getSubstitutionGroup() == null ? "" : xe.getSubstitutionGroup();
+			if ((group.EndsWith("item") || group.EndsWith("Item")) && (xe.getType() == null || xe.getType().Equals("")))
+			{
+				return 1;
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// 1 when the element declaration carries a form attribute, else 0.
+		/// </summary>
+		public virtual int chkfrtaform(XsdElement xe)
+		{
+			return xe.getForm() != null && !xe.getForm().Equals("") ? 1 : 0;
+		}
+
+		/// <summary>
+		/// 1 when a balance attribute is given to an element whose type is not monetary, else 0.
+		/// </summary>
+		public virtual int chkEDGARBalance(XsdElement xe)
+		{
+			return xe.getBalance() != null && !xe.getBalance().Equals("") && (xe.getType() == null || !xe.getType().EndsWith("monetaryItemType")) ? 1 : 0;
+		}
+
+		/// <summary>
+		/// 1 when an item or tuple declaration does not say nillable="true", else 0.
+		/// </summary>
+		public static int chkNillable(XsdElement xe)
+		{
+			string group = xe.getSubstitutionGroup() == null ? "" : xe.getSubstitutionGroup();
+			if ((group.EndsWith("item") || group.EndsWith("Item") || group.EndsWith("tuple")) && !"true".Equals(xe.getNillable()))
+			{
+				return 1;
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// 1 when the schema binds no prefix to its targetNamespace, 2 when the element id is not
+		/// prefix_name, else 0.
+		/// </summary>
+		public static int chkPrefix(RootXsd rootXsd, XsdElement xe)
+		{
+			string targetNamespace = null;
+			for (int i = 0; i < rootXsd.getArrAttributeName().size(); i++)
+			{
+				if (((string)rootXsd.getArrAttributeName().get(i)).Equals("targetNamespace"))
+				{
+					targetNamespace = (string)rootXsd.getArrAttributeValue().get(i);
+				}
+			}
+			string prefix = null;
+			for (int i = 0; i < rootXsd.getArrAttributeName().size(); i++)
+			{
+				string attributeName = (string)rootXsd.getArrAttributeName().get(i);
+				if (attributeName.StartsWith("xmlns:") && ((string)rootXsd.getArrAttributeValue().get(i)).Equals(targetNamespace))
+				{
+					prefix = attributeName.Substring("xmlns:".Length);
+				}
+			}
+			if (prefix == null)
+			{
+				return 1;
+			}
+			return (prefix + "_" + xe.getName()).Equals(xe.getId()) ? 0 : 2;
+		}
+
+		/// <summary>
+		/// 1 when the tuple refers to an element that xsdElements does not declare, else 0. Each
+		/// reference checked is added to checkedRefs, and result holds the last element looked up.
+		/// </summary>
+		public virtual int chkTupleReference(XsdElement xe, List xsdElements, XsdElement result, ArrayList checkedRefs)
+		{
+			for (int i = 0; i < xe.getSequenceRefList().size(); i++)
+			{
+				string reference = ((XsdElement)xe.getSequenceRefList().get(i)).getRef();
+				if (reference == null || reference.Equals(""))
+				{
+					continue;
+				}
+				checkedRefs.add(reference);
+				result = getXsdElemetForRespectiveRef(reference);
+				if (result == null || !xsdElements.contains(result))
+				{
+					return 1;
+				}
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// The element references in the sequence of the complex type named typeName (prefix ignored),
+		/// searched in every loaded schema; an empty list when no such type is declared.
+		/// </summary>
+		private List getComplexTypeRefElement(string typeName, XsdElement xe)
+		{
+			string localName = typeName.Substring(typeName.IndexOf(':') + 1);
+			List schemaDocuments = localDAO.getArrSchemaDocument();
+			for (int i = 0; i < schemaDocuments.size(); i++)
+			{
+				List complexTypes = ((SchemaDocument)schemaDocuments.get(i)).getArrComplexType();
+				for (int j = 0; j < complexTypes.size(); j++)
+				{
+					if (localName.Equals(((ComplexType)complexTypes.get(j)).getComplexTypeName()))
+					{
+						return ((ComplexType)complexTypes.get(j)).getXsdElementlist();
+					}
+				}
+			}
+			return new ArrayList();
+		}
+
+		/// <summary>
+		/// The global element that a ref such as "prefix:name" (or an href fragment "prefix_name")
+		/// points to, searched in every loaded schema by name and by id; null when none matches.
+		/// </summary>
+		private XsdElement getXsdElemetForRespectiveRef(string reference)
+		{
+			string localName = reference.Substring(reference.IndexOf(':') + 1);
+			List schemaDocuments = localDAO.getArrSchemaDocument();
+			for (int i = 0; i < schemaDocuments.size(); i++)
+			{
+				List elements = ((SchemaDocument)schemaDocuments.get(i)).getArrXsdElement();
+				for (int j = 0; j < elements.size(); j++)
+				{
+					XsdElement element = (XsdElement)elements.get(j);
+					if (localName.Equals(element.getName()) || reference.Equals(element.getId()))
+					{
+						return element;
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Refills locators and arcs with those of every presentation link whose role is role.
+		/// </summary>
+		private void getLocatorsAndArcs(string role, ArrayList locators, ArrayList arcs)
+		{
+			locators.clear();
+			arcs.clear();
+			List linkbaseDocuments = localDAO.getArrLinkbaseDocument();
+			for (int i = 0; i < linkbaseDocuments.size(); i++)
+			{
+				ArrayList extendedLinks = ((LinkbaseDocument)linkbaseDocuments.get(i)).getArrExtendedLink();
+				for (int j = 0; j < extendedLinks.size(); j++)
+				{
+					ExtendedLink extendedLink = (ExtendedLink)extendedLinks.get(j);
+					if (extendedLink.getLocalName().EndsWith("presentationLink") && role.Equals(extendedLink.getRole()))
+					{
+						locators.addAll(extendedLink.getArrLocators());
+						arcs.addAll(extendedLink.getArrArcs());
+					}
+				}
+			}
+		}
 	}
 }

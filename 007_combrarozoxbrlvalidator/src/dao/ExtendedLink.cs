@@ -34,6 +34,8 @@ namespace com.brarozo.xbrl.validator.dao
 		[Signature("Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Reference;>;")]
 		private java.util.ArrayList arrReference;
 
+		private java.util.ArrayList referenceItem = new java.util.ArrayList();
+
 		private string localName;
 
 		private string id;
@@ -245,6 +247,14 @@ namespace com.brarozo.xbrl.validator.dao
 		protected ExtendedLink(SerializationInfo A_1, StreamingContext A_2)
 		{
 			Serialization.readObject((object)this, A_1);
+		}
+
+		/// <summary>
+		/// The raw reference nodes of the link, kept beside the parsed references.
+		/// </summary>
+		public virtual java.util.ArrayList getReferenceItem()
+		{
+			return this.referenceItem;
 		}
 	}
 }

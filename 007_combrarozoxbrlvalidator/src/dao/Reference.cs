@@ -7,7 +7,7 @@ namespace com.brarozo.xbrl.validator.dao
 	/// source line. Only the ref fields take part in the hash.
 	/// </summary>
 	[System.Serializable]
-	public class Reference : System.Object
+	public class Reference : java.lang.Object
 		{
 			private NodeInfo NodeInfo;
 			private System.String refPublisher;

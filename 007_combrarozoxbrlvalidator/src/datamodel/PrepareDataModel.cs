@@ -510,5 +510,10 @@ namespace com.brarozo.xbrl.validator.datamodel
         internal SchemaModel schemaModel;
 
         internal InstanceModel instanceModel;
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void vm()
+        {
+        }
     }
 }

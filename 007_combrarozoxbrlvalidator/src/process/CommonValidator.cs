@@ -928,6 +928,64 @@ namespace com.brarozo.xbrl.validator.process
 		{
 			this.localErrorDetailDimension = localErrorDetailDimension;
 		}
+
+		/// <summary>
+		/// The characters of value outside 7-bit ASCII, each as a one-character string; an empty set
+		/// means the value is plain ASCII.
+		/// </summary>
+		public static java.util.HashSet isValidateASCII(string value)
+		{
+			java.util.HashSet nonAscii = new java.util.HashSet();
+			foreach (char c in value)
+			{
+				if (c > 127)
+				{
+					nonAscii.add(c.ToString());
+				}
+			}
+			return nonAscii;
+		}
+
+		/// <summary>
+		/// True for a file name of at most 32 characters that starts with a lower-case letter, holds
+		/// only lower-case letters, digits, '-' and '_', and ends in one extension such as ".xsd".
+		/// </summary>
+		public static bool isValidateFileName(string fileName)
+		{
+			return fileName.Length <= 32 && global::System.Text.RegularExpressions.Regex.IsMatch(fileName, "^[a-z][a-z0-9_-]*\\.[a-z0-9]+$");
+		}
+
+		/// <summary>
+		/// False when a text-block or escaped value carries active content: a script, applet, embed,
+		/// form, frame, iframe, input or object tag, or a javascript: reference.
+		/// </summary>
+		public static bool checkUsgaap60515(string value)
+		{
+			return !global::System.Text.RegularExpressions.Regex.IsMatch(value, "<\\s*(script|applet|embed|form|frame|frameset|iframe|input|object)\\b|javascript:", global::System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+		}
+
+		/// <summary>
+		/// True when value parses as well-formed XML content (text and elements, no single root needed).
+		/// </summary>
+		public static bool isValidStringAsXML(string value)
+		{
+			try
+			{
+				global::System.Xml.XmlReaderSettings settings = new global::System.Xml.XmlReaderSettings();
+				settings.ConformanceLevel = global::System.Xml.ConformanceLevel.Fragment;
+				using (global::System.Xml.XmlReader reader = global::System.Xml.XmlReader.Create(new global::System.IO.StringReader(value), settings))
+				{
+					while (reader.Read())
+					{
+					}
+				}
+				return true;
+			}
+			catch (global::System.Xml.XmlException)
+			{
+				return false;
+			}
+		}
 	}
 
 }

@@ -1465,5 +1465,10 @@ namespace com.brarozo.xbrl.validator.process
                 System.Console.WriteLine("File was not successfully moved.\n");
             }
         }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void uq()
+        {
+        }
     }
 }
