@@ -10,6 +10,7 @@ using com.brarozo.xbrl.validator.connection;
 using com.brarozo.xbrl.validator.datamodel;
 using com.brarozo.xbrl.validator.process;
 using com.brarozo.xbrl.validator.util;
+using XQueryConnection = com.brarozo.xbrl.xquery.XQueryConnection;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {

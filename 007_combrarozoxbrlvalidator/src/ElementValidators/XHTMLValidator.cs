@@ -58,7 +58,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             global::javax.xml.xquery.XQItem xqItem;
             try
             {
-                this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+                this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
                 xqItem = XHTMLValidator.getXQItem(filepath);
                 // Created before the conditions run, because each condition calls executeQuery on
                 // this static expression.
@@ -139,7 +139,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         {
             // The connection and the document item are fetched outside the try, so nothing here is
             // caught by this method.
-            this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+            this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
             global::javax.xml.xquery.XQItem xqItem = XHTMLValidator.getXQItem(filepath);
             try
             {
@@ -240,7 +240,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
           global::java.util.TreeMap localErrorHash,
           global::java.util.List listofErrorDetail)
         {
-            this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+            this.con = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
             global::javax.xml.xquery.XQItem xqItem = XHTMLValidator.getXQItem(filepath);
             try
             {
@@ -340,7 +340,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             try
             {
                 global::java.io.InputStreamReader inputReader = com.brarozo.xbrl.validator.util.XMLReader.getInputStreamReader(filepath);
-                net.sf.saxon.xqj.SaxonXQConnection connection = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+                net.sf.saxon.xqj.SaxonXQConnection connection = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
                 global::java.io.Reader reader = (global::java.io.Reader)inputReader;
                 xqItem = connection.createItemFromDocument(reader, (string)null, (global::javax.xml.xquery.XQItemType)null);
                 inputReader.close();
@@ -396,7 +396,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // indexOf returns -1 when the file has no "</ix:header>", and that -1 is passed on
             // unchanged. The search is case-sensitive and finds only the first occurrence.
             int fromIndex = stringBuffer1.indexOf("</ix:header>", startIndex);
-            this.condition_12(localErrorHash, fromIndex, stringBuffer1);
+            new com.brarozo.xbrl.validator.datamodel.XhtmlDocument().condition_12(localErrorHash, fromIndex, stringBuffer1);
         }
 
         public virtual void condition_1(
@@ -489,6 +489,155 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
                 global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+            }
+        }
+
+        /// <summary>
+        /// The import prologue of the validator: XQuery module that every check query starts with.
+        /// </summary>
+        public virtual string getImport()
+        {
+            return global::com.brarozo.xbrl.validator.connection.XQuery.getImport();
+        }
+
+        /// <summary>
+        /// Runs the XHTML layout conditions on one file, with a new validator so that nothing carries
+        /// over from an earlier file.
+        /// </summary>
+        public static void startXHTMLValidation(string file, global::com.brarozo.xbrl.validator.dao.LocalDAO localDAO, global::java.util.TreeMap localErrorHash)
+        {
+            new XHTMLValidator().validateXHTML(file, localErrorHash);
+            getMemory();
+            global::java.lang.System.gc();
+        }
+
+        /// <summary>
+        /// Runs the inline XBRL checks on one file: check errors go to localErrorHash, fact errors to
+        /// localErrorHashFRIS, and the element declarations of the loaded schemas give the item types
+        /// and tuple sequences.
+        /// </summary>
+        public static void startIXBRLValidation(string file, global::com.brarozo.xbrl.validator.dao.LocalDAO localDAO, global::java.util.TreeMap localErrorHash, global::java.util.TreeMap localErrorHashFRIS)
+        {
+            global::java.util.List items = new global::java.util.ArrayList();
+            for (int i = 0; i < localDAO.getArrSchemaDocument().size(); i++)
+            {
+                items.addAll(((global::com.brarozo.xbrl.validator.dao.SchemaDocument)localDAO.getArrSchemaDocument().get(i)).getArrXsdElement());
+            }
+            new XHTMLValidator().validateIXBRL(file, localErrorHash, localErrorHashFRIS, items);
+            getMemory();
+            global::java.lang.System.gc();
+        }
+
+        /// <summary>
+        /// The type of the declaration that a fact name such as "prefix:Name" refers to, or null.
+        /// </summary>
+        private string getItemType(string name, global::java.util.List items)
+        {
+            string localName = name.Substring(name.IndexOf(':') + 1);
+            for (int i = 0; i < items.size(); i++)
+            {
+                if (localName.Equals(((global::com.brarozo.xbrl.validator.dao.XsdElement)items.get(i)).getName()))
+                {
+                    return ((global::com.brarozo.xbrl.validator.dao.XsdElement)items.get(i)).getType();
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The element references of the tuple named tupleName, in the order its sequence declares them.
+        /// </summary>
+        private global::java.util.List getTupleSequence(string tupleName, global::java.util.List items)
+        {
+            global::java.util.List sequence = new global::java.util.ArrayList();
+            string localName = tupleName == null ? "" : tupleName.Substring(tupleName.IndexOf(':') + 1);
+            for (int i = 0; i < items.size(); i++)
+            {
+                global::com.brarozo.xbrl.validator.dao.XsdElement tuple = (global::com.brarozo.xbrl.validator.dao.XsdElement)items.get(i);
+                if (localName.Equals(tuple.getName()))
+                {
+                    for (int j = 0; j < tuple.getSequenceRefList().size(); j++)
+                    {
+                        string reference = ((global::com.brarozo.xbrl.validator.dao.XsdElement)tuple.getSequenceRefList().get(j)).getRef();
+                        sequence.add(reference.Substring(reference.IndexOf(':') + 1));
+                    }
+                }
+            }
+            return sequence;
+        }
+
+        /// <summary>
+        /// Records IXBRL_TupleOrder when the order attributes of the tuple's members put them out of the
+        /// sequence the tuple declares.
+        /// </summary>
+        private void chkTupleOrder(global::java.util.List sequence, global::java.util.HashMap memberOrder, global::java.util.TreeMap localErrorHash, string tupleId)
+        {
+            if (sequence == null)
+            {
+                return;
+            }
+            int lastPosition = -1;
+            global::System.Collections.Generic.SortedDictionary<double, string> byOrder = new global::System.Collections.Generic.SortedDictionary<double, string>();
+            global::java.util.Iterator names = memberOrder.keySet().iterator();
+            while (names.hasNext())
+            {
+                string name = (string)names.next();
+                double order;
+                if (name != null && double.TryParse((string)memberOrder.get(name), global::System.Globalization.NumberStyles.Float, global::System.Globalization.CultureInfo.InvariantCulture, out order))
+                {
+                    byOrder[order] = name.Substring(name.IndexOf(':') + 1);
+                }
+            }
+            foreach (global::System.Collections.Generic.KeyValuePair<double, string> member in byOrder)
+            {
+                int position = sequence.indexOf(member.Value);
+                if (position != -1 && position < lastPosition)
+                {
+                    global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_TupleOrder", localErrorHash, "Tuple : " + tupleId + "  Item Name : " + member.Value + "!!");
+                }
+                lastPosition = global::System.Math.Max(lastPosition, position);
+            }
+        }
+
+        /// <summary>
+        /// True when the name holds an upper-case letter.
+        /// </summary>
+        private bool isUpper(string name)
+        {
+            foreach (char c in name)
+            {
+                if (char.IsUpper(c))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True when value does not match the whole of the pattern given for format; an empty pattern
+        /// (an unknown format) never matches.
+        /// </summary>
+        private bool validateValueWithPattern(string format, string pattern, string value)
+        {
+            return pattern == null || pattern.Equals("") || !global::System.Text.RegularExpressions.Regex.IsMatch(value, "^(?:" + pattern + ")$");
+        }
+
+        /// <summary>
+        /// Records IXBRL_DuplicateFact when another fact with the same name, context and unit reports a
+        /// different value.
+        /// </summary>
+        private void chkduplicate_item_IXBRL(global::com.brarozo.xbrl.validator.dao.IxbrlFact fact, global::java.util.TreeMap localErrorHash)
+        {
+            global::java.util.List facts = this.ixbrlFactDocument.getArrIxbrlFact();
+            for (int i = 0; i < facts.size(); i++)
+            {
+                global::com.brarozo.xbrl.validator.dao.IxbrlFact other = (global::com.brarozo.xbrl.validator.dao.IxbrlFact)facts.get(i);
+                if (other != fact && object.Equals(fact.getLocalName(), other.getLocalName()) && object.Equals(fact.getContextRef(), other.getContextRef()) && object.Equals(fact.getUnitRef(), other.getUnitRef()) && !object.Equals(fact.getReportValue(), other.getReportValue()))
+                {
+                    global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_DuplicateFact", localErrorHash, fact.getLocalName() + "  Context : " + fact.getContextRef() + "!!" + fact.getLinenumber());
+                    return;
+                }
             }
         }
     }

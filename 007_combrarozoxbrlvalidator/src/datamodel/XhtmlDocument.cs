@@ -36,7 +36,7 @@ public class XhtmlDocument : global::java.lang.Object
             global::javax.xml.xquery.XQItem xQItem = null;
             try
             {
-                con = (global::net.sf.saxon.xqj.SaxonXQConnection)global::com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+                con = (global::net.sf.saxon.xqj.SaxonXQConnection)global::com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
                 xQItem = getXQItem(file);
                 expr = (global::net.sf.saxon.xqj.SaxonXQExpression)con.createExpression();
                 // Every query declares $cdocs external, so this binding must happen before any
@@ -94,7 +94,7 @@ public class XhtmlDocument : global::java.lang.Object
             try
             {
                 global::java.io.InputStreamReader inputStreamReader = global::com.brarozo.xbrl.validator.util.XMLReader.getInputStreamReader(filepath);
-                global::net.sf.saxon.xqj.SaxonXQConnection saxonXQConnection = (global::net.sf.saxon.xqj.SaxonXQConnection)global::com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection();
+                global::net.sf.saxon.xqj.SaxonXQConnection saxonXQConnection = (global::net.sf.saxon.xqj.SaxonXQConnection)global::com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
                 result = saxonXQConnection.createItemFromDocument(inputStreamReader, null, null);
                 inputStreamReader.close();
             }
@@ -642,7 +642,7 @@ public class XhtmlDocument : global::java.lang.Object
         [Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;ILjava/lang/StringBuffer;)V")]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         
-        private void condition_12(global::java.util.TreeMap localErrorHash, int index, global::java.lang.StringBuffer str)
+        internal void condition_12(global::java.util.TreeMap localErrorHash, int index, global::java.lang.StringBuffer str)
         {
             while (index < str.length())
             {
