@@ -172,7 +172,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
 	 */
         public virtual int USGAAPchksummationItem(Arcs ar,ExtendedLink extendedLink){
             ArcsValidatorLogger.log(Level.INFO, "Entering USGAAPchksummationItem, with Arcs & ExtendedLink parameter, of ArcsValidator");
-            List chListForSummationItem=new ArrayList();
+            ArrayList chListForSummationItem=new ArrayList();
             int ccount=0;
             // "optional" is matched ignoring case. ccount is 0 or 1 when passed on.
             if(ar.getUse().Equals("optional", StringComparison.OrdinalIgnoreCase)){

@@ -6,6 +6,7 @@ using java.io;
 using java.lang;
 using java.util;
 using java.util.regex;
+using HyperCube = com.brarozo.xbrl.validator.common.HyperCube;
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
 	public partial class ArcsValidator : java.lang.Object

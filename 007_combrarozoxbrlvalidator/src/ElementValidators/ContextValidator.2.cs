@@ -127,27 +127,6 @@ namespace com.brarozo.xbrl.validator.ElementValidators {
 	    }
 	    
 	    /// <summary>
-	    /// Duplicate detection relies on Context.equals. The comparison includes c itself, so only
-	    /// a count above 1 means a repeat.
-	    /// </summary>
-	    public virtual int chkContextSEqual(Context c, InstanceDocument inobj) {
-	        ContextValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering chkContextSEqual, with Context and InstanceDocument parameters, of ContextValidator.");
-	        int count = 0;
-	        List lstOfContext = inobj.getArrContext();
-	        for (int i = 0; i < lstOfContext.size(); i++) {
-	            if (c.equals((Context) lstOfContext.get(i))) {
-	                count++;
-	            }
-	        }
-	        if (count > 1) {
-	            ContextValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting chkContextSEqual, with Context and InstanceDocument parameters, from first if of ContextValidator.");
-	            return 0x1;
-	        }
-	        ContextValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting chkContextSEqual, with Context and InstanceDocument parameters, of ContextValidator.");
-	        return 0;
-	    }
-	    
-	    /// <summary>
 	    /// A context counts as unused (1) when no fact's contextRef matches its id. Facts whose
 	    /// contextRef is still null never match.
 	    /// </summary>

@@ -256,5 +256,48 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public static void ko()
         {
         }
+		/// <summary>
+		/// Returns 1 when two arcs share both the same "to" label and the same order value.
+		/// Example: arcs (to=fn1, order=1) and (to=fn1, order=1) fail, while (to=fn1, order=1) and
+		/// (to=fn1, order=2) pass. The pairwise loop is quadratic in the arc count, and no arcs or
+		/// a single arc always returns 0.
+		/// </summary>
+		public virtual int checkorder (global::com.brarozo.xbrl.validator.dao.FootNoteLink fl)
+		{
+			FootNoteLinkValidator.FootNoteLinkValidatorLogger.log (Priority.INFO, "Entering checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+			for (int i = 0; i < fl.getArrFootNoteArcs ().size (); i++) {
+				for (int j = i + 1; j < fl.getArrFootNoteArcs ().size (); j++) {
+					// Both values are compared with string Equals, so orders "1" and "1.0" count
+					// as different; a null "to" or order on arc i throws.
+					if ((((global::com.brarozo.xbrl.validator.dao.Arcs)fl.getArrFootNoteArcs ().get (i)).getTo ().Equals (((global::com.brarozo.xbrl.validator.dao.Arcs)fl.getArrFootNoteArcs ().get (j)).getTo ()) && ((global::com.brarozo.xbrl.validator.dao.Arcs)fl.getArrFootNoteArcs ().get (i)).getOrder ().Equals (((global::com.brarozo.xbrl.validator.dao.Arcs)fl.getArrFootNoteArcs ().get (j)).getOrder ()))) {
+						FootNoteLinkValidator.FootNoteLinkValidatorLogger.log (Priority.INFO, "Exiting checkorder, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
+						return 1;
+					}
+				}
+			}
+			FootNoteLinkValidator.FootNoteLinkValidatorLogger.log (Priority.INFO, "Exiting checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+			return 0;
+		}
+
+		/// <summary>
+		/// Returns 1 as soon as any arc has an empty order string. The counter never climbs past 1
+		/// before the return, so it acts only as a flag.
+		/// </summary>
+		public virtual int chkorder (global::com.brarozo.xbrl.validator.dao.FootNoteLink rl)
+		{
+			FootNoteLinkValidator.FootNoteLinkValidatorLogger.log (Priority.INFO, "Entering checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+			int c = 0;
+			for (int i = 0; i < rl.getArrFootNoteArcs ().size (); i++) {
+				if (((global::com.brarozo.xbrl.validator.dao.Arcs)rl.getArrFootNoteArcs ().get (i)).getOrder ().Equals ("")) {
+					c++;
+				}
+				if (c > 0) {
+					FootNoteLinkValidator.FootNoteLinkValidatorLogger.log (Priority.INFO, "Exiting checkorder, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
+					return 1;
+				}
+			}
+			FootNoteLinkValidator.FootNoteLinkValidatorLogger.log (Priority.INFO, "Exiting checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+			return 0;
+		}
     }
 }

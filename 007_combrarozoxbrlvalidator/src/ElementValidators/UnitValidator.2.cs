@@ -158,36 +158,6 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
 		{
-			31, 116, 98, 103, 102, 54, 138, 102,
-			54, 138, 228, 59, 242, 71, 103, 116,
-			130, 116
-		})]
-		public virtual int chkUnitSEqual(global::com.brarozo.xbrl.validator.dao.Unit u, global::com.brarozo.xbrl.validator.dao.InstanceDocument inobj)
-		{
-			global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Entering chkUnitSEqual method,which takes Unit and InstanceDocument as parameter, of UnitValidator");
-			int num = 0;
-			// Two units are equal here when both measure texts match exactly. Ids and divide are
-			// not compared. The unit matches itself, so a count above one means a second unit has
-			// the same measures.
-			for (int i = 0; i < inobj.getArrUnit().size(); i++)
-			{
-				if (@java.lang.String.instancehelper_equals(u.getMeasureTxt1(), ((global::com.brarozo.xbrl.validator.dao.Unit)inobj.getArrUnit().get(i)).getMeasureTxt1()) && @java.lang.String.instancehelper_equals(u.getMeasureTxt2(), ((global::com.brarozo.xbrl.validator.dao.Unit)inobj.getArrUnit().get(i)).getMeasureTxt2()))
-				{
-					num++;
-				}
-			}
-			if (num > 1)
-			{
-				global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Exiting if statement chkUnitSEqual method,which takes Unit as parameter, of UnitValidator,return 1");
-				return 1;
-			}
-			global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Exiting if statement chkUnitSEqual method,which takes Unit as parameter, of UnitValidator,return 0");
-			return 0;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		[LineNumberTable(new byte[]
-		{
 			49, 116, 98, 103, 127, 7, 4, 210,
 			102, 116, 98, 116
 		})]

@@ -4,6 +4,8 @@ using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.datamodel;
 using org.apache.log4j;
 using System.Collections;
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
 using Tuple = com.brarozo.xbrl.validator.dao.Tuple;
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
@@ -359,5 +361,34 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public static void ks()
         {
         }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			31, 116, 98, 103, 102, 54, 138, 102,
+			54, 138, 228, 59, 242, 71, 103, 116,
+			130, 116
+		})]
+		public virtual int chkUnitSEqual(global::com.brarozo.xbrl.validator.dao.Unit u, global::com.brarozo.xbrl.validator.dao.InstanceDocument inobj)
+		{
+			global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Entering chkUnitSEqual method,which takes Unit and InstanceDocument as parameter, of UnitValidator");
+			int num = 0;
+			// Two units are equal here when both measure texts match exactly. Ids and divide are
+			// not compared. The unit matches itself, so a count above one means a second unit has
+			// the same measures.
+			for (int i = 0; i < inobj.getArrUnit().size(); i++)
+			{
+				if (u.getMeasureTxt1().equals(((global::com.brarozo.xbrl.validator.dao.Unit)inobj.getArrUnit().get(i)).getMeasureTxt1()) && u.getMeasureTxt2().equals(((global::com.brarozo.xbrl.validator.dao.Unit)inobj.getArrUnit().get(i)).getMeasureTxt2()))
+				{
+					num++;
+				}
+			}
+			if (num > 1)
+			{
+				global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Exiting if statement chkUnitSEqual method,which takes Unit as parameter, of UnitValidator,return 1");
+				return 1;
+			}
+			global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Exiting if statement chkUnitSEqual method,which takes Unit as parameter, of UnitValidator,return 0");
+			return 0;
+		}
     }
 }

@@ -5,7 +5,7 @@ namespace com.brarozo.xbrl.validator.dao
 {
 	/// <summary> Class instantiates all the components that a Instance Element contains
 	/// </summary>
-	public class InsElement:System.Object
+	public class InsElement:java.lang.Object
 	{
 		private bool primary;
 		private Context context;

@@ -300,7 +300,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 				if (text.Equals("instance"))
 				{
 					loadedDocs.add(FileStructure.getFileName(fileName));
-					localDAO.setInstanceDocument(prepareDataModel.prepareInstanceModel(xqItemType, fileName));
+					localDAO.setInstanceDocument(prepareDataModel.prepareInstanceModel(xqItemType, fileName, localDAO));
 					loadSchema();
 					loadLinkbase();
 					loadImport();

@@ -6,6 +6,7 @@ using com.brarozo.xbrl.validator.datamodel;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.util;
 using com.brarozo.xbrl.validator.common;
+using HyperCube = com.brarozo.xbrl.validator.common.HyperCube;
 using com.brarozo.xbrl.validator.ElementValidators;
 
 namespace com.brarozo.xbrl.validator.process {

@@ -366,7 +366,7 @@ namespace com.brarozo.xbrl.validator.process
 		private static org.apache.log4j.Logger logger;
 		static USGAAPValidator()
 		{
-			logger = Logger.getLogger(typeof(USGAAPValidator));
+			logger = org.apache.log4j.Logger.getLogger(typeof(USGAAPValidator));
 		}
 	}
 }

@@ -10,7 +10,6 @@ using net.sf.saxon.trans;
 using org.apache.commons.lang;
 using org.w3c.dom;
 using org.xml.sax;
-using org.xml.sax.helpers;
 using com.brarozo.xbrl.validator.common;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.datamodel;

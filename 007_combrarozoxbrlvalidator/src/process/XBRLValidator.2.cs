@@ -157,7 +157,7 @@ namespace com.brarozo.xbrl.validator.process
           // result is reused here for the unit reference outcome, replacing the context result.
           result = insElmt.chkUnitRef((InsElement) ((List) elements).get(itemIndex), this.instanceDocument);
           int decimalsResult = -1;
-          if ((java.lang.String.instancehelper_equals(substitutionGroup, (object) "item") || java.lang.String.instancehelper_equals(substitutionGroup, (object) "xbrli:item")) && (elementType != null && !java.lang.String.instancehelper_equals(elementType, (object) "") && this.isNumeric(elementType)))
+          if ((java.lang.String.instancehelper_equals(substitutionGroup, (object) "item") || java.lang.String.instancehelper_equals(substitutionGroup, (object) "xbrli:item")) && (elementType != null && !java.lang.String.instancehelper_equals(elementType, (object) "") && isNumeric(elementType)))
           {
             // Error xbrl_2.1_4.6.3 is raised when the precision flag is false but a decimals
             // attribute is present, or when the flag is true on a nil fact.
@@ -196,7 +196,7 @@ namespace com.brarozo.xbrl.validator.process
             ErrorModel.addErrorCode("xbrl_reportvalue_blank", errorFile, new StringBuilder().append(((InsElement) ((List) elements).get(itemIndex)).getLocalName()).append("!!").append(((InsElement) ((List) elements).get(itemIndex)).getLinenumber()).toString());
             continue;
           }
-          if (this.isNumeric(elementType))
+          if (isNumeric(elementType))
           {
             try
             {
