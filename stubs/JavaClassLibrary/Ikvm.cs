@@ -88,9 +88,9 @@ namespace ikvm.runtime
 {
     public static class Util
     {
-        public static Exception mapException(Exception x)
+        public static java.lang.Throwable mapException(Exception x)
         {
-            if (x == null || x is java.lang.Throwable) return x;
+            if (x == null || x is java.lang.Throwable) return (java.lang.Throwable)x;
             java.lang.Throwable mapped;
             if (x is NullReferenceException) mapped = new java.lang.NullPointerException();
             else if (x is InvalidCastException) mapped = new java.lang.ClassCastException(x.Message);
@@ -182,6 +182,20 @@ namespace ikvm.extensions
         public static bool equals(this string s, object o) { return java.lang.String.instancehelper_equals(s, o); }
         public static int indexOf(this string s, string str) { return java.lang.String.instancehelper_indexOf(s, str); }
         public static string substring(this string s, int begin) { return java.lang.String.instancehelper_substring(s, begin); }
+        public static bool equalsIgnoreCase(this string s, string o) { return java.lang.String.instancehelper_equalsIgnoreCase(s, o); }
+        public static int hashCode(this string s) { return java.lang.String.instancehelper_hashCode(s); }
+        public static bool contains(this string s, string str) { return java.lang.String.instancehelper_contains(s, str); }
+        public static int indexOf(this string s, int ch) { return java.lang.String.instancehelper_indexOf(s, ch); }
+        public static int lastIndexOf(this string s, string str) { return java.lang.String.instancehelper_lastIndexOf(s, str); }
+        public static int lastIndexOf(this string s, int ch) { return java.lang.String.instancehelper_lastIndexOf(s, ch); }
+        public static string substring(this string s, int begin, int end) { return java.lang.String.instancehelper_substring(s, begin, end); }
+        public static bool startsWith(this string s, string prefix) { return java.lang.String.instancehelper_startsWith(s, prefix); }
+        public static bool endsWith(this string s, string suffix) { return java.lang.String.instancehelper_endsWith(s, suffix); }
+        public static string trim(this string s) { return java.lang.String.instancehelper_trim(s); }
+        public static bool isEmpty(this string s) { return java.lang.String.instancehelper_isEmpty(s); }
+        public static int length(this string s) { return java.lang.String.instancehelper_length(s); }
+        public static string replace(this string s, java.lang.CharSequence target, java.lang.CharSequence replacement) { return java.lang.String.instancehelper_replace(s, target, replacement); }
+        public static string replaceAll(this string s, string regex, string replacement) { return java.lang.String.instancehelper_replaceAll(s, regex, replacement); }
         public static void printStackTrace(this Exception e) { java.lang.Throwable.instancehelper_printStackTrace(e); }
     }
 }

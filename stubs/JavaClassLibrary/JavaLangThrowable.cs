@@ -2,6 +2,7 @@
 // catches or maps (see ikvm.runtime.Util.mapException in Ikvm.cs). As in IKVM, Throwable is a
 // System.Exception, so .NET code can throw and catch it.
 using System;
+using System.Runtime.Serialization;
 
 namespace java.lang
 {
@@ -15,6 +16,7 @@ namespace java.lang
         public Throwable(string message) : base(message) { detailMessage = message; }
         public Throwable(string message, global::System.Exception cause) : base(message, cause) { detailMessage = message; this.cause = cause; }
         public Throwable(global::System.Exception cause) : base(cause == null ? null : cause.ToString(), cause) { detailMessage = cause == null ? null : cause.ToString(); this.cause = cause; }
+        protected Throwable(SerializationInfo info, StreamingContext context) : base(info, context) { detailMessage = info.GetString("Message"); }
 
         public override string Message { get { return getMessage(); } }
         public virtual string getMessage() { return detailMessage; }
@@ -81,6 +83,14 @@ namespace java.lang
             return ((Throwable)ikvm.runtime.Util.mapException(e)).initCause(cause);
         }
 
+        /// <summary>IKVM's catch-filter helper: the exception as Java sees it (mapped when
+        /// remap is set) if it is an instance of the caught type, else null.</summary>
+        public static global::System.Exception __n1155f79c154aa72c957409fa(global::System.Exception x, Type type, bool remap)
+        {
+            global::System.Exception mapped = remap ? ikvm.runtime.Util.mapException(x) : x;
+            return type.IsInstanceOfType(mapped) ? mapped : null;
+        }
+
         public static string instancehelper_toString(global::System.Exception e)
         {
             return e.ToString();
@@ -94,6 +104,7 @@ namespace java.lang
         public Exception(string message) : base(message) { }
         public Exception(string message, global::System.Exception cause) : base(message, cause) { }
         public Exception(global::System.Exception cause) : base(cause) { }
+        protected Exception(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 
     [Serializable]

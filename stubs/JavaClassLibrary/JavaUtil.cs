@@ -39,6 +39,7 @@ namespace java.util
 
     public interface List : Collection
     {
+        bool equals(object o);
         object get(int index);
         object set(int index, object element);
         void add(int index, object element);

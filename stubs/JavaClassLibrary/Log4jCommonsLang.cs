@@ -45,6 +45,7 @@ namespace org.apache.log4j
         }
 
         public static Logger getLogger(java.lang.Class clazz) { return getLogger(clazz.getName()); }
+        public static Logger getLogger(Type type) { return getLogger(type.FullName); }
 
         public void log(Priority priority, object message) { log(priority, message, null); }
 
