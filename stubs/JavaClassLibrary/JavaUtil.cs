@@ -400,6 +400,7 @@ namespace java.util
     public class HashMap : AbstractMap
     {
         public HashMap() : base(new Generic.Dictionary<object, object>(JavaComparer.Instance), true) { }
+        protected HashMap(Generic.IDictionary<object, object> entries, bool allowNull) : base(entries, allowNull) { }
     }
 
     [Serializable]
@@ -408,8 +409,10 @@ namespace java.util
         public Hashtable() : base(new Generic.Dictionary<object, object>(JavaComparer.Instance), false) { }
     }
 
+    /// <summary>Keys in natural order. Unlike Java's, it derives from HashMap, so that 007's
+    /// error tables, typed TreeMap at the callers and HashMap in ErrorModel, meet.</summary>
     [Serializable]
-    public class TreeMap : AbstractMap
+    public class TreeMap : HashMap
     {
         public TreeMap() : base(new Generic.SortedDictionary<object, object>(JavaComparer.Instance), false) { }
     }
