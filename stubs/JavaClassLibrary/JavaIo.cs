@@ -285,6 +285,49 @@ namespace java.io
         public virtual string readLine() { return IoErrors.run(() => textReader().ReadLine(), ""); }
     }
 
+    public class RandomAccessFile : java.lang.Object
+    {
+        private readonly IO.FileStream stream;
+
+        public RandomAccessFile(File file, string mode)
+        {
+            if (mode != "r" && mode != "rw") throw new java.lang.IllegalArgumentException("Illegal mode \"" + mode + "\" must be one of \"r\", \"rw\"");
+            stream = IoErrors.run(() => new IO.FileStream(file.getPath(), mode == "r" ? IO.FileMode.Open : IO.FileMode.OpenOrCreate, mode == "r" ? IO.FileAccess.Read : IO.FileAccess.ReadWrite, IO.FileShare.ReadWrite), file.getPath());
+        }
+
+        public long length() { return stream.Length; }
+        public long getFilePointer() { return stream.Position; }
+        public void seek(long pos) { stream.Position = pos; }
+        public void close() { stream.Dispose(); }
+
+        /// <summary>Java's readLine: bytes as ISO-8859-1 characters up to \n, \r or \r\n; null at the end.</summary>
+        public string readLine()
+        {
+            StringBuilder line = new StringBuilder();
+            int c = -1;
+            bool eol = false;
+            while (!eol)
+            {
+                switch (c = stream.ReadByte())
+                {
+                    case -1:
+                    case '\n':
+                        eol = true;
+                        break;
+                    case '\r':
+                        eol = true;
+                        long cur = stream.Position;
+                        if (stream.ReadByte() != '\n') stream.Position = cur;
+                        break;
+                    default:
+                        line.Append((char)c);
+                        break;
+                }
+            }
+            return c == -1 && line.Length == 0 ? null : line.ToString();
+        }
+    }
+
     /// <summary>Writes objects with .NET's BinaryFormatter; the converted classes take part
     /// through their ISerializable members (ikvm.internal.Serialization).</summary>
     public class ObjectOutputStream : OutputStream

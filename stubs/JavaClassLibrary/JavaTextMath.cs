@@ -156,6 +156,7 @@ namespace java.math
             long mantissa = bits & 0xFFFFFFFFFFFFFL;
             if (exponent == 0) exponent = 1; else mantissa |= 1L << 52;
             exponent -= 1075;
+            while (mantissa != 0 && (mantissa & 1) == 0 && exponent < 0) { mantissa >>= 1; exponent++; }
             BigInteger m = mantissa;
             if (bits < 0) m = -m;
             if (exponent >= 0) { unscaled = m * BigInteger.Pow(2, exponent); scale = 0; }
