@@ -83,12 +83,8 @@ namespace java.io
         public string getPath() { return path; }
         public string getName() { return IO.Path.GetFileName(path); }
         public string getAbsolutePath() { return IO.Path.GetFullPath(path.Length == 0 ? "." : path); }
-        public File getAbsoluteFile() { return new File(getAbsolutePath()); }
-        public string getCanonicalPath() { return IoErrors.run(() => IO.Path.GetFullPath(getAbsolutePath()), path); }
         public bool exists() { return IO.File.Exists(path) || IO.Directory.Exists(path); }
         public bool isDirectory() { return IO.Directory.Exists(path); }
-        public bool isFile() { return IO.File.Exists(path); }
-        public long length() { return isFile() ? new IO.FileInfo(path).Length : 0L; }
 
         public File[] listFiles()
         {
@@ -101,17 +97,6 @@ namespace java.io
             return files;
         }
 
-        public bool delete()
-        {
-            try
-            {
-                if (IO.File.Exists(path)) { IO.File.Delete(path); return true; }
-                if (IO.Directory.Exists(path)) { IO.Directory.Delete(path, false); return true; }
-            }
-            catch (global::System.Exception) { }
-            return false;
-        }
-
         public bool createNewFile()
         {
             return IoErrors.run(() =>
@@ -120,13 +105,6 @@ namespace java.io
                 using (new IO.FileStream(path, IO.FileMode.CreateNew)) { }
                 return true;
             }, path);
-        }
-
-        public bool mkdirs()
-        {
-            if (exists()) return false;
-            try { IO.Directory.CreateDirectory(path); return true; }
-            catch (global::System.Exception) { return false; }
         }
 
         public bool renameTo(File dest)

@@ -285,7 +285,6 @@ namespace java.lang
         public Double(double value) { this.value = value; }
         public static Double valueOf(double d) { return new Double(d); }
         public static Double valueOf(string s) { return new Double(parseDouble(s)); }
-        public double doubleValue() { return value; }
 
         public static double parseDouble(string s)
         {
@@ -341,7 +340,6 @@ namespace java.lang
     public static class Character
     {
         public static bool isUpperCase(char c) { return char.IsUpper(c); }
-        public static bool isLowerCase(char c) { return char.IsLower(c); }
         public static bool isDigit(char c) { return char.IsDigit(c); }
         public static bool isLetter(char c) { return char.IsLetter(c); }
         public static string toString(char c) { return c.ToString(); }
@@ -433,6 +431,5 @@ namespace java.lang
 
         public virtual void start() { thread.Start(); }
         public void join() { thread.Join(); }
-        public static void sleep(long millis) { global::System.Threading.Thread.Sleep((int)millis); }
     }
 }

@@ -68,21 +68,6 @@ namespace java.lang
             else System.err.println(stackTraceText(e));
         }
 
-        public static string instancehelper_getMessage(global::System.Exception e)
-        {
-            return e is Throwable ? ((Throwable)e).getMessage() : e.Message;
-        }
-
-        public static string instancehelper_getLocalizedMessage(global::System.Exception e)
-        {
-            return e is Throwable ? ((Throwable)e).getLocalizedMessage() : e.Message;
-        }
-
-        public static Throwable instancehelper_initCause(global::System.Exception e, global::System.Exception cause)
-        {
-            return ((Throwable)ikvm.runtime.Util.mapException(e)).initCause(cause);
-        }
-
         /// <summary>IKVM's catch-filter helper: the exception as Java sees it (mapped when
         /// remap is set) if it is an instance of the caught type, else null.</summary>
         public static global::System.Exception __n1155f79c154aa72c957409fa(global::System.Exception x, Type type, bool remap)

@@ -13,9 +13,7 @@ namespace java.text
     [Serializable]
     public class ParseException : java.lang.Exception
     {
-        private readonly int errorOffset;
-        public ParseException(string message, int errorOffset) : base(message) { this.errorOffset = errorOffset; }
-        public int getErrorOffset() { return errorOffset; }
+        public ParseException(string message, int errorOffset) : base(message) { }
     }
 
     public class SimpleDateFormat

@@ -17,12 +17,6 @@ namespace java.util
         void remove();
     }
 
-    public interface Enumeration
-    {
-        bool hasMoreElements();
-        object nextElement();
-    }
-
     public interface Collection : IEnumerable
     {
         int size();
@@ -88,7 +82,7 @@ namespace java.util
 
     /// <summary>Iterates over a snapshot; remove() removes the last element from the source.</summary>
     [Serializable]
-    internal sealed class SnapshotIterator : Iterator, Enumeration
+    internal sealed class SnapshotIterator : Iterator
     {
         private readonly object[] items;
         private readonly Action<object> removeFrom;
@@ -97,8 +91,6 @@ namespace java.util
         public bool hasNext() { return index < items.Length; }
         public object next() { if (index >= items.Length) throw new NoSuchElementException(); return items[index++]; }
         public void remove() { if (index == 0) throw new java.lang.IllegalStateException(); removeFrom(items[index - 1]); }
-        public bool hasMoreElements() { return hasNext(); }
-        public object nextElement() { return next(); }
     }
 
     [Serializable]
@@ -217,12 +209,6 @@ namespace java.util
         public override void clear() { items.Clear(); }
         public override object[] toArray() { return items.ToArray(); }
         public override Iterator iterator() { return new SnapshotIterator(toArray(), o => remove(o)); }
-    }
-
-    [Serializable]
-    public class Vector : ArrayList
-    {
-        public object elementAt(int index) { return get(index); }
     }
 
     public static class Arrays
@@ -427,10 +413,7 @@ namespace java.util
     [Serializable]
     public class MissingResourceException : java.lang.RuntimeException
     {
-        private readonly string className, key;
-        public MissingResourceException(string message, string className, string key) : base(message) { this.className = className; this.key = key; }
-        public string getClassName() { return className; }
-        public string getKey() { return key; }
+        public MissingResourceException(string message, string className, string key) : base(message) { }
     }
 
     public class StringTokenizer

@@ -203,9 +203,6 @@ namespace javax.xml.@namespace
             this.prefix = prefix;
         }
 
-        public string getNamespaceURI() { return namespaceURI; }
-        public string getLocalPart() { return localPart; }
-        public string getPrefix() { return prefix; }
         public override bool equals(object o) { QName q = o as QName; return q != null && q.namespaceURI == namespaceURI && q.localPart == localPart; }
         public override int hashCode() { return java.lang.String.instancehelper_hashCode(namespaceURI) ^ java.lang.String.instancehelper_hashCode(localPart); }
         public override string toString() { return namespaceURI.Length == 0 ? localPart : "{" + namespaceURI + "}" + localPart; }
@@ -222,10 +219,9 @@ namespace javax.xml.parsers
 
     public class DocumentBuilderFactory
     {
-        private bool namespaceAware, externalGeneralEntities = true, externalParameterEntities = true;
+        private bool externalGeneralEntities = true, externalParameterEntities = true;
 
         public static DocumentBuilderFactory newInstance() { return new DocumentBuilderFactory(); }
-        public void setNamespaceAware(bool awareness) { namespaceAware = awareness; }
 
         public void setFeature(string name, bool value)
         {
@@ -241,13 +237,13 @@ namespace javax.xml.parsers
             }
         }
 
-        public DocumentBuilder newDocumentBuilder() { return new DocumentBuilder(namespaceAware, externalGeneralEntities || externalParameterEntities); }
+        public DocumentBuilder newDocumentBuilder() { return new DocumentBuilder(externalGeneralEntities || externalParameterEntities); }
     }
 
     public class DocumentBuilder
     {
-        private readonly bool namespaceAware, externalEntities;
-        internal DocumentBuilder(bool namespaceAware, bool externalEntities) { this.namespaceAware = namespaceAware; this.externalEntities = externalEntities; }
+        private readonly bool externalEntities;
+        internal DocumentBuilder(bool externalEntities) { this.externalEntities = externalEntities; }
 
         public org.w3c.dom.Document newDocument() { return (org.w3c.dom.Document)org.w3c.dom.DomNode.wrap(new XmlDocument()); }
 
