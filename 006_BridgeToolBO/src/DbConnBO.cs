@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OracleClient;
 using System.Data.SqlClient;
-using TaxonomyLoader.Creation;
 using System.Data.SqlServerCe;
 
 namespace BridgeTool.BO

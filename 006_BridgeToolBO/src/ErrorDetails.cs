@@ -34,7 +34,7 @@ namespace BridgeTool.BO
             }
             catch (Exception ex)
             {
-                ErrorLog.ErrorLog errlog = new ErrorLog.ErrorLog();
+                ErrorLog errlog = new ErrorLog();
                 errlog.Save(ex);
             }
             return error_details;
@@ -119,7 +119,7 @@ namespace BridgeTool.BO
             }
             catch (Exception ex)
             {
-                ErrorLog.ErrorLog errlog = new ErrorLog.ErrorLog();
+                ErrorLog errlog = new ErrorLog();
                 errlog.Save(ex);
             }
             return error_details;

@@ -68,9 +68,8 @@ namespace BridgeTool.BO
 
             }
             catch (Exception ex) {
-                // ErrorLog resolves its own path through getPath, so a failure here can lead to
-                // another failing getPath call inside the logger.
-                new ErrorLog().Save(ex);
+                // ErrorLog resolves its own path through getPath, so its own lookup does not log.
+                if (fileType != "ErrorLog") new ErrorLog().Save(ex);
             }
 
             return null;

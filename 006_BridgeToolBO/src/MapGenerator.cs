@@ -1,4 +1,3 @@
-using BridgeTool.DAL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -210,7 +209,7 @@ namespace BridgeTool.BO
             DataSet dst = new DataSet();
             try
             {
-                FormDetails fd = new DAL.FormDetails();
+                FormDetails fd = new FormDetails();
                 string XSDFileName = fd.GetSchemaFileName(formName);
                 string defFileName = fd.GetDefLinkBaseName(formName);
 				string labelFileName = fd.GetLabLinkBaseName(formName);

@@ -6,7 +6,6 @@ using System.Data;
 using System.IO;
 using System.Configuration;
 using System.Xml;
-using TaxonomyLoader.Creation;
 using BridgeTool.BO;
 using System.Xml.Linq;
 using System.Windows.Forms;
@@ -48,7 +47,7 @@ namespace BridgeTool.BO
         }
         #region GetFileDetails
         /// <summary>
-        /// Creates an empty &lt;ReportMaster&gt; file the first time, then loads it. An index with
+        /// Creates an empty &lt;FilePath&gt; file the first time, then loads it. An index with
         /// no rows gives no tables, so a one-table placeholder set is returned.
         /// </summary>
         public DataSet GetFileDetails()
@@ -63,7 +62,7 @@ namespace BridgeTool.BO
                 {
                     XmlDocument fileContent = new XmlDocument();
                     fileContent.AppendChild(fileContent.CreateXmlDeclaration("1.0", "UTF-8", null));
-                    fileContent.AppendChild(fileContent.CreateNode(XmlNodeType.Element, "ReportMaster", null));
+                    fileContent.AppendChild(fileContent.CreateNode(XmlNodeType.Element, "FilePath", null));
                     fileContent.Save(ReportMasterPath);
                 }
                 reportMasterDS.ReadXml(ReportMasterPath);
@@ -72,7 +71,7 @@ namespace BridgeTool.BO
             }
             catch (Exception ex)
             {
-                ErrorLog.ErrorLog errlog = new ErrorLog.ErrorLog();
+                ErrorLog errlog = new ErrorLog();
                 errlog.Save(ex);
             }
             return reportMasterDS;
@@ -132,7 +131,7 @@ namespace BridgeTool.BO
             }
             catch (Exception ex)
             {
-                errorStr = ex.Message; new ErrorLog.ErrorLog().Save(ex);
+                errorStr = ex.Message; new ErrorLog().Save(ex);
                 return false;
             }
         } 
@@ -184,7 +183,7 @@ namespace BridgeTool.BO
             }
             catch (Exception ex)
             {
-                errorStr = ex.Message; new ErrorLog.ErrorLog().Save(ex);
+                errorStr = ex.Message; new ErrorLog().Save(ex);
                 return false;
             }
         }
@@ -197,7 +196,7 @@ namespace BridgeTool.BO
         /// </summary>
         public bool ViewFile(string fileName, string fileDate,string reportName)
         {
-            string filePath = @"C:\BridgeRepository\Rendering\ExcelRendering.xml";
+            string filePath = ConfigurationSettings.AppSettings["ExcelRenderingFile"];
             DateTime dReportDate = Convert.ToDateTime(fileDate);
             try
             {
@@ -228,7 +227,7 @@ namespace BridgeTool.BO
                     // Quoted values are built from strings, so a fileName or reportName with an
                     // apostrophe makes Parse throw. Date carries month and day without padding,
                     // e.g. 2014-3-5.
-                    XElement item = XElement.Parse("<Details Year='" + dReportDate.Year.ToString() + "' Month='" + dReportDate.ToString("MMMM") + "' Date='" + dReportDate.Year.ToString() + "-" + dReportDate.Month.ToString() + "-" + dReportDate.Day.ToString() + "' Path = 'C:\\BridgeRepository\\" + reportName + "\\Reports\\" + dReportDate.Year.ToString() + "\\" + dReportDate.ToString("MMMM") + "\\" + fileName + "' Report = '" + reportName + "' />");
+                    XElement item = XElement.Parse("<Details Year='" + dReportDate.Year.ToString() + "' Month='" + dReportDate.ToString("MMMM") + "' Date='" + dReportDate.Year.ToString() + "-" + dReportDate.Month.ToString() + "-" + dReportDate.Day.ToString() + "' Path = '" + ConfigurationSettings.AppSettings["FolderPath"] + reportName + "\\Reports\\" + dReportDate.Year.ToString() + "\\" + dReportDate.ToString("MMMM") + "\\" + fileName + "' Report = '" + reportName + "' />");
                     element.Add(item);
                     XDoc.Save(filePath);
                     break;
@@ -238,7 +237,7 @@ namespace BridgeTool.BO
             }
             catch (Exception ex)
             {
-                errorStr = ex.Message; new ErrorLog.ErrorLog().Save(ex);
+                errorStr = ex.Message; new ErrorLog().Save(ex);
                 return false;
             }
             

@@ -1,4 +1,3 @@
-using TaxonomyLoader.Creation;
 
 namespace BridgeTool.BO
 {

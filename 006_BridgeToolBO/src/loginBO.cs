@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Data.SqlServerCe;
 using System.Data.OracleClient;
+using System.Configuration;
 
 namespace BridgeTool.BO
 {
@@ -18,6 +19,7 @@ namespace BridgeTool.BO
         public static string dbType1 = "";
         public static string connStr = string.Empty;
         public string errorStr = "";
+        static string SdfConnStr { get { return "Data Source=" + ConfigurationManager.AppSettings["SdfPath"] + ";Persist Security Info=True;Password=YOUR_PASSWORD"; } }
         public loginBO()
         {
             DBConnection dbcon = new DBConnection();
@@ -93,7 +95,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection conn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection conn = new SqlCeConnection(SdfConnStr);
                     conn.Open();
                     SqlCeCommand cmd = new SqlCeCommand("SELECT ISNULL(Username, '') AS stUsername, ISNULL(Password, '') AS stPassword FROM TBL_USER WHERE UserName=@username and Password=@password", conn);
                     cmd.Parameters.AddWithValue("@username", username ?? "");
@@ -180,7 +182,7 @@ namespace BridgeTool.BO
 
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (username == "")
                         sqlCmd = new SqlCeCommand("SELECT TBL_USER.UserName,TBL_USER.Password,TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId ORDER BY Username ASC ", sqlCn);
@@ -321,7 +323,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     foreach (UserDetails sel in UserAccessLev)
                     {
                         if (IsBA())
@@ -399,7 +401,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     foreach (UserDetails sel in UserAccessLev)
                     {
                         if (IsRA())
@@ -477,7 +479,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     foreach (UserDetails sel in UserAccessLev)
                     {
                         if (IsBA() && IsRA())
@@ -535,7 +537,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                      sqlCmd = new SqlCeCommand("UPDATE TBL_USER SET Password=@password  WHERE UserName=@username", sqlCn);
                     sqlCmd.Parameters.AddWithValue("@password", hashedPassword);
                     sqlCmd.Parameters.AddWithValue("@username", username ?? "");
@@ -610,7 +612,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     if (flag)
                     {
                         sqlCmd = new SqlCeCommand("INSERT INTO TBL_USER (UserName, Password) VALUES (@username, @password)", sqlCn);
@@ -704,7 +706,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     List<int> RoleId = new List<int>();
                     RoleId = GetRoleId(RoleName);
@@ -786,7 +788,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (role == "")
                         sqlCmd = new SqlCeCommand("SELECT * FROM TBL_ROLES", sqlCn);
@@ -860,7 +862,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (RoleName == "")
                         sqlCmd = new SqlCeCommand("SELECT RoleId FROM TBL_ROLES", sqlCn);
@@ -934,7 +936,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (username == "")
                         sqlCmd = new SqlCeCommand("SELECT UserId FROM TBL_USER", sqlCn);
@@ -993,7 +995,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("DELETE FROM TBL_USER_ROLES_FORMS WHERE UserId = '" + UId + "'", sqlCn);
@@ -1051,7 +1053,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     List<int> RoleId = new List<int>();
                     RoleId = GetRoleId(RoleName);
@@ -1115,7 +1117,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = @username", sqlCn);
@@ -1204,7 +1206,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = @username and RoleName = 'RA'", sqlCn);
@@ -1258,7 +1260,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("DELETE FROM TBL_USER_ROLES_FORMS WHERE UserId = '" + UId + "' and RoleId = '1003'", sqlCn);
