@@ -55,8 +55,8 @@ namespace BridgeTool.BO
                     conn.ConnectionString = connStr;
                     conn.Open();
                     OracleCommand cmd = new OracleCommand("SELECT ISNULL(Username, '') AS stUsername, ISNULL(Password, '') AS stPassword FROM TBL_USER WHERE UserName=:username and Password=:password", conn);
-                    cmd.Parameters.AddWithValue("username", username ?? "");
-                    cmd.Parameters.AddWithValue("password", hashedPassword);
+                    cmd.Parameters.Add("username", username ?? "");
+                    cmd.Parameters.Add("password", hashedPassword);
                     OracleDataReader rd = cmd.ExecuteReader();
                     if (rd.Read())
                     {
@@ -139,7 +139,7 @@ namespace BridgeTool.BO
                     else
                     {
                         oleCmd = new OracleCommand("SELECT TBL_USER.UserName,TBL_USER.Password,TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId   WHERE TBL_USER.UserName =:username ORDER BY UserName ASC ", sqlCn);
-                        oleCmd.Parameters.AddWithValue("username", username ?? "");
+                        oleCmd.Parameters.Add("username", username ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader oleDr = oleCmd.ExecuteReader();
@@ -288,7 +288,7 @@ namespace BridgeTool.BO
                         if (IsBA())
                         {
                             OracleCommand oleCmd = new OracleCommand("SELECT TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId WHERE TBL_USER.UserName =:username and TBL_ROLES.RoleName = 'BA'", sqlCn);
-                            oleCmd.Parameters.AddWithValue("username", Username ?? "");
+                            oleCmd.Parameters.Add("username", Username ?? "");
                             sqlCn.Open();
                             OracleDataReader oleDr = oleCmd.ExecuteReader();
                             while (oleDr.Read())
@@ -366,7 +366,7 @@ namespace BridgeTool.BO
                         if (IsRA())
                         {
                             OracleCommand oleCmd = new OracleCommand("SELECT TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId WHERE TBL_USER.UserName =:username and TBL_ROLES.RoleName = 'RA'", sqlCn);
-                            oleCmd.Parameters.AddWithValue("username", Username ?? "");
+                            oleCmd.Parameters.Add("username", Username ?? "");
                             sqlCn.Open();
                             OracleDataReader oleDr = oleCmd.ExecuteReader();
                             while (oleDr.Read())
@@ -444,7 +444,7 @@ namespace BridgeTool.BO
                         if (IsBA() && IsRA())
                         { 
                             OracleCommand oleCmd = new OracleCommand("SELECT DISTINCT TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId WHERE TBL_USER.UserName =:username", sqlCn);
-                            oleCmd.Parameters.AddWithValue("username", Username ?? "");
+                            oleCmd.Parameters.Add("username", Username ?? "");
                             sqlCn.Open();
                             OracleDataReader oleDr = oleCmd.ExecuteReader();
                             while (oleDr.Read())
@@ -518,8 +518,8 @@ namespace BridgeTool.BO
                     OracleConnection sqlCn = new OracleConnection();
                     sqlCn.ConnectionString = connStr;
                      oleCmd = new OracleCommand("UPDATE TBL_USER SET Password=:password  WHERE UserName=:username", sqlCn);
-                    oleCmd.Parameters.AddWithValue("password", hashedPassword);
-                    oleCmd.Parameters.AddWithValue("username", username ?? "");
+                    oleCmd.Parameters.Add("password", hashedPassword);
+                    oleCmd.Parameters.Add("username", username ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                 }
@@ -567,8 +567,8 @@ namespace BridgeTool.BO
                     if (flag)
                     {
                         oleCmd = new OracleCommand("INSERT INTO TBL_USER (UserName, Password) VALUES (:username, :password)", sqlCn);
-                        oleCmd.Parameters.AddWithValue("username", username ?? "");
-                        oleCmd.Parameters.AddWithValue("password", hashedPassword);
+                        oleCmd.Parameters.Add("username", username ?? "");
+                        oleCmd.Parameters.Add("password", hashedPassword);
                         sqlCn.Open();
                         int rowsM = oleCmd.ExecuteNonQuery();
                         sqlCn.Close();
@@ -579,7 +579,7 @@ namespace BridgeTool.BO
                     int UId = Convert.ToInt32(UserId[0]);
                     int RId = Convert.ToInt32(RoleId[0]);
                     oleCmd = new OracleCommand("INSERT INTO TBL_USER_ROLES_FORMS (UserId, RoleId, FormName) VALUES ('" + UId + "', '" + RId + "', :formName)", sqlCn);
-                    oleCmd.Parameters.AddWithValue("formName", FormName ?? "");
+                    oleCmd.Parameters.Add("formName", FormName ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                     sqlCn.Close();
@@ -658,7 +658,7 @@ namespace BridgeTool.BO
                     int UId = Convert.ToInt32(UserId[0]);
                     int RId = Convert.ToInt32(RoleId[0]);
                     oleCmd = new OracleCommand("DELETE FROM TBL_USER_ROLES_FORMS WHERE RoleId='" + RId + "' AND FormName=:formName AND UserId = '" + UId + "'", sqlCn);
-                    oleCmd.Parameters.AddWithValue("formName", FormName ?? "");
+                    oleCmd.Parameters.Add("formName", FormName ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                     sqlCn.Close();
@@ -669,7 +669,7 @@ namespace BridgeTool.BO
                     else
                     {
                         oleCmd = new OracleCommand("DELETE FROM TBL_USER WHERE UserName=:username", sqlCn);
-                        oleCmd.Parameters.AddWithValue("username", username ?? "");
+                        oleCmd.Parameters.Add("username", username ?? "");
                         sqlCn.Open();
                         rows = oleCmd.ExecuteNonQuery();
                         sqlCn.Close();
@@ -756,7 +756,7 @@ namespace BridgeTool.BO
                     else
                     {
                         sqlCmd = new OracleCommand("SELECT * FROM TBL_ROLES WHERE RoleName=:roleName", sqlCn);
-                        sqlCmd.Parameters.AddWithValue("roleName", role ?? "");
+                        sqlCmd.Parameters.Add("roleName", role ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader sqlDr = sqlCmd.ExecuteReader();
@@ -830,7 +830,7 @@ namespace BridgeTool.BO
                     else
                     {
                         sqlCmd = new OracleCommand("SELECT RoleId FROM TBL_ROLES WHERE RoleName=:roleName", sqlCn);
-                        sqlCmd.Parameters.AddWithValue("roleName", RoleName ?? "");
+                        sqlCmd.Parameters.Add("roleName", RoleName ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader sqlDr = sqlCmd.ExecuteReader();
@@ -904,7 +904,7 @@ namespace BridgeTool.BO
                     else
                     {
                         sqlCmd = new OracleCommand("SELECT UserId FROM TBL_USER WHERE UserName=:username", sqlCn);
-                        sqlCmd.Parameters.AddWithValue("username", username ?? "");
+                        sqlCmd.Parameters.Add("username", username ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader sqlDr = sqlCmd.ExecuteReader();
@@ -1029,7 +1029,7 @@ namespace BridgeTool.BO
                     int UId = Convert.ToInt32(UserId[0]);
                     int RId = Convert.ToInt32(RoleId[0]);
                     oleCmd = new OracleCommand("INSERT INTO TBL_USER_ROLES_FORMS (UserId, RoleId, FormName) VALUES ('" + UId + "', '" + RId + "', :formName)", sqlCn);
-                    oleCmd.Parameters.AddWithValue("formName", FormName ?? "");
+                    oleCmd.Parameters.Add("formName", FormName ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                     sqlCn.Close();
@@ -1088,7 +1088,7 @@ namespace BridgeTool.BO
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     oleCmd = new OracleCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = :username", sqlCn);
-                    oleCmd.Parameters.AddWithValue("username", username ?? "");
+                    oleCmd.Parameters.Add("username", username ?? "");
                     sqlCn.Open();
                     OracleDataReader oleDr = oleCmd.ExecuteReader();
                     while (oleDr.Read())
@@ -1177,7 +1177,7 @@ namespace BridgeTool.BO
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     oleCmd = new OracleCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = :username and RoleName = 'RA'", sqlCn);
-                    oleCmd.Parameters.AddWithValue("username", username ?? "");
+                    oleCmd.Parameters.Add("username", username ?? "");
                     sqlCn.Open();
                     OracleDataReader oleDr = oleCmd.ExecuteReader();
                     while (oleDr.Read())

@@ -16,7 +16,9 @@ namespace System.Data.SqlServerCe
         {
             DbConnectionStringBuilder given = new DbConnectionStringBuilder();
             given.ConnectionString = connectionString;
-            Inner = new SqliteConnection("Data Source=" + given["Data Source"] + ";Version=3;FailIfMissing=True");
+            // SQLite opens the file natively, past Mono's path mapping: Windows separators are mapped here.
+            string file = ((string)given["Data Source"]).Replace('\\', IO.Path.DirectorySeparatorChar);
+            Inner = new SqliteConnection("Data Source=" + file + ";Version=3;FailIfMissing=True");
         }
 
         public void Open() { Inner.Open(); }
