@@ -5,7 +5,6 @@ namespace TaxonomyLoader
     using System;
     using System.ComponentModel;
     using System.Text;
-    using System.Windows.Forms;
     /// <summary>
     /// In-memory form of one taxonomy schema file. The constructor creates every collection, so a
     /// new instance can be added to straight away. TargetNamespace, Documentation, Xmlns and

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Threading;
 using System.ComponentModel;
-using System.Windows.Forms;
 
 
 namespace TaxonomyLoader
@@ -78,6 +77,11 @@ namespace TaxonomyLoader
         public string DownloadFolderPath;
 
         public ProxySettings proxyObject;
+
+        /// <summary>
+        /// Query object over the DTS that this loader fills
+        /// </summary>
+        public TaxonomyManaging txm1 = new TaxonomyManaging();
 
         /// <summary>
         /// Constructor to load the taxonmy and respective thread objects
