@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml;
@@ -61,13 +62,12 @@ namespace TaxonomyLoader
                                 ca.FromLabel = xtr.GetAttribute("from", "http://www.w3.org/1999/xlink");
                                 ca.ToLabel = xtr.GetAttribute("to", "http://www.w3.org/1999/xlink");
                                 // weight is parsed with no null check. An arc without a weight
-                                // attribute throws, and the culture-sensitive double.Parse can
-                                // misread "-1.0" where the decimal separator is a comma.
-                                ca.Weight = double.Parse(xtr.GetAttribute("weight"));
+                                // attribute throws.
+                                ca.Weight = double.Parse(xtr.GetAttribute("weight"), CultureInfo.InvariantCulture);
                                 if (xtr.GetAttribute("order") != null)
-                                    ca.Order = double.Parse(xtr.GetAttribute("order"));
+                                    ca.Order = double.Parse(xtr.GetAttribute("order"), CultureInfo.InvariantCulture);
                                 if (xtr.GetAttribute("priority") != null)
-                                    ca.Priority = double.Parse(xtr.GetAttribute("priority"));
+                                    ca.Priority = double.Parse(xtr.GetAttribute("priority"), CultureInfo.InvariantCulture);
                                 if (xtr.GetAttribute("show", "http://www.w3.org/1999/xlink") != null)
                                     ca.Show = xtr.GetAttribute("show", "http://www.w3.org/1999/xlink");
                                 if (xtr.GetAttribute("title", "http://www.w3.org/1999/xlink") != null)

@@ -643,9 +643,8 @@ namespace TaxonomyLoader
         }
 
         /// <summary>
-        /// This splits on '/' for web paths and on '\' otherwise. For example, "C:\t\a.xsd" gives
-        /// "a.xsd" with folder "C:\t\". A local path written with '/' yields the whole string as
-        /// the file name and an empty folder.
+        /// This splits on '/' for web paths and on '\' or '/' otherwise. For example, "C:\t\a.xsd"
+        /// gives "a.xsd" with folder "C:\t\", and "/t/a.xsd" gives "a.xsd" with folder "/t/".
         /// </summary>
         private string GetXsdFolderFile(string txPath, out string xsdFolder)
         {
@@ -654,7 +653,7 @@ namespace TaxonomyLoader
             if (txPath.StartsWith("http:") || txPath.StartsWith("https"))
                 temp = txPath.Split('/');
             else
-                temp = txPath.Split('\\');
+                temp = txPath.Split('\\', '/');
             string fileName = temp[temp.Length - 1];
             xsdFolder = txPath.Substring(0, txPath.Length - fileName.Length);
             return fileName;
@@ -691,9 +690,10 @@ namespace TaxonomyLoader
                     }
                     else
                     {
-                        // if not a web url, replace the / with \ and combine the path with source path
-                        path = path.Replace('/', '\\');
-                        Uri uri = new Uri(new Uri(sourceFilePath), path);
+                        // if not a web url, write both with / so that Uri treats them as path segments
+                        // on every platform, and combine the path with source path
+                        path = path.Replace('\\', '/');
+                        Uri uri = new Uri(new Uri(sourceFilePath.Replace('\\', '/')), path);
                         path = uri.LocalPath;
                     }
                 }
