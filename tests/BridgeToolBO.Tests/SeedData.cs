@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using BridgeTool.BO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +33,20 @@ namespace BridgeToolBO.Tests
         protected string DataFile(string relative)
         {
             return Path.Combine(Root, "Data", relative.Replace('\\', Path.DirectorySeparatorChar));
+        }
+
+        /// <summary>
+        /// Registers a form as the form screen does: its folders (ManageFormBAL makes them), then
+        /// Form.SaveFormDetails with two templates given as Excel's 1-based column of names.
+        /// </summary>
+        protected void NewForm(string name, string formRoot, string periodType)
+        {
+            foreach (string dir in new[] { "Maps", "Exec", "DataSource", @"Taxonomy\2024-01-01" })
+                Directory.CreateDirectory(DataFile(formRoot + @"\" + dir));
+            Array templates = Array.CreateInstance(typeof(object), new[] { 2, 1 }, new[] { 1, 1 });
+            templates.SetValue("Sheet A", 1, 1);
+            templates.SetValue("Sheet B", 2, 1);
+            Assert.True(new Form(name).SaveFormDetails(name, new Form(name).GetMaxFormId(name) + 1, @"2024-01-01\entry.xsd", "tst", "scenario", 1000, periodType, formRoot, "hdr", "pre", templates));
         }
 
         public void Dispose()

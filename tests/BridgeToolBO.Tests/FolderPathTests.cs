@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using BridgeTool.BO;
+using Xunit;
+
+namespace BridgeToolBO.Tests
+{
+    public class FolderPathTests : SeedData
+    {
+        [Fact]
+        public void GlobalAndPerFormKeysResolveUnderTheRoot()
+        {
+            NewForm("F1", "F1ROOT", "Quarterly");
+            FolderPath paths = new FolderPath();
+            Assert.Equal("Data/Log/ErrorLog.xml", paths.getPath("ErrorLog", ""));
+            Assert.Equal("Data/F1ROOT" + Path.DirectorySeparatorChar + "Maps/Provider.xml", paths.getPath("Provider", "F1"));
+            Assert.Equal("Data/F1ROOT" + Path.DirectorySeparatorChar + "Taxonomy/", paths.getPath("Taxonomy", "F1"));
+            // A form that is not registered falls back to the fixed root name.
+            Assert.Equal("Data/HYR_Portfolio" + Path.DirectorySeparatorChar + "Maps/Provider.xml", paths.getPath("Provider", "Nope"));
+            Assert.Null(paths.getPath("NoSuchKey", ""));
+
+            Assert.True(paths.setPath("Unit", "Units/", "U.xml"));
+            Assert.Equal("Data/Units/U.xml", new FolderPath().getPath("Unit", ""));
+            Assert.Equal("U.xml", paths.getFilename("Unit"));
+        }
+
+        [Fact]
+        public void UnreadablePathsFileGivesNullWithoutLoopingThroughTheLog()
+        {
+            File.WriteAllText(DataFile("FolderPath.xml"), "not xml");
+            Assert.Null(new FolderPath().getPath("Provider", "F1"));
+            Assert.False(new ErrorLog().Save(new Exception("lost")));
+        }
+
+        [Fact]
+        public void ReportDateSuffixNeedsTheGlobalDate()
+        {
+            FolderPath paths = new FolderPath();
+            paths.setPath("Unit", "App/", "Unit.xml");
+            string file = File.ReadAllText(DataFile("FolderPath.xml")).Replace("Type=\"Unit\" Location=\"App/\" FileName=\"Unit.xml\" AddFormRoot=\"N\" SuffixRepDate=\"N\"", "Type=\"Unit\" Location=\"App/\" FileName=\"Unit.xml\" AddFormRoot=\"N\" SuffixRepDate=\"Y\"");
+            File.WriteAllText(DataFile("FolderPath.xml"), file);
+            FolderPath.repDate = "";
+            Assert.Null(paths.getFilename("Unit"));
+            FolderPath.repDate = "20240331";
+            Assert.Equal("Unit_20240331.xml", paths.getFilename("Unit"));
+            FolderPath.repDate = "";
+        }
+    }
+}
