@@ -56,8 +56,8 @@ namespace BridgeTool.BO
                     string formRoot = fd.GetFormRoot(formName);
                     // Example: RootFolder "C:\R\", form root "F1", Location "Tax\", FileName
                     // "a.xsd" gives "C:\R\F1\Tax\a.xsd"; Location needs its own trailing
-                    // separator. The form root is joined with the platform's own separator.
-                    List<string> pathList = xdoc.Root.Descendants("Files").Where(xele => xele.Attribute("Type").Value == fileType).Select((xele) => RootFolder + formRoot + System.IO.Path.DirectorySeparatorChar + xele.Attribute("Location").Value + xele.Attribute("FileName").Value).ToList();
+                    // separator.
+                    List<string> pathList = xdoc.Root.Descendants("Files").Where(xele => xele.Attribute("Type").Value == fileType).Select((xele) => RootFolder + formRoot + "\\" + xele.Attribute("Location").Value + xele.Attribute("FileName").Value).ToList();
                     if (pathList.Count > 0) return pathList[0];
                 }
                 else

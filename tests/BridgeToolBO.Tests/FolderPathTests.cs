@@ -12,15 +12,16 @@ namespace BridgeToolBO.Tests
         {
             NewForm("F1", "F1ROOT", "Quarterly");
             FolderPath paths = new FolderPath();
-            Assert.Equal("Data/Log/ErrorLog.xml", paths.getPath("ErrorLog", ""));
-            Assert.Equal("Data/F1ROOT" + Path.DirectorySeparatorChar + "Maps/Provider.xml", paths.getPath("Provider", "F1"));
-            Assert.Equal("Data/F1ROOT" + Path.DirectorySeparatorChar + "Taxonomy/", paths.getPath("Taxonomy", "F1"));
+            string root = System.Configuration.ConfigurationManager.AppSettings["FolderPath"];
+            Assert.Equal(root + @"Log\ErrorLog.xml", paths.getPath("ErrorLog", ""));
+            Assert.Equal(root + @"F1ROOT\Maps\Provider.xml", paths.getPath("Provider", "F1"));
+            Assert.Equal(root + @"F1ROOT\Taxonomy\", paths.getPath("Taxonomy", "F1"));
             // A form that is not registered falls back to the fixed root name.
-            Assert.Equal("Data/HYR_Portfolio" + Path.DirectorySeparatorChar + "Maps/Provider.xml", paths.getPath("Provider", "Nope"));
+            Assert.Equal(root + @"HYR_Portfolio\Maps\Provider.xml", paths.getPath("Provider", "Nope"));
             Assert.Null(paths.getPath("NoSuchKey", ""));
 
-            Assert.True(paths.setPath("Unit", "Units/", "U.xml"));
-            Assert.Equal("Data/Units/U.xml", new FolderPath().getPath("Unit", ""));
+            Assert.True(paths.setPath("Unit", @"Units\", "U.xml"));
+            Assert.Equal(root + @"Units\U.xml", new FolderPath().getPath("Unit", ""));
             Assert.Equal("U.xml", paths.getFilename("Unit"));
         }
 
@@ -36,8 +37,7 @@ namespace BridgeToolBO.Tests
         public void ReportDateSuffixNeedsTheGlobalDate()
         {
             FolderPath paths = new FolderPath();
-            paths.setPath("Unit", "App/", "Unit.xml");
-            string file = File.ReadAllText(DataFile("FolderPath.xml")).Replace("Type=\"Unit\" Location=\"App/\" FileName=\"Unit.xml\" AddFormRoot=\"N\" SuffixRepDate=\"N\"", "Type=\"Unit\" Location=\"App/\" FileName=\"Unit.xml\" AddFormRoot=\"N\" SuffixRepDate=\"Y\"");
+            string file = File.ReadAllText(DataFile("FolderPath.xml")).Replace("FileName=\"Unit.xml\" AddFormRoot=\"N\" SuffixRepDate=\"N\"", "FileName=\"Unit.xml\" AddFormRoot=\"N\" SuffixRepDate=\"Y\"");
             File.WriteAllText(DataFile("FolderPath.xml"), file);
             FolderPath.repDate = "";
             Assert.Null(paths.getFilename("Unit"));

@@ -8,18 +8,17 @@ using Xunit;
 namespace BridgeToolBO.Tests
 {
     /// <summary>
-    /// Runs each test in a fresh copy of the desktop tool's seed data: the working folder becomes a
-    /// temp folder holding Data\, which the tool's relative settings point at.
+    /// Runs each test on a fresh copy of the desktop tool's seed data in Work/, where the test
+    /// project's copy of the tool's settings points (see the project file).
     /// </summary>
     public abstract class SeedData : IDisposable
     {
-        readonly string oldDir = Environment.CurrentDirectory;
-        protected readonly string Root = Path.Combine(Path.GetTempPath(), "bo-" + Guid.NewGuid().ToString("N"));
+        protected readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Work");
 
         protected SeedData()
         {
+            if (Directory.Exists(Root)) Directory.Delete(Root, true);
             Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), Path.Combine(Root, "Data"));
-            Environment.CurrentDirectory = Root;
         }
 
         static void Copy(string from, string to)
@@ -36,23 +35,24 @@ namespace BridgeToolBO.Tests
         }
 
         /// <summary>
-        /// Registers a form as the form screen does: its folders (ManageFormBAL makes them), then
+        /// Registers a form as the form screen does: its folders and taxonomy copy (ManageFormBAL
+        /// makes them), then
         /// Form.SaveFormDetails with two templates given as Excel's 1-based column of names.
         /// </summary>
         protected void NewForm(string name, string formRoot, string periodType)
         {
-            foreach (string dir in new[] { "Maps", "Exec", "DataSource", @"Taxonomy\2024-01-01" })
+            foreach (string dir in new[] { "Maps", "Exec", "DataSource" })
                 Directory.CreateDirectory(DataFile(formRoot + @"\" + dir));
             Array templates = Array.CreateInstance(typeof(object), new[] { 2, 1 }, new[] { 1, 1 });
             templates.SetValue("Sheet A", 1, 1);
             templates.SetValue("Sheet B", 2, 1);
+            Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Taxonomy"), DataFile(formRoot + @"\Taxonomy\2024-01-01"));
             Assert.True(new Form(name).SaveFormDetails(name, new Form(name).GetMaxFormId(name) + 1, @"2024-01-01\entry.xsd", "tst", "scenario", 1000, periodType, formRoot, "hdr", "pre", templates));
         }
 
         public void Dispose()
         {
-            Environment.CurrentDirectory = oldDir;
-            Directory.Delete(Root, true);
+            FolderPath.repDate = "";
         }
     }
 }
