@@ -4,7 +4,7 @@ namespace TaxonomyLoader
 {
     /// <summary>
     /// Shared instance settings. NamespacesPrefix maps a namespace URI to the prefix written for
-    /// it in an instance; while it is null, names are written without a prefix.
+    /// it in an instance; while it is null, names are written with their namespace URI instead.
     /// </summary>
     public class InstanceClass
     {
