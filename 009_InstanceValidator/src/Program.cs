@@ -3,6 +3,7 @@ using com.brarozo.xbrl.validator.datamodel;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.process;
 using System.IO;
+using System.Configuration;
 
 namespace InstanceValidator
 {
@@ -11,7 +12,11 @@ namespace InstanceValidator
 
         static void Main(string[] args)
         {
-        
+            string path = Path.GetFullPath(args[0]);
+            if (ValidateData(path))
+                Console.WriteLine("Error.xml written to " + Path.Combine(Path.GetDirectoryName(path), "Error.xml"));
+            else
+                Console.WriteLine("Validation failed: " + path);
         }
 
         public static Boolean ValidateData(string path)
@@ -19,9 +24,9 @@ namespace InstanceValidator
             string appPath = "";
             try
             {
-                // The trailing backslash is needed because file names are joined to this path by
-                // plain string concatenation.
-                appPath = @"C:\BridgeRepository\ValidatorTaxonomies\";
+                // The setting keeps its trailing separator because file names are joined to this
+                // path by plain string concatenation.
+                appPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ValidatorTaxonomies"]);
 
                 // The shared path has to be set before the Prepare calls, since it is the folder
                 // they read the reference lists from.
