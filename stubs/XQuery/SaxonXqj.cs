@@ -76,9 +76,8 @@ namespace net.sf.saxon.xqj
 			checkNotClosed();
 			if (value == null) throw new XQException("No document to read");
 			var text = new StringBuilder();
-			char[] buffer = new char[8192];
-			int count;
-			while ((count = value.read(buffer, 0, buffer.Length)) > 0) text.Append(buffer, 0, count);
+			int c;
+			while ((c = value.read()) != -1) text.Append((char)c);
 			try
 			{
 				return new SaxonXQItem(NodeInfo.parse(new StringReader(text.ToString()), baseURI ?? ""));

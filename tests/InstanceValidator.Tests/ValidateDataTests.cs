@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Xunit;
+
+namespace InstanceValidator.Tests
+{
+    /// <summary>Validates the hand-written instances in Data/ through 009's ValidateData and Main, as 003 and the console call them.</summary>
+    public class ValidateDataTests
+    {
+        /// <summary>Copies the test data to a folder of its own, so that each run writes its own Error.xml.</summary>
+        private static string Copy(string instance)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "iv-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            return Path.Combine(folder, instance);
+        }
+
+        private static XElement ErrorFile(string instance)
+        {
+            string errorFile = Path.Combine(Path.GetDirectoryName(instance), "Error.xml");
+            Assert.True(File.Exists(errorFile), "Error.xml is written beside the instance");
+            return XElement.Load(errorFile);
+        }
+
+        [Fact]
+        public void ValidInstanceWritesErrorFileWithNoError()
+        {
+            string instance = Copy("valid.xml");
+
+            Assert.True(Program.ValidateData(instance));
+
+            XElement report = ErrorFile(instance);
+            Assert.Equal("0", (string)report.Element("ErrorCount"));
+            Assert.Empty(report.Descendants("Error").Where(e => (string)e.Attribute("Type") == "Error"));
+        }
+
+        [Fact]
+        public void FaultsAreReportedUnderTheirCodes()
+        {
+            string instance = Copy("faults.xml");
+
+            Assert.True(Program.ValidateData(instance));
+
+            var codes = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
+            Assert.Contains("xbrl_fact_1", codes);
+            Assert.Contains("xbrl_context_1", codes);
+        }
+
+        [Fact]
+        public void PathThatIsNoInstanceFailsAndMainSaysSo()
+        {
+            string notAnInstance = Copy("notaninstance.txt");
+
+            Assert.False(Program.ValidateData(notAnInstance));
+
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { notAnInstance } });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Validation failed: " + notAnInstance, output.ToString());
+        }
+    }
+}
