@@ -20,7 +20,6 @@ using WebiDEAL.Models;
 
 
 
-using XbrlValidator.ESMACore;
 
 
 

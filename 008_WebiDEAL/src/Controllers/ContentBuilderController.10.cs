@@ -3,13 +3,11 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Dynamic;
 using WebiDEAL.Models;
-using WebiDEAL.Repositories;
 using System.Data.SqlClient;
 using CommonClass;
 using System.Data;
 using TaxonomyLoader;
 using System.Text;
-using Microsoft.Office.Interop.Excel;
 using System.Web;
 
 namespace WebiDEAL.Controllers

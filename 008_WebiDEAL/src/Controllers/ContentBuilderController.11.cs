@@ -7,17 +7,7 @@ using System.Text;
 using CommonClass;
 using TaxonomyLoader;
 using WebiDEAL.Models;
-using ikvm.runtime;
-using org.apache.xerces.dom;
-using org.apache.xerces.jaxp;
-using org.apache.xerces.parsers;
-using org.apache.xerces.impl.xs;
-using org.apache.xerces.impl.xs.identity;
 
-using org.apache.xerces.xs;
-using java.io;
-using java.net;
-using java.util;
 namespace WebiDEAL.Controllers
 {
     public partial class ContentBuilderController : Controller

@@ -1,4 +1,3 @@
-using Microsoft.Office.Interop.Excel;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -6,15 +5,11 @@ using System.Web;
 using System.Web.Mvc;
 using CommonClass;
 using System.Data.SqlClient;
-using Org.XBRL.Xml.Xbrld;
 using System.Xml.XPath;
 using System.Web.UI;
-using XbrlValidator;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Net.Mail;
-using org.xbrl.taxonomy;
-using org.xbrl.taxonomy.loader.cache;
 using WebiDEAL.Models;
 
 namespace WebiDEAL.Controllers

@@ -1,4 +1,3 @@
-using Microsoft.Office.Interop.Excel;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -6,13 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.UI;
 using System.Xml.XPath;
-using WebiDEAL.Class;
 using WebiDEAL.Models;
-using XbrlValidator.DBOperation;
-using XbrlValidator.Genaration;
-using XbrlValidator.LogForFailureMsg;
-using XbrlValidator.ValidationLogic;
-using XbrlValidator.XBRLDocument;
 
 namespace WebiDEAL.Controllers
 {

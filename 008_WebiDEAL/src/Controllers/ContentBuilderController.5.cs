@@ -5,14 +5,9 @@ using System.Web;
 using System.Web.Mvc;
 using System.Text;
 using System.Data.SqlClient;
-using TaxonomyLoader.Model;
-using TaxonomySearch;
-using Microsoft.Office.Interop;
 using WebiDEAL.Models;
-using Validation.Controllers;
 using System.Web.SessionState;
 using System.Xml.XPath;
-using OfficeOpenXml;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 

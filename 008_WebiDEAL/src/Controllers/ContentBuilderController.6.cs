@@ -1,4 +1,3 @@
-using CommonClass.CommonManager;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -19,7 +18,6 @@ using System.Data.SqlClient;
 
 using System.Collections;
 using TaxonomyLoader;
-using XbrlValidator;
 
 namespace WebiDEAL.Controllers
 {

@@ -4,14 +4,11 @@ using System.Web;
 using System.Web.Mvc;
 using System.Xml.Serialization;
 using WebiDEAL.Models;
-using CL = CommonClass;
-using Microsoft.Office.Interop.Excel;
 using System.Data.SqlClient;
 using System.Text;
 using System.Data;
 using System.Web.Hosting;
 using System.Xml.Xsl;
-using Application = Microsoft.Office.Interop.Excel.Application;
 using DataTable = System.Data.DataTable;
 using TaxonomyLoader;
 

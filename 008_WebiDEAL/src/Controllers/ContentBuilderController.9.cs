@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Mvc;
 using WebiDEAL.Models;
 using System.Text;
-using XbrlValidator;
 
 namespace WebiDEAL.Controllers
 {

@@ -7,12 +7,9 @@ using WebiDEAL.Models;
 using System.Data.SqlClient;
 using System.Data;
 using System.Text;
-using Microsoft.Office.Interop.Excel;
 using System.ComponentModel;
 using System.Xml.Linq;
 using System.Net.Mail;
-using WebiDEAL.Function;
-using XbrlValidator;
 
 namespace WebiDEAL.Controllers
 {

@@ -4,10 +4,7 @@ using System.Text;
 using System.Web;
 using System.Web.Mvc;
 
-using TaxonomyLoader.DataTypes;
-using Microsoft.Xbrl.Labels;
 using WebiDEAL.Models;
-using XbrlValidator.CodeListLogic;
 
 namespace WebiDEAL.Controllers
 {

@@ -12,7 +12,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml.Xsl;
 
-using XbrlAPI;
 using WebiDEAL.Models;
 
 #endregion

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using WebiDEAL.BLL;
-using WebiDEAL.DAL;
 using WebiDEAL.Models;
 using System.Text;
 

@@ -5,16 +5,12 @@ using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using CommonClass;
-using EOrdValidator;
 using TaxonomyLoader;
 using WebiDEAL.Models;
 using System.Net.Mail;
 using System.Data.OleDb;
 using System.Data;
 using System.Data.SqlClient;
-using USE7C;
-using OrdDIVAL;
-using Resources;
 
 
 

@@ -5,10 +5,8 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using CommonClass;
-using Microsoft.Office.Interop.Excel;
 using TaxonomyLoader;
 using WebiDEAL.Models;
-using Border = Microsoft.Office.Interop.Excel.Border;
 
 namespace WebiDEAL.Controllers
 {

@@ -6,10 +6,6 @@ using System.Web.Mvc;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using Excel = Microsoft.Office.Interop.Excel;
-using MasterController = WebiDEAL.Controllers.MasterController;
-using ClsFundScheme = WebiDEAL.Models.ClsFundScheme;
-using ClsTables = WebiDEAL.Models.ClsTables;
 using WebiDEAL.Models;
 
 

@@ -6,8 +6,6 @@ using System.Text;
 using System.Collections;
 using WebiDEAL.Models;
 using TaxonomyLoader;
-using CommonClasses;
-using Microsoft.Office.Interop.Excel;
 namespace WebiDEAL.Controllers
 {
     public partial class MappingController : Controller

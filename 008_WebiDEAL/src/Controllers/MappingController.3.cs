@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.Mvc;
 using System.Text;
-using Microsoft.Office.Interop.Excel;
 using System.Web;
 using System.Linq;
 using WebiDEAL.Models;
@@ -10,7 +9,6 @@ using CommonClass;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using XbrlValidator;
 
 namespace WebiDEAL.Controllers
 {

@@ -4,16 +4,10 @@ using System.Data;
 using System.Web;
 using System.Web.Mvc;
 using CommonClass;
-using TaxonomyLoader.Model;
-using IKVM.Internal;
-using TaxonomyLoader.Entities;
-using XbrlValidator.Model;
 using System.Xml.Serialization;
 using WebiDEAL.Models;
 using System.Xml.Schema;
-using WebiDEAL.Models.XBRLReport_Business;
 using Microsoft.Win32;
-using Microsoft.Office.Interop.Excel;
 using System.Data.OleDb;
 using System.Security.AccessControl;
 

@@ -9,7 +9,6 @@ using System.Data;
 using System.Text;
 
 
-using Excel = Microsoft.Office.Interop.Excel;
 using WebiDEAL.Models;
 #endregion
 namespace WebiDEAL.Controllers

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Web;
-using Microsoft.Office.Interop.Excel;
 using System.Web.Mvc;
 using CommonClass;
 using WebiDEAL.Models;

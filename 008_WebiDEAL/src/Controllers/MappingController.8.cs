@@ -1,6 +1,3 @@
-using CommonClass.DataProcess;
-using CommonClass.Utilities;
-using Microsoft.Office.Interop.Excel;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

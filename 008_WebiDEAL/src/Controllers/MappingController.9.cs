@@ -7,9 +7,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using WebiDEAL.Models;
-using XbrlParser;
-using Microsoft.Office.Interop.Excel;
-using CommonClasses;
 
 #endregion
 

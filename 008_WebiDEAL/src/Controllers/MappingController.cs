@@ -3,7 +3,6 @@ using System.Web.Mvc;
 using TaxonomyLoader;
 using WebiDEAL.Models;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace WebiDEAL.Controllers

@@ -8,7 +8,6 @@ using System.Configuration;
 using System.IO;
 using System.Data;
 using CommonClass;
-using XbrlValidator;
 using TaxonomyLoader;
 
 namespace WebiDEAL.Controllers

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Web;
 using System.Configuration;
 using System.Xml.Linq;
-using CommonClass;
+using BridgeTool.BO;
 using System.Web.Mvc;
 
 namespace WebiDEAL.Models

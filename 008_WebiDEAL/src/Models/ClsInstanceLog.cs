@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Xml.Linq;
-using clsClassesNameSpace;
 using System.Configuration;
 using System.Xml.XPath;
 using System.Data.OleDb;

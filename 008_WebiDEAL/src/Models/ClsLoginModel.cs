@@ -96,7 +96,7 @@ namespace WebiDEAL.Models
         public bool FunPubBoolUserAuthentication()
         {
             XDocument xml = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_User.xml");
-            int count = xml.Descendants("Row").Where(xml2 => xml2.Attribute("LoginId").Value == LoginId && xml2.Attribute("Password").Value == CommonClass.EncryptDecrypt.Encrypt((Password ?? string.Empty).Trim(), "ENCRYPTION_KEY_PLACEHOLDER") && bool.Parse(xml2.Attribute("Status").Value)).Count();
+            int count = xml.Descendants("Row").Where(xml2 => xml2.Attribute("LoginId").Value == LoginId && xml2.Attribute("Password").Value == BridgeTool.BO.EncryptDecrypt.Encrypt((Password ?? string.Empty).Trim(), "ENCRYPTION_KEY_PLACEHOLDER") && bool.Parse(xml2.Attribute("Status").Value)).Count();
             if (count > 0)
                 return true;
             else

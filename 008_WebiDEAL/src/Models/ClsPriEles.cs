@@ -1,7 +1,6 @@
 namespace WebiDEAL.Models
 {
     #region Required namaspace
-    using AuthenticationManager;
     using System;
     using System.Collections;
     using System.Collections.Generic;

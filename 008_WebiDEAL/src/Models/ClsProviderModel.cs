@@ -1,4 +1,4 @@
-using CommonClass;
+using BridgeTool.BO;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Web;
-using WebiDEAL.Common;
-using XBRLViewer.Models;
 
 namespace WebiDEAL.Models
 {

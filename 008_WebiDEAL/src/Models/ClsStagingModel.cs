@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
 using System.Configuration;
-using WebiDEAL.Common;
 using System.Xml.Linq;
 using System.Data;
 using CommonClass;

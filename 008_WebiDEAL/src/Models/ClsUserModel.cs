@@ -273,7 +273,7 @@ namespace WebiDEAL.Models
                                      new XAttribute("EmailId", PropPubStrEmail),
                                      new XAttribute("RoleId", PropPubIntRoleId),
                                      new XAttribute("LoginId", PropPubStrLoginId),
-                                     new XAttribute("Password", CommonClass.EncryptDecrypt.Encrypt(PropPubStrPassword, "ENCRYPTION_KEY_PLACEHOLDER")),
+                                     new XAttribute("Password", BridgeTool.BO.EncryptDecrypt.Encrypt(PropPubStrPassword, "ENCRYPTION_KEY_PLACEHOLDER")),
                                      new XAttribute("Status", PropPubBoolIsActive),
                                      new XAttribute("QuestionId", PropPubIntQuestionId),
                                      new XAttribute("Answer", PropPubStrAnswer ?? ""),
@@ -316,7 +316,7 @@ namespace WebiDEAL.Models
                             new XAttribute("EmailId", PropPubStrEmail),
                             new XAttribute("RoleId", PropPubIntRoleId),
                             new XAttribute("LoginId", PropPubStrLoginId),
-                            new XAttribute("Password", CommonClass.EncryptDecrypt.Encrypt(PropPubStrPassword, "ENCRYPTION_KEY_PLACEHOLDER")),
+                            new XAttribute("Password", BridgeTool.BO.EncryptDecrypt.Encrypt(PropPubStrPassword, "ENCRYPTION_KEY_PLACEHOLDER")),
                             new XAttribute("Status", PropPubBoolIsActive),
                             new XAttribute("QuestionId", PropPubIntQuestionId),
                             new XAttribute("Answer", PropPubStrAnswer ?? ""),
@@ -369,7 +369,7 @@ namespace WebiDEAL.Models
 
                 xUpdUser = xUser.Element("Document").Elements("Row").Where(xRow => xRow.Attribute("LoginId").Value == LoginId).First();
 
-                xUpdUser.SetAttributeValue("Password", CommonClass.EncryptDecrypt.Encrypt(Password.Trim(), "ENCRYPTION_KEY_PLACEHOLDER"));
+                xUpdUser.SetAttributeValue("Password", BridgeTool.BO.EncryptDecrypt.Encrypt(Password.Trim(), "ENCRYPTION_KEY_PLACEHOLDER"));
 
                 xUser.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + @ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"XML_User.xml");
 
@@ -398,7 +398,7 @@ namespace WebiDEAL.Models
 
                 string strNewPassword = new CommonClass.RandomPassword().GetPassword();
 
-                xPwd.SetAttributeValue("Password", CommonClass.EncryptDecrypt.Encrypt(strNewPassword, "ENCRYPTION_KEY_PLACEHOLDER"));
+                xPwd.SetAttributeValue("Password", BridgeTool.BO.EncryptDecrypt.Encrypt(strNewPassword, "ENCRYPTION_KEY_PLACEHOLDER"));
 
                 xUser.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + @ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"XML_User.xml");
                 CommonClass.SendMail.SendMailMessage("noreply@mail.example", xPwd.Attribute("EmailId").Value, "", "", "iDEAL New Password", strNewPassword);

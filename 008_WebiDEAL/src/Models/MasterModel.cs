@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using System.Collections;
-using System.ServiceModel;
 
 namespace WebiDEAL.Models
 {

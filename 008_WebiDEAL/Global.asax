@@ -1,0 +1,1 @@
+<%@ Application Inherits="WebiDEAL.MvcApplication" Language="C#" %>
