@@ -50,9 +50,9 @@ namespace WebiDEAL.Controllers
                 }
                 new ClsInstanceLog().FunPubUpdateStatus((int)ClsInstanceLog.enumStatus.FactApproved, FormId, DTC, null);
                 new ClsAudit(ControllerContext.RouteData.Values["Controller"].ToString(), ClsAudit.auditType.Update, Session["LoginId"].ToString(), String.Format("Query updated"), null, null).FunPubInsertAudit();
-                if (new ClsInstanceLog().FunPubSelect((int)ClsInstanceLog.enumStatus.FactApproved).FilingFrequency == "FB")
+                if (new ClsInstanceLog().FunPubSelect(FormId).FilingFrequency == "FB")
                 {
-                    if (new ClsInstanceLog().FunPubSelect((int)ClsInstanceLog.enumStatus.FactPublished).PublishedInstanceId != null)
+                    if (new ClsInstanceLog().FunPubSelect(FormId).PublishedInstanceId != null)
                     {
                         var InstanceStatusObj = new ClsInstanceLog().FunPubSelect(FormId);
                         var InstanceObj = new ClsInstanceIdentifier(FormId).FunPubGetInstanceDeatils(InstanceStatusObj.CurrentVersionInstanceId.ToString());
@@ -99,9 +99,9 @@ namespace WebiDEAL.Controllers
                     else
                     {
                         ClsInstanceLog CILObj = new ClsInstanceLog();
-                        ClsInstanceLog CILObjForInProgress = CILObj.FunPubSelect((int)ClsInstanceLog.enumStatus.Publish);
+                        ClsInstanceLog CILObjForInProgress = CILObj.FunPubSelect(FormId);
                         CILObjForInProgress.Status = (int)ClsInstanceLog.enumStatus.FactPublished;
-                        CILObjForInProgress.PublishedInstanceId = new ClsInstanceLog().FunPubSelect((int)ClsInstanceLog.enumStatus.Publish).CurrentVersionInstanceId;
+                        CILObjForInProgress.PublishedInstanceId = new ClsInstanceLog().FunPubSelect(FormId).CurrentVersionInstanceId;
                         CILObjForInProgress.FunPubInsertInstanceLog();
                     }
                 }

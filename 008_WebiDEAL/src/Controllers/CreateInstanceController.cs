@@ -164,7 +164,7 @@ namespace WebiDEAL.Controllers
                 if (ValidateDate(DDLFormId, ParamDTRptDate))
                 {
                     var jo = new JsonResult();
-                    DateTime DtcNow = DateTime.Now;
+                    DateTime DtcNow = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerSecond * TimeSpan.TicksPerSecond);
                     new ClsInstanceLog(DDLFormId, DtcNow, ParamDTRptDate, 0, Session["LoginId"].ToString(), "", "", "", "", PropPubBoolIsExtract, PropPubBoolIsInstance, Param).Insert();
 
                     ClsAudit Audit = new ClsAudit("CreateInstance", ClsAudit.auditType.Insert, Session["LoginId"].ToString(), "Instance Creation Request",

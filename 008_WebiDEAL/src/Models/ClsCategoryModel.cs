@@ -144,7 +144,7 @@ namespace WebiDEAL.Models
                                    where int.Parse(xRole.Attribute("Id").Value) == Id
                                    select xRole.Attribute("Forms").Value).First();
             else
-                Forms = string.Join("|", new ClsReturn().FunPubSelectAllActiveForms().Select(s => s.PropPubStrName).ToArray());
+                Forms = string.Join("|", new ClsReturn().FunPubSelectAllActiveForms().Select(s => s.PropPubIntId.ToString()).ToArray());
 
             return Forms;
         }

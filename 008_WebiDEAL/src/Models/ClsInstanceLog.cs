@@ -551,5 +551,53 @@ namespace WebiDEAL.Models
         }
 
         #endregion
+
+        #region Approval
+        /// <summary>
+        /// The statuses an instance passes through once it is made (0 is a queued request).
+        /// </summary>
+        public enum enumStatus { FactEntered = 6, Publish = 7, FactPublished = 8, FactApproved = 9, ReportPublished = 10, NextProposedInstance = 11, FactRejectedComment = 12 }
+
+        public string FilingFrequency { get; set; }
+        public int? PublishedInstanceId { get; set; }
+        public int? CurrentVersionInstanceId { get; set; }
+
+        public ClsInstanceLog(ClsInstanceIdentifier ObjInstance)
+            : this(ObjInstance.FormId, DateTime.Now, ObjInstance.PeriodEndDate, ObjInstance.Status, ObjInstance.ModifiedBy ?? "", ObjInstance.InstanceXmlPath ?? "", "", "", "", false, true, null)
+        { }
+
+        /// <summary>
+        /// The latest log row of a form, or an empty log when the form has none.
+        /// </summary>
+        public ClsInstanceLog FunPubSelect(int ParamIntFormId)
+        {
+            XElement Inst = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml").Descendants("Row")
+                .Where(Row => Row.Attribute("FormId").Value == ParamIntFormId.ToString()).OrderBy(Row => DateTime.Parse(Row.Attribute("DTC").Value)).LastOrDefault();
+            if (Inst == null)
+                return new ClsInstanceLog();
+            return new ClsInstanceLog(int.Parse(Inst.Attribute("FormId").Value), DateTime.Parse(Inst.Attribute("DTC").Value), DateTime.Parse(Inst.Attribute("ReportingDate").Value), int.Parse(Inst.Attribute("Status").Value), Inst.Attribute("UserId").Value,
+                Inst.Attribute("InstanceDocPath").Value, Inst.Attribute("EncryptDocPath").Value, Inst.Attribute("ErrorDocPath").Value, Inst.Attribute("RenderedExcelDocPath").Value, bool.Parse(Inst.Attribute("IsExtract").Value), bool.Parse(Inst.Attribute("IsInstance").Value), null)
+            {
+                FilingFrequency = (string)Inst.Attribute("FilingFrequency"),
+                PublishedInstanceId = (int?)Inst.Attribute("PublishedInstanceId"),
+                CurrentVersionInstanceId = (int?)Inst.Attribute("CurrentVersionInstanceId")
+            };
+        }
+
+        /// <summary>
+        /// Logs this instance as a new row, with its filing frequency and instance ids.
+        /// </summary>
+        public void FunPubInsertInstanceLog()
+        {
+            DTC = DateTime.Now;
+            Insert();
+            XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
+            XElement Row = docXML.Descendants("Row").Last();
+            Row.SetAttributeValue("FilingFrequency", FilingFrequency);
+            Row.SetAttributeValue("PublishedInstanceId", PublishedInstanceId);
+            Row.SetAttributeValue("CurrentVersionInstanceId", CurrentVersionInstanceId);
+            docXML.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
+        }
+        #endregion
     }
 }

@@ -330,7 +330,7 @@ namespace WebiDEAL.Models
                 // Non-admin users get only Id and Name filled in, while the admin branch returns
                 // fully populated forms.
                 return from a in strStrForms
-                       join Frm in xDocReturns.Descendants("Row")
+                       join Frm in xDocReturns.Descendants("Return")
                            on a equals Frm.Attribute("Id").Value
                        where bool.Parse(Frm.Attribute("Status").Value) == true
                        select new ClsReturn
@@ -402,7 +402,7 @@ namespace WebiDEAL.Models
                 // In this branch no Status filter is applied: every form listed for the user's
                 // category is returned, with all fields filled.
                 return from a in strStrForms
-                       join Frm in xDocReturns.Descendants("Row")
+                       join Frm in xDocReturns.Descendants("Return")
                            on a equals Frm.Attribute("Id").Value
                            select new ClsReturn
                            {
