@@ -343,6 +343,7 @@ namespace SqlServerStandIn
         /// <summary>
         /// Writes one result set. A column's type comes from its values (SQLite types each value), numbers
         /// widening to the widest among them, mixed kinds becoming text; a column of nulls takes its declared type.
+        /// Decimals keep the scale their column declares.
         /// </summary>
         long ResultSet(SqliteDataReader rd)
         {
@@ -369,6 +370,8 @@ namespace SqlServerStandIn
                 }
                 if (kind == null)
                     try { kind = KindOf(rd.GetFieldType(i)); } catch (Exception) { kind = Kind.Text; }
+                Match declared = Regex.Match(rd.GetDataTypeName(i) ?? "", @"^\s*(DECIMAL|NUMERIC)\s*\(\s*\d+\s*,\s*(\d+)\s*\)", RegexOptions.IgnoreCase);
+                if (declared.Success) scales[i] = Math.Max(scales[i], byte.Parse(declared.Groups[2].Value));
                 kinds[i] = kind.Value;
                 foreach (object[] row in rows)
                     if (row[i] != null && (kinds[i] == Kind.Text ? Text(row[i]).Length > 4000 : kinds[i] == Kind.Binary && ((byte[])row[i]).Length > 8000))
