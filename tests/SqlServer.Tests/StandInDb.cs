@@ -9,19 +9,18 @@ using Xunit;
 namespace SqlServer.Tests
 {
     /// <summary>
-    /// Runs each test in a fresh copy of the tools' seed data (the working folder becomes a temp folder holding
-    /// Data\) against the SQL Server stand-in, started on a free port over a new SQLite file.
+    /// Runs each test on a fresh copy of the tools' seed data in Work\, where the settings point (see the project
+    /// file), against the SQL Server stand-in, started on a free port over a new SQLite file.
     /// </summary>
     public abstract class StandInDb : IDisposable
     {
-        readonly string oldDir = Environment.CurrentDirectory;
-        protected readonly string Root = Path.Combine(Path.GetTempPath(), "sqlsrv-" + Guid.NewGuid().ToString("N"));
+        protected readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Work");
         protected readonly TdsServer Server;
 
         protected StandInDb()
         {
+            if (Directory.Exists(Root)) Directory.Delete(Root, true);
             Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), Path.Combine(Root, "Data"));
-            Environment.CurrentDirectory = Root;
             Server = new TdsServer(0, Path.Combine(Root, "staging.db"));
             Server.Start();
         }
@@ -52,8 +51,6 @@ namespace SqlServer.Tests
         {
             SqlConnection.ClearAllPools();
             Server.Stop();
-            Environment.CurrentDirectory = oldDir;
-            Directory.Delete(Root, true);
         }
     }
 }
