@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Data.SqlServerCe;
 using System.Data.OracleClient;
+using System.Configuration;
 
 namespace BridgeTool.BO
 {
@@ -18,6 +19,7 @@ namespace BridgeTool.BO
         public static string dbType1 = "";
         public static string connStr = string.Empty;
         public string errorStr = "";
+        static string SdfConnStr { get { return "Data Source=" + ConfigurationManager.AppSettings["SdfPath"] + ";Persist Security Info=True;Password=YOUR_PASSWORD"; } }
         public loginBO()
         {
             DBConnection dbcon = new DBConnection();
@@ -53,8 +55,8 @@ namespace BridgeTool.BO
                     conn.ConnectionString = connStr;
                     conn.Open();
                     OracleCommand cmd = new OracleCommand("SELECT ISNULL(Username, '') AS stUsername, ISNULL(Password, '') AS stPassword FROM TBL_USER WHERE UserName=:username and Password=:password", conn);
-                    cmd.Parameters.AddWithValue("username", username ?? "");
-                    cmd.Parameters.AddWithValue("password", hashedPassword);
+                    cmd.Parameters.Add("username", username ?? "");
+                    cmd.Parameters.Add("password", hashedPassword);
                     OracleDataReader rd = cmd.ExecuteReader();
                     if (rd.Read())
                     {
@@ -93,7 +95,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection conn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection conn = new SqlCeConnection(SdfConnStr);
                     conn.Open();
                     SqlCeCommand cmd = new SqlCeCommand("SELECT ISNULL(Username, '') AS stUsername, ISNULL(Password, '') AS stPassword FROM TBL_USER WHERE UserName=@username and Password=@password", conn);
                     cmd.Parameters.AddWithValue("@username", username ?? "");
@@ -137,7 +139,7 @@ namespace BridgeTool.BO
                     else
                     {
                         oleCmd = new OracleCommand("SELECT TBL_USER.UserName,TBL_USER.Password,TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId   WHERE TBL_USER.UserName =:username ORDER BY UserName ASC ", sqlCn);
-                        oleCmd.Parameters.AddWithValue("username", username ?? "");
+                        oleCmd.Parameters.Add("username", username ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader oleDr = oleCmd.ExecuteReader();
@@ -180,7 +182,7 @@ namespace BridgeTool.BO
 
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (username == "")
                         sqlCmd = new SqlCeCommand("SELECT TBL_USER.UserName,TBL_USER.Password,TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId ORDER BY Username ASC ", sqlCn);
@@ -286,7 +288,7 @@ namespace BridgeTool.BO
                         if (IsBA())
                         {
                             OracleCommand oleCmd = new OracleCommand("SELECT TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId WHERE TBL_USER.UserName =:username and TBL_ROLES.RoleName = 'BA'", sqlCn);
-                            oleCmd.Parameters.AddWithValue("username", Username ?? "");
+                            oleCmd.Parameters.Add("username", Username ?? "");
                             sqlCn.Open();
                             OracleDataReader oleDr = oleCmd.ExecuteReader();
                             while (oleDr.Read())
@@ -321,7 +323,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     foreach (UserDetails sel in UserAccessLev)
                     {
                         if (IsBA())
@@ -364,7 +366,7 @@ namespace BridgeTool.BO
                         if (IsRA())
                         {
                             OracleCommand oleCmd = new OracleCommand("SELECT TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId WHERE TBL_USER.UserName =:username and TBL_ROLES.RoleName = 'RA'", sqlCn);
-                            oleCmd.Parameters.AddWithValue("username", Username ?? "");
+                            oleCmd.Parameters.Add("username", Username ?? "");
                             sqlCn.Open();
                             OracleDataReader oleDr = oleCmd.ExecuteReader();
                             while (oleDr.Read())
@@ -399,7 +401,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     foreach (UserDetails sel in UserAccessLev)
                     {
                         if (IsRA())
@@ -442,7 +444,7 @@ namespace BridgeTool.BO
                         if (IsBA() && IsRA())
                         { 
                             OracleCommand oleCmd = new OracleCommand("SELECT DISTINCT TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_USER ON TBL_USER_ROLES_FORMS.UserId=TBL_USER.UserId INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId WHERE TBL_USER.UserName =:username", sqlCn);
-                            oleCmd.Parameters.AddWithValue("username", Username ?? "");
+                            oleCmd.Parameters.Add("username", Username ?? "");
                             sqlCn.Open();
                             OracleDataReader oleDr = oleCmd.ExecuteReader();
                             while (oleDr.Read())
@@ -477,7 +479,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     foreach (UserDetails sel in UserAccessLev)
                     {
                         if (IsBA() && IsRA())
@@ -516,8 +518,8 @@ namespace BridgeTool.BO
                     OracleConnection sqlCn = new OracleConnection();
                     sqlCn.ConnectionString = connStr;
                      oleCmd = new OracleCommand("UPDATE TBL_USER SET Password=:password  WHERE UserName=:username", sqlCn);
-                    oleCmd.Parameters.AddWithValue("password", hashedPassword);
-                    oleCmd.Parameters.AddWithValue("username", username ?? "");
+                    oleCmd.Parameters.Add("password", hashedPassword);
+                    oleCmd.Parameters.Add("username", username ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                 }
@@ -535,7 +537,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                      sqlCmd = new SqlCeCommand("UPDATE TBL_USER SET Password=@password  WHERE UserName=@username", sqlCn);
                     sqlCmd.Parameters.AddWithValue("@password", hashedPassword);
                     sqlCmd.Parameters.AddWithValue("@username", username ?? "");
@@ -565,8 +567,8 @@ namespace BridgeTool.BO
                     if (flag)
                     {
                         oleCmd = new OracleCommand("INSERT INTO TBL_USER (UserName, Password) VALUES (:username, :password)", sqlCn);
-                        oleCmd.Parameters.AddWithValue("username", username ?? "");
-                        oleCmd.Parameters.AddWithValue("password", hashedPassword);
+                        oleCmd.Parameters.Add("username", username ?? "");
+                        oleCmd.Parameters.Add("password", hashedPassword);
                         sqlCn.Open();
                         int rowsM = oleCmd.ExecuteNonQuery();
                         sqlCn.Close();
@@ -577,7 +579,7 @@ namespace BridgeTool.BO
                     int UId = Convert.ToInt32(UserId[0]);
                     int RId = Convert.ToInt32(RoleId[0]);
                     oleCmd = new OracleCommand("INSERT INTO TBL_USER_ROLES_FORMS (UserId, RoleId, FormName) VALUES ('" + UId + "', '" + RId + "', :formName)", sqlCn);
-                    oleCmd.Parameters.AddWithValue("formName", FormName ?? "");
+                    oleCmd.Parameters.Add("formName", FormName ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                     sqlCn.Close();
@@ -610,7 +612,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     if (flag)
                     {
                         sqlCmd = new SqlCeCommand("INSERT INTO TBL_USER (UserName, Password) VALUES (@username, @password)", sqlCn);
@@ -656,7 +658,7 @@ namespace BridgeTool.BO
                     int UId = Convert.ToInt32(UserId[0]);
                     int RId = Convert.ToInt32(RoleId[0]);
                     oleCmd = new OracleCommand("DELETE FROM TBL_USER_ROLES_FORMS WHERE RoleId='" + RId + "' AND FormName=:formName AND UserId = '" + UId + "'", sqlCn);
-                    oleCmd.Parameters.AddWithValue("formName", FormName ?? "");
+                    oleCmd.Parameters.Add("formName", FormName ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                     sqlCn.Close();
@@ -667,7 +669,7 @@ namespace BridgeTool.BO
                     else
                     {
                         oleCmd = new OracleCommand("DELETE FROM TBL_USER WHERE UserName=:username", sqlCn);
-                        oleCmd.Parameters.AddWithValue("username", username ?? "");
+                        oleCmd.Parameters.Add("username", username ?? "");
                         sqlCn.Open();
                         rows = oleCmd.ExecuteNonQuery();
                         sqlCn.Close();
@@ -704,7 +706,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     List<int> RoleId = new List<int>();
                     RoleId = GetRoleId(RoleName);
@@ -754,7 +756,7 @@ namespace BridgeTool.BO
                     else
                     {
                         sqlCmd = new OracleCommand("SELECT * FROM TBL_ROLES WHERE RoleName=:roleName", sqlCn);
-                        sqlCmd.Parameters.AddWithValue("roleName", role ?? "");
+                        sqlCmd.Parameters.Add("roleName", role ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader sqlDr = sqlCmd.ExecuteReader();
@@ -786,7 +788,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (role == "")
                         sqlCmd = new SqlCeCommand("SELECT * FROM TBL_ROLES", sqlCn);
@@ -828,7 +830,7 @@ namespace BridgeTool.BO
                     else
                     {
                         sqlCmd = new OracleCommand("SELECT RoleId FROM TBL_ROLES WHERE RoleName=:roleName", sqlCn);
-                        sqlCmd.Parameters.AddWithValue("roleName", RoleName ?? "");
+                        sqlCmd.Parameters.Add("roleName", RoleName ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader sqlDr = sqlCmd.ExecuteReader();
@@ -860,7 +862,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (RoleName == "")
                         sqlCmd = new SqlCeCommand("SELECT RoleId FROM TBL_ROLES", sqlCn);
@@ -902,7 +904,7 @@ namespace BridgeTool.BO
                     else
                     {
                         sqlCmd = new OracleCommand("SELECT UserId FROM TBL_USER WHERE UserName=:username", sqlCn);
-                        sqlCmd.Parameters.AddWithValue("username", username ?? "");
+                        sqlCmd.Parameters.Add("username", username ?? "");
                     }
                     sqlCn.Open();
                     OracleDataReader sqlDr = sqlCmd.ExecuteReader();
@@ -934,7 +936,7 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     SqlCeCommand sqlCmd;
                     if (username == "")
                         sqlCmd = new SqlCeCommand("SELECT UserId FROM TBL_USER", sqlCn);
@@ -993,7 +995,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("DELETE FROM TBL_USER_ROLES_FORMS WHERE UserId = '" + UId + "'", sqlCn);
@@ -1027,7 +1029,7 @@ namespace BridgeTool.BO
                     int UId = Convert.ToInt32(UserId[0]);
                     int RId = Convert.ToInt32(RoleId[0]);
                     oleCmd = new OracleCommand("INSERT INTO TBL_USER_ROLES_FORMS (UserId, RoleId, FormName) VALUES ('" + UId + "', '" + RId + "', :formName)", sqlCn);
-                    oleCmd.Parameters.AddWithValue("formName", FormName ?? "");
+                    oleCmd.Parameters.Add("formName", FormName ?? "");
                     sqlCn.Open();
                     int rows = oleCmd.ExecuteNonQuery();
                     sqlCn.Close();
@@ -1051,7 +1053,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     List<int> RoleId = new List<int>();
                     RoleId = GetRoleId(RoleName);
@@ -1086,7 +1088,7 @@ namespace BridgeTool.BO
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     oleCmd = new OracleCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = :username", sqlCn);
-                    oleCmd.Parameters.AddWithValue("username", username ?? "");
+                    oleCmd.Parameters.Add("username", username ?? "");
                     sqlCn.Open();
                     OracleDataReader oleDr = oleCmd.ExecuteReader();
                     while (oleDr.Read())
@@ -1115,7 +1117,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = @username", sqlCn);
@@ -1175,7 +1177,7 @@ namespace BridgeTool.BO
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     oleCmd = new OracleCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = :username and RoleName = 'RA'", sqlCn);
-                    oleCmd.Parameters.AddWithValue("username", username ?? "");
+                    oleCmd.Parameters.Add("username", username ?? "");
                     sqlCn.Open();
                     OracleDataReader oleDr = oleCmd.ExecuteReader();
                     while (oleDr.Read())
@@ -1204,7 +1206,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("SELECT TBL_ROLES.RoleName,TBL_USER_ROLES_FORMS.FormName FROM TBL_USER_ROLES_FORMS INNER JOIN TBL_ROLES ON TBL_USER_ROLES_FORMS.RoleId=TBL_ROLES.RoleId INNER JOIN TBL_USER ON TBL_USER.UserId=TBL_USER_ROLES_FORMS.UserId WHERE UserName = @username and RoleName = 'RA'", sqlCn);
@@ -1258,7 +1260,7 @@ namespace BridgeTool.BO
                 else
                 {
                     SqlCeCommand sqlCmd;
-                    SqlCeConnection sqlCn = new SqlCeConnection("Data Source=C:\\BridgeRepository\\App\\iDEAL.sdf;Persist Security Info=True;Password=YOUR_PASSWORD");
+                    SqlCeConnection sqlCn = new SqlCeConnection(SdfConnStr);
                     List<int> UserId = GetUserId(username);
                     int UId = Convert.ToInt32(UserId[0]);
                     sqlCmd = new SqlCeCommand("DELETE FROM TBL_USER_ROLES_FORMS WHERE UserId = '" + UId + "' and RoleId = '1003'", sqlCn);
