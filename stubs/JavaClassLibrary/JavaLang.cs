@@ -84,7 +84,7 @@ namespace java.lang
     public static class String
     {
         public static string newhelper() { return ""; }
-        public static string valueOf(object o) { return o == null ? "null" : (o is bool ? valueOf((bool)o) : o is double ? valueOf((double)o) : o.ToString()); }
+        public static string valueOf(object o) { return o == null ? "null" : o is bool ? valueOf((bool)o) : o is double ? valueOf((double)o) : o is float ? valueOf((float)o) : o.ToString(); }
         public static string valueOf(bool b) { return b ? "true" : "false"; }
         public static string valueOf(char c) { return c.ToString(); }
         public static string valueOf(int i) { return i.ToString(CultureInfo.InvariantCulture); }
@@ -105,7 +105,14 @@ namespace java.lang
         public static bool instancehelper_contains(string s, CharSequence cs) { nn(s); return s.IndexOf(cs.ToString(), StringComparison.Ordinal) >= 0; }
         public static string instancehelper_substring(string s, int begin) { nn(s); checkRange(s, begin, s.Length); return s.Substring(begin); }
         public static string instancehelper_substring(string s, int begin, int end) { nn(s); checkRange(s, begin, end); return s.Substring(begin, end - begin); }
-        public static string instancehelper_trim(string s) { nn(s); return s.Trim(trimChars(s)); }
+        public static string instancehelper_trim(string s)
+        {
+            nn(s);
+            int start = 0, end = s.Length;
+            while (start < end && s[start] <= ' ') start++;
+            while (end > start && s[end - 1] <= ' ') end--;
+            return s.Substring(start, end - start);
+        }
         public static bool instancehelper_endsWith(string s, string suffix) { nn(s); return s.EndsWith(suffix, StringComparison.Ordinal); }
         public static bool instancehelper_startsWith(string s, string prefix) { nn(s); return s.StartsWith(prefix, StringComparison.Ordinal); }
         public static int instancehelper_length(string s) { nn(s); return s.Length; }
@@ -158,13 +165,6 @@ namespace java.lang
         private static void checkRange(string s, int begin, int end)
         {
             if (begin < 0 || end > s.Length || begin > end) throw new StringIndexOutOfBoundsException(begin < 0 ? begin : end > s.Length ? end : end - begin);
-        }
-
-        private static char[] trimChars(string s)
-        {
-            global::System.Collections.Generic.List<char> chars = new global::System.Collections.Generic.List<char>();
-            foreach (char c in s) if (c <= ' ' && !chars.Contains(c)) chars.Add(c);
-            return chars.ToArray();
         }
 
         private static string javaReplacement(string replacement)

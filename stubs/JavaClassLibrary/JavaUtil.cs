@@ -64,6 +64,7 @@ namespace java.util
     }
 
     /// <summary>Java's equality and ordering of elements and keys.</summary>
+    [Serializable]
     internal sealed class JavaComparer : Generic.IEqualityComparer<object>, Generic.IComparer<object>
     {
         public static readonly JavaComparer Instance = new JavaComparer();
