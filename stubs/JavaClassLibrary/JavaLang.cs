@@ -130,17 +130,18 @@ namespace java.lang
             if (t.Length == 0) return Regex.Replace(s, "", r.Replace("$", "$$"));
             return s.Replace(t, r);
         }
-        public static string instancehelper_replaceFirst(string s, string regex, string replacement) { nn(s); return new Regex(regex).Replace(s, javaReplacement(replacement), 1); }
-        public static string instancehelper_replaceAll(string s, string regex, string replacement) { nn(s); return new Regex(regex).Replace(s, javaReplacement(replacement)); }
-        public static bool instancehelper_matches(string s, string regex) { nn(s); return Regex.IsMatch(s, "^(?:" + regex + ")$"); }
+        public static string instancehelper_replaceFirst(string s, string regex, string replacement) { nn(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement), 1); }
+        public static string instancehelper_replaceAll(string s, string regex, string replacement) { nn(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement)); }
+        public static bool instancehelper_matches(string s, string regex) { nn(s); return compile("\\A(?:" + regex + ")\\z", RegexOptions.None).IsMatch(s); }
 
         /// <summary>Java's split: regex separators, trailing empty strings removed.</summary>
         public static string[] instancehelper_split(string s, string regex)
         {
             nn(s);
-            string[] parts = s.Length == 0 ? new[] { "" } : Regex.Split(s, regex, RegexOptions.ExplicitCapture);
+            Regex separator = compile(regex, RegexOptions.ExplicitCapture);
+            string[] parts = s.Length == 0 ? new[] { "" } : separator.Split(s);
             // a zero-width match at the start gives no leading empty string in Java
-            int start = (parts.Length > 1 && parts[0].Length == 0 && Regex.Match(s, regex).Length == 0) ? 1 : 0;
+            int start = (parts.Length > 1 && parts[0].Length == 0 && separator.Match(s).Length == 0) ? 1 : 0;
             int end = parts.Length;
             while (end > start && parts[end - 1].Length == 0 && s.Length > 0) end--;
             string[] result = new string[end - start];
@@ -156,6 +157,13 @@ namespace java.lang
             return h;
         }
 
+
+        /// <summary>A Java regex; a malformed one is a PatternSyntaxException, as in Java.</summary>
+        private static Regex compile(string regex, RegexOptions options)
+        {
+            try { return new Regex(regex, options); }
+            catch (ArgumentException e) { throw new java.util.regex.PatternSyntaxException(e.Message); }
+        }
 
         private static void nn(string s)
         {

@@ -24,6 +24,7 @@ namespace java.text
 
         public java.util.Date parse(string text)
         {
+            if (text == null) throw new java.lang.NullPointerException();
             long year = 1970, month = 1, day = 1, hour = 0, minute = 0, second = 0;
             int pos = 0, i = 0;
             while (i < pattern.Length)
@@ -130,7 +131,8 @@ namespace java.math
 
         public BigDecimal(string value)
         {
-            string s = value.Trim();
+            if (value == null) throw new java.lang.NullPointerException();
+            string s = value;
             int exponent = 0;
             int e = s.IndexOfAny(new[] { 'e', 'E' });
             if (e >= 0)
