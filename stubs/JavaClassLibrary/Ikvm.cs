@@ -21,6 +21,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
 
+// The metadata attributes carry nothing at run time; they may repeat, as they do on the pieces
+// of a partial class.
 namespace IKVM.Attributes
 {
     [Flags]
@@ -32,37 +34,37 @@ namespace IKVM.Attributes
         Annotation = 0x2000, Enum = 0x4000
     }
 
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class LineNumberTableAttribute : Attribute
     {
         public LineNumberTableAttribute(byte[] table) { }
         public LineNumberTableAttribute(ushort lineNumber) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class SignatureAttribute : Attribute
     {
         public SignatureAttribute(string signature) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class HideFromJavaAttribute : Attribute
     {
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ImplementsAttribute : Attribute
     {
         public ImplementsAttribute(string[] interfaces) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ThrowsAttribute : Attribute
     {
         public ThrowsAttribute(params string[] classes) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ModifiersAttribute : Attribute
     {
         public ModifiersAttribute(Modifiers modifiers) { }
