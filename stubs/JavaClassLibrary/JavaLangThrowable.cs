@@ -30,11 +30,6 @@ namespace java.lang
             return this;
         }
 
-        public virtual string[] getStackTrace()
-        {
-            return (StackTrace ?? "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
         public virtual string toString()
         {
             string message = getLocalizedMessage();
