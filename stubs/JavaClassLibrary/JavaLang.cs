@@ -251,8 +251,6 @@ namespace java.lang
     [Serializable]
     public sealed class Integer : Object
     {
-        public const int MAX_VALUE = int.MaxValue;
-        public const int MIN_VALUE = int.MinValue;
         private readonly int value;
         public Integer(int value) { this.value = value; }
         public static Integer valueOf(int i) { return new Integer(i); }
