@@ -124,6 +124,12 @@ namespace ikvm.runtime
 
 namespace ikvm.@internal
 {
+    /// <summary>IKVM's token for the class that asks for a class loader.</summary>
+    public abstract class CallerID
+    {
+        protected CallerID() { }
+    }
+
     public static class ClassLiteral<T>
     {
         public static java.lang.Class Value

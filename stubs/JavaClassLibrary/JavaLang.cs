@@ -66,6 +66,7 @@ namespace java.lang
 
         public string getName() { return type.FullName; }
         public ClassLoader getClassLoader() { return ClassLoader.instance; }
+        public ClassLoader getClassLoader(ikvm.@internal.CallerID caller) { return ClassLoader.instance; }
         public override string ToString() { return (type.IsInterface ? "interface " : "class ") + getName(); }
     }
 
