@@ -209,7 +209,31 @@ namespace java.util
         public override object remove(int index) { check(index, items.Count); object old = items[index]; items.RemoveAt(index); return old; }
         public override void clear() { items.Clear(); }
         public override object[] toArray() { return items.ToArray(); }
-        public override Iterator iterator() { return new SnapshotIterator(toArray(), o => remove(o)); }
+        public override Iterator iterator() { return new ListIterator(this); }
+
+        /// <summary>Walks the list by position; remove() removes the element last returned.</summary>
+        private sealed class ListIterator : Iterator
+        {
+            private readonly ArrayList list;
+            private int cursor, lastReturned = -1;
+            public ListIterator(ArrayList list) { this.list = list; }
+            public bool hasNext() { return cursor < list.size(); }
+
+            public object next()
+            {
+                if (cursor >= list.size()) throw new NoSuchElementException();
+                lastReturned = cursor++;
+                return list.get(lastReturned);
+            }
+
+            public void remove()
+            {
+                if (lastReturned < 0) throw new java.lang.IllegalStateException();
+                list.remove(lastReturned);
+                cursor = lastReturned;
+                lastReturned = -1;
+            }
+        }
     }
 
     public static class Arrays
