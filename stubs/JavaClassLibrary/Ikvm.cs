@@ -15,7 +15,8 @@
 // XmlException -> org.xml.sax.SAXParseException, OutOfMemory -> java.lang.OutOfMemoryError
 // and StackOverflow -> java.lang.StackOverflowError (Errors, which `as java.lang.Exception`
 // lets through), ThreadAbort/ThreadInterrupted -> java.lang.InterruptedException; any other
-// .NET exception -> java.lang.RuntimeException carrying it as its cause.
+// .NET exception -> java.lang.RuntimeException carrying it as its cause. MapException<T> maps the
+// same way whatever its MapFlags, so a Java catch sees what Java would have thrown.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
