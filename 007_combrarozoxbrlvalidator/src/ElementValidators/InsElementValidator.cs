@@ -422,5 +422,19 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		internal string unitref;
 
 		private static Logger logger;
+		static InsElementValidator()
+		{
+			logger = Logger.getLogger(ikvm.@internal.ClassLiteral<InsElementValidator>.Value);
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void tk()
+		{
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void kr()
+		{
+		}
 	}
 }
