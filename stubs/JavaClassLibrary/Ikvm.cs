@@ -193,7 +193,7 @@ namespace ikvm.extensions
         public static string substring(this string s, int begin) { return java.lang.String.instancehelper_substring(s, begin); }
         public static bool equalsIgnoreCase(this string s, string o) { return java.lang.String.instancehelper_equalsIgnoreCase(s, o); }
         public static int hashCode(this string s) { return java.lang.String.instancehelper_hashCode(s); }
-        public static bool contains(this string s, string str) { return java.lang.String.instancehelper_contains(s, str); }
+        public static bool contains(this string s, java.lang.CharSequence cs) { return java.lang.String.instancehelper_contains(s, cs); }
         public static int indexOf(this string s, int ch) { return java.lang.String.instancehelper_indexOf(s, ch); }
         public static int lastIndexOf(this string s, string str) { return java.lang.String.instancehelper_lastIndexOf(s, str); }
         public static int lastIndexOf(this string s, int ch) { return java.lang.String.instancehelper_lastIndexOf(s, ch); }
