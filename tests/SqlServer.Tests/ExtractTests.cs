@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Web.Mvc;
+using WebiDEAL.Controllers;
+using WebiDEAL.Models;
+using Xunit;
+
+namespace SqlServer.Tests
+{
+    public class ExtractTests : StandInDb
+    {
+        [Fact]
+        public void ExtractQueryResultComesFromTheProvidersDatabase()
+        {
+            new ClsProviderModel { PropPubStrProviderName = "Core", PropPubStrProviderType = "SQL", PropPubStrConnectionString = ConnectionString, PropPubBoolIsActive = true }.FunPubInsertProvider();
+            Exec("CREATE TABLE Deposits (Code NVARCHAR(10), Amount DECIMAL(18, 2)); INSERT INTO Deposits VALUES ('D1', 10.5), ('D2', 7)");
+
+            JsonResult result = new ExtractController().GetQueryResult(new ClsExtractModel { PropPubStrQuery = "SELECT Code, Amount FROM Deposits ORDER BY Code", PropPubStrSourceProviderId = "1001" });
+
+            List<object> data = (List<object>)result.Data;
+            Assert.Equal("1", data[1]);
+            ClsTableStruct table = (ClsTableStruct)data[0];
+            Assert.Equal(new[] { "Code", "Amount" }, table.PropPubLstColumns);
+            Assert.Equal(new[] { "D1", "10.50" }, table.PropPubLstRows[0]);
+            Assert.Equal(new[] { "D2", "7.00" }, table.PropPubLstRows[1]);
+        }
+    }
+}
