@@ -179,6 +179,14 @@ namespace net.sf.saxon.xqj
 		{
 			return item;
 		}
+
+		/// <summary>The DOM view of a node item.</summary>
+		public virtual global::org.w3c.dom.Node getNode()
+		{
+			checkNotClosed();
+			if (!(item is NodeInfo node)) throw new XQException("The item is not a node");
+			return global::net.sf.saxon.dom.NodeOverNodeInfo.wrap(node.getXmlNode());
+		}
 	}
 
 	/// <summary>A forward-only result: next() moves to each item in document order.</summary>
