@@ -1,0 +1,27 @@
+// The validator's (007) connection provider, which its loaders call and which the first commit lacks:
+// it hands out the one shared connection of the XQuery stand-in, with the prefixes the loaders' queries
+// use declared on it. It lives with the stand-in because that connection is all it gives.
+namespace com.brarozo.xbrl.xquery
+{
+	public class XQueryConnection
+	{
+		private static net.sf.saxon.xqj.SaxonXQConnection connection;
+
+		/// <summary>One connection for the program: the default element namespace a loader sets on it holds for the expressions it creates next.</summary>
+		public static javax.xml.xquery.XQConnection getConnection()
+		{
+			lock (typeof(XQueryConnection))
+			{
+				if (connection == null)
+				{
+					connection = new net.sf.saxon.xqj.SaxonXQConnection();
+					connection.getStaticContext().declareNamespace("xbrli", "http://www.xbrl.org/2003/instance");
+					connection.getStaticContext().declareNamespace("link", "http://www.xbrl.org/2003/linkbase");
+					connection.getStaticContext().declareNamespace("xlink", "http://www.w3.org/1999/xlink");
+					connection.getStaticContext().declareNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
+				}
+				return connection;
+			}
+		}
+	}
+}
