@@ -308,7 +308,7 @@ namespace net.sf.saxon.pattern
 namespace net.sf.saxon.trans
 {
 	[System.Serializable]
-	public class XPathException : global::java.lang.Exception
+	public class XPathException : global::javax.xml.transform.TransformerException
 	{
 		public XPathException(string message) : base(message)
 		{
