@@ -15,7 +15,8 @@
 // XmlException -> org.xml.sax.SAXParseException, OutOfMemory -> java.lang.OutOfMemoryError
 // and StackOverflow -> java.lang.StackOverflowError (Errors, which `as java.lang.Exception`
 // lets through), ThreadAbort/ThreadInterrupted -> java.lang.InterruptedException; any other
-// .NET exception -> java.lang.RuntimeException carrying it as its cause.
+// .NET exception -> java.lang.RuntimeException carrying it as its cause. MapException<T> maps the
+// same way whatever its MapFlags, so a Java catch sees what Java would have thrown.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -124,6 +125,12 @@ namespace ikvm.runtime
 
 namespace ikvm.@internal
 {
+    /// <summary>IKVM's token for the class that asks for a class loader.</summary>
+    public abstract class CallerID
+    {
+        protected CallerID() { }
+    }
+
     public static class ClassLiteral<T>
     {
         public static java.lang.Class Value

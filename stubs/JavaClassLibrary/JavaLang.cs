@@ -66,6 +66,7 @@ namespace java.lang
 
         public string getName() { return type.FullName; }
         public ClassLoader getClassLoader() { return ClassLoader.instance; }
+        public ClassLoader getClassLoader(ikvm.@internal.CallerID caller) { return ClassLoader.instance; }
         public override string ToString() { return (type.IsInterface ? "interface " : "class ") + getName(); }
     }
 
@@ -251,8 +252,6 @@ namespace java.lang
     [Serializable]
     public sealed class Integer : Object
     {
-        public const int MAX_VALUE = int.MaxValue;
-        public const int MIN_VALUE = int.MinValue;
         private readonly int value;
         public Integer(int value) { this.value = value; }
         public static Integer valueOf(int i) { return new Integer(i); }
