@@ -446,7 +446,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			return preferredLabels;
 		}
 
-		private static Logger logger;
+		private static Logger logger = Logger.getLogger(typeof(XsdElementValidator).FullName);
 
 		private LocalDAO localDAO;
 

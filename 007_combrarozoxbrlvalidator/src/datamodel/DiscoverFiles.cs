@@ -75,6 +75,8 @@ namespace com.brarozo.xbrl.validator.datamodel
 					if (!text.Equals("NULL"))
 					{
 						this.loadedDocs.add(FileStructure.getFileName(text));
+						// the instance model has already loaded the schemas it refers to
+						if (!this.localDAO.getArrSchemaDocument().contains(new SchemaDocument(FileStructure.getFileName(text))))
 						this.localDAO.getArrSchemaDocument().add(this.prepareDataModel.prepareSchemaModel(text, this.localDAO));
 					}
 					else

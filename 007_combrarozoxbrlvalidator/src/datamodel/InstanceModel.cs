@@ -90,6 +90,17 @@ namespace com.brarozo.xbrl.validator.datamodel
 				setSEqualContext(instanceDocument);
 				instanceDocument.setFileName(global::com.brarozo.xbrl.validator.util.FileStructure.getFileName(fileName));
 				instanceDocument.setBaseAttribute(chkbaseAttribute());
+				instanceDocument.setArrSchemaRef(readSchemaRef());
+				// The schemas the instance refers to are loaded before its facts are read, since
+				// getSubGrp finds an item's substitution group only in loaded schemas.
+				for (int i = 0; instanceDocument.getArrSchemaRef() != null && i < instanceDocument.getArrSchemaRef().size(); i++)
+				{
+					string href = ((global::com.brarozo.xbrl.validator.dao.SchemaRef)instanceDocument.getArrSchemaRef().get(i)).getHref();
+					if (!localDAO.getArrSchemaDocument().contains(new global::com.brarozo.xbrl.validator.dao.SchemaDocument(global::com.brarozo.xbrl.validator.util.FileStructure.getFileName(href))) && !DiscoverFiles.lookForFile(href, localDAO.getFILEPATH()).Equals("NULL"))
+					{
+						localDAO.getArrSchemaDocument().add(DiscoverFiles.readSchemaFile(href, localDAO.getFILEPATH(), localDAO));
+					}
+				}
 				instanceDocument.setArrLinkBaseRef(readLinkBaseRef(localDAO));
 				instanceDocument.setArrArcRoleRef(readArcRoleRef());
 				instanceDocument.setArrRoleRef(readRoleRef());
