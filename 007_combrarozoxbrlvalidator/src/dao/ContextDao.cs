@@ -53,5 +53,15 @@ namespace com.brarozo.xbrl.validator.dao
 		{
 			return this.context;
 		}
+
+		/// <summary>
+		/// Equal when the IDs are, whatever the Context, in step with hashCode; this is what lets a probe
+		/// that carries only an ID find its pair with indexOf.
+		/// </summary>
+		public override bool equals(object obj)
+		{
+			ContextDao other = obj as ContextDao;
+			return other != null && (this.contextId == null ? other.contextId == null : this.contextId.Equals(other.contextId));
+		}
 	}
 }
