@@ -961,8 +961,7 @@ namespace com.brarozo.xbrl.validator.process {
         
         [LineNumberTable(61)]
         public virtual void run() {
-            string text = "Unresolved compilation problem: \n\tThe method run() of type InconsistencyValidator must override a superclass method\n";
-            throw new Error(text);
+            this.startValidation();
         }
         
         // Schema checks run before linkbase checks, and both write into the same INCONSISTENCY
