@@ -6,8 +6,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using CommonClass;
-using iTextSharp.text.pdf;
-using iTextSharp.text;
+using WebiDEAL.ViewModels;
 using System.Diagnostics;
 
 namespace NRDiDEAL
@@ -41,7 +40,7 @@ namespace NRDiDEAL
             SqlConnection myconn;
             try
             {
-                myconn = new SqlConnection("Server=203.0.113.10\\REPORTS;Database=Ideal;User ID=appuser;Password=<password>;");
+                myconn = new SqlConnection(System.Configuration.ConfigurationSettings.AppSettings["IdealConnectionString"]);
 
                 if (myconn.State == ConnectionState.Closed && myconn != null)
                 {
@@ -140,6 +139,8 @@ namespace NRDiDEAL
 
         private void button1_Click(object sender, EventArgs e)
         {
+            List<ClsErrorDes> errors = new ClsValidateStaging().FunPubValidateStaging(1006, DateTime.Now);
+            MessageBox.Show(errors.Count == 0 ? "No errors found." : string.Join(Environment.NewLine, errors.Select(er => "Row " + er.RowNo + " " + er.ErrorColumn + " " + er.ErrorValue + ": " + er.ErrorDesc)), "Validate");
         }
 
     }
