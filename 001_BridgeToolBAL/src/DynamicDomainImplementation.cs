@@ -47,7 +47,7 @@ namespace BridgeTool.BAL
             DomainMappedpath = objfpath.getPath("DomainMapped", FormName);
             OldTaxonomyPath = objfpath.getPath("Taxonomy", FormName);
             BridgeTool.BAL.ProviderBAL objprov = new ProviderBAL();
-            List<BridgeTool.BO.ProviderBO> ListProvider = objprov.GetProviderLists(FormName);
+            List<BridgeTool.BAL.ProviderBO> ListProvider = objprov.GetProviderLists(FormName);
             string spath = objfpath.getPath("UserDataSource", FormName);
             foreach (var item in ListProvider)
             {

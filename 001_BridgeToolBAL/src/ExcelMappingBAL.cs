@@ -976,7 +976,7 @@ namespace BridgeTool.BAL
 
                 // Records the process id of this Excel instance from its window handle so
                 // KillProcess can end it after Quit, on both success and failure.
-                CommonFunctions.GetWindowThreadProcessId(appObj.Hwnd, out excelProcessID);
+                CommonFunctions.GetWindowThreadProcessId(appObj.Hwnd, ref excelProcessID);
 
                 try
                 {

@@ -252,7 +252,7 @@ namespace BridgeTool.BAL
 
                 // Gets the process id of this Excel instance so that process can be killed in the
                 // finally block, even if COM cleanup leaves it running.
-                x = CommonFunctions.GetWindowThreadProcessId(ExcelObj.Hwnd, out pid);
+                x = CommonFunctions.GetWindowThreadProcessId(ExcelObj.Hwnd, ref pid);
 
                 sh = book.Worksheets;
                 worksheet = (Worksheet)sh["MainSheet"];
@@ -333,7 +333,7 @@ namespace BridgeTool.BAL
                   XlPlatform.xlWindows, "\t", false, false, 0, true, null, null);
 
 
-                x = CommonFunctions.GetWindowThreadProcessId(ExcelObj.Hwnd, out pid);
+                x = CommonFunctions.GetWindowThreadProcessId(ExcelObj.Hwnd, ref pid);
 
                 sh = book.Worksheets;
                 worksheet = (Worksheet)sh["MainSheet"];

@@ -283,25 +283,9 @@ namespace BridgeTool.BAL
                         else
                     dateList = null;                
 
-                    if (_dbType == "Oracle")
+                    // One source row, from either database, into the staging list or the unmapped lists.
+                    void ReadStagingRow(IDataRecord rdr)
                     {
-                        using (OracleConnection con = new OracleConnection(_dbConnectionString))
-                        {
-                            using (OracleCommand cmd = new OracleCommand())
-                            {
-                                try
-                                {
-                                    cmd.Connection = con;
-                                    cmd.CommandText = sSQL;
-                                    cmd.Parameters.AddWithValue("vendorcode", vendor);
-                                    cmd.Parameters.AddWithValue("fromdate", fromDate);
-                                    cmd.Parameters.AddWithValue("todate", toDate);
-                                    cmd.Parameters.AddWithValue("lineitem", xl);
-                                    cmd.Parameters.AddWithValue("todatenotact", toDateNotAct);
-                                    con.Open();
-                                    OracleDataReader rdr = cmd.ExecuteReader();
-                                    while (rdr.Read())
-                                    {
                                         // Both flags are reset for each source row so one unmapped
                                         // row does not drop the rows after it.
                                         bindflag = true;
@@ -413,7 +397,26 @@ namespace BridgeTool.BAL
 
                                             _stagingDataList.Add(row);
                                         }
-                                    }
+                    }
+                    if (_dbType == "Oracle")
+                    {
+                        using (OracleConnection con = new OracleConnection(_dbConnectionString))
+                        {
+                            using (OracleCommand cmd = new OracleCommand())
+                            {
+                                try
+                                {
+                                    cmd.Connection = con;
+                                    cmd.CommandText = sSQL;
+                                    cmd.Parameters.AddWithValue("vendorcode", vendor);
+                                    cmd.Parameters.AddWithValue("fromdate", fromDate);
+                                    cmd.Parameters.AddWithValue("todate", toDate);
+                                    cmd.Parameters.AddWithValue("lineitem", xl);
+                                    cmd.Parameters.AddWithValue("todatenotact", toDateNotAct);
+                                    con.Open();
+                                    OracleDataReader rdr = cmd.ExecuteReader();
+                                    while (rdr.Read())
+                                        ReadStagingRow(rdr);
                                     rdr.Close();
                                     con.Close();
                                 }
@@ -446,8 +449,7 @@ namespace BridgeTool.BAL
                                 
 
                                 while (rdr.Read())
-                                {                                
-                                        }
+                                    ReadStagingRow(rdr);
                                 rdr.Close();
                                 con.Close();
 
