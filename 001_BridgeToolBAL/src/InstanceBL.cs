@@ -7,6 +7,10 @@ using System.Windows.Forms;
 using TaxonomyLoader;
 using System.IO;
 using System.Xml.Linq;
+using System.Collections;
+using System.ComponentModel;
+using System.Globalization;
+using System.Text;
 
 namespace BridgeTool.BAL
 {
@@ -15,6 +19,190 @@ namespace BridgeTool.BAL
         public string error;
         public string repdt;
         public string instDoc;
+
+        /// <summary>
+        /// Builds the XBRL instance of a form for a reporting date from the data uploaded for that
+        /// date. Keys: toDate (dd-MMM-yyyy), companyUrl (entity scheme), companyCode (entity
+        /// identifier), companyName, formName, thread (the BackgroundWorker that reports progress).
+        /// On true instDoc holds the instance text; on false error says why.
+        /// </summary>
+        public bool CreateInstance(Hashtable details)
+        {
+            BackgroundWorker worker = details["thread"] as BackgroundWorker;
+            string formName = (string)details["formName"];
+            error = "";
+            try
+            {
+                DateTime toDate = DateTime.ParseExact((string)details["toDate"], "dd-MMM-yyyy", CultureInfo.CurrentCulture);
+                repdt = toDate.ToString("yyyyMMdd");
+                FolderPath.repDate = repdt;
+                ReportProgress(worker, 0, "Reading uploaded data");
+                FolderPath fp = new FolderPath();
+                if (!LoadIntermediate(fp, formName, toDate))
+                    return false;
+                List<XElement> rows = XDocument.Load(fp.getPath("Intermediate", formName)).Root.Elements("Row").ToList();
+                if (rows.Count == 0)
+                {
+                    error = "No data present in data-repository for the date " + toDate.ToString("yyyy-MM-dd");
+                    return false;
+                }
+
+                ReportProgress(worker, 40, "Reading taxonomy");
+                FormDetails fd = new FormDetails();
+                string schemaPath = fp.getPath("Taxonomy", formName) + fd.GetSchemaFileName(formName);
+                Dictionary<string, Element> elements = new Dictionary<string, Element>();
+                foreach (Element el in ReadTaxonomyForPrimEl(formName))
+                    elements[el.TagName] = el;
+                string targetNs = XDocument.Load(schemaPath).Root.Attribute("targetNamespace").Value;
+                string prefix = fd.GetAttribute(formName, "XbrlPrefix");
+                if (prefix == "") prefix = fd.GetTaxonomyPrefix(formName);
+                bool isScenario = fd.GetsegmentType(formName).ToLower() == "scenario";
+                string decimals = GetDecimals(fd.GetMultiplier(formName));
+                string unitMeasure = fd.GetUnits("INR");
+
+                ReportProgress(worker, 60, "Creating contexts, units and facts");
+                Dictionary<string, InstanceContext> contexts = new Dictionary<string, InstanceContext>();
+                Dictionary<string, InstanceUnit> units = new Dictionary<string, InstanceUnit>();
+                List<InstanceElement> facts = new List<InstanceElement>();
+                foreach (XElement row in rows)
+                {
+                    foreach (XElement prim in row.Elements("PrimEle"))
+                    {
+                        Element el;
+                        if (!elements.TryGetValue((string)prim.Attribute("Tag"), out el))
+                            continue;
+                        InstanceContext ctx = new InstanceContext { EntityScheme = (string)details["companyUrl"], EntityIdentifier = (string)details["companyCode"] };
+                        string from = (string)row.Attribute("from"), to = (string)row.Attribute("to");
+                        ctx.IsInstant = el.PeriodType == "instant";
+                        ctx.PeriodEndDate = to == null || to == "" ? toDate : DateTime.ParseExact(to, "yyyyMMdd", CultureInfo.InvariantCulture);
+                        ctx.InstanceDate = ctx.PeriodEndDate;
+                        ctx.PeriodStartDate = from == null || from == "" ? Convert.ToDateTime(fd.GetPeriodStartDate(ctx.PeriodEndDate, formName))
+                            : DateTime.ParseExact(from, "yyyyMMdd", CultureInfo.InvariantCulture);
+                        foreach (XElement dim in row.Elements("ctx"))
+                            ctx.explicitMembers.Add(new ExplicitMember { DimensionNs = prefix, Dimension = (string)dim.Attribute("Dim"), DomainNs = prefix, Domain = (string)dim.Attribute("DomMem"), isScenario = isScenario });
+                        ctx.SetID();
+                        if (!contexts.ContainsKey(ctx.Id))
+                            contexts.Add(ctx.Id, ctx);
+
+                        InstanceElement fact = new InstanceElement { ElementNs = prefix, Element = el.TagName, contextRef = ctx.Id, value = System.Security.SecurityElement.Escape((string)prim.Attribute("Value")) };
+                        string unitId = el.DataType == "monetaryItemType" ? "INR" : el.DataType == "sharesItemType" ? "shares" : IsNumeric(el.DataType) ? "pure" : null;
+                        if (unitId != null)
+                        {
+                            fact.unitRef = unitId;
+                            fact.decimals = decimals;
+                            if (!units.ContainsKey(unitId))
+                                units.Add(unitId, new InstanceUnit { Id = unitId, Measure = unitId == "INR" ? (unitMeasure == "" ? "iso4217:INR" : unitMeasure) : "xbrli:" + unitId });
+                        }
+                        facts.Add(fact);
+                    }
+                }
+                if (facts.Count == 0)
+                {
+                    error = "None of the loaded values is an element of the form's taxonomy";
+                    return false;
+                }
+
+                StringBuilder sb = new StringBuilder();
+                sb.Append("<?xml version='1.0' encoding='UTF-8' ?>").Append(Environment.NewLine);
+                sb.Append("<xbrli:xbrl xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:link='http://www.xbrl.org/2003/linkbase'")
+                  .Append(" xmlns:xlink='http://www.w3.org/1999/xlink' xmlns:xbrldi='http://xbrl.org/2006/xbrldi'")
+                  .Append(" xmlns:iso4217='http://www.xbrl.org/2003/iso4217' xmlns:").Append(prefix).Append("='").Append(targetNs).Append("' ")
+                  .Append(fd.GetAttribute(formName, "XbrlHeader")).Append(">").Append(Environment.NewLine);
+                sb.Append("<link:schemaRef xlink:type='simple' xlink:href='").Append(schemaPath).Append("' />").Append(Environment.NewLine);
+                sb.Append(InstanceContext.GetXML(contexts.Values.ToList()));
+                sb.Append(InstanceUnit.GetXML(units.Values.ToList()));
+                sb.Append(InstanceElement.GetXML(facts));
+                sb.Append("</xbrli:xbrl>");
+                instDoc = sb.ToString();
+                ReportProgress(worker, 100, "Instance document created");
+                new UserLog().Save("Instance created for form " + formName + " for date " + repdt, "Instance Activity");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                new ErrorLog().Save(ex);
+                error = ex.Message;
+                return false;
+            }
+        }
+
+        private static void ReportProgress(BackgroundWorker worker, int percent, string state)
+        {
+            if (worker != null && worker.WorkerReportsProgress)
+                worker.ReportProgress(percent, state);
+        }
+
+        private static bool IsNumeric(string dataType)
+        {
+            return new[] { "decimalItemType", "integerItemType", "pureItemType", "percentItemType", "nonNegativeIntegerItemType",
+                "positiveIntegerItemType", "floatItemType", "doubleItemType", "perShareItemType" }.Contains(dataType);
+        }
+
+        /// <summary>Values counted in units of 10^i (the form's multiplier) are accurate to -i decimals.</summary>
+        private static string GetDecimals(decimal multiplier)
+        {
+            for (int i = -10; i < 10; i++)
+                if ((double)multiplier == Math.Pow(10, i))
+                    return (-i).ToString();
+            return "INF";
+        }
+
+        /// <summary>
+        /// Rebuilds the form's Intermediate data from the files uploaded for the date: text and CSV
+        /// files (Provider_from_to) in the date folder, and the Excel uploads' Intermediate files in
+        /// its subfolders, as the run loader reads them.
+        /// </summary>
+        private bool LoadIntermediate(FolderPath fp, string formName, DateTime toDate)
+        {
+            Intermediate inter = new Intermediate(fp.getPath("Intermediate", formName));
+            string dateDir = fp.getPath("DataSource", formName) + toDate.ToString("yyyy-MM-dd");
+            if (!Directory.Exists(dateDir))
+            {
+                error = "No data uploaded for the date " + toDate.ToString("yyyy-MM-dd");
+                return false;
+            }
+            if (!inter.resetIntermediateXML())
+            {
+                error = "The intermediate file could not be reset";
+                return false;
+            }
+            foreach (ProviderBO prov in new ProviderBAL().GetProviderLists(formName))
+            {
+                if (prov.DataSource == "EXCEL-REPORT")
+                {
+                    foreach (string dir in Directory.GetDirectories(dateDir))
+                        foreach (string file in Directory.GetFiles(dir, prov.Name + "_*.xml"))
+                            if (!inter.setExcelIntermediateXML(prov.Name, formName, file, repdt))
+                            {
+                                error = "Error in setting intermediate.xml for provider " + prov.Name;
+                                return false;
+                            }
+                }
+                else if (prov.DataSource != "DB")
+                {
+                    foreach (string file in Directory.GetFiles(dateDir, prov.Name + "_*"))
+                    {
+                        string[] parts = Path.GetFileNameWithoutExtension(file).Split('_');
+                        if (parts.Length < 3 || string.Join("_", parts, 0, parts.Length - 2) != prov.Name)
+                            continue;
+                        ProviderData data = new ProviderData(prov, formName, file);
+                        if (!data.getData(true))
+                        {
+                            error = "Error in file " + Path.GetFileName(file) + " :" + data.errorStr;
+                            return false;
+                        }
+                        bool noPeriod = parts[parts.Length - 1] == parts[parts.Length - 2];
+                        if (!inter.setIntermediateXML(prov.Name, data.dataValue, noPeriod ? "" : parts[parts.Length - 2],
+                            noPeriod ? "" : parts[parts.Length - 1], formName, "", false))
+                        {
+                            error = "Error in setting intermediate.xml for provider " + prov.Name;
+                            return false;
+                        }
+                    }
+                }
+            }
+            return true;
+        }
         /// <summary>
         /// Loads the form's whole taxonomy from its schema file in the taxonomy folder, then
         /// returns the elements read with the flag set to true. ReadTaxonomyForDimension does the
