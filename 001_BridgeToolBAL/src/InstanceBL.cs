@@ -56,6 +56,19 @@ namespace BridgeTool.BAL
                 string targetNs = XDocument.Load(schemaPath).Root.Attribute("targetNamespace").Value;
                 string prefix = fd.GetAttribute(formName, "XbrlPrefix");
                 if (prefix == "") prefix = fd.GetTaxonomyPrefix(formName);
+                // Each element's prefix is that of its schema's namespace: the form's prefix for
+                // the entry schema, ns1, ns2... for the schemas it imports.
+                Dictionary<string, string> prefixes = new Dictionary<string, string> { { targetNs, prefix } };
+                Dictionary<string, string> prefixOf = new Dictionary<string, string>();
+                foreach (XsdSchema xs in TaxonomyManaging._DTS.XsdSchemas)
+                    foreach (XsdElement xe in xs.Elements)
+                    {
+                        if (!prefixes.ContainsKey(xs.TargetNamespace))
+                            prefixes.Add(xs.TargetNamespace, "ns" + prefixes.Count);
+                        if (!prefixOf.ContainsKey(xe.Name))
+                            prefixOf.Add(xe.Name, prefixes[xs.TargetNamespace]);
+                    }
+                Func<string, string> prefixFor = name => prefixOf.ContainsKey(name) ? prefixOf[name] : prefix;
                 bool isScenario = fd.GetsegmentType(formName).ToLower() == "scenario";
                 string decimals = GetDecimals(fd.GetMultiplier(formName));
                 string unitMeasure = fd.GetUnits("INR");
@@ -79,12 +92,13 @@ namespace BridgeTool.BAL
                         ctx.PeriodStartDate = from == null || from == "" ? Convert.ToDateTime(fd.GetPeriodStartDate(ctx.PeriodEndDate, formName))
                             : DateTime.ParseExact(from, "yyyyMMdd", CultureInfo.InvariantCulture);
                         foreach (XElement dim in row.Elements("ctx"))
-                            ctx.explicitMembers.Add(new ExplicitMember { DimensionNs = prefix, Dimension = (string)dim.Attribute("Dim"), DomainNs = prefix, Domain = (string)dim.Attribute("DomMem"), isScenario = isScenario });
+                            ctx.explicitMembers.Add(new ExplicitMember { DimensionNs = prefixFor((string)dim.Attribute("Dim")), Dimension = (string)dim.Attribute("Dim"),
+                                DomainNs = prefixFor((string)dim.Attribute("DomMem")), Domain = (string)dim.Attribute("DomMem"), isScenario = isScenario });
                         ctx.SetID();
                         if (!contexts.ContainsKey(ctx.Id))
                             contexts.Add(ctx.Id, ctx);
 
-                        InstanceElement fact = new InstanceElement { ElementNs = prefix, Element = el.TagName, contextRef = ctx.Id, value = System.Security.SecurityElement.Escape((string)prim.Attribute("Value")) };
+                        InstanceElement fact = new InstanceElement { ElementNs = prefixFor(el.TagName), Element = el.TagName, contextRef = ctx.Id, value = System.Security.SecurityElement.Escape((string)prim.Attribute("Value")) };
                         string unitId = el.DataType == "monetaryItemType" ? "INR" : el.DataType == "sharesItemType" ? "shares" : IsNumeric(el.DataType) ? "pure" : null;
                         if (unitId != null)
                         {
@@ -106,8 +120,10 @@ namespace BridgeTool.BAL
                 sb.Append("<?xml version='1.0' encoding='UTF-8' ?>").Append(Environment.NewLine);
                 sb.Append("<xbrli:xbrl xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:link='http://www.xbrl.org/2003/linkbase'")
                   .Append(" xmlns:xlink='http://www.w3.org/1999/xlink' xmlns:xbrldi='http://xbrl.org/2006/xbrldi'")
-                  .Append(" xmlns:iso4217='http://www.xbrl.org/2003/iso4217' xmlns:").Append(prefix).Append("='").Append(targetNs).Append("' ")
-                  .Append(fd.GetAttribute(formName, "XbrlHeader")).Append(">").Append(Environment.NewLine);
+                  .Append(" xmlns:iso4217='http://www.xbrl.org/2003/iso4217'");
+                foreach (KeyValuePair<string, string> ns in prefixes)
+                    sb.Append(" xmlns:").Append(ns.Value).Append("='").Append(ns.Key).Append("'");
+                sb.Append(">").Append(Environment.NewLine);
                 sb.Append("<link:schemaRef xlink:type='simple' xlink:href='").Append(schemaPath).Append("' />").Append(Environment.NewLine);
                 sb.Append(InstanceContext.GetXML(contexts.Values.ToList()));
                 sb.Append(InstanceUnit.GetXML(units.Values.ToList()));
