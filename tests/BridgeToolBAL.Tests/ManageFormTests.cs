@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Linq;
+using BridgeTool.BAL;
+using BridgeTool.BO;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace BridgeToolBAL.Tests
+{
+    public class ManageFormTests : SeedData
+    {
+        /// <summary>A return template: MainSheet lists the other sheets from C4 and holds the prefix in BB1:BB2.</summary>
+        string Template()
+        {
+            IWorkbook book = new XSSFWorkbook();
+            ISheet main = book.CreateSheet("MainSheet");
+            foreach (string name in new[] { "Deposits", "Loans", "Capital" })
+            {
+                book.CreateSheet(name);
+                main.CreateRow(book.NumberOfSheets + 1).CreateCell(2).SetCellValue(name);
+            }
+            main.CreateRow(0).CreateCell(53).SetCellValue("F1");
+            main.CreateRow(1).CreateCell(53).SetCellValue("tst");
+            main.ProtectSheet("pw");
+            string file = Path.Combine(Root, "template.xlsx");
+            using (FileStream fs = File.Create(file)) book.Write(fs, false);
+            return file;
+        }
+
+        [Fact]
+        public void TemplateGivesChildFormsAndPrefix()
+        {
+            string template = Template();
+            ManageFormBAL bal = new ManageFormBAL();
+            Array children = bal.GetChildForms(template);
+            Assert.NotNull(children);
+            Assert.Equal(new object[] { "Deposits", "Loans", "Capital" }, children.Cast<object>());
+            Array prefix = bal.GetFormPrefix(template);
+            Assert.Equal("tst", prefix.GetValue(2, 1));
+        }
+    }
+}
