@@ -66,6 +66,7 @@ namespace java.lang
 
         public string getName() { return type.FullName; }
         public ClassLoader getClassLoader() { return ClassLoader.instance; }
+        public ClassLoader getClassLoader(ikvm.@internal.CallerID caller) { return ClassLoader.instance; }
         public override string ToString() { return (type.IsInterface ? "interface " : "class ") + getName(); }
     }
 
@@ -84,7 +85,7 @@ namespace java.lang
     public static class String
     {
         public static string newhelper() { return ""; }
-        public static string valueOf(object o) { return o == null ? "null" : (o is bool ? valueOf((bool)o) : o is double ? valueOf((double)o) : o.ToString()); }
+        public static string valueOf(object o) { return o == null ? "null" : o is bool ? valueOf((bool)o) : o is double ? valueOf((double)o) : o is float ? valueOf((float)o) : o.ToString(); }
         public static string valueOf(bool b) { return b ? "true" : "false"; }
         public static string valueOf(char c) { return c.ToString(); }
         public static string valueOf(int i) { return i.ToString(CultureInfo.InvariantCulture); }
@@ -93,46 +94,55 @@ namespace java.lang
         public static string valueOf(float f) { return Float.toString(f); }
         public static string valueOf(char[] chars) { return new string(chars); }
 
-        public static bool instancehelper_equals(string s, object o) { return o is string && string.Equals(s, (string)o); }
-        public static bool instancehelper_equalsIgnoreCase(string s, string o) { return o != null && string.Equals(s, o, StringComparison.OrdinalIgnoreCase); }
-        public static int instancehelper_compareToIgnoreCase(string s, string o) { return string.Compare(s.ToUpperInvariant().ToLowerInvariant(), o.ToUpperInvariant().ToLowerInvariant(), StringComparison.Ordinal); }
-        public static int instancehelper_indexOf(string s, int ch) { return s.IndexOf((char)ch); }
-        public static int instancehelper_indexOf(string s, string str) { return s.IndexOf(str, StringComparison.Ordinal); }
-        public static int instancehelper_indexOf(string s, int ch, int from) { return from >= s.Length ? -1 : s.IndexOf((char)ch, global::System.Math.Max(from, 0)); }
-        public static int instancehelper_indexOf(string s, string str, int from) { return from > s.Length ? (str.Length == 0 ? s.Length : -1) : s.IndexOf(str, global::System.Math.Max(from, 0), StringComparison.Ordinal); }
-        public static int instancehelper_lastIndexOf(string s, int ch) { return s.LastIndexOf((char)ch); }
-        public static int instancehelper_lastIndexOf(string s, string str) { return str.Length == 0 ? s.Length : s.LastIndexOf(str, StringComparison.Ordinal); }
-        public static bool instancehelper_contains(string s, CharSequence cs) { return s.IndexOf(cs.ToString(), StringComparison.Ordinal) >= 0; }
-        public static string instancehelper_substring(string s, int begin) { checkRange(s, begin, s.Length); return s.Substring(begin); }
-        public static string instancehelper_substring(string s, int begin, int end) { checkRange(s, begin, end); return s.Substring(begin, end - begin); }
-        public static string instancehelper_trim(string s) { return s.Trim(trimChars(s)); }
-        public static bool instancehelper_endsWith(string s, string suffix) { return s.EndsWith(suffix, StringComparison.Ordinal); }
-        public static bool instancehelper_startsWith(string s, string prefix) { return s.StartsWith(prefix, StringComparison.Ordinal); }
-        public static int instancehelper_length(string s) { return s.Length; }
-        public static bool instancehelper_isEmpty(string s) { return s.Length == 0; }
-        public static string instancehelper_toString(string s) { return s; }
-        public static char instancehelper_charAt(string s, int index) { if (index < 0 || index >= s.Length) throw new StringIndexOutOfBoundsException(index); return s[index]; }
-        public static char[] instancehelper_toCharArray(string s) { return s.ToCharArray(); }
-        public static string instancehelper_toUpperCase(string s) { return s.ToUpperInvariant(); }
-        public static string instancehelper_toLowerCase(string s) { return s.ToLowerInvariant(); }
-        public static byte[] instancehelper_getBytes(string s) { return new global::System.Text.UTF8Encoding(false).GetBytes(s); }
-        public static string instancehelper_replace(string s, char oldChar, char newChar) { return s.Replace(oldChar, newChar); }
+        public static bool instancehelper_equals(string s, object o) { nn(s); return o is string && string.Equals(s, (string)o); }
+        public static bool instancehelper_equalsIgnoreCase(string s, string o) { nn(s); return o != null && string.Equals(s, o, StringComparison.OrdinalIgnoreCase); }
+        public static int instancehelper_compareToIgnoreCase(string s, string o) { nn(s); return string.Compare(s.ToUpperInvariant().ToLowerInvariant(), o.ToUpperInvariant().ToLowerInvariant(), StringComparison.Ordinal); }
+        public static int instancehelper_indexOf(string s, int ch) { nn(s); return s.IndexOf((char)ch); }
+        public static int instancehelper_indexOf(string s, string str) { nn(s); return s.IndexOf(str, StringComparison.Ordinal); }
+        public static int instancehelper_indexOf(string s, int ch, int from) { nn(s); return from >= s.Length ? -1 : s.IndexOf((char)ch, global::System.Math.Max(from, 0)); }
+        public static int instancehelper_indexOf(string s, string str, int from) { nn(s); return from > s.Length ? (str.Length == 0 ? s.Length : -1) : s.IndexOf(str, global::System.Math.Max(from, 0), StringComparison.Ordinal); }
+        public static int instancehelper_lastIndexOf(string s, int ch) { nn(s); return s.LastIndexOf((char)ch); }
+        public static int instancehelper_lastIndexOf(string s, string str) { nn(s); return str.Length == 0 ? s.Length : s.LastIndexOf(str, StringComparison.Ordinal); }
+        public static bool instancehelper_contains(string s, CharSequence cs) { nn(s); return s.IndexOf(cs.ToString(), StringComparison.Ordinal) >= 0; }
+        public static string instancehelper_substring(string s, int begin) { nn(s); checkRange(s, begin, s.Length); return s.Substring(begin); }
+        public static string instancehelper_substring(string s, int begin, int end) { nn(s); checkRange(s, begin, end); return s.Substring(begin, end - begin); }
+        public static string instancehelper_trim(string s)
+        {
+            nn(s);
+            int start = 0, end = s.Length;
+            while (start < end && s[start] <= ' ') start++;
+            while (end > start && s[end - 1] <= ' ') end--;
+            return s.Substring(start, end - start);
+        }
+        public static bool instancehelper_endsWith(string s, string suffix) { nn(s); return s.EndsWith(suffix, StringComparison.Ordinal); }
+        public static bool instancehelper_startsWith(string s, string prefix) { nn(s); return s.StartsWith(prefix, StringComparison.Ordinal); }
+        public static int instancehelper_length(string s) { nn(s); return s.Length; }
+        public static bool instancehelper_isEmpty(string s) { nn(s); return s.Length == 0; }
+        public static string instancehelper_toString(string s) { nn(s); return s; }
+        public static char instancehelper_charAt(string s, int index) { nn(s); if (index < 0 || index >= s.Length) throw new StringIndexOutOfBoundsException(index); return s[index]; }
+        public static char[] instancehelper_toCharArray(string s) { nn(s); return s.ToCharArray(); }
+        public static string instancehelper_toUpperCase(string s) { nn(s); return s.ToUpperInvariant(); }
+        public static byte[] instancehelper_getBytes(string s) { nn(s); return new global::System.Text.UTF8Encoding(false).GetBytes(s); }
+        public static string instancehelper_replace(string s, char oldChar, char newChar) { nn(s); return s.Replace(oldChar, newChar); }
         public static string instancehelper_replace(string s, CharSequence target, CharSequence replacement)
         {
+            nn(s);
             string t = target.ToString(), r = replacement.ToString();
             if (t.Length == 0) return Regex.Replace(s, "", r.Replace("$", "$$"));
             return s.Replace(t, r);
         }
-        public static string instancehelper_replaceFirst(string s, string regex, string replacement) { return new Regex(regex).Replace(s, javaReplacement(replacement), 1); }
-        public static string instancehelper_replaceAll(string s, string regex, string replacement) { return new Regex(regex).Replace(s, javaReplacement(replacement)); }
-        public static bool instancehelper_matches(string s, string regex) { return Regex.IsMatch(s, "^(?:" + regex + ")$"); }
+        public static string instancehelper_replaceFirst(string s, string regex, string replacement) { nn(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement), 1); }
+        public static string instancehelper_replaceAll(string s, string regex, string replacement) { nn(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement)); }
+        public static bool instancehelper_matches(string s, string regex) { nn(s); return compile("\\A(?:" + regex + ")\\z", RegexOptions.None).IsMatch(s); }
 
         /// <summary>Java's split: regex separators, trailing empty strings removed.</summary>
         public static string[] instancehelper_split(string s, string regex)
         {
-            string[] parts = s.Length == 0 ? new[] { "" } : Regex.Split(s, regex);
+            nn(s);
+            Regex separator = compile(regex, RegexOptions.ExplicitCapture);
+            string[] parts = s.Length == 0 ? new[] { "" } : separator.Split(s);
             // a zero-width match at the start gives no leading empty string in Java
-            int start = (parts.Length > 1 && parts[0].Length == 0 && Regex.Match(s, regex).Length == 0) ? 1 : 0;
+            int start = (parts.Length > 1 && parts[0].Length == 0 && separator.Match(s).Length == 0) ? 1 : 0;
             int end = parts.Length;
             while (end > start && parts[end - 1].Length == 0 && s.Length > 0) end--;
             string[] result = new string[end - start];
@@ -142,23 +152,28 @@ namespace java.lang
 
         public static int instancehelper_hashCode(string s)
         {
+            nn(s);
             int h = 0;
             foreach (char c in s) h = unchecked(31 * h + c);
             return h;
         }
 
-        public static int instancehelper_compareTo(string s, string o) { return string.CompareOrdinal(s, o); }
+
+        /// <summary>A Java regex; a malformed one is a PatternSyntaxException, as in Java.</summary>
+        private static Regex compile(string regex, RegexOptions options)
+        {
+            try { return new Regex(regex, options); }
+            catch (ArgumentException e) { throw new java.util.regex.PatternSyntaxException(e.Message); }
+        }
+
+        private static void nn(string s)
+        {
+            if (s == null) throw new NullPointerException();
+        }
 
         private static void checkRange(string s, int begin, int end)
         {
             if (begin < 0 || end > s.Length || begin > end) throw new StringIndexOutOfBoundsException(begin < 0 ? begin : end > s.Length ? end : end - begin);
-        }
-
-        private static char[] trimChars(string s)
-        {
-            global::System.Collections.Generic.List<char> chars = new global::System.Collections.Generic.List<char>();
-            foreach (char c in s) if (c <= ' ' && !chars.Contains(c)) chars.Add(c);
-            return chars.ToArray();
         }
 
         private static string javaReplacement(string replacement)
@@ -237,8 +252,6 @@ namespace java.lang
     [Serializable]
     public sealed class Integer : Object
     {
-        public const int MAX_VALUE = int.MaxValue;
-        public const int MIN_VALUE = int.MinValue;
         private readonly int value;
         public Integer(int value) { this.value = value; }
         public static Integer valueOf(int i) { return new Integer(i); }
@@ -279,7 +292,6 @@ namespace java.lang
         public Double(double value) { this.value = value; }
         public static Double valueOf(double d) { return new Double(d); }
         public static Double valueOf(string s) { return new Double(parseDouble(s)); }
-        public double doubleValue() { return value; }
 
         public static double parseDouble(string s)
         {
@@ -335,7 +347,6 @@ namespace java.lang
     public static class Character
     {
         public static bool isUpperCase(char c) { return char.IsUpper(c); }
-        public static bool isLowerCase(char c) { return char.IsLower(c); }
         public static bool isDigit(char c) { return char.IsDigit(c); }
         public static bool isLetter(char c) { return char.IsLetter(c); }
         public static string toString(char c) { return c.ToString(); }
@@ -427,6 +438,5 @@ namespace java.lang
 
         public virtual void start() { thread.Start(); }
         public void join() { thread.Join(); }
-        public static void sleep(long millis) { global::System.Threading.Thread.Sleep((int)millis); }
     }
 }
