@@ -196,7 +196,7 @@ namespace WebiDEAL.Controllers
             {
                 #region Primary elements
                 var StrRoleURI = objContBuild.PropPubStrPreLnkBaseRoleURI;
-                var priRoleType = pslBase.PresentationLinks.First(a => a.RoleURI == StrRoleURI);
+                var priRoleType = pslBase.PresentationLinks.First(a => a.Role == StrRoleURI);
                 var objTbltrpri = new TblRow();
 
                 objTbl.LstTblRows.Add(objTbltrpri);

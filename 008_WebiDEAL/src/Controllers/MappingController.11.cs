@@ -41,7 +41,7 @@ namespace WebiDEAL.Controllers
                 string StrRoleURI = objContBuild.PropPubStrPreLnkBaseRoleURI;
                 // First throws if a presentation linkbase has no link with this role URI, so every
                 // linkbase is expected to contain it.
-                TaxonomyLoader.PresentationLink p = pl.PresentationLinks.First(a => a.RoleUri == StrRoleURI);
+                TaxonomyLoader.PresentationLink p = pl.PresentationLinks.First(a => a.Role == StrRoleURI);
 
                 Tbl Tbl = new Tbl();
                 int priCnt = 1;

@@ -8,7 +8,7 @@ using WebiDEAL.Models;
 
 namespace WebiDEAL.Controllers
 {
-    public class MappingController : Controller
+    public partial class MappingController : Controller
     {
         /// <summary>
         /// Builds the fourteen header rows of the grid, one column per combination of selected

@@ -196,7 +196,7 @@ namespace WebiDEAL.Controllers
                 objContBuild.PropPubPriEleCnt += 1;
 
                 string strRoleURI = objContBuild.PropPubStrPreLnkBaseRoleURI;
-                TaxonomyLoader.PresentationLink pr1 = pl.PresentationLinks.First(p => p.RoleURI == strRoleURI);
+                TaxonomyLoader.PresentationLink pr1 = pl.PresentationLinks.First(p => p.Role == strRoleURI);
                 TblRow objTempTblRow = new TblRow();
 
                 objTempTbl.LstTblRows.Add(objTempTblRow);

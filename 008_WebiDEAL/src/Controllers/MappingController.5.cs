@@ -13,7 +13,7 @@ using WebiDEAL.Models;
 #endregion
 namespace WebiDEAL.Controllers
 {
-    public class MappingController : Controller
+    public partial class MappingController : Controller
     {
         #region OneDimOneDom
 

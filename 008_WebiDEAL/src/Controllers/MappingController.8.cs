@@ -7,7 +7,7 @@ using WebiDEAL.Models;
 
     namespace WebiDEAL.Controllers
 {
-    public class MappingController : Controller
+    public partial class MappingController : Controller
     {
         /// <summary>
         /// Appends one page of rows to Tbl, one row per combination of selected members across the
