@@ -14,7 +14,7 @@ namespace WebiDEAL.Controllers
     {
         public ActionResult Index()
         {
-            ClsFormulaStatus ClsInstanceStatus = FunPubIsInstanceValid(@"D:\MetaData\TaxMapRepo\Inst\1006\NRD-CSR_444_30-Nov-2012_03-01-13_06-35-46_Instance.xml",
+            ClsFormulaStatus ClsInstanceStatus = FunPubIsInstanceValid(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XBRLValidatorInstance"],
                     ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XBRLValidatorConf"]);
             if (!ClsInstanceStatus.PropPubBlStatus)
             {
@@ -31,18 +31,18 @@ namespace WebiDEAL.Controllers
                 ClsFormulaStatus ClsObj = new ClsFormulaStatus();
 
                 List<string> SampleArguments = new List<string>();
-                SampleArguments.AddRange(new string[] { @"-dimension", @"-xbrl ", @"-veldalix" });
+                SampleArguments.AddRange(new string[] { @"-dimension", @"-xbrl", @"-veldalix" });
 
                 InstanceValidate.ValidateData(InstancePath, ValidatorTaxPath, SampleArguments.ToArray());
 
                 List<string> list = new List<string>();
                 List<string> list1 = new List<string>();
 
-                int index = InstancePath.LastIndexOf("\\");
-                string errorPath = InstancePath.Substring(0, index) + @"\Error.xml";
+                int index = InstancePath.LastIndexOf("/");
+                string errorPath = InstancePath.Substring(0, index) + @"/Error.xml";
                 ClsObj.PropPubStrDescription = errorPath;
 
-                if (File.Exists(errorPath))
+                if (System.IO.File.Exists(errorPath))
                 {
                     var elementError = XDocument.Load(errorPath);
                     list = elementError.Root.Descendants("Error")
