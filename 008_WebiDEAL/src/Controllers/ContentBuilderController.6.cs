@@ -438,10 +438,9 @@ namespace WebiDEAL.Controllers
             foreach (PresentationLinkbase LinkBase in TaxonomyManaging._DTS.PresentationLinkbases)
             {
                string StrRoleURI = objContBuild.PropPubStrPreLnkBaseRoleURI;
-               // The role URI is matched against ToLabel with every '/' replaced by '_', so
-               // "a/b/c" is looked for as "a_b_c". First throws InvalidOperationException when a
-               // linkbase has no matching link, so every linkbase must contain one.
-               var PresLnk = LinkBase.PresentationLinks.First(a => a.PresArcs.Any(k => k.ToLabel.Contains(StrRoleURI.Replace("/", "_"))));
+               // The link is the one with the selected role. First throws InvalidOperationException
+               // when a linkbase has no matching link, so every linkbase must contain one.
+               var PresLnk = LinkBase.PresentationLinks.First(a => a.Role == StrRoleURI);
                    Tbl Tbl = new Tbl();
                    // Arcs are laid out in ascending Order. OrderBy is stable, so arcs with equal
                    // Order keep their source order.

@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Web.Mvc;
+using System.Xml.Linq;
+using WebiDEAL.Controllers;
+using WebiDEAL.Models;
+using Xunit;
+
+namespace WebiDEAL.Tests
+{
+    /// <summary>
+    /// Template jobs on the tiny taxonomy of the 002 tests, placed as return 1001's taxonomy.
+    /// </summary>
+    public class TemplateTests : Portal
+    {
+        public const string Role = "http://example.com/role/Table";
+
+        public static void UseTaxonomy(Portal portal)
+        {
+            Copy(Path.Combine(SourceDir(), "tests", "TaxonomyLoader.Tests", "Data"), portal.Db + "1001/Taxonomy");
+            var returns = XDocument.Load(portal.Db + "Returns.xml");
+            returns.Root.Element("Return").SetAttributeValue("XSDPath", "entry.xsd");
+            returns.Save(portal.Db + "Returns.xml");
+        }
+
+        void SavePreLnkBases()
+        {
+            UseTaxonomy(this);
+            new ClsReturn { PropPubIntId = 1001, PropPubLstPreLnkBase = new[] { new ClsPreLnkBase { PropPubIntId = 1, PropPubStrName = "Balance table", PropPubStrRoleURI = Role, PropPubBoolIsSelected = true, PropPubLstDimDoms = new List<ClsDimDoms>() } } }.FunPubSavePreLnkBases();
+        }
+
+        [Fact]
+        public void ContentBuilderRendersTheTemplateGrid()
+        {
+            SavePreLnkBases();
+            var builder = Controller<ContentBuilderController>("admin");
+            var model = (ClsContentBuilder)((ViewResult)builder.Index(new FormCollection(), new ClsContentBuilder { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role, PropPubStrPostMode = "SELPRELNK" })).Model;
+            Assert.Contains("Cash", model.PropPubStrContent);
+            Assert.Contains("Total assets", model.PropPubStrContent);
+        }
+            [Fact]
+        public void ContentBuilderSavesTheLayoutAndKeepsCustomElements()
+        {
+            SavePreLnkBases();
+            var builder = Controller<ContentBuilderController>("admin");
+            builder.Index(new FormCollection(), new ClsContentBuilder { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role, PropPubStrPostMode = "SAVE", PropPubIsPriEleVert = true });
+            Assert.True(new ClsPreLnkBase().FunPubSelect(1001, Role).PropPubBoolIsPriEleVert);
+
+            Assert.Equal(1, ((List<object>)((JsonResult)builder.FunPubCreateCustEle(1001, Role, "Other assets")).Data)[0]);
+            Assert.Equal(2, ((List<object>)((JsonResult)builder.FunPubCreateCustEle(1001, Role, "Other assets")).Data)[0]);
+            Assert.Equal(1, ((List<object>)((JsonResult)builder.FunPubRenameCustEle(1001, Role, "Other assets", "Sundry assets")).Data)[0]);
+            var model = (ClsContentBuilder)((ViewResult)builder.Index(new FormCollection(), new ClsContentBuilder { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role, PropPubStrPostMode = "SELPRELNK" })).Model;
+            Assert.Equal(new[] { "Sundry assets" }, model.PropPubCustEles);
+            builder.FunPubDeleteCustEle(1001, Role, "Sundry assets", "1");
+            Assert.Empty(new ClsPreLnkBase().FunPubSelect(1001, Role).PropPubCustEles);
+        }
+
+        [Fact]
+        public void MappingAppliesCodesAndPropertiesToCells()
+        {
+            SavePreLnkBases();
+            var mapping = Controller<MappingController>("admin");
+            var cell = new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCell = "2~1", PropPubStrCode = "C100", PropPubPriEle = "tst:Cash", PropPubStrPeriodType = "instant", PropPubStrDataType = "monetary" };
+            Assert.Equal(true, ((List<object>)((JsonResult)mapping.FunPubApplyMapping(cell)).Data)[0]);
+            cell.PropPubStrUnitId = "INR";
+            cell.PropPubIntMultiplier = "3";
+            Assert.Equal(true, ((List<object>)((JsonResult)mapping.FunPubSaveProperties(cell)).Data)[0]);
+
+            var read = (ClsMappingEle)((List<object>)((JsonResult)mapping.FunPubGetProperties(new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCellId = "2~1" })).Data)[1];
+            Assert.Equal("C100", read.PropPubStrCode);
+            Assert.Equal("INR", read.PropPubStrUnitId);
+            Assert.Equal("3", read.PropPubIntMultiplier);
+
+            var model = (ClsMapping)((ViewResult)mapping.Index(new ClsMapping { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role })).Model;
+            Assert.Contains("<span id='MapCode'>C100</span>", model.PropPubStrContent);
+            Assert.Equal(new[] { "INR", "PURE" }, model.PropPubStrArrUnitScaleDetails.Select(Unit => Unit.PropPubUnitsId));
+
+            mapping.FunPubRemoveMapping(cell);
+            Assert.Equal("", new ClsMappingEle().FunPubSelectByPreLnkId(1001, Role).Single().PropPubStrCode);
+        }
+    }
+}
