@@ -215,22 +215,22 @@ namespace WebiDEAL.Controllers
 
                 if (instanceType == "E")
                 {
-                    InstanceFilePath = MapPath + InstName + "/" + id;
+                    InstanceFilePath = MapPath + InstName + "\\" + id;
                     Inv = "application/encs";
                 }
                 else if (instanceType == "N")
                 {
-                    InstanceFilePath = MapPath + InstName + "/" + id;
+                    InstanceFilePath = MapPath + InstName + "\\" + id;
                     Inv = "application/xml";
                 }
                 else if (instanceType == "T")
                 {
-                    InstanceFilePath = MapPath + InstName + "/" + id;
+                    InstanceFilePath = MapPath + InstName + "\\" + id;
                     Inv = "application/txt";
                 }
 
                 if (InstanceFilePath.Length > 0 && IsInsideFolder(MapPath, InstanceFilePath) && System.IO.File.Exists(InstanceFilePath))
-                    return File(InstanceFilePath, Inv, InstanceFilePath.Remove(0, InstanceFilePath.LastIndexOf('/') + 1));
+                    return File(InstanceFilePath, Inv, InstanceFilePath.Remove(0, InstanceFilePath.LastIndexOf('\\') + 1));
                 else return null;
             }
             catch (Exception ex)
