@@ -79,5 +79,31 @@ namespace WebiDEAL.Tests
             mapping.FunPubRemoveMapping(cell);
             Assert.Equal("", new ClsMappingEle().FunPubSelectByPreLnkId(1001, Role).Single().PropPubStrCode);
         }
+            [Fact]
+        public void ExtractQueryIsSavedEditedAndSwitched()
+        {
+            SavePreLnkBases();
+            new ClsProviderModel { PropPubStrProviderName = "Core", PropPubStrProviderType = "SQL", PropPubStrConnectionString = "Server=127.0.0.1,1;Connect Timeout=1", PropPubBoolIsActive = true }.FunPubInsertProvider();
+            string provider = new ClsProviderModel().FunPubSelectProviders().Single().PropPubIntProviderId.ToString();
+            var form = new FormCollection { { "DestColmnName", "Code,Value" }, { "MapColmnName", "Code,Amount" } };
+
+            var extract = Controller<ExtractController>("admin");
+            var create = (ClsExtractModel)((ViewResult)extract.Create(1001, 1)).Model;
+            Assert.Equal(new[] { "Code", "CodeDescription", "ReportingDate", "Value" }, create.PropPubEnMTDestColmns.Select(Map => Map.DestColmnName));
+            var back = (RedirectToRouteResult)extract.Create("1001", "1", form, new ClsExtractModel { PropPubStrQueryName = "Deposits", PropPubStrQuery = "SELECT Code, Amount FROM Deposits", PropPubStrSourceProviderId = provider, PropPubIntReturnId = 1001, PropPubIntTemplateId = 1, PropPubStrRptDtClmnName = "", PropPubBoolIsActive = true });
+            Assert.Equal(1001, back.RouteValues["FormId"]);
+
+            var query = ((IEnumerable<ClsExtractModel>)((JsonResult)extract.GetQuerriesByTemplate(new ClsReturnPreLnkBase { PropPubIntId = 1001, PropPubIntPreLnkBaseId = 1 })).Data).Single();
+            Assert.Equal("Code~Code|Value~Amount", query.PropPubStrMappedFields);
+            Assert.Equal("Core", query.PropPubStrSourceProviderName);
+
+            string id = query.PropPubIntQueryId.ToString();
+            Assert.IsType<ViewResult>(extract.Edit(id));
+            extract.Edit(id, form, new ClsExtractModel { PropPubIntQueryId = query.PropPubIntQueryId, PropPubStrQueryName = "Deposits", PropPubStrQuery = "SELECT Code, Amount FROM Loans", PropPubStrSourceProviderId = provider, PropPubIntReturnId = 1001, PropPubIntTemplateId = 1, PropPubStrRptDtClmnName = "", PropPubBoolIsActive = true });
+            extract.ChangeQueryStatus(new ClsExtractModel { PropPubIntQueryId = query.PropPubIntQueryId, PropPubBoolIsActive = false });
+            var saved = new ClsExtractModel().FunPubSelectQuery(id);
+            Assert.Equal("SELECT Code, Amount FROM Loans", saved.PropPubStrQuery);
+            Assert.False(saved.PropPubBoolIsActive);
+        }
     }
 }
