@@ -61,13 +61,13 @@ namespace WebiDEAL.Tests
             Directory.Delete(Root, true);
         }
 
-        public T Controller<T>(string login, string action = "Index", NameValueCollection form = null) where T : Controller, new()
+        public T Controller<T>(string login, string action = "Index", NameValueCollection form = null, HttpFileCollectionBase files = null) where T : Controller, new()
         {
             var controller = new T();
             var route = new RouteData(new Route("{controller}/{action}/{id}", null), null);
             route.Values["controller"] = typeof(T).Name.Replace("Controller", "");
             route.Values["action"] = action;
-            var context = new Context(new Request(form ?? new NameValueCollection()));
+            var context = new Context(new Request(form ?? new NameValueCollection(), files));
             if (login != null) context.Session["LoginId"] = login;
             controller.ControllerContext = new ControllerContext(context, route, controller);
             return controller;
