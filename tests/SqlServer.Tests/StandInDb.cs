@@ -40,7 +40,7 @@ namespace SqlServer.Tests
             }
         }
 
-        static void Copy(string from, string to)
+        protected static void Copy(string from, string to)
         {
             Directory.CreateDirectory(to);
             foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
