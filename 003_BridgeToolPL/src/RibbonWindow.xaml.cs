@@ -13,6 +13,7 @@ using Microsoft.Windows.Controls.Ribbon;
 using BridgeTool.BO;
 
 using BridgeTool.PL.UserControls;
+using UserLog = BridgeTool.PL.UserControls.UserLog;
 using BridgeTool.BAL;
 
 namespace BridgeTool.PL

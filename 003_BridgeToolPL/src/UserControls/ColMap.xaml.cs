@@ -9,7 +9,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
-using Microsoft.Windows.Controls;
 
 using System.Collections;
 using System.Xml;

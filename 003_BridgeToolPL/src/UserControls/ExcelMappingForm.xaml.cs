@@ -6,7 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Windows.Controls;
+using System.Windows.Data;
 using System.ComponentModel;
 using System.Windows.Media;
 using BridgeTool.BAL;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Xml;
 using BridgeTool.BO;
-using ClientReg.Properties;
 using BridgeTool.BAL;
 using System.Xml.Linq;
 namespace BridgeTool.PL.UserControls

@@ -91,7 +91,7 @@ namespace BridgeTool.PL.UserControls
                     fromDate = string.Format("{0:dd-MM-yyyy}", dtSelectedDate.SelectedDate.Value).Split(' ')[0];
                 }
                 ErrorDetails eDet = new ErrorDetails();
-                List<ErrorDetailsBO> eObjList = eDet.ReadErrorDetails(selText, toDate,fromDate);
+                List<ErrorDetailsBO> eObjList = eDet.ReadErrorDetails(selText, fromDate, toDate);
                 dgErrLs.ItemsSource = eObjList;
                 // Each click adds one more identical sort description to the view.
                 dgErrLs.Items.SortDescriptions.Add(new SortDescription("ErrTime",
