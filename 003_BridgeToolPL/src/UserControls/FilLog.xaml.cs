@@ -493,6 +493,30 @@ namespace BridgeTool.PL.UserControls
             MyRibbonWindow.canMoveAway = false;
             
         }
+        /// <summary>
+        /// Two filters are duplicates when they have the same XML tag and the same contexts; the
+        /// first repeat found is reported and the save stops.
+        /// </summary>
+        private bool CheckDuplicateFilters()
+        {
+            DataSet ds = dgFilLog.DataContext as DataSet;
+            List<string> filters = new List<string>();
+            foreach (DataRow dr in ds.Tables["Filter"].Rows)
+            {
+                string filter = dr["XMLTag"] + "|" + string.Join("|", ds.Tables["Context"].Rows.Cast<DataRow>()
+                    .Where(c => c["Filter_Id"].ToString() == dr["Filter_Id"].ToString())
+                    .Select(c => c["Context_Text"] + "=" + c["DimValue"]).OrderBy(c => c));
+                if (filters.Contains(filter))
+                {
+                    errMessage.Clear(); errMessage.Add(new ErrorDispObj("Duplicate filter for XML Tag " + dr["XMLTag"] + " with the same contexts", "error"));
+                    MyRibbonWindow.setErr(errMessage);
+                    return false;
+                }
+                filters.Add(filter);
+            }
+            return true;
+        }
+
         private void btnFilSave_Click(object sender, RoutedEventArgs e)
         {
             try
