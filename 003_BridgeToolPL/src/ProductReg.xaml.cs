@@ -57,10 +57,10 @@ namespace BridgeTool.PL
                             CommonFunctions.SetRegistryRoot("CurrentUser");
                         else
                             CommonFunctions.SetRegistryRoot("LocalMachine");
-                        CommonFunctions.SetRegistryValue(MyRegKeys.MacAddress, servicereg.MacAddress);
-                        CommonFunctions.SetRegistryValue(MyRegKeys.RegistrationKey, servicereg.RegistrationKey);
-                        CommonFunctions.SetRegistryValue(MyRegKeys.RegEmail, servicereg.RegisteredEmailID);
-                        CommonFunctions.SetRegistryValue(MyRegKeys.FormulaPW, servicereg.ExcelPassword);
+                        CommonFunctions.SetRegistryValue(MyRegKeys.MacAdrress, servicereg.MacAddress);
+                        CommonFunctions.SetRegistryValue(MyRegKeys.RegistryKey, servicereg.RegistrationKey);
+                        CommonFunctions.SetRegistryValue(MyRegKeys.RegisteredTo, servicereg.RegisteredEmailID);
+                        CommonFunctions.SetRegistryValue(MyRegKeys.ExcelKey, servicereg.ExcelPassword);
 
                         // The licence flag is derived from the returned MacAddress and
                         // RegistrationKey, so it must be written with the same pair stored above.

@@ -15,8 +15,8 @@ namespace BridgeTool.PL
         /// </summary>
         public static void SetTotalDaysUsed()
         {
-            string lastdatetime = BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.LastDateTimeUsed);
-            int totdays = Convert.ToInt32(BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.TotalNoDaysUsed));
+            string lastdatetime = BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.LastUsed);
+            int totdays = Convert.ToInt32(BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.DateDiff));
             DateTime dt = DateTime.Now;
             // Time is dropped so that two runs on the same day add nothing.
             DateTime currdate = new DateTime(dt.Year, dt.Month, dt.Day);
@@ -24,36 +24,36 @@ namespace BridgeTool.PL
             // set back, lowers the total.
             int tempdays = currdate.Subtract(Convert.ToDateTime(lastdatetime)).Days;
             totdays += tempdays;
-            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.TotalNoDaysUsed, totdays.ToString());
+            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.DateDiff, totdays.ToString());
         }
         /// <summary>
         /// Short date format, the same one InitTrialVersion writes and SetTotalDaysUsed parses.
         /// </summary>
         public static void SetDateLastUsed()
         {
-            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.LastDateTimeUsed, string.Format("{0:d}", DateTime.Now));
+            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.LastUsed, string.Format("{0:d}", DateTime.Now));
         }
         /// <summary>
         /// Adds the hours since timestart, which must be set and parseable before this runs.
         /// </summary>
         public static void SetTotalTimeUsed()
         {
-            double tothours = Convert.ToDouble(BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.TotalTimeUsed));
+            double tothours = Convert.ToDouble(BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.HourDiff));
             // Abs keeps a clock change from subtracting hours.
             double tempurs = Math.Abs(DateTime.Now.Subtract(Convert.ToDateTime(timestart)).TotalHours);
             tothours = tothours + tempurs;
             // Four decimals, about a third of a second.
             tothours = Math.Round(tothours, 4);
-            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.TotalTimeUsed, tothours.ToString());
+            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.HourDiff, tothours.ToString());
         }
         /// <summary>
         /// Resets trial counters to zero with today as last-used date.
         /// </summary>
         public static void InitTrialVersion()
         {
-            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.LastDateTimeUsed, string.Format("{0:d}", DateTime.Now));
-            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.TotalNoDaysUsed, "0");
-            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.TotalTimeUsed, "0");
+            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.LastUsed, string.Format("{0:d}", DateTime.Now));
+            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.DateDiff, "0");
+            BAL.CommonFunctions.SetRegistryValue(BAL.MyRegKeys.HourDiff, "0");
         }
         /// <summary>
         /// True only when the decrypted serial matches GetProcessorID(false) and the stored disk

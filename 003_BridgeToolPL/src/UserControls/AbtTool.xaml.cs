@@ -29,8 +29,8 @@ namespace BridgeTool.PL.UserControls
             }
 
             txtVersion.Text = TrialVersion.GetVersion();
-            txtEmail.Text = CommonFunctions.GetRegistryValues(MyRegKeys.RegEmail);
-            lblProdKey.Text = CommonFunctions.GetRegistryValues(MyRegKeys.RegistrationKey);
+            txtEmail.Text = CommonFunctions.GetRegistryValues(MyRegKeys.RegisteredTo);
+            lblProdKey.Text = CommonFunctions.GetRegistryValues(MyRegKeys.RegistryKey);
 
             spTrial.Visibility = Visibility.Collapsed;
             if (TrialVersion.CheckTrial())
