@@ -1,3 +1,4 @@
+using ikvm.extensions;
 using System.Runtime.CompilerServices;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.datamodel;
@@ -9,7 +10,7 @@ using org.apache.log4j;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
 {
-	public partial class ArcsValidator : Object
+	public partial class ArcsValidator : java.lang.Object
 	{
 		/// <summary>
 		/// Resolves an href of the form "path/file.xsd#elementId" to its schema element and tests
