@@ -16,39 +16,6 @@ namespace BridgeToolBAL.Tests
         static readonly XNamespace Xbrli = "http://www.xbrl.org/2003/instance";
         static readonly XNamespace Bal = "http://example.com/bal";
 
-        static void Add(DataTable table, params object[] pairs)
-        {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < pairs.Length; i += 2) row[(string)pairs[i]] = pairs[i + 1];
-            table.Rows.Add(row);
-        }
-
-        /// <summary>
-        /// A form with one pipe-text provider whose columns map to Cash and RegionAxis, and whose
-        /// region values map to North and South, through the screens' BAL calls.
-        /// </summary>
-        void FormWithMappedProvider()
-        {
-            NewForm("F1");
-            ProviderBAL providers = new ProviderBAL();
-            Assert.NotNull(providers.GetProviders("F1"));   // the provider screen loads the list first
-            Assert.True(providers.SaveProvider(new ProviderBO { Name = "Bank", DataSource = "TEXT-PIPE", Multiplier = 1 }, "F1", "Add"), providers.errorStr);
-
-            DataSet fields = new Field("F1").getFieldMapped("Bank", "");
-            Add(fields.Tables["Field"], "Provider", "Bank", "Field_Id", 0);
-            Add(fields.Tables["Element"], "TagName", "Cash", "isPrimaryElement", "1", "Label", "Cash", "XMLTag", "cash_col", "isDefault", "1", "Field_Id", 0);
-            Add(fields.Tables["Element"], "TagName", "RegionAxis", "isPrimaryElement", "0", "Label", "Region", "XMLTag", "region_col", "isDefault", "", "Field_Id", 0);
-            ColMapBAL colMap = new ColMapBAL();
-            Assert.True(colMap.SetBaseFieldsForProvider("Bank", fields, "F1", ""), colMap.errorStr);
-
-            DataSet domains = new Domain("F1").getDomainMapped("Bank", "");
-            Add(domains.Tables["Domain"], "Provider", "Bank", "Domain_Id", 0);
-            Add(domains.Tables["Element"], "TagName", "North", "XBRLValue", "North", "XMLValue", "N", "isDefault", "0", "Domain_Id", 0);
-            Add(domains.Tables["Element"], "TagName", "South", "XBRLValue", "South", "XMLValue", "S", "isDefault", "0", "Domain_Id", 0);
-            DomMapBAL domMap = new DomMapBAL();
-            Assert.True(domMap.SaveDomainsForProvider("Bank", "", domains, "F1"), domMap.errorStr);
-        }
-
         void Upload(string date, string text)
         {
             string file = Path.Combine(Root, "upload.txt");
@@ -81,7 +48,7 @@ namespace BridgeToolBAL.Tests
             var contexts = doc.Root.Elements(Xbrli + "context").ToList();
             Assert.Equal(2, contexts.Count);
             Assert.All(contexts, c => Assert.Equal("2024-03-31", (string)c.Descendants(Xbrli + "instant").Single()));
-            Assert.Equal(new[] { "tst:North", "tst:South" }, contexts.Select(c => c.Descendants().Single(d => d.Name.LocalName == "explicitMember").Value).OrderBy(v => v));
+            Assert.Equal(new[] { "bal:North", "bal:South" }, contexts.Select(c => c.Descendants().Single(d => d.Name.LocalName == "explicitMember").Value).OrderBy(v => v));
             Assert.Equal("B01", (string)contexts[0].Descendants(Xbrli + "identifier").Single());
             Assert.Equal("iso4217:INR", (string)doc.Root.Element(Xbrli + "unit").Element(Xbrli + "measure"));
             var facts = doc.Root.Elements(Bal + "Cash").ToList();

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using BridgeTool.BAL;
 using BridgeTool.BO;
@@ -44,10 +45,43 @@ namespace BridgeToolBAL.Tests
         /// <summary>Adds a form as the Manage Forms screen does (its root folder is its name).</summary>
         protected void NewForm(string name)
         {
-            FormBO form = new FormBO { FormName = name, SchemeLoc = TaxonomyEntry, TxnPrefix = "tst", SegType = "scenario", Multiplier = 1000,
+            FormBO form = new FormBO { FormName = name, SchemeLoc = TaxonomyEntry, TxnPrefix = "bal", SegType = "scenario", Multiplier = 1000,
                 PeriodType = "Quarterly", FormRoot = name, XbrlHeader = "", XbrlPrefix = "" };
             ManageFormBAL bal = new ManageFormBAL();
             Assert.True(bal.SaveForm(form, name, "Add", null), bal.errorStr);
+        }
+
+        protected static void Add(DataTable table, params object[] pairs)
+        {
+            DataRow row = table.NewRow();
+            for (int i = 0; i < pairs.Length; i += 2) row[(string)pairs[i]] = pairs[i + 1];
+            table.Rows.Add(row);
+        }
+
+        /// <summary>
+        /// A form with one pipe-text provider whose columns map to Cash and RegionAxis, and whose
+        /// region values map to North and South, through the screens' BAL calls.
+        /// </summary>
+        protected void FormWithMappedProvider()
+        {
+            NewForm("F1");
+            ProviderBAL providers = new ProviderBAL();
+            Assert.NotNull(providers.GetProviders("F1"));   // the provider screen loads the list first
+            Assert.True(providers.SaveProvider(new ProviderBO { Name = "Bank", DataSource = "TEXT-PIPE", Multiplier = 1 }, "F1", "Add"), providers.errorStr);
+
+            DataSet fields = new Field("F1").getFieldMapped("Bank", "");
+            Add(fields.Tables["Field"], "Provider", "Bank", "Field_Id", 0);
+            Add(fields.Tables["Element"], "TagName", "Cash", "isPrimaryElement", "1", "Label", "Cash", "XMLTag", "cash_col", "isDefault", "1", "Field_Id", 0);
+            Add(fields.Tables["Element"], "TagName", "RegionAxis", "isPrimaryElement", "0", "Label", "Region", "XMLTag", "region_col", "isDefault", "", "Field_Id", 0);
+            ColMapBAL colMap = new ColMapBAL();
+            Assert.True(colMap.SetBaseFieldsForProvider("Bank", fields, "F1", ""), colMap.errorStr);
+
+            DataSet domains = new Domain("F1").getDomainMapped("Bank", "");
+            Add(domains.Tables["Domain"], "Provider", "Bank", "Domain_Id", 0);
+            Add(domains.Tables["Element"], "TagName", "North", "XBRLValue", "North", "XMLValue", "N", "isDefault", "0", "Domain_Id", 0);
+            Add(domains.Tables["Element"], "TagName", "South", "XBRLValue", "South", "XMLValue", "S", "isDefault", "0", "Domain_Id", 0);
+            DomMapBAL domMap = new DomMapBAL();
+            Assert.True(domMap.SaveDomainsForProvider("Bank", "", domains, "F1"), domMap.errorStr);
         }
 
         public void Dispose()
