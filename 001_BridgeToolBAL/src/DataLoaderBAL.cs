@@ -182,7 +182,7 @@ namespace BridgeTool.BAL
                 // the drive root.
                 foreach (DirectoryInfo d in dirInfo)
                 {
-                    String dataFileSrcPath = d.ToString();
+                    String dataFileSrcPath = d.Name;
                     if (!Directory.Exists((dataSrcPath + sPath + "\\" + dataFileSrcPath)))
                         subDir = Directory.CreateDirectory((dataSrcPath + sPath + "\\" + dataFileSrcPath));
                     else subDir = new DirectoryInfo((dataSrcPath + sPath + "\\" + dataFileSrcPath));
