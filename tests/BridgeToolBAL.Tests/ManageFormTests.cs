@@ -40,5 +40,22 @@ namespace BridgeToolBAL.Tests
             Array prefix = bal.GetFormPrefix(template);
             Assert.Equal("tst", prefix.GetValue(2, 1));
         }
+
+        [Fact]
+        public void FormsAreListedAndDeletedWithTheirTaxonomyCopy()
+        {
+            NewForm("F1");
+            NewForm("F2");
+            ManageFormBAL bal = new ManageFormBAL();
+            Assert.Equal(new[] { "F1", "F2" }, bal.GetFormLists("").Select(f => f.FormName));
+            FormBO f1 = bal.GetFormLists("F1").Single();
+            Assert.Equal("bal", f1.TxnPrefix);
+            Assert.EndsWith("bal.xsd", f1.SchemeLoc);
+            Assert.True(Directory.Exists(DataFile(@"F1\Taxonomy")));
+
+            Assert.True(bal.DeleteForm(f1, "F1"), bal.errorStr);
+            Assert.Equal(new[] { "F2" }, bal.GetFormLists("").Select(f => f.FormName));
+            Assert.False(Directory.Exists(DataFile(@"F1\Taxonomy")));
+        }
     }
 }
