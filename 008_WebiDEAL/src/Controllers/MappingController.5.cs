@@ -9,12 +9,11 @@ using System.Data;
 using System.Text;
 
 
-using Excel = Microsoft.Office.Interop.Excel;
 using WebiDEAL.Models;
 #endregion
 namespace WebiDEAL.Controllers
 {
-    public class MappingController : Controller
+    public partial class MappingController : Controller
     {
         #region OneDimOneDom
 

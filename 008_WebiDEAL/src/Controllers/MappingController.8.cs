@@ -1,6 +1,3 @@
-using CommonClass.DataProcess;
-using CommonClass.Utilities;
-using Microsoft.Office.Interop.Excel;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -10,7 +7,7 @@ using WebiDEAL.Models;
 
     namespace WebiDEAL.Controllers
 {
-    public class MappingController : Controller
+    public partial class MappingController : Controller
     {
         /// <summary>
         /// Appends one page of rows to Tbl, one row per combination of selected members across the
