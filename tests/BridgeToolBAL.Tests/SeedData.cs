@@ -65,6 +65,12 @@ namespace BridgeToolBAL.Tests
         protected void FormWithMappedProvider()
         {
             NewForm("F1");
+            MapProvider();
+        }
+
+        /// <summary>The Bank provider of form F1 with its field and domain mapping.</summary>
+        protected void MapProvider()
+        {
             ProviderBAL providers = new ProviderBAL();
             Assert.NotNull(providers.GetProviders("F1"));   // the provider screen loads the list first
             Assert.True(providers.SaveProvider(new ProviderBO { Name = "Bank", DataSource = "TEXT-PIPE", Multiplier = 1 }, "F1", "Add"), providers.errorStr);
