@@ -124,7 +124,7 @@ namespace BridgeTool.BAL
                 foreach (KeyValuePair<string, string> ns in prefixes)
                     sb.Append(" xmlns:").Append(ns.Value).Append("='").Append(ns.Key).Append("'");
                 sb.Append(">").Append(Environment.NewLine);
-                sb.Append("<link:schemaRef xlink:type='simple' xlink:href='").Append(schemaPath).Append("' />").Append(Environment.NewLine);
+                sb.Append("<link:schemaRef xlink:type='simple' xlink:href='").Append(new Uri(Path.GetFullPath(schemaPath.Replace('\\', Path.DirectorySeparatorChar))).AbsoluteUri).Append("' />").Append(Environment.NewLine);
                 sb.Append(InstanceContext.GetXML(contexts.Values.ToList()));
                 sb.Append(InstanceUnit.GetXML(units.Values.ToList()));
                 sb.Append(InstanceElement.GetXML(facts));

@@ -35,7 +35,7 @@ namespace BridgeToolBAL.Tests
         public void InstanceHoldsOneFactPerLoadedValueWithItsContextAndUnit()
         {
             FormWithMappedProvider();
-            Upload("2024-03-31", "cash_col|region_col\n100|N\n250|S\n");
+            Upload("2024-03-31", "cash_col|income_col|region_col\n100|40|N\n250|60|S\n");
 
             BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
             var states = new System.Collections.Generic.List<object>();
@@ -46,14 +46,17 @@ namespace BridgeToolBAL.Tests
             XDocument doc = XDocument.Parse(bl.instDoc);
             Assert.EndsWith("bal.xsd", (string)doc.Root.Element((XNamespace)"http://www.xbrl.org/2003/linkbase" + "schemaRef").Attribute((XNamespace)"http://www.w3.org/1999/xlink" + "href"));
             var contexts = doc.Root.Elements(Xbrli + "context").ToList();
-            Assert.Equal(2, contexts.Count);
-            Assert.All(contexts, c => Assert.Equal("2024-03-31", (string)c.Descendants(Xbrli + "instant").Single()));
-            Assert.Equal(new[] { "bal:North", "bal:South" }, contexts.Select(c => c.Descendants().Single(d => d.Name.LocalName == "explicitMember").Value).OrderBy(v => v));
+            Assert.Equal(4, contexts.Count);
+            // Cash is an instant at the date; Income a duration over the form's quarter.
+            Assert.Equal(new[] { "2024-03-31", "2024-03-31" }, contexts.SelectMany(c => c.Descendants(Xbrli + "instant")).Select(d => d.Value));
+            Assert.Equal(new[] { "2024-01-01", "2024-01-01" }, contexts.SelectMany(c => c.Descendants(Xbrli + "startDate")).Select(d => d.Value));
+            Assert.Equal(new[] { "bal:North", "bal:North", "bal:South", "bal:South" }, contexts.Select(c => c.Descendants().Single(d => d.Name.LocalName == "explicitMember").Value).OrderBy(v => v));
             Assert.Equal("B01", (string)contexts[0].Descendants(Xbrli + "identifier").Single());
             Assert.Equal("iso4217:INR", (string)doc.Root.Element(Xbrli + "unit").Element(Xbrli + "measure"));
             var facts = doc.Root.Elements(Bal + "Cash").ToList();
             Assert.Equal(new[] { "100", "250" }, facts.Select(f => f.Value).OrderBy(v => v));
             Assert.All(facts, f => Assert.Equal("-3", (string)f.Attribute("decimals")));
+            facts.AddRange(doc.Root.Elements(Bal + "Income"));
             Assert.Equal(contexts.Select(c => (string)c.Attribute("id")).OrderBy(i => i), facts.Select(f => (string)f.Attribute("contextRef")).OrderBy(i => i));
             Assert.NotEmpty(states);
             Assert.DoesNotContain(null, states);

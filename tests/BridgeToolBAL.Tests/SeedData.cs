@@ -59,7 +59,7 @@ namespace BridgeToolBAL.Tests
         }
 
         /// <summary>
-        /// A form with one pipe-text provider whose columns map to Cash and RegionAxis, and whose
+        /// A form with one pipe-text provider whose columns map to Cash, Income and RegionAxis, and whose
         /// region values map to North and South, through the screens' BAL calls.
         /// </summary>
         protected void FormWithMappedProvider()
@@ -78,6 +78,7 @@ namespace BridgeToolBAL.Tests
             DataSet fields = new Field("F1").getFieldMapped("Bank", "");
             Add(fields.Tables["Field"], "Provider", "Bank", "Field_Id", 0);
             Add(fields.Tables["Element"], "TagName", "Cash", "isPrimaryElement", "1", "Label", "Cash", "XMLTag", "cash_col", "isDefault", "1", "Field_Id", 0);
+            Add(fields.Tables["Element"], "TagName", "Income", "isPrimaryElement", "1", "Label", "Income", "XMLTag", "income_col", "isDefault", "1", "Field_Id", 0);
             Add(fields.Tables["Element"], "TagName", "RegionAxis", "isPrimaryElement", "0", "Label", "Region", "XMLTag", "region_col", "isDefault", "", "Field_Id", 0);
             ColMapBAL colMap = new ColMapBAL();
             Assert.True(colMap.SetBaseFieldsForProvider("Bank", fields, "F1", ""), colMap.errorStr);
