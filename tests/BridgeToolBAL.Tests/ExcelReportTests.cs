@@ -58,5 +58,33 @@ namespace BridgeToolBAL.Tests
             XDocument doc = XDocument.Parse(bl.instDoc);
             Assert.Equal(new[] { "500", "700" }, doc.Root.Elements((XNamespace)"http://example.com/bal" + "Cash").Select(f => f.Value).OrderBy(v => v));
         }
+    
+        [Fact]
+        public void ColumnMappedSheetBecomesPipeText()
+        {
+            NewForm("F1");
+            ProviderBAL providers = new ProviderBAL();
+            providers.GetProviders("F1");
+            Assert.True(providers.SaveProvider(new ProviderBO { Name = "Sheet", DataSource = "EXCEL-REPORT", Multiplier = 1 }, "F1", "Add"));
+            IWorkbook book = new XSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Ledger");
+            string[][] rows = { new[] { "cash_col", "region_col" }, new[] { "100", "N" }, new[] { "250", "S" }, new[] { "#", "" } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 2; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            string file = Path.Combine(Root, "ledger.xlsx");
+            using (FileStream fs = File.Create(file)) book.Write(fs, false);
+
+            ExcelMappingBAL mapping = new ExcelMappingBAL();
+            ExcelElementCol columns = new ExcelElementCol { cols = "A,B", headerrow = "1", startrow = "2", endsymbol = "#", endsymcol = "A", textProvider = "Bank" };
+            Assert.True(mapping.SaveExcelMapping(mapping.GetdsExMapCol(new List<ExcelElementCol> { columns }), "F1", "Sheet", "Ledger", "Column"), mapping.errorStr);
+            Assert.False(mapping.SaveExcelMapping(mapping.GetdsExMapCol(new List<ExcelElementCol> { columns }), "F1", "Sheet", "Ledger", "Column"));
+            Assert.Equal("A,B", mapping.GetExcelMappingCol("F1", "Sheet", "Ledger", "Column").Single().cols);
+
+            string text = mapping.ConvertExcelToTempText(file, "F1", "Ledger", "Sheet", new List<string>());
+            Assert.Equal(new[] { "cash_col|region_col", "100|N", "250|S" }, File.ReadAllLines(text).Where(l => l != ""));
+
+            Assert.True(mapping.DeleteExcelMapping("F1", "Sheet", "Ledger", "", "", "", "Column"));
+            Assert.Empty(mapping.GetExcelMappingCol("F1", "Sheet", "Ledger", "Column"));
+        }
     }
 }
