@@ -35,5 +35,16 @@ namespace BridgeToolBAL.Tests
             Assert.Equal(new[] { "", "REGION_COL", "" }, headers);
             Assert.Equal("OTHER", domMap.errorStr);
         }
+    
+        [Fact]
+        public void ValidateMappingListsTheMappedSheets()
+        {
+            NewForm("F1");
+            ValidateMappingBAL bal = new ValidateMappingBAL("F1");
+            Assert.NotNull(bal.GetMappingDetails("F1"));   // the first read makes an empty mapping file
+            Assert.Empty(bal.GetList("F1"));
+            System.IO.File.WriteAllText(DataFile(@"F1\Maps\Mapping.xml"), "<Mapping><Sheet Source='Deposits' /><Sheet Source='Loans' /></Mapping>");
+            Assert.Equal(new[] { "Deposits", "Loans" }, new ValidateMappingBAL("F1").GetList("F1"));
+        }
     }
 }
