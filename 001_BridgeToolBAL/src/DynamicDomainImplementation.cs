@@ -265,7 +265,7 @@ namespace BridgeTool.BAL
                     string OldLabelLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-label.xml";
                     string OldPresentationLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-presentation.xml";
 
-                    string PathOfValidate = "C:\\BridgeRepository\\ValidatorTaxonomies";
+                    string PathOfValidate = new BridgeTool.BO.FolderPath().GetRootPath() + "ValidatorTaxonomies";
 
                     // delete old validator xsd if anything exists
                     if (File.Exists(PathOfValidate + @"\" + CompanyName + ".xsd"))

@@ -63,13 +63,18 @@ namespace BridgeToolBAL.Tests
         }
 
         [Fact]
-        public void NoDataForTheDateGivesAnError()
+        public void NoDataOrBadDataForTheDateGivesAnError()
         {
             FormWithMappedProvider();
             Upload("2024-03-31", "cash_col|region_col\n100|N\n");
             InstanceBL bl = new InstanceBL();
             Assert.False(bl.CreateInstance(Details(new DateTime(2024, 6, 30).ToString("dd-MMM-yyyy"), null)));
             Assert.Contains("2024-06-30", bl.error);
+
+            // A data file that its provider mapping rejects stops the instance with the file named.
+            Upload("2024-06-30", "region_col\nN\n");
+            Assert.False(bl.CreateInstance(Details(new DateTime(2024, 6, 30).ToString("dd-MMM-yyyy"), null)));
+            Assert.StartsWith("Error in file Bank_20240630_20240630.txt", bl.error);
         }
     }
 }
