@@ -42,6 +42,11 @@ namespace BridgeToolBAL.Tests
 
             ExcelMappingBAL mapping = new ExcelMappingBAL();
             Assert.Equal(new[] { "Balance" }, mapping.GetSheetNames(report));
+            // What the mapping screen offers: the taxonomy's facts, its dimension members, the units.
+            Assert.Equal(new[] { "Cash", "Income" }, mapping.GetExcelElementTags("Sheet", "F1", "").OrderBy(t => t));
+            Assert.Equal(new[] { "North", "South" }, mapping.GetExcelContexts("Sheet", "F1", "").Where(c => c.DimensionTag == "RegionAxis").Select(c => c.DomainValue).OrderBy(v => v));
+            File.WriteAllText(DataFile(@"App\Unit.xml"), "<Units><Unit Id='INR'><UnitDetail>iso4217:INR</UnitDetail></Unit></Units>");
+            Assert.Equal(new[] { "INR" }, mapping.GetUnitList());
             Assert.True(mapping.SaveExcelMapping(mapping.GetdsExMap(new List<ExcelElement> { Cell("2", "North"), Cell("3", "South") }), "F1", "Sheet", "Balance", "Cell"), mapping.errorStr);
             Assert.Equal(new[] { "Balance" }, mapping.GetProviderSheetName("F1", "Sheet"));
 
