@@ -60,7 +60,7 @@ namespace BridgeTool.BAL
                 // the entry schema, ns1, ns2... for the schemas it imports.
                 Dictionary<string, string> prefixes = new Dictionary<string, string> { { targetNs, prefix } };
                 Dictionary<string, string> prefixOf = new Dictionary<string, string>();
-                foreach (XsdSchema xs in TaxonomyManaging._DTS.XsdSchemas)
+                foreach (XsdSchema xs in TaxonomyManaging._DTS.XsdSchemas.Where(x => !string.IsNullOrEmpty(x.TargetNamespace)))
                     foreach (XsdElement xe in xs.Elements)
                     {
                         if (!prefixes.ContainsKey(xs.TargetNamespace))
