@@ -60,7 +60,7 @@ namespace BridgeTool.BAL
                 // the entry schema, ns1, ns2... for the schemas it imports.
                 Dictionary<string, string> prefixes = new Dictionary<string, string> { { targetNs, prefix } };
                 Dictionary<string, string> prefixOf = new Dictionary<string, string>();
-                foreach (XsdSchema xs in TaxonomyManaging._DTS.XsdSchemas)
+                foreach (XsdSchema xs in TaxonomyManaging._DTS.XsdSchemas.Where(x => !string.IsNullOrEmpty(x.TargetNamespace)))
                     foreach (XsdElement xe in xs.Elements)
                     {
                         if (!prefixes.ContainsKey(xs.TargetNamespace))
@@ -124,7 +124,7 @@ namespace BridgeTool.BAL
                 foreach (KeyValuePair<string, string> ns in prefixes)
                     sb.Append(" xmlns:").Append(ns.Value).Append("='").Append(ns.Key).Append("'");
                 sb.Append(">").Append(Environment.NewLine);
-                sb.Append("<link:schemaRef xlink:type='simple' xlink:href='").Append(schemaPath).Append("' />").Append(Environment.NewLine);
+                sb.Append("<link:schemaRef xlink:type='simple' xlink:href='").Append(new Uri(Path.GetFullPath(schemaPath.Replace('\\', Path.DirectorySeparatorChar))).AbsoluteUri).Append("' />").Append(Environment.NewLine);
                 sb.Append(InstanceContext.GetXML(contexts.Values.ToList()));
                 sb.Append(InstanceUnit.GetXML(units.Values.ToList()));
                 sb.Append(InstanceElement.GetXML(facts));

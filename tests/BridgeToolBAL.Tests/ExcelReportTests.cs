@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using BridgeTool.BAL;
+using BridgeTool.BO;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace BridgeToolBAL.Tests
+{
+    public class ExcelReportTests : SeedData
+    {
+        /// <summary>An Excel report with Cash for North in B2 and for South in B3 of sheet Balance.</summary>
+        string Report()
+        {
+            IWorkbook book = new XSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Balance");
+            sheet.CreateRow(1).CreateCell(1).SetCellValue(500);
+            sheet.CreateRow(2).CreateCell(1).SetCellValue(700);
+            string file = Path.Combine(Root, "report.xlsx");
+            using (FileStream fs = File.Create(file)) book.Write(fs, false);
+            return file;
+        }
+
+        static ExcelElement Cell(string row, string member)
+        {
+            return new ExcelElement { PrimEle = "Cash", Muliplier = "1", Rowno = row, Colno = "B", Unit = "INR",
+                Dimdom = new List<DimensionDomain> { new DimensionDomain { Dimension = "RegionAxis", Domain = member } } };
+        }
+
+        [Fact]
+        public void ExcelReportIsMappedUploadedAndBecomesFacts()
+        {
+            FormWithMappedProvider();
+            ProviderBAL providers = new ProviderBAL();
+            Assert.True(providers.SaveProvider(new ProviderBO { Name = "Sheet", DataSource = "EXCEL-REPORT", Multiplier = 1 }, "F1", "Add"));
+            string report = Report();
+
+            ExcelMappingBAL mapping = new ExcelMappingBAL();
+            Assert.Equal(new[] { "Balance" }, mapping.GetSheetNames(report));
+            // What the mapping screen offers: the taxonomy's facts, its dimension members, the units.
+            Assert.Equal(new[] { "Cash", "Income" }, mapping.GetExcelElementTags("Sheet", "F1", "").OrderBy(t => t));
+            Assert.Equal(new[] { "North", "South" }, mapping.GetExcelContexts("Sheet", "F1", "").Where(c => c.DimensionTag == "RegionAxis").Select(c => c.DomainValue).OrderBy(v => v));
+            File.WriteAllText(DataFile(@"App\Unit.xml"), "<Units><Unit Id='INR'><UnitDetail>iso4217:INR</UnitDetail></Unit></Units>");
+            Assert.Equal(new[] { "INR" }, mapping.GetUnitList());
+            Assert.True(mapping.SaveExcelMapping(mapping.GetdsExMap(new List<ExcelElement> { Cell("2", "North"), Cell("3", "South") }), "F1", "Sheet", "Balance", "Cell"), mapping.errorStr);
+            Assert.Equal(new[] { "Balance" }, mapping.GetProviderSheetName("F1", "Sheet"));
+
+            // The upload screen: read the mapping, turn the report into Intermediate rows, keep both.
+            Assert.True(new DataProperty().ReadProperty("Sheet", "F1"));
+            Assert.True(new SummaryData(report).ProcessExcel("2024-03-31", "Sheet", "F1"));
+            Directory.CreateDirectory(new FolderPath().getPath("DataSource", "F1") + @"2024-03-31\Sheet");
+            DataLoaderBAL loader = new DataLoaderBAL();
+            Assert.True(loader.SaveUploadedFile(new UploadFilesBO { FileName = report, ProviderObj = providers.GetProviderLists("F1").Single(p => p.Name == "Sheet"), Date = "2024-03-31", ToDate = "" }, "F1"), loader.errorStr);
+
+            InstanceBL bl = new InstanceBL();
+            Assert.True(bl.CreateInstance(new Hashtable { { "toDate", new DateTime(2024, 3, 31).ToString("dd-MMM-yyyy") }, { "companyUrl", "http://example.com/bank" },
+                { "companyCode", "B01" }, { "companyName", "Test Bank" }, { "formName", "F1" }, { "thread", null } }), bl.error);
+            XDocument doc = XDocument.Parse(bl.instDoc);
+            Assert.Equal(new[] { "500", "700" }, doc.Root.Elements((XNamespace)"http://example.com/bal" + "Cash").Select(f => f.Value).OrderBy(v => v));
+        }
+    
+        [Fact]
+        public void ColumnMappedSheetBecomesPipeText()
+        {
+            NewForm("F1");
+            ProviderBAL providers = new ProviderBAL();
+            providers.GetProviders("F1");
+            Assert.True(providers.SaveProvider(new ProviderBO { Name = "Sheet", DataSource = "EXCEL-REPORT", Multiplier = 1 }, "F1", "Add"));
+            IWorkbook book = new XSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Ledger");
+            string[][] rows = { new[] { "cash_col", "region_col" }, new[] { "100", "N" }, new[] { "250", "S" }, new[] { "#", "" } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 2; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            string file = Path.Combine(Root, "ledger.xlsx");
+            using (FileStream fs = File.Create(file)) book.Write(fs, false);
+
+            ExcelMappingBAL mapping = new ExcelMappingBAL();
+            ExcelElementCol columns = new ExcelElementCol { cols = "A,B", headerrow = "1", startrow = "2", endsymbol = "#", endsymcol = "A", textProvider = "Bank" };
+            Assert.True(mapping.SaveExcelMapping(mapping.GetdsExMapCol(new List<ExcelElementCol> { columns }), "F1", "Sheet", "Ledger", "Column"), mapping.errorStr);
+            Assert.False(mapping.SaveExcelMapping(mapping.GetdsExMapCol(new List<ExcelElementCol> { columns }), "F1", "Sheet", "Ledger", "Column"));
+            Assert.Equal("A,B", mapping.GetExcelMappingCol("F1", "Sheet", "Ledger", "Column").Single().cols);
+
+            string text = mapping.ConvertExcelToTempText(file, "F1", "Ledger", "Sheet", new List<string>());
+            Assert.Equal(new[] { "cash_col|region_col", "100|N", "250|S" }, File.ReadAllLines(text).Where(l => l != ""));
+
+            Assert.True(mapping.DeleteExcelMapping("F1", "Sheet", "Ledger", "", "", "", "Column"));
+            Assert.Empty(mapping.GetExcelMappingCol("F1", "Sheet", "Ledger", "Column"));
+        }
+    }
+}
