@@ -139,25 +139,38 @@ namespace SqlServerStandIn
                     {
                         reply = new MemoryStream();
                         w = new BinaryWriter(reply);
-                        switch (type)
+                        try
                         {
-                            case PreLogin: PreLoginReply(); break;
-                            case Login7: LoginReply(msg); break;
-                            case SqlBatch:
-                                int headers = BitConverter.ToInt32(msg, 0);
-                                Execute(Encoding.Unicode.GetString(msg, headers, msg.Length - headers), null, false);
-                                break;
-                            case Rpc: RpcReply(msg); break;
-                            case TransactionManager: TransactionReply(msg); break;
-                            case Attention: Done(DoneToken, DoneAttention, 0, 0); break;
-                            default: Error("TDS message type " + type + " is not supported.", 50000); Done(DoneToken, DoneError, 0, 0); break;
+                            switch (type)
+                            {
+                                case PreLogin: PreLoginReply(); break;
+                                case Login7: LoginReply(msg); break;
+                                case SqlBatch:
+                                    int headers = BitConverter.ToInt32(msg, 0);
+                                    Execute(Encoding.Unicode.GetString(msg, headers, msg.Length - headers), null, false);
+                                    break;
+                                case Rpc: RpcReply(msg); break;
+                                case TransactionManager: TransactionReply(msg); break;
+                                case Attention: Done(DoneToken, DoneAttention, 0, 0); break;
+                                default: throw new NotSupportedException("TDS message type " + type + " is not supported.");
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            // a request it cannot read: the reply so far is dropped for the error
+                            reply = new MemoryStream();
+                            w = new BinaryWriter(reply);
+                            Error(ex.Message, 50000);
+                            Done(DoneToken, DoneError, 0, 0);
                         }
                         Send();
                     }
                 }
             }
-            catch (IOException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception)
+            {
+                // the client went away or the server stopped: this connection ends, the server goes on
+            }
         }
 
         byte[] Read(out byte type)
@@ -259,29 +272,21 @@ namespace SqlServerStandIn
         void TransactionReply(byte[] msg)
         {
             ushort request = BitConverter.ToUInt16(msg, BitConverter.ToInt32(msg, 0));
-            try
+            if (request == 5)   // begin
             {
-                if (request == 5)   // begin
-                {
-                    new SqliteCommand("BEGIN", db).ExecuteNonQuery();
-                    transaction = ++lastTransaction;
-                    EnvChange(8, new byte[] { 8 }, BitConverter.GetBytes(transaction), new byte[] { 0 });
-                }
-                else if (request == 7 || request == 8)   // commit, rollback
-                {
-                    new SqliteCommand(request == 7 ? "COMMIT" : "ROLLBACK", db).ExecuteNonQuery();
-                    EnvChange((byte)(request == 7 ? 9 : 10), new byte[] { 0, 8 }, BitConverter.GetBytes(transaction));
-                    transaction = 0;
-                }
-                else
-                    throw new NotSupportedException("Transaction manager request " + request + " is not supported.");
-                Done(DoneToken, 0, 0, 0);
+                new SqliteCommand("BEGIN", db).ExecuteNonQuery();
+                transaction = ++lastTransaction;
+                EnvChange(8, new byte[] { 8 }, BitConverter.GetBytes(transaction), new byte[] { 0 });
             }
-            catch (Exception ex)
+            else if (request == 7 || request == 8)   // commit, rollback
             {
-                Error(ex.Message, 50000);
-                Done(DoneToken, DoneError, 0, 0);
+                new SqliteCommand(request == 7 ? "COMMIT" : "ROLLBACK", db).ExecuteNonQuery();
+                EnvChange((byte)(request == 7 ? 9 : 10), new byte[] { 0, 8 }, BitConverter.GetBytes(transaction));
+                transaction = 0;
             }
+            else
+                throw new NotSupportedException("Transaction manager request " + request + " is not supported.");
+            Done(DoneToken, 0, 0, 0);
         }
 
         /// <summary>
