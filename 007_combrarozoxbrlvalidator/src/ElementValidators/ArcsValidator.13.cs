@@ -5,10 +5,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 	using com.brarozo.xbrl.validator.datamodel;
 	using s = java.lang.String;
 	using java.lang;
+	using System = global::System;
 	using java.util;
 	using org.apache.commons.lang;
 
-	public partial class ArcsValidator : object
+	public partial class ArcsValidator : java.lang.Object
 	{
 		public virtual void chkArcOverride(List arrLinkbaseDocument, int i, ExtendedLink extendedLink, TreeMap localErrorHash)
 		{
