@@ -62,7 +62,7 @@ namespace BridgeTool.BAL
                     {
                         _cmd.Connection = _con;
                         _cmd.CommandText = "select a.returnid, a.tablename from tbl_returns a where a.returnname=:returnname";
-                        _cmd.Parameters.AddWithValue("returnname", _formName ?? string.Empty);
+                        _cmd.Parameters.Add("returnname", _formName ?? string.Empty);
                         _con.Open();
                         OracleDataReader _dr = _cmd.ExecuteReader();
                         // If several rows match, the last one wins. If none match, _formId stays 0
@@ -271,7 +271,7 @@ namespace BridgeTool.BAL
                 {
                     _qrs = "select distinct(lineitem) as XMLTag  from " + _tranTable + " where VENDORCODE=:vendor";
                     OracleDataAdapter _da = new OracleDataAdapter(_qrs, _dbConnectionString);
-                    _da.SelectCommand.Parameters.AddWithValue("vendor", vendorCode ?? string.Empty);
+                    _da.SelectCommand.Parameters.Add("vendor", vendorCode ?? string.Empty);
                     DataSet _ds = new DataSet();
                     _da.Fill(_ds);
 
@@ -288,7 +288,7 @@ namespace BridgeTool.BAL
                         }//end foreach
                         _qrs = "select " + _qry + " from " + _tranTable + " where vendorcode=:vendor";
                         _da = new OracleDataAdapter(_qrs, _dbConnectionString);
-                        _da.SelectCommand.Parameters.AddWithValue("vendor", vendorCode ?? string.Empty);
+                        _da.SelectCommand.Parameters.Add("vendor", vendorCode ?? string.Empty);
                         DataSet _resds = new DataSet();
                         _da.Fill(_resds);
 
@@ -444,7 +444,7 @@ namespace BridgeTool.BAL
 
                         _qry = _qry + " and  " + _dr["COLUMNID"] + " is not null and " + _dr["COLUMNID"] + " <> '' order by val";
                         _da = new OracleDataAdapter(_qry, _dbConnectionString);
-                        _da.SelectCommand.Parameters.AddWithValue("vendor", _providername ?? string.Empty);
+                        _da.SelectCommand.Parameters.Add("vendor", _providername ?? string.Empty);
                         DataSet _resds = new DataSet();
                         _da.Fill(_resds);
                         foreach (DataRow _dr2 in _resds.Tables[0].Rows)
@@ -513,7 +513,7 @@ namespace BridgeTool.BAL
                 {
                     #region Oracle Db block
                     OracleDataAdapter _da = new OracleDataAdapter("select columnid, tagname, label from tbl_column_xbrl  where returnid=" + _formId + " and isPrimary=0 and tagname=:collabel", _dbConnectionString);
-                    _da.SelectCommand.Parameters.AddWithValue("collabel", colLabel ?? string.Empty);
+                    _da.SelectCommand.Parameters.Add("collabel", colLabel ?? string.Empty);
                     DataSet _ds = new DataSet();
                     _da.Fill(_ds);
                     foreach (DataRow _dr in _ds.Tables[0].Rows)
@@ -525,7 +525,7 @@ namespace BridgeTool.BAL
                             _qry = _qry + "and todate<'" + _todateFilter + "'";
 
                         _da = new OracleDataAdapter(_qry, _dbConnectionString);
-                        _da.SelectCommand.Parameters.AddWithValue("vendor", providername ?? string.Empty);
+                        _da.SelectCommand.Parameters.Add("vendor", providername ?? string.Empty);
                         DataSet _resds = new DataSet();
                         _da.Fill(_resds);
                         foreach (DataRow _dr2 in _resds.Tables[0].Rows)
@@ -812,9 +812,9 @@ namespace BridgeTool.BAL
 
                     using (OracleDataAdapter _oda = new OracleDataAdapter(_dataqry, _dbConnectionString))
                     {
-                        _oda.SelectCommand.Parameters.AddWithValue("vendor", vendor.Name ?? string.Empty);
-                        _oda.SelectCommand.Parameters.AddWithValue("startdate", _startdate);
-                        _oda.SelectCommand.Parameters.AddWithValue("todate", _todate);
+                        _oda.SelectCommand.Parameters.Add("vendor", vendor.Name ?? string.Empty);
+                        _oda.SelectCommand.Parameters.Add("startdate", _startdate);
+                        _oda.SelectCommand.Parameters.Add("todate", _todate);
                         _oda.Fill(_resDs);
                     }
                     #endregion

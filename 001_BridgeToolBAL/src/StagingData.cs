@@ -46,7 +46,7 @@ namespace BridgeTool.BAL
                         {
                             cmd.Connection = con;
                             cmd.CommandText = "select a.returnid, a.tablename from tbl_returns a where a.returnname=:returnname";
-                            cmd.Parameters.AddWithValue("returnname", _formName);
+                            cmd.Parameters.Add("returnname", _formName);
                             con.Open();
                             OracleDataReader rdr = cmd.ExecuteReader();
                             while (rdr.Read())
@@ -408,11 +408,11 @@ namespace BridgeTool.BAL
                                 {
                                     cmd.Connection = con;
                                     cmd.CommandText = sSQL;
-                                    cmd.Parameters.AddWithValue("vendorcode", vendor);
-                                    cmd.Parameters.AddWithValue("fromdate", fromDate);
-                                    cmd.Parameters.AddWithValue("todate", toDate);
-                                    cmd.Parameters.AddWithValue("lineitem", xl);
-                                    cmd.Parameters.AddWithValue("todatenotact", toDateNotAct);
+                                    cmd.Parameters.Add("vendorcode", vendor);
+                                    cmd.Parameters.Add("fromdate", fromDate);
+                                    cmd.Parameters.Add("todate", toDate);
+                                    cmd.Parameters.Add("lineitem", xl);
+                                    cmd.Parameters.Add("todatenotact", toDateNotAct);
                                     con.Open();
                                     OracleDataReader rdr = cmd.ExecuteReader();
                                     while (rdr.Read())
