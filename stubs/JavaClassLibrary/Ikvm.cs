@@ -15,12 +15,15 @@
 // XmlException -> org.xml.sax.SAXParseException, OutOfMemory -> java.lang.OutOfMemoryError
 // and StackOverflow -> java.lang.StackOverflowError (Errors, which `as java.lang.Exception`
 // lets through), ThreadAbort/ThreadInterrupted -> java.lang.InterruptedException; any other
-// .NET exception -> java.lang.RuntimeException carrying it as its cause.
+// .NET exception -> java.lang.RuntimeException carrying it as its cause. MapException<T> maps the
+// same way whatever its MapFlags, so a Java catch sees what Java would have thrown.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
 
+// The metadata attributes carry nothing at run time; they may repeat, as they do on the pieces
+// of a partial class.
 namespace IKVM.Attributes
 {
     [Flags]
@@ -32,37 +35,37 @@ namespace IKVM.Attributes
         Annotation = 0x2000, Enum = 0x4000
     }
 
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class LineNumberTableAttribute : Attribute
     {
         public LineNumberTableAttribute(byte[] table) { }
         public LineNumberTableAttribute(ushort lineNumber) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class SignatureAttribute : Attribute
     {
         public SignatureAttribute(string signature) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class HideFromJavaAttribute : Attribute
     {
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ImplementsAttribute : Attribute
     {
         public ImplementsAttribute(string[] interfaces) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ThrowsAttribute : Attribute
     {
         public ThrowsAttribute(params string[] classes) { }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ModifiersAttribute : Attribute
     {
         public ModifiersAttribute(Modifiers modifiers) { }
@@ -88,9 +91,9 @@ namespace ikvm.runtime
 {
     public static class Util
     {
-        public static Exception mapException(Exception x)
+        public static java.lang.Throwable mapException(Exception x)
         {
-            if (x == null || x is java.lang.Throwable) return x;
+            if (x == null || x is java.lang.Throwable) return (java.lang.Throwable)x;
             java.lang.Throwable mapped;
             if (x is NullReferenceException) mapped = new java.lang.NullPointerException();
             else if (x is InvalidCastException) mapped = new java.lang.ClassCastException(x.Message);
@@ -122,6 +125,12 @@ namespace ikvm.runtime
 
 namespace ikvm.@internal
 {
+    /// <summary>IKVM's token for the class that asks for a class loader.</summary>
+    public abstract class CallerID
+    {
+        protected CallerID() { }
+    }
+
     public static class ClassLiteral<T>
     {
         public static java.lang.Class Value
@@ -182,6 +191,20 @@ namespace ikvm.extensions
         public static bool equals(this string s, object o) { return java.lang.String.instancehelper_equals(s, o); }
         public static int indexOf(this string s, string str) { return java.lang.String.instancehelper_indexOf(s, str); }
         public static string substring(this string s, int begin) { return java.lang.String.instancehelper_substring(s, begin); }
+        public static bool equalsIgnoreCase(this string s, string o) { return java.lang.String.instancehelper_equalsIgnoreCase(s, o); }
+        public static int hashCode(this string s) { return java.lang.String.instancehelper_hashCode(s); }
+        public static bool contains(this string s, string str) { return java.lang.String.instancehelper_contains(s, str); }
+        public static int indexOf(this string s, int ch) { return java.lang.String.instancehelper_indexOf(s, ch); }
+        public static int lastIndexOf(this string s, string str) { return java.lang.String.instancehelper_lastIndexOf(s, str); }
+        public static int lastIndexOf(this string s, int ch) { return java.lang.String.instancehelper_lastIndexOf(s, ch); }
+        public static string substring(this string s, int begin, int end) { return java.lang.String.instancehelper_substring(s, begin, end); }
+        public static bool startsWith(this string s, string prefix) { return java.lang.String.instancehelper_startsWith(s, prefix); }
+        public static bool endsWith(this string s, string suffix) { return java.lang.String.instancehelper_endsWith(s, suffix); }
+        public static string trim(this string s) { return java.lang.String.instancehelper_trim(s); }
+        public static bool isEmpty(this string s) { return java.lang.String.instancehelper_isEmpty(s); }
+        public static int length(this string s) { return java.lang.String.instancehelper_length(s); }
+        public static string replace(this string s, java.lang.CharSequence target, java.lang.CharSequence replacement) { return java.lang.String.instancehelper_replace(s, target, replacement); }
+        public static string replaceAll(this string s, string regex, string replacement) { return java.lang.String.instancehelper_replaceAll(s, regex, replacement); }
         public static void printStackTrace(this Exception e) { java.lang.Throwable.instancehelper_printStackTrace(e); }
     }
 }

@@ -83,12 +83,8 @@ namespace java.io
         public string getPath() { return path; }
         public string getName() { return IO.Path.GetFileName(path); }
         public string getAbsolutePath() { return IO.Path.GetFullPath(path.Length == 0 ? "." : path); }
-        public File getAbsoluteFile() { return new File(getAbsolutePath()); }
-        public string getCanonicalPath() { return IoErrors.run(() => IO.Path.GetFullPath(getAbsolutePath()), path); }
         public bool exists() { return IO.File.Exists(path) || IO.Directory.Exists(path); }
         public bool isDirectory() { return IO.Directory.Exists(path); }
-        public bool isFile() { return IO.File.Exists(path); }
-        public long length() { return isFile() ? new IO.FileInfo(path).Length : 0L; }
 
         public File[] listFiles()
         {
@@ -101,17 +97,6 @@ namespace java.io
             return files;
         }
 
-        public bool delete()
-        {
-            try
-            {
-                if (IO.File.Exists(path)) { IO.File.Delete(path); return true; }
-                if (IO.Directory.Exists(path)) { IO.Directory.Delete(path, false); return true; }
-            }
-            catch (global::System.Exception) { }
-            return false;
-        }
-
         public bool createNewFile()
         {
             return IoErrors.run(() =>
@@ -120,13 +105,6 @@ namespace java.io
                 using (new IO.FileStream(path, IO.FileMode.CreateNew)) { }
                 return true;
             }, path);
-        }
-
-        public bool mkdirs()
-        {
-            if (exists()) return false;
-            try { IO.Directory.CreateDirectory(path); return true; }
-            catch (global::System.Exception) { return false; }
         }
 
         public bool renameTo(File dest)
@@ -283,6 +261,49 @@ namespace java.io
         public BufferedReader(Reader input) { this.input = input; }
         internal override IO.TextReader textReader() { return input.textReader(); }
         public virtual string readLine() { return IoErrors.run(() => textReader().ReadLine(), ""); }
+    }
+
+    public class RandomAccessFile : java.lang.Object
+    {
+        private readonly IO.FileStream stream;
+
+        public RandomAccessFile(File file, string mode)
+        {
+            if (mode != "r" && mode != "rw") throw new java.lang.IllegalArgumentException("Illegal mode \"" + mode + "\" must be one of \"r\", \"rw\"");
+            stream = IoErrors.run(() => new IO.FileStream(file.getPath(), mode == "r" ? IO.FileMode.Open : IO.FileMode.OpenOrCreate, mode == "r" ? IO.FileAccess.Read : IO.FileAccess.ReadWrite, IO.FileShare.ReadWrite), file.getPath());
+        }
+
+        public long length() { return stream.Length; }
+        public long getFilePointer() { return stream.Position; }
+        public void seek(long pos) { stream.Position = pos; }
+        public void close() { stream.Dispose(); }
+
+        /// <summary>Java's readLine: bytes as ISO-8859-1 characters up to \n, \r or \r\n; null at the end.</summary>
+        public string readLine()
+        {
+            StringBuilder line = new StringBuilder();
+            int c = -1;
+            bool eol = false;
+            while (!eol)
+            {
+                switch (c = stream.ReadByte())
+                {
+                    case -1:
+                    case '\n':
+                        eol = true;
+                        break;
+                    case '\r':
+                        eol = true;
+                        long cur = stream.Position;
+                        if (stream.ReadByte() != '\n') stream.Position = cur;
+                        break;
+                    default:
+                        line.Append((char)c);
+                        break;
+                }
+            }
+            return c == -1 && line.Length == 0 ? null : line.ToString();
+        }
     }
 
     /// <summary>Writes objects with .NET's BinaryFormatter; the converted classes take part

@@ -17,12 +17,6 @@ namespace java.util
         void remove();
     }
 
-    public interface Enumeration
-    {
-        bool hasMoreElements();
-        object nextElement();
-    }
-
     public interface Collection : IEnumerable
     {
         int size();
@@ -39,6 +33,7 @@ namespace java.util
 
     public interface List : Collection
     {
+        bool equals(object o);
         object get(int index);
         object set(int index, object element);
         void add(int index, object element);
@@ -69,6 +64,7 @@ namespace java.util
     }
 
     /// <summary>Java's equality and ordering of elements and keys.</summary>
+    [Serializable]
     internal sealed class JavaComparer : Generic.IEqualityComparer<object>, Generic.IComparer<object>
     {
         public static readonly JavaComparer Instance = new JavaComparer();
@@ -87,7 +83,7 @@ namespace java.util
 
     /// <summary>Iterates over a snapshot; remove() removes the last element from the source.</summary>
     [Serializable]
-    internal sealed class SnapshotIterator : Iterator, Enumeration
+    internal sealed class SnapshotIterator : Iterator
     {
         private readonly object[] items;
         private readonly Action<object> removeFrom;
@@ -96,8 +92,6 @@ namespace java.util
         public bool hasNext() { return index < items.Length; }
         public object next() { if (index >= items.Length) throw new NoSuchElementException(); return items[index++]; }
         public void remove() { if (index == 0) throw new java.lang.IllegalStateException(); removeFrom(items[index - 1]); }
-        public bool hasMoreElements() { return hasNext(); }
-        public object nextElement() { return next(); }
     }
 
     [Serializable]
@@ -215,13 +209,31 @@ namespace java.util
         public override object remove(int index) { check(index, items.Count); object old = items[index]; items.RemoveAt(index); return old; }
         public override void clear() { items.Clear(); }
         public override object[] toArray() { return items.ToArray(); }
-        public override Iterator iterator() { return new SnapshotIterator(toArray(), o => remove(o)); }
-    }
+        public override Iterator iterator() { return new ListIterator(this); }
 
-    [Serializable]
-    public class Vector : ArrayList
-    {
-        public object elementAt(int index) { return get(index); }
+        /// <summary>Walks the list by position; remove() removes the element last returned.</summary>
+        private sealed class ListIterator : Iterator
+        {
+            private readonly ArrayList list;
+            private int cursor, lastReturned = -1;
+            public ListIterator(ArrayList list) { this.list = list; }
+            public bool hasNext() { return cursor < list.size(); }
+
+            public object next()
+            {
+                if (cursor >= list.size()) throw new NoSuchElementException();
+                lastReturned = cursor++;
+                return list.get(lastReturned);
+            }
+
+            public void remove()
+            {
+                if (lastReturned < 0) throw new java.lang.IllegalStateException();
+                list.remove(lastReturned);
+                cursor = lastReturned;
+                lastReturned = -1;
+            }
+        }
     }
 
     public static class Arrays
@@ -399,6 +411,7 @@ namespace java.util
     public class HashMap : AbstractMap
     {
         public HashMap() : base(new Generic.Dictionary<object, object>(JavaComparer.Instance), true) { }
+        protected HashMap(Generic.IDictionary<object, object> entries, bool allowNull) : base(entries, allowNull) { }
     }
 
     [Serializable]
@@ -407,8 +420,10 @@ namespace java.util
         public Hashtable() : base(new Generic.Dictionary<object, object>(JavaComparer.Instance), false) { }
     }
 
+    /// <summary>Keys in natural order. Unlike Java's, it derives from HashMap, so that 007's
+    /// error tables, typed TreeMap at the callers and HashMap in ErrorModel, meet.</summary>
     [Serializable]
-    public class TreeMap : AbstractMap
+    public class TreeMap : HashMap
     {
         public TreeMap() : base(new Generic.SortedDictionary<object, object>(JavaComparer.Instance), false) { }
     }
@@ -423,10 +438,7 @@ namespace java.util
     [Serializable]
     public class MissingResourceException : java.lang.RuntimeException
     {
-        private readonly string className, key;
-        public MissingResourceException(string message, string className, string key) : base(message) { this.className = className; this.key = key; }
-        public string getClassName() { return className; }
-        public string getKey() { return key; }
+        public MissingResourceException(string message, string className, string key) : base(message) { }
     }
 
     public class StringTokenizer
