@@ -15,7 +15,7 @@ namespace WebiDEAL.Tests
             var validator = Controller<XBRLValidatorController>("admin");
             Assert.IsType<ViewResult>(validator.Index());
             var errors = XDocument.Load(Root + "Inst/Error.xml");
-            Assert.Empty(errors.Descendants("Error").Where(Err => (string)Err.Attribute("Type") == "Error"));
+            Assert.DoesNotContain(errors.Descendants("Error"), Err => (string)Err.Attribute("Type") == "Error");
             Assert.True(validator.FunPubIsInstanceValid(Root + "Inst/Instance.xml", Root + "Validator/").PropPubBlStatus);
         }
 
