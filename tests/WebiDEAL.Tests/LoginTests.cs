@@ -82,7 +82,7 @@ namespace WebiDEAL.Tests
             Assert.Contains("XML_BankDetail.xml", ((ClsErrorModel)((ViewResult)error.Index()).Model).Error);
         }
 
-        public static void AddOperator(Portal portal)
+        internal static void AddOperator(Portal portal)
         {
             var users = XDocument.Load(portal.Db + "XML_User.xml");
             var row = new XElement(users.Root.Element("Row"));

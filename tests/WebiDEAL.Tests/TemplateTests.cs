@@ -16,7 +16,7 @@ namespace WebiDEAL.Tests
     {
         public const string Role = "http://example.com/role/Table";
 
-        public static void UseTaxonomy(Portal portal)
+        internal static void UseTaxonomy(Portal portal)
         {
             Copy(Path.Combine(SourceDir(), "tests", "TaxonomyLoader.Tests", "Data"), portal.Db + "1001/Taxonomy");
             var returns = XDocument.Load(portal.Db + "Returns.xml");
