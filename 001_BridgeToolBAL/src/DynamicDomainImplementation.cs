@@ -47,7 +47,7 @@ namespace BridgeTool.BAL
             DomainMappedpath = objfpath.getPath("DomainMapped", FormName);
             OldTaxonomyPath = objfpath.getPath("Taxonomy", FormName);
             BridgeTool.BAL.ProviderBAL objprov = new ProviderBAL();
-            List<BridgeTool.BO.ProviderBO> ListProvider = objprov.GetProviderLists(FormName);
+            List<BridgeTool.BAL.ProviderBO> ListProvider = objprov.GetProviderLists(FormName);
             string spath = objfpath.getPath("UserDataSource", FormName);
             foreach (var item in ListProvider)
             {
@@ -265,7 +265,7 @@ namespace BridgeTool.BAL
                     string OldLabelLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-label.xml";
                     string OldPresentationLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-presentation.xml";
 
-                    string PathOfValidate = "C:\\BridgeRepository\\ValidatorTaxonomies";
+                    string PathOfValidate = new BridgeTool.BO.FolderPath().GetRootPath() + "ValidatorTaxonomies";
 
                     // delete old validator xsd if anything exists
                     if (File.Exists(PathOfValidate + @"\" + CompanyName + ".xsd"))
