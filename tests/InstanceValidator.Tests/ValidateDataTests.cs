@@ -46,9 +46,11 @@ namespace InstanceValidator.Tests
 
             Assert.True(Program.ValidateData(instance));
 
-            var codes = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
-            Assert.Contains("xbrl_fact_1", codes);
-            Assert.Contains("xbrl_context_1", codes);
+            var errors = ErrorFile(instance).Descendants("Error").Where(e => (string)e.Attribute("Type") == "Error").Select(e => (string)e.Attribute("code")).ToList();
+            Assert.Contains("xbrl_fact_2", errors);     // contextRef names no context
+            Assert.Contains("xbrl_fact_4", errors);     // numeric fact without unitRef
+            Assert.Contains("xbrl_context_2", errors);  // two contexts with one id
+            Assert.Contains("xbrl_context_6", errors);  // period ends before it starts
         }
 
         [Fact]
