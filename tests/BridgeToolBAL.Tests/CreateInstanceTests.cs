@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -60,6 +61,35 @@ namespace BridgeToolBAL.Tests
             Assert.Equal(contexts.Select(c => (string)c.Attribute("id")).OrderBy(i => i), facts.Select(f => (string)f.Attribute("contextRef")).OrderBy(i => i));
             Assert.NotEmpty(states);
             Assert.DoesNotContain(null, states);
+        }
+
+        [Fact(Skip = "until 007's LinkbaseDocument compares by file name (equals), without which no definition linkbase is found and every dimensional fact fails dim_ins_element_1")]
+        public void GeneratedInstanceIsWrittenZippedAndValidatedWithNoErrors()
+        {
+            FormWithMappedProvider();
+            Upload("2024-03-31", "cash_col|income_col|region_col\n100|40|N\n250|60|S\n");
+            DateTime date = new DateTime(2024, 3, 31);
+            InstanceBL bl = new InstanceBL();
+            Assert.True(bl.CreateInstance(Details(date.ToString("dd-MMM-yyyy"), new BackgroundWorker { WorkerReportsProgress = true })), bl.error);
+
+            // The screen's RunWorkerCompleted: Reports\<year>\<Month>\instance_<code>_<form>_<date>.xml, the month zipped, then validated.
+            string month = new FolderPath().getPath("Reports", "F1") + "\\" + date.Year + "\\" + date.ToString("MMMM") + "\\";
+            Directory.CreateDirectory(month);
+            string regPath = month + "instance_B01_F1_" + date.ToString("yyyy-MM-dd") + ".xml";
+            using (TextWriter writer = new StreamWriter(new FileStream(regPath, FileMode.OpenOrCreate)))
+                writer.Write(bl.instDoc);
+            ZipUtil.PackageZipFiles(month, month + date.ToString("MMMM") + ".zip");
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(month + date.ToString("MMMM") + ".zip"))
+                Assert.NotNull(zip.GetEntry(Path.GetFileName(regPath)));
+
+            // The validator finds a taxonomy by file name in its reference folder, where the system keeps a form's taxonomy for it.
+            string taxonomy = Path.GetDirectoryName(new Uri((string)XDocument.Parse(bl.instDoc).Root.Element((XNamespace)"http://www.xbrl.org/2003/linkbase" + "schemaRef").Attribute((XNamespace)"http://www.w3.org/1999/xlink" + "href")).LocalPath);
+            foreach (string file in Directory.GetFiles(taxonomy))
+                File.Copy(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ValidatorTaxonomies"], Path.GetFileName(file)), true);
+            Assert.True(InstanceValidator.Program.ValidateData(regPath));
+            XDocument errors = XDocument.Load(month + "Error.xml");
+            Assert.Empty(errors.Root.Descendants("Error").Where(e => e.Attribute("Type").Value == "Warning" || e.Attribute("Type").Value == "Error")
+                .Select(e => (string)e.Attribute("code") + ": " + string.Join(",", e.Descendants("ElementName").Select(n => n.Value))));
         }
 
         [Fact]
