@@ -95,12 +95,18 @@ namespace SqlServerStandIn
         static readonly DateTime SqlEpoch = new DateTime(1900, 1, 1);
 
         /// <summary>
-        /// Stored procedures, written from their callers. SP_GETVENDORS gives the active vendors of a return with
-        /// their multipliers (StagDbBAL.GetDbProviders; its Oracle branch runs the same selection inline).
+        /// Stored procedures, written from their callers: their parameters in order, AS, their body.
+        /// SP_GETVENDORS gives the active vendors of a return with their multipliers (StagDbBAL.GetDbProviders; its
+        /// Oracle branch runs the same selection inline). sp_columns_managed is what SqlConnection.GetSchema("Columns")
+        /// runs (ClsCollapsibleList): the columns of the tables, read from SQLite's own catalogue.
         /// </summary>
         static readonly Dictionary<string, string> Procedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
-            { "SP_GETVENDORS", "SELECT VENDORCODE, MULTIPLIER FROM TBL_XTRACTSCHEDULEAPP WHERE RETURNID = @RETURNID AND ISACTIVE = 1" }
+            { "SP_GETVENDORS", "@RETURNID AS SELECT VENDORCODE, MULTIPLIER FROM TBL_XTRACTSCHEDULEAPP WHERE RETURNID = @RETURNID AND ISACTIVE = 1" },
+            { "sp_columns_managed", "@Catalog, @Owner, @Table, @Column, @SchemaType AS SELECT 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, "
+                + "c.name AS COLUMN_NAME, c.cid + 1 AS ORDINAL_POSITION, lower(c.type) AS DATA_TYPE FROM sqlite_master m JOIN pragma_table_info(m.name) c "
+                + "WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite\\_%' ESCAPE '\\' AND (@Owner IS NULL OR @Owner = 'dbo') "
+                + "AND (@Table IS NULL OR m.name = @Table) AND (@Column IS NULL OR c.name = @Column) ORDER BY m.name, c.cid" }
         };
 
         readonly TcpClient client;
@@ -258,7 +264,7 @@ namespace SqlServerStandIn
                 ok = Execute(sql, prms, true);
             }
             else if (Procedures.TryGetValue(bare, out sql))
-                ok = Execute(sql, prms, true);
+                ok = Execute(sql.Substring(sql.IndexOf(" AS ") + 4), prms, true);
             else
             {
                 Error("Could not find stored procedure '" + proc + "'.", 2812);
@@ -299,6 +305,18 @@ namespace SqlServerStandIn
             ushort more = inProc ? DoneMore : (ushort)0;
             try
             {
+                Match exec = Regex.Match(sql, @"^\s*EXEC(?:UTE)?\s+(?:\w+\.)?(\w+)\s*(.*?)[\s;]*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                string proc;
+                if (exec.Success && Procedures.TryGetValue(exec.Groups[1].Value, out proc))
+                {
+                    // EXEC proc arg, ...: the procedure's body, each of its parameters standing for the argument in its place
+                    int split = proc.IndexOf(" AS ");
+                    string[] names = proc.Substring(0, split).Split(',');
+                    string[] args = exec.Groups[2].Value.Split(',');
+                    Dictionary<string, string> actual = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                    for (int i = 0; i < names.Length; i++) actual[names[i].Trim()] = i < args.Length && args[i].Trim() != "" ? args[i].Trim() : "NULL";
+                    sql = Regex.Replace(proc.Substring(split + 4), @"@\w+", p => actual[p.Value]);
+                }
                 using (SqliteCommand cmd = new SqliteCommand(Translate(sql), db))
                 {
                     if (prms != null)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Web.Mvc;
 using WebiDEAL.Controllers;
 using WebiDEAL.Models;
@@ -22,6 +23,20 @@ namespace SqlServer.Tests
             Assert.Equal(new[] { "Code", "Amount" }, table.PropPubLstColumns);
             Assert.Equal(new[] { "D1", "10.50" }, table.PropPubLstRows[0]);
             Assert.Equal(new[] { "D2", "7.00" }, table.PropPubLstRows[1]);
+        }
+
+        [Fact]
+        public void ProvidersTablesAndColumnsComeFromItsDatabase()
+        {
+            new ClsProviderModel { PropPubStrProviderName = "Core", PropPubStrProviderType = "SQL", PropPubStrConnectionString = ConnectionString, PropPubBoolIsActive = true }.FunPubInsertProvider();
+            Exec("CREATE TABLE Deposits (Code NVARCHAR(10), Amount DECIMAL(18, 2))");
+
+            JsonResult result = new ExtractController().GetTbleClmnsByProvider(new ClsExtractModel { PropPubStrSourceProviderId = "1001" });
+
+            List<object> data = (List<object>)result.Data;
+            Assert.Equal(true, data[0]);
+            ClsCollapsibleList deposits = ((IEnumerable<ClsCollapsibleList>)data[1]).Single(t => t.PropPubStrName == "Deposits");
+            Assert.Equal(new[] { "Code", "Amount" }, deposits.PropPubEnChildren.Select(c => c.PropPubStrName));
         }
     }
 }
