@@ -96,8 +96,15 @@ namespace org.w3c.dom
         public string getLocalName() { return node.LocalName; }
         public string getTextContent() { return node.NodeType == XmlNodeType.Document ? null : node.InnerText; }
         public Node getParentNode() { return wrap(node is XmlAttribute ? null : node.ParentNode); }
-        public Node getFirstChild() { return wrap(node.FirstChild); }
+        public Node getFirstChild() { return getChildNodes().item(0); }
         public NodeList getChildNodes() { return new DomNodeList(node.ChildNodes); }
+
+        /// <summary>What the Java DOM shows: not the XML declaration, nor whitespace outside the root element.</summary>
+        internal static bool visible(XmlNode n)
+        {
+            if (n.NodeType == XmlNodeType.XmlDeclaration) return false;
+            return !(n.ParentNode is XmlDocument && (n.NodeType == XmlNodeType.Whitespace || n.NodeType == XmlNodeType.SignificantWhitespace));
+        }
         public bool hasChildNodes() { return node.HasChildNodes; }
         public NamedNodeMap getAttributes() { return node.Attributes == null ? null : new DomNamedNodeMap(node.Attributes); }
         public bool hasAttributes() { return node.Attributes != null && node.Attributes.Count > 0; }
@@ -146,8 +153,13 @@ namespace org.w3c.dom
 
     internal sealed class DomNodeList : NodeList
     {
-        private readonly XmlNodeList nodes;
-        internal DomNodeList(XmlNodeList nodes) { this.nodes = nodes; }
+        private readonly List<XmlNode> nodes = new List<XmlNode>();
+
+        internal DomNodeList(XmlNodeList list)
+        {
+            foreach (XmlNode n in list) if (DomNode.visible(n)) nodes.Add(n);
+        }
+
         public Node item(int index) { return index < 0 || index >= nodes.Count ? null : DomNode.wrap(nodes[index]); }
         public int getLength() { return nodes.Count; }
     }
