@@ -95,7 +95,7 @@ namespace java.util
                 foreach (string dir in folder.Split(';'))
                 {
                     if (dir.Length == 0) continue;
-                    string path = Path.Combine(Path.GetFullPath(dir), relativePath.Replace('/', Path.DirectorySeparatorChar));
+                    string path = Path.Combine(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dir)), relativePath.Replace('/', Path.DirectorySeparatorChar));
                     if (File.Exists(path)) return path;
                 }
             }
