@@ -214,10 +214,12 @@ namespace java.io
         public override void close() { stream.Dispose(); }
     }
 
+    /// <summary>System.out and System.err: they write to the console's current writer.</summary>
     public class PrintStream : OutputStream
     {
-        private readonly IO.TextWriter writer;
-        internal PrintStream(IO.TextWriter writer) { this.writer = writer; }
+        private readonly Func<IO.TextWriter> target;
+        internal PrintStream(Func<IO.TextWriter> target) { this.target = target; }
+        private IO.TextWriter writer { get { return target(); } }
         public override void write(int b) { writer.Write((char)b); }
         public virtual void println() { writer.WriteLine(); }
         public virtual void println(string s) { writer.WriteLine(s ?? "null"); }

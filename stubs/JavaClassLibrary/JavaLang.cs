@@ -365,8 +365,8 @@ namespace java.lang
 
     public static class System
     {
-        public static readonly java.io.PrintStream @out = new java.io.PrintStream(Console.Out);
-        public static readonly java.io.PrintStream err = new java.io.PrintStream(Console.Error);
+        public static readonly java.io.PrintStream @out = new java.io.PrintStream(() => Console.Out);
+        public static readonly java.io.PrintStream err = new java.io.PrintStream(() => Console.Error);
         private static readonly global::System.Collections.Generic.Dictionary<string, string> properties = new global::System.Collections.Generic.Dictionary<string, string>();
 
         public static long currentTimeMillis() { return (DateTime.UtcNow.Ticks - 621355968000000000L) / 10000; }
