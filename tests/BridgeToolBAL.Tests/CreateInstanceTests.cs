@@ -63,7 +63,7 @@ namespace BridgeToolBAL.Tests
             Assert.DoesNotContain(null, states);
         }
 
-        [Fact(Skip = "until 007's LinkbaseDocument compares by file name (equals), without which no definition linkbase is found and every dimensional fact fails dim_ins_element_1")]
+        [Fact]
         public void GeneratedInstanceIsWrittenZippedAndValidatedWithNoErrors()
         {
             FormWithMappedProvider();

@@ -59,6 +59,12 @@ namespace com.brarozo.xbrl.validator.dao {
             return flag;
         }
 
+        // Two documents are equal when their file names match ignoring case, as SchemaDocument's
+        // are: LocalDAO.findDefinitionLinkList looks linkbases up by a probe holding the file name.
+        public override bool equals(object o) {
+            return o is LinkbaseDocument && java.lang.String.instancehelper_equalsIgnoreCase(((LinkbaseDocument)o).getFileName(), getFileName());
+        }
+
         public virtual string getFileName() {
             return fileName;
         }
