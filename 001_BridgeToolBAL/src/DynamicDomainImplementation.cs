@@ -260,12 +260,12 @@ namespace BridgeTool.BAL
                     DirectoryInfo di = new DirectoryInfo(OldTaxonomyPath);
                     DirectoryInfo[] tdirs = di.GetDirectories("*.*", SearchOption.AllDirectories);
 
-                    string OldXsdpath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + ".xsd";
-                    string OldDefinitionLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-definition.xml";
-                    string OldLabelLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-label.xml";
-                    string OldPresentationLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-presentation.xml";
+                    string OldXsdpath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + ".xsd";
+                    string OldDefinitionLinkPath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + "-definition.xml";
+                    string OldLabelLinkPath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + "-label.xml";
+                    string OldPresentationLinkPath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + "-presentation.xml";
 
-                    string PathOfValidate = new BridgeTool.BO.FolderPath().GetRootPath() + "ValidatorTaxonomies";
+                    string PathOfValidate = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ValidatorTaxonomies"]).TrimEnd('/', '\\');
 
                     // delete old validator xsd if anything exists
                     if (File.Exists(PathOfValidate + @"\" + CompanyName + ".xsd"))
@@ -532,7 +532,7 @@ namespace BridgeTool.BAL
                 DirectoryInfo di = new DirectoryInfo(OldTaxonomyPath);
                 DirectoryInfo[] tdirs = di.GetDirectories("*.*", SearchOption.AllDirectories);
 
-                Xsdpath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + ".xsd";
+                Xsdpath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + ".xsd";
                 string DefinitionLinkPath = "";
                 string LabelLinkPath = "";
                 string PresentationLinkPath = "";
@@ -544,7 +544,7 @@ namespace BridgeTool.BAL
                     DefinitionLinkPath = dirname1 + @"\" + CompanyName + "-definition.xml";
                     LabelLinkPath = dirname1 + @"\" + CompanyName + "-label.xml";
                     PresentationLinkPath = dirname1 + @"\" + CompanyName + "-presentation.xml";
-                    string TaxonomyDirectory = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]);
+                    string TaxonomyDirectory = OldTaxonomyPath + @"\" + tdirs[0].Name;
                     // if directory not exists,create it
                     if (!Directory.Exists(dirname1))
                     {
@@ -587,9 +587,9 @@ namespace BridgeTool.BAL
                 else
                 {
                     // call only to write dynamic domain
-                    DefinitionLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-definition.xml";
-                    LabelLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-label.xml";
-                    PresentationLinkPath = OldTaxonomyPath + @"\" + Convert.ToString(tdirs[0]) + @"\" + CompanyName + "-presentation.xml";
+                    DefinitionLinkPath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + "-definition.xml";
+                    LabelLinkPath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + "-label.xml";
+                    PresentationLinkPath = OldTaxonomyPath + @"\" + tdirs[0].Name + @"\" + CompanyName + "-presentation.xml";
                     WriteNewTaxonomy(Xsdpath, DefinitionLinkPath, LabelLinkPath, PresentationLinkPath, UniqueDynamicDomain, CompanyName, FormName, CmnyURL);
                 }
             }

@@ -171,8 +171,14 @@ namespace Microsoft.Office.Interop.Excel
             Parent.Book.SetActiveSheet(Index);
         }
 
+        /// <summary>As Excel: a protected sheet opens only to its own password.</summary>
         public void Unprotect(object Password = null)
         {
+            string password = Password as string ?? "";
+            bool matches = Sheet is NPOI.XSSF.UserModel.XSSFSheet x ? !x.IsSheetLocked || x.ValidateSheetPassword(password)
+                : !Sheet.Protect || ((NPOI.HSSF.UserModel.HSSFSheet)Sheet).Password == (short)NPOI.POIFS.Crypt.CryptoFunctions.CreateXorVerifier1(password);
+            if (!matches)
+                throw new System.Runtime.InteropServices.COMException("The password you supplied is not correct.");
             Sheet.ProtectSheet(null);
         }
 
@@ -220,8 +226,6 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
     }
-
-    public class Border { }
 
     /// <summary>A block of cells; row and column numbers are 1-based as in Excel.</summary>
     public class Range : IEnumerable

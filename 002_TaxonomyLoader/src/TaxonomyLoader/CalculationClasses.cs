@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml;
@@ -62,12 +61,13 @@ namespace TaxonomyLoader
                                 ca.FromLabel = xtr.GetAttribute("from", "http://www.w3.org/1999/xlink");
                                 ca.ToLabel = xtr.GetAttribute("to", "http://www.w3.org/1999/xlink");
                                 // weight is parsed with no null check. An arc without a weight
-                                // attribute throws.
-                                ca.Weight = double.Parse(xtr.GetAttribute("weight"), CultureInfo.InvariantCulture);
+                                // attribute throws, and the culture-sensitive double.Parse can
+                                // misread "-1.0" where the decimal separator is a comma.
+                                ca.Weight = double.Parse(xtr.GetAttribute("weight"));
                                 if (xtr.GetAttribute("order") != null)
-                                    ca.Order = double.Parse(xtr.GetAttribute("order"), CultureInfo.InvariantCulture);
+                                    ca.Order = double.Parse(xtr.GetAttribute("order"));
                                 if (xtr.GetAttribute("priority") != null)
-                                    ca.Priority = double.Parse(xtr.GetAttribute("priority"), CultureInfo.InvariantCulture);
+                                    ca.Priority = double.Parse(xtr.GetAttribute("priority"));
                                 if (xtr.GetAttribute("show", "http://www.w3.org/1999/xlink") != null)
                                     ca.Show = xtr.GetAttribute("show", "http://www.w3.org/1999/xlink");
                                 if (xtr.GetAttribute("title", "http://www.w3.org/1999/xlink") != null)

@@ -588,7 +588,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		/// <summary>
 		/// 1 when the tuple refers to an element that xsdElements does not declare, else 0. Each
-		/// reference checked is added to checkedRefs, and result holds the last element looked up.
+		/// reference checked is added to checkedRefs.
 		/// </summary>
 		public virtual int chkTupleReference(XsdElement xe, List xsdElements, XsdElement result, ArrayList checkedRefs)
 		{

@@ -18,7 +18,7 @@ namespace WebiDEAL.Controllers
                     ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XBRLValidatorConf"]);
             if (!ClsInstanceStatus.PropPubBlStatus)
             {
-                var BackUpPath = ClsInstanceStatus.PropPubStrDescription.Remove(0,(ClsInstanceStatus.PropPubStrDescription.LastIndexOf('\\') + 1));
+                var BackUpPath = ClsInstanceStatus.PropPubStrDescription.Remove(0,(ClsInstanceStatus.PropPubStrDescription.LastIndexOf('/') + 1));
                 new ClsInstanceLog().FunPubUpdateErrorFile(BackUpPath, 1006, DateTime.Now, (int)ClsInstanceLog.enumStatus.FactEntered);
             }
             return View();

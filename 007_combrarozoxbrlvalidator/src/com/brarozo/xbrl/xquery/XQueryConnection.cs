@@ -1,6 +1,5 @@
-// The validator's (007) connection provider, which its loaders call and which the first commit lacks:
-// it hands out the one shared connection of the XQuery stand-in, with the prefixes the loaders' queries
-// use declared on it. It lives with the stand-in because that connection is all it gives.
+// The validator's connection provider, which its loaders call: it hands out one shared XQuery
+// connection, with the prefixes the loaders' queries use declared on it.
 namespace com.brarozo.xbrl.xquery
 {
 	public class XQueryConnection
