@@ -21,9 +21,7 @@ namespace BridgeToolBAL.Tests
             ISheet sheet = book.CreateSheet("Balance");
             sheet.CreateRow(1).CreateCell(1).SetCellValue(500);
             sheet.CreateRow(2).CreateCell(1).SetCellValue(700);
-            string file = Path.Combine(Root, "report.xlsx");
-            using (FileStream fs = File.Create(file)) book.Write(fs, false);
-            return file;
+            return Save(book, "report.xlsx");
         }
 
         static ExcelElement Cell(string row, string member)
@@ -76,8 +74,7 @@ namespace BridgeToolBAL.Tests
             string[][] rows = { new[] { "cash_col", "region_col" }, new[] { "100", "N" }, new[] { "250", "S" }, new[] { "#", "" } };
             for (int r = 0; r < rows.Length; r++)
                 for (int c = 0; c < 2; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
-            string file = Path.Combine(Root, "ledger.xlsx");
-            using (FileStream fs = File.Create(file)) book.Write(fs, false);
+            string file = Save(book, "ledger.xlsx");
 
             ExcelMappingBAL mapping = new ExcelMappingBAL();
             ExcelElementCol columns = new ExcelElementCol { cols = "A,B", headerrow = "1", startrow = "2", endsymbol = "#", endsymcol = "A", textProvider = "Bank" };

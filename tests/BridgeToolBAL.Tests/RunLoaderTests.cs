@@ -35,9 +35,7 @@ namespace BridgeToolBAL.Tests
                 for (int c = 0; c < cells.Length; c++) layout.CreateCell(2 + c).SetCellValue(cells[c]);
             }
             main.CreateRow(5).CreateCell(0).SetCellValue("#End");
-            string file = Path.Combine(Root, "template.xlsx");
-            using (FileStream fs = File.Create(file)) book.Write(fs, false);
-            return file;
+            return Save(book, "template.xlsx");
         }
 
         [Fact]

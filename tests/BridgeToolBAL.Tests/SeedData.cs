@@ -3,39 +3,14 @@ using System.Data;
 using System.IO;
 using BridgeTool.BAL;
 using BridgeTool.BO;
+using NPOI.SS.UserModel;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BridgeToolBAL.Tests
 {
-    /// <summary>
-    /// Runs each test on a fresh copy of the desktop tool's seed data in Work/, where the test
-    /// project's copy of the tool's settings points (see the project file).
-    /// </summary>
-    public abstract class SeedData : IDisposable
+    /// <summary>The seed-data copy of the BO tests, with forms added through the screens' BAL calls.</summary>
+    public abstract class SeedData : BridgeToolBO.Tests.SeedData
     {
-        protected readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Work");
-
-        protected SeedData()
-        {
-            if (Directory.Exists(Root)) Directory.Delete(Root, true);
-            Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), Path.Combine(Root, "Data"));
-        }
-
-        static void Copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
-        }
-
-        /// <summary>A file of the data copy, named with the tool's own separators.</summary>
-        protected string DataFile(string relative)
-        {
-            return Path.Combine(Root, "Data", relative.Replace('\\', Path.DirectorySeparatorChar));
-        }
-
         /// <summary>The tiny test taxonomy's entry schema, as the form screen browses to it.</summary>
         protected static string TaxonomyEntry
         {
@@ -51,11 +26,12 @@ namespace BridgeToolBAL.Tests
             Assert.True(bal.SaveForm(form, name, "Add", null), bal.errorStr);
         }
 
-        protected static void Add(DataTable table, params object[] pairs)
+        /// <summary>Writes a workbook in Work/ and gives its path.</summary>
+        protected string Save(IWorkbook book, string name)
         {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < pairs.Length; i += 2) row[(string)pairs[i]] = pairs[i + 1];
-            table.Rows.Add(row);
+            string file = Path.Combine(Root, name);
+            using (FileStream fs = File.Create(file)) book.Write(fs, false);
+            return file;
         }
 
         /// <summary>
@@ -89,11 +65,6 @@ namespace BridgeToolBAL.Tests
             Add(domains.Tables["Element"], "TagName", "South", "XBRLValue", "South", "XMLValue", "S", "isDefault", "0", "Domain_Id", 0);
             DomMapBAL domMap = new DomMapBAL();
             Assert.True(domMap.SaveDomainsForProvider("Bank", "", domains, "F1"), domMap.errorStr);
-        }
-
-        public void Dispose()
-        {
-            FolderPath.repDate = "";
         }
     }
 }

@@ -14,14 +14,6 @@ namespace BridgeToolBO.Tests
             NewForm("F1", "F1ROOT", "Quarterly");
         }
 
-        /// <summary>Adds a row given as column name and value pairs, as the mapping screens fill them.</summary>
-        static void Add(DataTable table, params object[] pairs)
-        {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < pairs.Length; i += 2) row[(string)pairs[i]] = pairs[i + 1];
-            table.Rows.Add(row);
-        }
-
         [Fact]
         public void FieldsAreMappedFromTheTaxonomysPrimaryElements()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using BridgeTool.BO;
 using Xunit;
@@ -8,10 +9,11 @@ using Xunit;
 namespace BridgeToolBO.Tests
 {
     /// <summary>
-    /// Runs each test on a fresh copy of the desktop tool's seed data in Work/, where the test
-    /// project's copy of the tool's settings points (see the project file).
+    /// Runs each test on a fresh copy of the tools' seed data in Work/, where the test
+    /// project's copy of the settings points (see the project file). The BAL and SQL Server
+    /// tests link this file and add their own set-up.
     /// </summary>
-    public abstract class SeedData : IDisposable
+    public abstract partial class SeedData : IDisposable
     {
         protected readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Work");
 
@@ -21,7 +23,7 @@ namespace BridgeToolBO.Tests
             Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), Path.Combine(Root, "Data"));
         }
 
-        static void Copy(string from, string to)
+        protected static void Copy(string from, string to)
         {
             Directory.CreateDirectory(to);
             foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
@@ -34,23 +36,15 @@ namespace BridgeToolBO.Tests
             return Path.Combine(Root, "Data", relative.Replace('\\', Path.DirectorySeparatorChar));
         }
 
-        /// <summary>
-        /// Registers a form as the form screen does: its folders and taxonomy copy (ManageFormBAL
-        /// makes them), then
-        /// Form.SaveFormDetails with two templates given as Excel's 1-based column of names.
-        /// </summary>
-        protected void NewForm(string name, string formRoot, string periodType)
+        /// <summary>Adds a row given as column name and value pairs, as the mapping screens fill them.</summary>
+        protected static void Add(DataTable table, params object[] pairs)
         {
-            foreach (string dir in new[] { "Maps", "Exec", "DataSource" })
-                Directory.CreateDirectory(DataFile(formRoot + @"\" + dir));
-            Array templates = Array.CreateInstance(typeof(object), new[] { 2, 1 }, new[] { 1, 1 });
-            templates.SetValue("Sheet A", 1, 1);
-            templates.SetValue("Sheet B", 2, 1);
-            Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Taxonomy"), DataFile(formRoot + @"\Taxonomy\2024-01-01"));
-            Assert.True(new Form(name).SaveFormDetails(name, new Form(name).GetMaxFormId(name) + 1, @"2024-01-01\entry.xsd", "tst", "scenario", 1000, periodType, formRoot, "hdr", "pre", templates));
+            DataRow row = table.NewRow();
+            for (int i = 0; i < pairs.Length; i += 2) row[(string)pairs[i]] = pairs[i + 1];
+            table.Rows.Add(row);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             FolderPath.repDate = "";
         }

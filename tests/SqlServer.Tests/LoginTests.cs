@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using BridgeTool.BO;
 using Xunit;
 
@@ -10,7 +11,7 @@ namespace SqlServer.Tests
         {
             Assert.True(new DBConnection().SaveAlias(new DbConnBO { Name = "UserDetails", DbType = "SQL Server", ServerName = ServerName, PortNo = "", Sid = "", ServiceName = "", DbName = "staging", UserID = "sa", Password = "pw" }));
             loginBO login = new loginBO();
-            Exec("INSERT INTO TBL_USER (UserName, Password) VALUES ('ana', '" + login.CalculateMD5Hash("pw1") + "')");
+            Exec("INSERT INTO TBL_USER (UserName, Password) VALUES ('ana', @hash)", new SqlParameter("@hash", login.CalculateMD5Hash("pw1")));
 
             Assert.True(login.ValidateLogin("ana", "pw1"));
             Assert.False(login.ValidateLogin("ana", "pw2"));

@@ -11,18 +11,6 @@ namespace SqlServer.Tests
 {
     public class StagingDataTests : StandInDb
     {
-        static void Add(DataTable table, params object[] pairs)
-        {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < pairs.Length; i += 2) row[(string)pairs[i]] = pairs[i + 1];
-            table.Rows.Add(row);
-        }
-
-        string DataFile(string relative)
-        {
-            return Path.Combine(Root, "Data", relative.Replace('\\', Path.DirectorySeparatorChar));
-        }
-
         /// <summary>
         /// Form F1 on 002's tiny taxonomy, its staging database (vendor V1 reports Assets for region N), the
         /// vendor's field and domain mapping as the mapping screens save them, and the form's valid combinations.

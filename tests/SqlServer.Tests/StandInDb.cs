@@ -1,26 +1,19 @@
-using System;
 using System.Data.SqlClient;
 using System.IO;
 using SqlServerStandIn;
-using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SqlServer.Tests
 {
     /// <summary>
-    /// Runs each test on a fresh copy of the tools' seed data in Work\, where the settings point (see the project
-    /// file), against the SQL Server stand-in, started on a free port over a new SQLite file.
+    /// The seed-data copy of the BO tests (the settings point at it, see the project file), against the
+    /// SQL Server stand-in, started on a free port over a new SQLite file.
     /// </summary>
-    public abstract class StandInDb : IDisposable
+    public abstract class StandInDb : BridgeToolBO.Tests.SeedData
     {
-        protected readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Work");
         protected readonly TdsServer Server;
 
         protected StandInDb()
         {
-            if (Directory.Exists(Root)) Directory.Delete(Root, true);
-            Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), Path.Combine(Root, "Data"));
             Server = new TdsServer(0, Path.Combine(Root, "staging.db"));
             Server.Start();
         }
@@ -30,27 +23,23 @@ namespace SqlServer.Tests
 
         protected string ConnectionString { get { return "Data Source=" + ServerName + ";Initial Catalog=staging;User Id=sa;Password=pw;"; } }
 
-        /// <summary>Seeds rows the way the database's owner would: a plain batch through SqlClient.</summary>
-        protected void Exec(string sql)
+        /// <summary>Seeds rows the way the database's owner would: a batch through SqlClient, values as parameters.</summary>
+        protected void Exec(string sql, params SqlParameter[] values)
         {
             using (SqlConnection con = new SqlConnection(ConnectionString))
             {
                 con.Open();
-                new SqlCommand(sql, con).ExecuteNonQuery();
+                SqlCommand cmd = new SqlCommand(sql, con);
+                cmd.Parameters.AddRange(values);
+                cmd.ExecuteNonQuery();
             }
         }
 
-        protected static void Copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             SqlConnection.ClearAllPools();
             Server.Stop();
+            base.Dispose();
         }
     }
 }
