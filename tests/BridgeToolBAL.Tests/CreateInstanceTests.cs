@@ -33,7 +33,7 @@ namespace BridgeToolBAL.Tests
         }
 
         [Fact]
-        public void InstanceHoldsOneFactPerLoadedValueWithItsContextAndUnit()
+        public void InstanceHoldsOneFactPerLoadedValueAndIsZippedAndValidatedWithNoErrors()
         {
             FormWithMappedProvider();
             Upload("2024-03-31", "cash_col|income_col|region_col\n100|40|N\n250|60|S\n");
@@ -41,11 +41,13 @@ namespace BridgeToolBAL.Tests
             BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
             var states = new System.Collections.Generic.List<object>();
             worker.ProgressChanged += (s, e) => states.Add(e.UserState);
+            DateTime date = new DateTime(2024, 3, 31);
             InstanceBL bl = new InstanceBL();
-            Assert.True(bl.CreateInstance(Details(new DateTime(2024, 3, 31).ToString("dd-MMM-yyyy"), worker)), bl.error);
+            Assert.True(bl.CreateInstance(Details(date.ToString("dd-MMM-yyyy"), worker)), bl.error);
 
             XDocument doc = XDocument.Parse(bl.instDoc);
-            Assert.EndsWith("bal.xsd", (string)doc.Root.Element((XNamespace)"http://www.xbrl.org/2003/linkbase" + "schemaRef").Attribute((XNamespace)"http://www.w3.org/1999/xlink" + "href"));
+            string schema = (string)doc.Root.Element((XNamespace)"http://www.xbrl.org/2003/linkbase" + "schemaRef").Attribute((XNamespace)"http://www.w3.org/1999/xlink" + "href");
+            Assert.EndsWith("bal.xsd", schema);
             var contexts = doc.Root.Elements(Xbrli + "context").ToList();
             Assert.Equal(4, contexts.Count);
             // Cash is an instant at the date; Income a duration over the form's quarter.
@@ -61,16 +63,6 @@ namespace BridgeToolBAL.Tests
             Assert.Equal(contexts.Select(c => (string)c.Attribute("id")).OrderBy(i => i), facts.Select(f => (string)f.Attribute("contextRef")).OrderBy(i => i));
             Assert.NotEmpty(states);
             Assert.DoesNotContain(null, states);
-        }
-
-        [Fact]
-        public void GeneratedInstanceIsWrittenZippedAndValidatedWithNoErrors()
-        {
-            FormWithMappedProvider();
-            Upload("2024-03-31", "cash_col|income_col|region_col\n100|40|N\n250|60|S\n");
-            DateTime date = new DateTime(2024, 3, 31);
-            InstanceBL bl = new InstanceBL();
-            Assert.True(bl.CreateInstance(Details(date.ToString("dd-MMM-yyyy"), new BackgroundWorker { WorkerReportsProgress = true })), bl.error);
 
             // The screen's RunWorkerCompleted: Reports\<year>\<Month>\instance_<code>_<form>_<date>.xml, the month zipped, then validated.
             string month = new FolderPath().getPath("Reports", "F1") + "\\" + date.Year + "\\" + date.ToString("MMMM") + "\\";
@@ -83,8 +75,7 @@ namespace BridgeToolBAL.Tests
                 Assert.NotNull(zip.GetEntry(Path.GetFileName(regPath)));
 
             // The validator finds a taxonomy by file name in its reference folder, where the system keeps a form's taxonomy for it.
-            string taxonomy = Path.GetDirectoryName(new Uri((string)XDocument.Parse(bl.instDoc).Root.Element((XNamespace)"http://www.xbrl.org/2003/linkbase" + "schemaRef").Attribute((XNamespace)"http://www.w3.org/1999/xlink" + "href")).LocalPath);
-            foreach (string file in Directory.GetFiles(taxonomy))
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(new Uri(schema).LocalPath)))
                 File.Copy(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ValidatorTaxonomies"], Path.GetFileName(file)), true);
             Assert.True(InstanceValidator.Program.ValidateData(regPath));
             XDocument errors = XDocument.Load(month + "Error.xml");

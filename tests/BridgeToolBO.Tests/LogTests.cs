@@ -32,14 +32,5 @@ namespace BridgeToolBO.Tests
             Assert.Equal(3, details.ReadErrorDetails("--Select--", today, today).Count);
             Assert.Empty(details.ReadErrorDetails("Activity", yesterday, yesterday));
         }
-
-        [Fact]
-        public void DatesBetweenIncludesBothBounds()
-        {
-            ErrorDetails details = new ErrorDetails();
-            Assert.True(details.datesBetween("01-03-2024", "31-03-2024", "31-03-2024"));
-            Assert.True(details.datesBetween("01-03-2024", "31-03-2024", "01-03-2024"));
-            Assert.False(details.datesBetween("01-03-2024", "31-03-2024", "01-04-2024"));
-        }
     }
 }

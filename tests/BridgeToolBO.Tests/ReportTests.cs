@@ -19,32 +19,18 @@ namespace BridgeToolBO.Tests
             return ds.Tables.Count == 0 ? 0 : ds.Tables[0].Rows.Count;
         }
 
+        /// <summary>Listing and deleting go through ReportMasterBAL in the BAL tests.</summary>
         [Fact]
-        public void ReportMasterListsViewsAndDeletesAnInstance()
+        public void RegisterIsCreatedAndViewQueuesTheInstanceForRendering()
         {
-            NewForm("F1", "F1ROOT", "Quarterly");
             File.Delete(ConfigurationManager.AppSettings["ReportMasterPath"]);
             Assert.Equal(0, Instances(new ReportMaster("F1")));
             // The register is created with the root that the create-instance screen adds entries to.
-            XDocument register = XDocument.Load(ConfigurationManager.AppSettings["ReportMasterPath"]);
-            Assert.Equal("FilePath", register.Root.Name.LocalName);
+            Assert.Equal("FilePath", XDocument.Load(ConfigurationManager.AppSettings["ReportMasterPath"]).Root.Name.LocalName);
 
-            string month = new DateTime(2024, 3, 31).ToString("MMMM");
-            register.Root.Add(XElement.Parse("<filename FundName='Co' FundCode='C1' Type='F1' Month='MAR' Year='2024' Rdate='2024-03-31'>instance_C1_F1_2024-03-31.xml</filename>"));
-            register.Save(ConfigurationManager.AppSettings["ReportMasterPath"]);
-            string folder = DataFile(@"F1ROOT\Reports\2024\" + month);
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "instance_C1_F1_2024-03-31.xml"), "<xbrl/>");
-
-            ReportMaster master = new ReportMaster("F1");
-            Assert.Equal("C1", master.GetFileDetails().Tables[0].Rows[0]["FundCode"]);
-            Assert.True(master.ViewFile("instance_C1_F1_2024-03-31.xml", "2024-03-31", "F1"));
+            Assert.True(new ReportMaster("F1").ViewFile("instance_C1_F1_2024-03-31.xml", "2024-03-31", "F1"));
             XElement request = XDocument.Load(ConfigurationManager.AppSettings["ExcelRenderingFile"]).Root.Element("Details");
-            Assert.Equal(ConfigurationManager.AppSettings["FolderPath"] + @"F1\Reports\2024\" + month + @"\instance_C1_F1_2024-03-31.xml", request.Attribute("Path").Value);
-
-            Assert.True(master.DeleteFile("instance_C1_F1_2024-03-31.xml", "2024-03-31", "2024", "MAR", "F1"));
-            Assert.False(Directory.Exists(folder));
-            Assert.Equal(0, Instances(new ReportMaster("F1")));
+            Assert.Equal(ConfigurationManager.AppSettings["FolderPath"] + @"F1\Reports\2024\" + new DateTime(2024, 3, 31).ToString("MMMM") + @"\instance_C1_F1_2024-03-31.xml", request.Attribute("Path").Value);
         }
 
         [Fact]

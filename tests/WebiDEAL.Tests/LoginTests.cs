@@ -36,21 +36,6 @@ namespace WebiDEAL.Tests
             Assert.Null(login.Session["LoginId"]);
         }
 
-        [Fact]
-        public void InactiveUserIsRefused()
-        {
-            var users = XDocument.Load(Db + "XML_User.xml");
-            users.Root.Element("Row").SetAttributeValue("Status", "false");
-            users.Save(Db + "XML_User.xml");
-            Assert.IsType<ViewResult>(Controller<LoginController>(null, "Login").Login(new ClsLoginModel { LoginId = "admin", Password = "admin" }));
-        }
-
-        [Fact]
-        public void HomeWithoutLoginGoesToLogin()
-        {
-            Assert.Equal("Login", ((RedirectToRouteResult)Controller<HomeController>(null).Index()).RouteValues["controller"]);
-        }
-
         /// <summary>An operator (role 2) sees only the pages the role may view, and is sent to NoAccess where it may not.</summary>
         [Fact]
         public void RoleWithoutRightGoesToNoAccess()

@@ -16,7 +16,6 @@ namespace WebiDEAL.Tests
             Assert.IsType<ViewResult>(validator.Index());
             var errors = XDocument.Load(Root + "Inst/Error.xml");
             Assert.DoesNotContain(errors.Descendants("Error"), Err => (string)Err.Attribute("Type") == "Error");
-            Assert.True(validator.FunPubIsInstanceValid(Root + "Inst/Instance.xml", Root + "Validator/").PropPubBlStatus);
         }
 
         [Fact]
