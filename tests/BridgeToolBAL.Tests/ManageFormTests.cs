@@ -23,9 +23,7 @@ namespace BridgeToolBAL.Tests
             }
             main.CreateRow(0).CreateCell(53).SetCellValue("F1");
             main.CreateRow(1).CreateCell(53).SetCellValue("tst");
-            string file = Path.Combine(Root, "template.xlsx");
-            using (FileStream fs = File.Create(file)) book.Write(fs, false);
-            return file;
+            return Save(book, "template.xlsx");
         }
 
         [Fact]
