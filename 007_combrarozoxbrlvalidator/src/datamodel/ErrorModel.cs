@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Text;
 using java.util;
 using org.w3c.dom;
@@ -26,6 +27,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         /// a set, the same element string reported twice for one code is kept once and written
         /// once.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void addErrorCode(string errorCode, HashMap localHashMap, string element)
         {
             if (localHashMap.containsKey(errorCode))
@@ -44,6 +46,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         /// Get-or-create. It returns the file map stored under the category, so callers can add to
         /// the result and the change shows up in the table.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static HashMap addErrorType(string errorType, Hashtable localHashTable)
         {
             if (localHashTable.containsKey(errorType))
@@ -57,6 +60,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         /// <summary>
         /// Get-or-create for the file level. It returns the stored code map rather than a copy.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static TreeMap addFile(string file, HashMap localHash)
         {
             if (localHash.containsKey(file))
