@@ -23,7 +23,6 @@ namespace BridgeTool.PL.UserControls
             InitializeComponent();
             try
             {
-                MyRibbonWindow obj = new MyRibbonWindow();
 
                 BO.loginBO loginBO = new BO.loginBO();
                 this.dgList.ItemsSource = loginBO.GetDetails(BO.loginBO.Username);
