@@ -13,9 +13,7 @@ namespace java.text
     [Serializable]
     public class ParseException : java.lang.Exception
     {
-        private readonly int errorOffset;
-        public ParseException(string message, int errorOffset) : base(message) { this.errorOffset = errorOffset; }
-        public int getErrorOffset() { return errorOffset; }
+        public ParseException(string message, int errorOffset) : base(message) { }
     }
 
     public class SimpleDateFormat
@@ -26,6 +24,7 @@ namespace java.text
 
         public java.util.Date parse(string text)
         {
+            if (text == null) throw new java.lang.NullPointerException();
             long year = 1970, month = 1, day = 1, hour = 0, minute = 0, second = 0;
             int pos = 0, i = 0;
             while (i < pattern.Length)
@@ -132,7 +131,8 @@ namespace java.math
 
         public BigDecimal(string value)
         {
-            string s = value.Trim();
+            if (value == null) throw new java.lang.NullPointerException();
+            string s = value;
             int exponent = 0;
             int e = s.IndexOfAny(new[] { 'e', 'E' });
             if (e >= 0)
@@ -156,6 +156,7 @@ namespace java.math
             long mantissa = bits & 0xFFFFFFFFFFFFFL;
             if (exponent == 0) exponent = 1; else mantissa |= 1L << 52;
             exponent -= 1075;
+            while (mantissa != 0 && (mantissa & 1) == 0 && exponent < 0) { mantissa >>= 1; exponent++; }
             BigInteger m = mantissa;
             if (bits < 0) m = -m;
             if (exponent >= 0) { unscaled = m * BigInteger.Pow(2, exponent); scale = 0; }
