@@ -10,7 +10,6 @@ using net.sf.saxon.trans;
 using org.apache.commons.lang;
 using org.w3c.dom;
 using org.xml.sax;
-using org.xml.sax.helpers;
 using com.brarozo.xbrl.validator.common;
 using com.brarozo.xbrl.validator.dao;
 using com.brarozo.xbrl.validator.datamodel;
@@ -1464,6 +1463,11 @@ namespace com.brarozo.xbrl.validator.process
             {
                 System.Console.WriteLine("File was not successfully moved.\n");
             }
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public static void uq()
+        {
         }
     }
 }
