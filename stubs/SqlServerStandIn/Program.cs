@@ -95,12 +95,18 @@ namespace SqlServerStandIn
         static readonly DateTime SqlEpoch = new DateTime(1900, 1, 1);
 
         /// <summary>
-        /// Stored procedures, written from their callers. SP_GETVENDORS gives the active vendors of a return with
-        /// their multipliers (StagDbBAL.GetDbProviders; its Oracle branch runs the same selection inline).
+        /// Stored procedures, written from their callers: their parameters in order, AS, their body.
+        /// SP_GETVENDORS gives the active vendors of a return with their multipliers (StagDbBAL.GetDbProviders; its
+        /// Oracle branch runs the same selection inline). sp_columns_managed is what SqlConnection.GetSchema("Columns")
+        /// runs (ClsCollapsibleList): the columns of the tables, read from SQLite's own catalogue.
         /// </summary>
         static readonly Dictionary<string, string> Procedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
-            { "SP_GETVENDORS", "SELECT VENDORCODE, MULTIPLIER FROM TBL_XTRACTSCHEDULEAPP WHERE RETURNID = @RETURNID AND ISACTIVE = 1" }
+            { "SP_GETVENDORS", "@RETURNID AS SELECT VENDORCODE, MULTIPLIER FROM TBL_XTRACTSCHEDULEAPP WHERE RETURNID = @RETURNID AND ISACTIVE = 1" },
+            { "sp_columns_managed", "@Catalog, @Owner, @Table, @Column, @SchemaType AS SELECT 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, "
+                + "c.name AS COLUMN_NAME, c.cid + 1 AS ORDINAL_POSITION, lower(c.type) AS DATA_TYPE FROM sqlite_master m JOIN pragma_table_info(m.name) c "
+                + "WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite\\_%' ESCAPE '\\' AND (@Owner IS NULL OR @Owner = 'dbo') "
+                + "AND (@Table IS NULL OR m.name = @Table) AND (@Column IS NULL OR c.name = @Column) ORDER BY m.name, c.cid" }
         };
 
         readonly TcpClient client;
@@ -139,25 +145,38 @@ namespace SqlServerStandIn
                     {
                         reply = new MemoryStream();
                         w = new BinaryWriter(reply);
-                        switch (type)
+                        try
                         {
-                            case PreLogin: PreLoginReply(); break;
-                            case Login7: LoginReply(msg); break;
-                            case SqlBatch:
-                                int headers = BitConverter.ToInt32(msg, 0);
-                                Execute(Encoding.Unicode.GetString(msg, headers, msg.Length - headers), null, false);
-                                break;
-                            case Rpc: RpcReply(msg); break;
-                            case TransactionManager: TransactionReply(msg); break;
-                            case Attention: Done(DoneToken, DoneAttention, 0, 0); break;
-                            default: Error("TDS message type " + type + " is not supported.", 50000); Done(DoneToken, DoneError, 0, 0); break;
+                            switch (type)
+                            {
+                                case PreLogin: PreLoginReply(); break;
+                                case Login7: LoginReply(msg); break;
+                                case SqlBatch:
+                                    int headers = BitConverter.ToInt32(msg, 0);
+                                    Execute(Encoding.Unicode.GetString(msg, headers, msg.Length - headers), null, false);
+                                    break;
+                                case Rpc: RpcReply(msg); break;
+                                case TransactionManager: TransactionReply(msg); break;
+                                case Attention: Done(DoneToken, DoneAttention, 0, 0); break;
+                                default: throw new NotSupportedException("TDS message type " + type + " is not supported.");
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            // a request it cannot read: the reply so far is dropped for the error
+                            reply = new MemoryStream();
+                            w = new BinaryWriter(reply);
+                            Error(ex.Message, 50000);
+                            Done(DoneToken, DoneError, 0, 0);
                         }
                         Send();
                     }
                 }
             }
-            catch (IOException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception)
+            {
+                // the client went away or the server stopped: this connection ends, the server goes on
+            }
         }
 
         byte[] Read(out byte type)
@@ -245,7 +264,7 @@ namespace SqlServerStandIn
                 ok = Execute(sql, prms, true);
             }
             else if (Procedures.TryGetValue(bare, out sql))
-                ok = Execute(sql, prms, true);
+                ok = Execute(sql.Substring(sql.IndexOf(" AS ") + 4), prms, true);
             else
             {
                 Error("Could not find stored procedure '" + proc + "'.", 2812);
@@ -259,29 +278,21 @@ namespace SqlServerStandIn
         void TransactionReply(byte[] msg)
         {
             ushort request = BitConverter.ToUInt16(msg, BitConverter.ToInt32(msg, 0));
-            try
+            if (request == 5)   // begin
             {
-                if (request == 5)   // begin
-                {
-                    new SqliteCommand("BEGIN", db).ExecuteNonQuery();
-                    transaction = ++lastTransaction;
-                    EnvChange(8, new byte[] { 8 }, BitConverter.GetBytes(transaction), new byte[] { 0 });
-                }
-                else if (request == 7 || request == 8)   // commit, rollback
-                {
-                    new SqliteCommand(request == 7 ? "COMMIT" : "ROLLBACK", db).ExecuteNonQuery();
-                    EnvChange((byte)(request == 7 ? 9 : 10), new byte[] { 0, 8 }, BitConverter.GetBytes(transaction));
-                    transaction = 0;
-                }
-                else
-                    throw new NotSupportedException("Transaction manager request " + request + " is not supported.");
-                Done(DoneToken, 0, 0, 0);
+                new SqliteCommand("BEGIN", db).ExecuteNonQuery();
+                transaction = ++lastTransaction;
+                EnvChange(8, new byte[] { 8 }, BitConverter.GetBytes(transaction), new byte[] { 0 });
             }
-            catch (Exception ex)
+            else if (request == 7 || request == 8)   // commit, rollback
             {
-                Error(ex.Message, 50000);
-                Done(DoneToken, DoneError, 0, 0);
+                new SqliteCommand(request == 7 ? "COMMIT" : "ROLLBACK", db).ExecuteNonQuery();
+                EnvChange((byte)(request == 7 ? 9 : 10), new byte[] { 0, 8 }, BitConverter.GetBytes(transaction));
+                transaction = 0;
             }
+            else
+                throw new NotSupportedException("Transaction manager request " + request + " is not supported.");
+            Done(DoneToken, 0, 0, 0);
         }
 
         /// <summary>
@@ -294,6 +305,18 @@ namespace SqlServerStandIn
             ushort more = inProc ? DoneMore : (ushort)0;
             try
             {
+                Match exec = Regex.Match(sql, @"^\s*EXEC(?:UTE)?\s+(?:\w+\.)?(\w+)\s*(.*?)[\s;]*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                string proc;
+                if (exec.Success && Procedures.TryGetValue(exec.Groups[1].Value, out proc))
+                {
+                    // EXEC proc arg, ...: the procedure's body, each of its parameters standing for the argument in its place
+                    int split = proc.IndexOf(" AS ");
+                    string[] names = proc.Substring(0, split).Split(',');
+                    string[] args = exec.Groups[2].Value.Split(',');
+                    Dictionary<string, string> actual = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                    for (int i = 0; i < names.Length; i++) actual[names[i].Trim()] = i < args.Length && args[i].Trim() != "" ? args[i].Trim() : "NULL";
+                    sql = Regex.Replace(proc.Substring(split + 4), @"@\w+", p => actual[p.Value]);
+                }
                 using (SqliteCommand cmd = new SqliteCommand(Translate(sql), db))
                 {
                     if (prms != null)
