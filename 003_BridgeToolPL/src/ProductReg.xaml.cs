@@ -65,7 +65,7 @@ namespace BridgeTool.PL
                         // The licence flag is derived from the returned MacAddress and
                         // RegistrationKey, so it must be written with the same pair stored above.
                         string strValue = EncryptDecrypt.Encrypt(servicereg.MacAddress, servicereg.RegistrationKey);
-                        CommonFunctions.SetRegistryValue(MyRegKeys.LicenseFlag, strValue);
+                        CommonFunctions.SetRegistryValue(MyRegKeys.Value, strValue);
                         
                        
                         // The trial state is read after the new values are stored, so the trial

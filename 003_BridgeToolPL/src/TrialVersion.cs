@@ -61,12 +61,12 @@ namespace BridgeTool.PL
         /// </summary>
         public static bool CheckFull()
         {
-            string skey = BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.SerialNumber);
-            string regkey = BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.RegKey);
+            string skey = BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.Value);
+            string regkey = BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.RegistryKey);
             string procID = BO.EncryptDecrypt.Decrypt(skey, regkey);
             if (procID == BAL.CommonFunctions.GetProcessorID(false))
             {
-                if (BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.HardDiskSerialNumber) == BAL.CommonFunctions.GetProcessorID(true))
+                if (BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.MacAdrress) == BAL.CommonFunctions.GetProcessorID(true))
                     return true;
             }
             return false;
@@ -76,7 +76,7 @@ namespace BridgeTool.PL
         /// </summary>
         public static bool CheckTrial()
         {
-            if (BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.RegKey) == TrialVerKey)
+            if (BAL.CommonFunctions.GetRegistryValues(BAL.MyRegKeys.RegistryKey) == TrialVerKey)
                 return true;
             return false;
         }

@@ -37,7 +37,7 @@ namespace BridgeTool.PL.UserControls
             {
                 spTrial.Visibility = Visibility.Visible;
                 
-                string strDaysRegistered = CommonFunctions.GetRegistryValues(MyRegKeys.DaysRegistered);
+                string strDaysRegistered = CommonFunctions.GetRegistryValues(MyRegKeys.DateDiff);
                 // Remaining days are 30 minus the stored count, e.g. a stored "12.4" shows 18; a
                 // count above 30 shows a negative number.
                 txtDays.Text = Math.Round((30 - double.Parse(strDaysRegistered))).ToString();
