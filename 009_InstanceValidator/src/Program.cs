@@ -10,13 +10,21 @@ namespace InstanceValidator
     public class Program
     {
 
-        static void Main(string[] args)
+        static int Main(string[] args)
         {
+            if (args.Length == 0)
+            {
+                Console.WriteLine("Usage: InstanceValidator.exe <instance.xml>");
+                return 2;
+            }
             string path = Path.GetFullPath(args[0]);
             if (ValidateData(path))
+            {
                 Console.WriteLine("Error.xml written to " + Path.Combine(Path.GetDirectoryName(path), "Error.xml"));
-            else
-                Console.WriteLine("Validation failed: " + path);
+                return 0;
+            }
+            Console.WriteLine("Validation failed: " + path);
+            return 1;
         }
 
         public static Boolean ValidateData(string path)

@@ -63,15 +63,18 @@ namespace InstanceValidator.Tests
             var output = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(output);
+            MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             try
             {
-                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { notAnInstance } });
+                Assert.Equal(1, main.Invoke(null, new object[] { new[] { notAnInstance } }));
+                Assert.Equal(2, main.Invoke(null, new object[] { new string[0] }));
             }
             finally
             {
                 Console.SetOut(console);
             }
             Assert.Contains("Validation failed: " + notAnInstance, output.ToString());
+            Assert.Contains("Usage: InstanceValidator.exe <instance.xml>", output.ToString());
         }
     }
 }
