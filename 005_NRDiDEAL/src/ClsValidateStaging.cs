@@ -271,11 +271,11 @@ namespace NRDiDEAL
                 List<string> lstINFLOWSValFCNR1 = new List<string> { "FI", "IR", "PR" };
                 List<string> lstOUTFLOWSValFCNR1 = new List<string> { "PA", "PL", "TR" };
 
-                var sumdataSetFCNR = from dat in Staging where dat.Attribute("SCHEME").Value == "FCNR" && strCurr == dat.Attribute("ACCCURRENCY").Value select dat;
+                var sumdataSetFCNR = from dat in Staging where dat.Attribute("SCHEME").Value == "FCNR" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != "" select dat;
 
 
-                // decimal.Parse does not trim, so each amount in a summed row must parse as it
-                // stands.
+                // An empty amount, already reported by the row check, is left out of the sums.
+                // decimal.Parse does not trim, so each other amount must parse as it stands.
                 decimal? ssdum = (from dt in sumdataSetFCNR where lstINFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
                 decimal? sstecre = (from dt in sumdataSetFCNR where lstOUTFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
@@ -307,7 +307,7 @@ namespace NRDiDEAL
                 List<string> lstOUTFLOWSValNRER = new List<string> { "PA", "PL", "TR", "LW" };
                 var sumdataSetNRER =
                           from dat in Staging
-                          where dat.Attribute("SCHEME").Value == "NRER" && strCurr == dat.Attribute("ACCCURRENCY").Value
+                          where dat.Attribute("SCHEME").Value == "NRER" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != ""
                           select dat;
                 decimal? ssdumnre =
                    (from dt in sumdataSetNRER where lstINFLOWSValNRER.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
@@ -336,7 +336,7 @@ namespace NRDiDEAL
                 List<string> lstOUTFLOWSValNROR = new List<string> { "PA", "PL", "TR", "LW" };
                 var sumdataSetNROR =
                           from dat in Staging
-                          where dat.Attribute("SCHEME").Value == "NROR" && strCurr == dat.Attribute("ACCCURRENCY").Value
+                          where dat.Attribute("SCHEME").Value == "NROR" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != ""
                           select dat;
                 decimal? ssdumnror =
                    (from dt in sumdataSetNROR where lstINFLOWSValNROR.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();

@@ -48,7 +48,7 @@ namespace NRDiDEAL.Tests
         [Fact]
         public void AmountsAndBalances()
         {
-            var errors = Validate("NROR SB 2 2 IN INR OB 100", "NROR SB 2 2 IN INR LI 50", "NROR SB 2 2 IN INR CB 100", "NRER CA 3 3 IN INR FI -5", "NRER CA 3 3 IN INR IA ");
+            var errors = Validate("NROR SB 2 2 IN INR OB 100", "NROR SB 2 2 IN INR LI 50", "NROR SB 2 2 IN INR CB 100", "NRER CA 3 3 IN INR FI -5", "NRER CA 3 3 IN INR FI ");
             Assert.Contains(errors, e => e.RowNo == 4 && e.ErrorDesc == "RecordAmount should be positive");
             Assert.Contains(errors, e => e.RowNo == 5 && e.ErrorDesc == "RecordAmount should always have Value");
             Assert.Contains(errors, e => e.RowNo == 0 && e.ErrorDesc == "For the group [NRER|CA|3|3|IN|INR] 'OB' should be reported. ");
