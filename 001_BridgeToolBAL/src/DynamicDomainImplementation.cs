@@ -17,7 +17,7 @@ namespace BridgeTool.BAL
     public class DynamicDomainImplementation
     {
 
-        string path = System.Configuration.ConfigurationSettings.AppSettings["DynamicDomainPath"];
+        string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationSettings.AppSettings["DynamicDomainPath"]);
         string FieldMappedPath = "";
         string ProviderPath = "";
         string ExcelFilePath = "";

@@ -29,9 +29,7 @@ namespace BridgeTool.BO
         {
          // The two settings are joined as they stand, so the FolderPath setting must end with a
          // path separator.
-         FilePath = ConfigurationSettings.AppSettings["FolderPath"] + ConfigurationSettings.AppSettings["FolderPathFile"];
-
-         RootFolder = ConfigurationSettings.AppSettings["FolderPath"];
+         FilePath = GetRootPath() + ConfigurationSettings.AppSettings["FolderPathFile"];
         
         }
 
@@ -79,8 +77,9 @@ namespace BridgeTool.BO
 
         public string GetRootPath()
         {
-            // Re-reads the setting on every call and refreshes the cached root as well.
-            RootFolder = ConfigurationSettings.AppSettings["FolderPath"];
+            // Re-reads the setting on every call and refreshes the cached root as well; a relative
+            // setting is taken from the program's folder.
+            RootFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["FolderPath"]);
             return RootFolder;
 
         }

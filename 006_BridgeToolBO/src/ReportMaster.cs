@@ -57,7 +57,7 @@ namespace BridgeTool.BO
                 // Clear keeps the existing tables and drops the rows, so repeated calls do not
                 // pile up data.
                 reportMasterDS.Clear();
-                string ReportMasterPath = ConfigurationSettings.AppSettings["ReportMasterPath"];
+                string ReportMasterPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["ReportMasterPath"]);
                 if (!File.Exists(ReportMasterPath))
                 {
                     XmlDocument fileContent = new XmlDocument();
@@ -99,7 +99,7 @@ namespace BridgeTool.BO
         {
             try
             {
-                string ReportMasterPath = ConfigurationSettings.AppSettings["ReportMasterPath"];
+                string ReportMasterPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["ReportMasterPath"]);
                 XDocument XDoc = XDocument.Load(ReportMasterPath);
                 // Index entries match on both the report type and the exact Rdate string, so
                 // fileDate must be written the same way as stored.
@@ -146,7 +146,7 @@ namespace BridgeTool.BO
         {
             try
             {
-                string ReportMasterPath = ConfigurationSettings.AppSettings["ReportMasterPath"];
+                string ReportMasterPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["ReportMasterPath"]);
                 XDocument XDoc = XDocument.Load(ReportMasterPath);
                 List<XElement> elements = XDoc.Root.Descendants("filename").Where(xele => xele.Attribute("Type").Value == reportName && xele.Attribute("Rdate").Value == fileDate).ToList();
                 DateTime repDate = Convert.ToDateTime(fileDate.ToString());
@@ -196,7 +196,7 @@ namespace BridgeTool.BO
         /// </summary>
         public bool ViewFile(string fileName, string fileDate,string reportName)
         {
-            string filePath = ConfigurationSettings.AppSettings["ExcelRenderingFile"];
+            string filePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["ExcelRenderingFile"]);
             DateTime dReportDate = Convert.ToDateTime(fileDate);
             try
             {
@@ -227,7 +227,7 @@ namespace BridgeTool.BO
                     // Quoted values are built from strings, so a fileName or reportName with an
                     // apostrophe makes Parse throw. Date carries month and day without padding,
                     // e.g. 2014-3-5.
-                    XElement item = XElement.Parse("<Details Year='" + dReportDate.Year.ToString() + "' Month='" + dReportDate.ToString("MMMM") + "' Date='" + dReportDate.Year.ToString() + "-" + dReportDate.Month.ToString() + "-" + dReportDate.Day.ToString() + "' Path = '" + ConfigurationSettings.AppSettings["FolderPath"] + reportName + "\\Reports\\" + dReportDate.Year.ToString() + "\\" + dReportDate.ToString("MMMM") + "\\" + fileName + "' Report = '" + reportName + "' />");
+                    XElement item = XElement.Parse("<Details Year='" + dReportDate.Year.ToString() + "' Month='" + dReportDate.ToString("MMMM") + "' Date='" + dReportDate.Year.ToString() + "-" + dReportDate.Month.ToString() + "-" + dReportDate.Day.ToString() + "' Path = '" + new FolderPath().GetRootPath() + reportName + "\\Reports\\" + dReportDate.Year.ToString() + "\\" + dReportDate.ToString("MMMM") + "\\" + fileName + "' Report = '" + reportName + "' />");
                     element.Add(item);
                     XDoc.Save(filePath);
                     break;

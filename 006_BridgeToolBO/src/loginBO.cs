@@ -19,7 +19,7 @@ namespace BridgeTool.BO
         public static string dbType1 = "";
         public static string connStr = string.Empty;
         public string errorStr = "";
-        static string SdfConnStr { get { return "Data Source=" + ConfigurationManager.AppSettings["SdfPath"] + ";Persist Security Info=True;Password=YOUR_PASSWORD"; } }
+        static string SdfConnStr { get { return "Data Source=" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["SdfPath"]) + ";Persist Security Info=True;Password=YOUR_PASSWORD"; } }
         public loginBO()
         {
             DBConnection dbcon = new DBConnection();

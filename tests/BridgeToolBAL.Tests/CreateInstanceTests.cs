@@ -74,7 +74,7 @@ namespace BridgeToolBAL.Tests
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(month + date.ToString("MMMM") + ".zip"))
                 Assert.NotNull(zip.GetEntry(Path.GetFileName(regPath)));
 
-            // The validator finds a taxonomy by file name in its reference folder, where the system keeps a form's taxonomy for it.
+            // The validator finds a taxonomy by file name in ValidatorTaxonomies, where the README has a form's taxonomy installed.
             foreach (string file in Directory.GetFiles(Path.GetDirectoryName(new Uri(schema).LocalPath)))
                 File.Copy(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ValidatorTaxonomies"], Path.GetFileName(file)), true);
             Assert.True(InstanceValidator.Program.ValidateData(regPath));

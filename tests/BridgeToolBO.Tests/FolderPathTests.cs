@@ -12,7 +12,8 @@ namespace BridgeToolBO.Tests
         {
             NewForm("F1", "F1ROOT", "Quarterly");
             FolderPath paths = new FolderPath();
-            string root = System.Configuration.ConfigurationManager.AppSettings["FolderPath"];
+            // The shipped root, Data\, is taken from the program's folder.
+            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Data\");
             Assert.Equal(root + @"Log\ErrorLog.xml", paths.getPath("ErrorLog", ""));
             Assert.Equal(root + @"F1ROOT\Maps\Provider.xml", paths.getPath("Provider", "F1"));
             Assert.Equal(root + @"F1ROOT\Taxonomy\", paths.getPath("Taxonomy", "F1"));

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -23,14 +22,14 @@ namespace BridgeToolBO.Tests
         [Fact]
         public void RegisterIsCreatedAndViewQueuesTheInstanceForRendering()
         {
-            File.Delete(ConfigurationManager.AppSettings["ReportMasterPath"]);
+            File.Delete(DataFile(@"App\ReportMaster.xml"));
             Assert.Equal(0, Instances(new ReportMaster("F1")));
             // The register is created with the root that the create-instance screen adds entries to.
-            Assert.Equal("FilePath", XDocument.Load(ConfigurationManager.AppSettings["ReportMasterPath"]).Root.Name.LocalName);
+            Assert.Equal("FilePath", XDocument.Load(DataFile(@"App\ReportMaster.xml")).Root.Name.LocalName);
 
             Assert.True(new ReportMaster("F1").ViewFile("instance_C1_F1_2024-03-31.xml", "2024-03-31", "F1"));
-            XElement request = XDocument.Load(ConfigurationManager.AppSettings["ExcelRenderingFile"]).Root.Element("Details");
-            Assert.Equal(ConfigurationManager.AppSettings["FolderPath"] + @"F1\Reports\2024\" + new DateTime(2024, 3, 31).ToString("MMMM") + @"\instance_C1_F1_2024-03-31.xml", request.Attribute("Path").Value);
+            XElement request = XDocument.Load(DataFile(@"Rendering\ExcelRendering.xml")).Root.Element("Details");
+            Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Data\F1\Reports\2024\") + new DateTime(2024, 3, 31).ToString("MMMM") + @"\instance_C1_F1_2024-03-31.xml", request.Attribute("Path").Value);
         }
 
         [Fact]

@@ -9,18 +9,21 @@ using Xunit;
 namespace BridgeToolBO.Tests
 {
     /// <summary>
-    /// Runs each test on a fresh copy of the tools' seed data in Work/, where the test
-    /// project's copy of the settings points (see the project file). The BAL and SQL Server
-    /// tests link this file and add their own set-up.
+    /// Runs each test on a fresh copy of the tool's shipped data (Seed/ in the output folder), put
+    /// where the tool's settings name its data folder, as the program resolves them; Work/ holds a
+    /// test's own files. The BAL and SQL Server tests link this file and add their own set-up.
     /// </summary>
     public abstract partial class SeedData : IDisposable
     {
         protected readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Work");
+        static readonly string DataRoot = new FolderPath().GetRootPath().Replace('\\', Path.DirectorySeparatorChar);
 
         protected SeedData()
         {
             if (Directory.Exists(Root)) Directory.Delete(Root, true);
-            Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), Path.Combine(Root, "Data"));
+            if (Directory.Exists(DataRoot)) Directory.Delete(DataRoot, true);
+            Directory.CreateDirectory(Root);
+            Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Seed"), DataRoot);
         }
 
         protected static void Copy(string from, string to)
@@ -33,7 +36,7 @@ namespace BridgeToolBO.Tests
         /// <summary>A file of the data copy, named with the tool's own separators.</summary>
         protected string DataFile(string relative)
         {
-            return Path.Combine(Root, "Data", relative.Replace('\\', Path.DirectorySeparatorChar));
+            return Path.Combine(DataRoot, relative.Replace('\\', Path.DirectorySeparatorChar));
         }
 
         /// <summary>Adds a row given as column name and value pairs, as the mapping screens fill them.</summary>

@@ -18,9 +18,9 @@ namespace BridgeTool.PL.UserControls
             InitializeComponent();
             try
             {
-                string path = System.Configuration.ConfigurationSettings.AppSettings["ExcelRenderPath"];
-                // A missing or null setting makes File.Exists return false, so it is reported
-                // rather than thrown.
+                string path = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationSettings.AppSettings["ExcelRenderPath"]);
+                // A missing program makes File.Exists return false, so it is reported rather than
+                // thrown; a missing setting throws and is reported below.
                 if (System.IO.File.Exists(path))
                 {
                     System.Diagnostics.Process myProcess = new System.Diagnostics.Process();

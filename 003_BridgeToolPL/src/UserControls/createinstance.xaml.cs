@@ -395,7 +395,7 @@ namespace BridgeTool.PL.UserControls
                 string month = d_Date.ToString("MMMM");
 
                 // Define target path.
-                string targetPath = ConfigurationSettings.AppSettings["ReportPath"];
+                string targetPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["ReportPath"]);
                 List<string> fileType = new List<string>();
 
                 if (!Directory.Exists(p + "\\" + year + "\\" + month))
@@ -452,7 +452,7 @@ namespace BridgeTool.PL.UserControls
                     File.Delete(errorFile);
                 }
 
-                var monthname = @"C:\BridgeRepository\" + this.cmbxForm.SelectedValue.ToString() + @"\Reports\" + year + @"\" + month + @"\";
+                var monthname = p + "\\" + year + "\\" + month + "\\";
                 var monthno = month + ".zip";
                 var filetoCreate = monthname + monthno;
 
@@ -554,7 +554,7 @@ namespace BridgeTool.PL.UserControls
 
         private bool SaveFileInReportMaster()
         {
-            string xmlPath = ConfigurationSettings.AppSettings["ReportMasterPath"];
+            string xmlPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["ReportMasterPath"]);
             var instanceName = "instance_" + this.txtCmpName.Text.Replace("/", "-") + "_" + this.cmbxForm.SelectedItem.ToString() + "_" + this.dtSelectedDate.SelectedDate.Value.ToString("yyyy-MM-dd") + ".xml";
 
             // rdate comes from the displayed text, and its yyyy-MM-dd form is the key matched
