@@ -63,6 +63,9 @@ namespace BridgeToolBAL.Tests
             Assert.Equal(contexts.Select(c => (string)c.Attribute("id")).OrderBy(i => i), facts.Select(f => (string)f.Attribute("contextRef")).OrderBy(i => i));
             Assert.NotEmpty(states);
             Assert.DoesNotContain(null, states);
+            // The user-log screen offers the type the instance is logged under.
+            string logged = new ErrorDetails().ReadErrorDetails("All", "", "").Last().ErrType;
+            Assert.Contains(logged, new MasterList().getMasterList("ErrorType").Tables[1].Rows.Cast<DataRow>().Select(r => (string)r[0]));
 
             // The screen's RunWorkerCompleted: Reports\<year>\<Month>\instance_<code>_<form>_<date>.xml, the month zipped, then validated.
             string month = new FolderPath().getPath("Reports", "F1") + "\\" + date.Year + "\\" + date.ToString("MMMM") + "\\";
