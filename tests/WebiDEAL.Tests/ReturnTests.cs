@@ -43,7 +43,8 @@ namespace WebiDEAL.Tests
         [Fact]
         public void ReturnIsCreatedItsTaxonomyUploadedAndItsTemplatesSaved()
         {
-            var created = (ClsReturn)((ViewResult)Controller<ReturnController>("admin").Create(new ClsReturn { PropPubStrName = "Deposits", PropPubStrInstanceNameSpace = "", PropPubStrTaxonomyNameSpace = "", PropPubIntPeriodId = 1, PropPubBoolIsActive = true, PropPubStrVersion = "1.0", PropPubStrHref = "", PropPubStrPostBackMode = "SAVE" })).Model;
+            // empty fields are posted as null
+            var created = (ClsReturn)((ViewResult)Controller<ReturnController>("admin").Create(new ClsReturn { PropPubStrName = "Deposits", PropPubIntPeriodId = 1, PropPubBoolIsActive = true, PropPubStrVersion = "1.0", PropPubStrPostBackMode = "SAVE" })).Model;
             Assert.Equal(1002, created.PropPubIntId);
             Assert.Contains(((ClsReturnList)((ViewResult)Controller<ReturnController>("admin").Index()).Model).PropPubLstReturns, Ret => Ret.PropPubStrName == "Deposits");
 
@@ -57,6 +58,10 @@ namespace WebiDEAL.Tests
             var template = saved.PropPubLstPreLnkBase.Single();
             Assert.Equal("Balance table", template.PropPubStrName);
             Assert.Equal(TemplateTests.Role, template.PropPubStrRoleURI);
+
+            Controller<ReturnController>("admin", "Edit").Edit(new ClsReturn { PropPubIntId = 1002, PropPubStrName = "Deposits", PropPubStrPostBackMode = "RESETTAX" });
+            Assert.Contains(((ClsReturnList)((ViewResult)Controller<ReturnController>("admin").Index()).Model).PropPubLstReturns, Ret => Ret.PropPubStrName == "Deposits");
+            Assert.Equal("", ((ClsReturn)((ViewResult)Controller<ReturnController>("admin", "Edit").Edit(1002)).Model).PropPubStrXSDPath);
         }
 
         [Fact]
@@ -73,6 +78,9 @@ namespace WebiDEAL.Tests
             var split = (ClsPreLnkBase)((ViewResult)returns.Split(1001, TemplateTests.Role)).Model;
             split.PropPubStrSplitName = "Balance part";
             Assert.IsType<RedirectToRouteResult>(Controller<ReturnController>("admin").Split(1001, split));
+            var taken = (ViewResult)Controller<ReturnController>("admin").Split(1001, new ClsPreLnkBase { PropPubStrRoleURI = TemplateTests.Role, PropPubStrSplitName = "Balance part", PropPubLstDimDoms = split.PropPubLstDimDoms });
+            Assert.False(taken.ViewData.ModelState.IsValid);
+            Assert.NotNull(((ClsPreLnkBase)taken.Model).PropPubEnOptions);
             Assert.Equal(new[] { "Balance sheet", "Balance copy", "Balance part" }, new ClsPreLnkBase().FunPubSelectByReturnId(1001).Select(Plb => Plb.PropPubStrName));
             Assert.Equal(new[] { 1, 2, 3 }, new ClsPreLnkBase().FunPubSelectByReturnId(1001).Select(Plb => Plb.PropPubIntId));
         }

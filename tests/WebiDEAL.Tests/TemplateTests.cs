@@ -83,11 +83,15 @@ namespace WebiDEAL.Tests
         public void ExtractQueryIsSavedEditedAndSwitched()
         {
             SavePreLnkBases();
-            new ClsProviderModel { PropPubStrProviderName = "Core", PropPubStrProviderType = "SQL", PropPubStrConnectionString = "Server=127.0.0.1,1;Connect Timeout=1", PropPubBoolIsActive = true }.FunPubInsertProvider();
-            string provider = new ClsProviderModel().FunPubSelectProviders().Single().PropPubIntProviderId.ToString();
+            var shipped = new ClsProviderModel().FunPubSelectProviders().Single();
+            Assert.StartsWith("Data Source=127.0.0.1,14330;", shipped.PropPubStrConnectionString);
+            string provider = shipped.PropPubIntProviderId.ToString();
             var form = new FormCollection { { "DestColmnName", "Code,Value" }, { "MapColmnName", "Code,Amount" } };
 
+            // the page asks for the return's templates, then shows the chosen one
             var extract = Controller<ExtractController>("admin");
+            Assert.Equal("1", ((List<SelectListItem>)((JsonResult)extract.GetTemplatesByForm(new ClsReturnPreLnkBase { PropPubIntId = 1001 })).Data).Single().Value);
+            Assert.True(((ClsReturnPreLnkBase)((ViewResult)extract.Index(1001, 1)).Model).PropPubBoolIsBack);
             var create = (ClsExtractModel)((ViewResult)extract.Create(1001, 1)).Model;
             Assert.Equal(new[] { "Code", "CodeDescription", "ReportingDate", "Value" }, create.PropPubEnMTDestColmns.Select(Map => Map.DestColmnName));
             var back = (RedirectToRouteResult)extract.Create("1001", "1", form, new ClsExtractModel { PropPubStrQueryName = "Deposits", PropPubStrQuery = "SELECT Code, Amount FROM Deposits", PropPubStrSourceProviderId = provider, PropPubIntReturnId = 1001, PropPubIntTemplateId = 1, PropPubStrRptDtClmnName = "", PropPubBoolIsActive = true });
@@ -95,7 +99,7 @@ namespace WebiDEAL.Tests
 
             var query = ((IEnumerable<ClsExtractModel>)((JsonResult)extract.GetQuerriesByTemplate(new ClsReturnPreLnkBase { PropPubIntId = 1001, PropPubIntPreLnkBaseId = 1 })).Data).Single();
             Assert.Equal("Code~Code|Value~Amount", query.PropPubStrMappedFields);
-            Assert.Equal("Core", query.PropPubStrSourceProviderName);
+            Assert.Equal("Staging (SQL Server)", query.PropPubStrSourceProviderName);
 
             string id = query.PropPubIntQueryId.ToString();
             Assert.IsType<ViewResult>(extract.Edit(id));

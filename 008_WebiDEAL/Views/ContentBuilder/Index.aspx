@@ -25,4 +25,16 @@
   <%= Model.PropPubStrContent %>
   <% } %>
 <% } %>
+<% if (Model.PropPubStrContent != null) { int k = 0; string Tpl = "<input type=\"hidden\" name=\"ReturnId\" value=\"" + Model.PropPubIntReturnId + "\" /><input type=\"hidden\" name=\"PreLinkBase\" value=\"" + Html.AttributeEncode(Model.PropPubStrPreLnkBaseRoleURI) + "\" />"; %>
+<h3>Custom elements</h3>
+<% foreach (var CustEle in Model.PropPubCustEles ?? new List<string>()) { %>
+<form action="<%= Url.Action("FunPubRenameCustEle") %>" method="get"><%= Tpl %><input type="hidden" name="CustEleName" value="<%= Html.AttributeEncode(CustEle) %>" />
+  <p><%= Html.Encode(CustEle) %> new name <input type="text" name="CustEleNewName" /> <button type="submit">Rename</button>
+     mapped cell <input type="text" name="StrCellId" value="<%= Model.PropPubPriEleCnt + 1 + k++ %>~1" /> <button type="submit" formaction="<%= Url.Action("FunPubDeleteCustEle") %>">Delete</button></p>
+</form>
+<% } %>
+<form action="<%= Url.Action("FunPubCreateCustEle") %>" method="get"><%= Tpl %>
+  <p>New custom element <input type="text" name="CustEleName" /> <button type="submit">Create</button></p>
+</form>
+<% } %>
 </body></html>

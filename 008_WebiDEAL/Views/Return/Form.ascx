@@ -1,7 +1,7 @@
 <%@ Control Language="C#" Inherits="System.Web.Mvc.ViewUserControl<WebiDEAL.Models.ClsReturn>" %>
 <% using (Html.BeginForm(null, null, FormMethod.Post, new { enctype = "multipart/form-data" })) { %>
   <%= Html.ValidationSummary() %>
-  <%= Html.HiddenFor(m => m.PropPubIntId) %>
+  <input type="hidden" name="PropPubIntId" value="<%= Model.PropPubIntId %>" />
   <p>Name <%= Html.TextBoxFor(m => m.PropPubStrName) %> Version <%= Html.TextBoxFor(m => m.PropPubStrVersion) %> Active <%= Html.CheckBoxFor(m => m.PropPubBoolIsActive) %></p>
   <p>Instance namespace <%= Html.TextBoxFor(m => m.PropPubStrInstanceNameSpace) %> Taxonomy namespace <%= Html.TextBoxFor(m => m.PropPubStrTaxonomyNameSpace) %></p>
   <p>Period <%= Html.DropDownListFor(m => m.PropPubIntPeriodId, Model.PropPubLstPeriod) %> Href <%= Html.TextBoxFor(m => m.PropPubStrHref) %></p>
@@ -16,4 +16,10 @@
   <% i++; } } %>
   <% } %>
   <p><button type="submit" name="PropPubStrPostBackMode" value="SAVE">Save</button> <button type="submit" name="PropPubStrPostBackMode" value="COPY">Reload</button></p>
+<% } %>
+<% if (Model.PropPubLstPreLnkBase != null && Model.PropPubLstPreLnkBase.Any()) { %>
+<form action="<%= Url.Action("FunPubCopyPreLnkBase") %>" method="get"><input type="hidden" name="ReturnId" value="<%= Model.PropPubIntId %>" />
+  <p>Template <%= Html.DropDownList("PreLinkBase", new SelectList(Model.PropPubLstPreLnkBase, "PropPubStrRoleURI", "PropPubStrName")) %> new name <input type="text" name="NewPreLnkName" />
+     <button type="submit">Copy</button> <button type="submit" formaction="<%= Url.Action("FunPubRenamePreLnkBase") %>">Rename</button></p>
+</form>
 <% } %>

@@ -26,13 +26,13 @@ namespace WebiDEAL.Controllers
             ClsInstanceLogListModel CILLMobj = new ClsInstanceLogListModel();
             if (new ClsUserModel().FunPubSelectUserByLoginId(Session["LoginId"].ToString()).PropPubIntRoleId != int.Parse(ConfigurationManager.AppSettings["AdminRoleId"]))
             {
-                var ClsFormListModelObj = new ClsUserModel().FunPubSelectAllActiveFormsByLoginId(Session["LoginId"].ToString()).Where(dr => dr.IsChecked.Equals(true));
-                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.IntFormId.Equals(dr.FormId)) && (dr.Status != 9 && dr.Status > 5))));
+                var ClsFormListModelObj = new ClsReturn().FunPubSelectAllActiveFormsByLoginId(Session["LoginId"].ToString());
+                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.PropPubIntId.Equals(dr.FormId)) && (dr.Status != 9 && dr.Status > 5))));
             }
             else
             {
-                var ClsFormListModelObj = new ClsUserModel().FunPubSelectAllActiveFormsByLoginId(Session["LoginId"].ToString());
-                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.IntFormId.Equals(dr.FormId)) && (dr.Status != 9 && dr.Status > 5))));
+                var ClsFormListModelObj = new ClsReturn().FunPubSelectAllActiveFormsByLoginId(Session["LoginId"].ToString());
+                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.PropPubIntId.Equals(dr.FormId)) && (dr.Status != 9 && dr.Status > 5))));
             }
 
             CILLMobj.PropPubEnOptions = new ClsOptionsModel().FunPubGetMenus(Session["LoginId"].ToString());

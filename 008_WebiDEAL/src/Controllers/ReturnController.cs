@@ -87,6 +87,7 @@ namespace WebiDEAL.Controllers
             {
                 ModelState.AddModelError("PropPubStrName", "Already exists");
                 ViewData["VDReturnId"] = VDReturnId;
+                objPreLnkBase.PropPubEnOptions = new ClsOptionsModel().FunPubGetMenus(Session["LoginId"].ToString());
                 return View(objPreLnkBase);
             }
         }

@@ -33,6 +33,9 @@ namespace WebiDEAL.Models
             string StrPath = ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_BankDetail.xml";
             XDocument Doc = XDocument.Load(StrPath);
             XElement Row = Doc.Descendants("Row").First();
+            // An empty field is posted as null, which would remove its attribute: it is stored empty.
+            PropPubStrBankCode = PropPubStrBankCode ?? string.Empty;
+            PropPubStrCRR = PropPubStrCRR ?? string.Empty;
             Row.SetAttributeValue("BankCode", PropPubStrBankCode);
             Row.SetAttributeValue("BankType", PropPubStrBankType);
             Row.SetAttributeValue("CRR", PropPubStrCRR);

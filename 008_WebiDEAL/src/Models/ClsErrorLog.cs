@@ -114,7 +114,8 @@ namespace WebiDEAL.Models
         public ClsErrorLog(string OptionId, string OptionElementId, string UserId, string Remark, string ErrorMassege, string SystemErrorMassege, string StackTrace)
         {
             this.OptionId = OptionId;
-            this.OptionElementId = OptionElementId;
+            // Most pages log with no element (null), which an XAttribute cannot hold.
+            this.OptionElementId = OptionElementId ?? string.Empty;
             // Local time at construction, not at the moment Insert saves the row.
             this.AuditDateTime = DateTime.Now;
             this.UserId = UserId;
@@ -205,7 +206,7 @@ namespace WebiDEAL.Models
         /// </summary>
         public List<ClsErrorLog> Select()
         {
-            // Throws if nothing has been logged yet, because only Insert creates the file.
+            // The seed data ships the file empty; Insert creates it again should it be missing.
             XDocument xdocLog = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_ErrorLog.xml");
             List<ClsErrorLog> lstErrLog = new List<ClsErrorLog>();
             // Options are loaded once and then matched for every row.

@@ -164,17 +164,17 @@ namespace WebiDEAL.Models
             PropPubIntId = MaxReturnId() + 1;
 
             // XSDPath is written empty, so FunPubSelect skips loading PreLnkBases.xml for a new
-            // return until FunPubUpdate stores a path. Name, both namespaces, Version and Href
-            // must be non-null here, since an XAttribute cannot take a null value.
+            // return until FunPubUpdate stores a path. An XAttribute cannot take a null value, so
+            // the optional fields (both namespaces, Version and Href) are written empty when null.
             xdoc.Element("Returns").Add(new XElement("Return",
                    new XAttribute("Id", PropPubIntId),
                    new XAttribute("Name", PropPubStrName),
-                   new XAttribute("InstanceNameSpace", PropPubStrInstanceNameSpace),
-                   new XAttribute("TaxonomyNameSpace", PropPubStrTaxonomyNameSpace),
+                   new XAttribute("InstanceNameSpace", PropPubStrInstanceNameSpace ?? string.Empty),
+                   new XAttribute("TaxonomyNameSpace", PropPubStrTaxonomyNameSpace ?? string.Empty),
                    new XAttribute("PeriodId", PropPubIntPeriodId),
                    new XAttribute("Status", PropPubBoolIsActive),
-                   new XAttribute("Version", PropPubStrVersion),
-                   new XAttribute("Href", PropPubStrHref),
+                   new XAttribute("Version", PropPubStrVersion ?? string.Empty),
+                   new XAttribute("Href", PropPubStrHref ?? string.Empty),
                    new XAttribute("XSDPath", "")));
             xdoc.Save(PriConstStrReturnPath);
 
@@ -201,8 +201,8 @@ namespace WebiDEAL.Models
             xeleThisReturn.SetAttributeValue("TaxonomyNameSpace", PropPubStrTaxonomyNameSpace != null ? PropPubStrTaxonomyNameSpace : string.Empty);
             xeleThisReturn.SetAttributeValue("PeriodId", PropPubIntPeriodId.ToString());
             xeleThisReturn.SetAttributeValue("XSDPath", PropPubStrXSDPath == null ? string.Empty : PropPubStrXSDPath);
-            xeleThisReturn.SetAttributeValue("Version", PropPubStrVersion);
-            xeleThisReturn.SetAttributeValue("Href", PropPubStrHref);
+            xeleThisReturn.SetAttributeValue("Version", PropPubStrVersion != null ? PropPubStrVersion : string.Empty);
+            xeleThisReturn.SetAttributeValue("Href", PropPubStrHref != null ? PropPubStrHref : string.Empty);
             xeleThisReturn.SetAttributeValue("Status", PropPubBoolIsActive);
 
             xdoc.Save(PriConstStrReturnPath);
