@@ -15,7 +15,7 @@ namespace SqlServer.Tests
             new ClsProviderModel { PropPubStrProviderName = "Core", PropPubStrProviderType = "SQL", PropPubStrConnectionString = ConnectionString, PropPubBoolIsActive = true }.FunPubInsertProvider();
             Exec("CREATE TABLE Deposits (Code NVARCHAR(10), Amount DECIMAL(18, 2)); INSERT INTO Deposits VALUES ('D1', 10.5), ('D2', 7)");
 
-            JsonResult result = new ExtractController().GetQueryResult(new ClsExtractModel { PropPubStrQuery = "SELECT Code, Amount FROM Deposits ORDER BY Code", PropPubStrSourceProviderId = "1001" });
+            JsonResult result = new ExtractController().GetQueryResult(new ClsExtractModel { PropPubStrQuery = "SELECT Code, Amount FROM Deposits ORDER BY Code", PropPubStrSourceProviderId = "1002" });
 
             List<object> data = (List<object>)result.Data;
             Assert.Equal("1", data[1]);
@@ -31,7 +31,7 @@ namespace SqlServer.Tests
             new ClsProviderModel { PropPubStrProviderName = "Core", PropPubStrProviderType = "SQL", PropPubStrConnectionString = ConnectionString, PropPubBoolIsActive = true }.FunPubInsertProvider();
             Exec("CREATE TABLE Deposits (Code NVARCHAR(10), Amount DECIMAL(18, 2))");
 
-            JsonResult result = new ExtractController().GetTbleClmnsByProvider(new ClsExtractModel { PropPubStrSourceProviderId = "1001" });
+            JsonResult result = new ExtractController().GetTbleClmnsByProvider(new ClsExtractModel { PropPubStrSourceProviderId = "1002" });
 
             List<object> data = (List<object>)result.Data;
             Assert.Equal(true, data[0]);
