@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Web.Mvc;
 using System.Xml.Linq;
+using NPOI.HSSF.UserModel;
+using SqlServerStandIn;
 using WebiDEAL.Controllers;
 using WebiDEAL.Models;
 using Xunit;
@@ -17,9 +21,72 @@ namespace WebiDEAL.Tests
             return (List<object>)((JsonResult)result).Data;
         }
 
-        void AddLog(int status, string rendered = "")
+        /// <summary>
+        /// A request for 27-Nov-2026 queued through Create Instance, then polled for as its page does until it is carried out.
+        /// </summary>
+        ClsInstanceLog Queue(bool extract)
         {
-            new ClsInstanceLog(1001, new DateTime(2026, 11, 30, 10, 0, 0), new DateTime(2026, 11, 27), status, "admin", "", "", "", rendered, false, true, null).Insert();
+            var create = Controller<CreateInstanceController>("admin");
+            var queued = Json(create.FunPubInsertInstanceLog(1001, new DateTime(2026, 11, 27), extract, true, new[] { new ClsParameters { PropPubStrKey = "Branch", PropPubStrValue = "01" } }, null));
+            Assert.Equal(true, queued[0]);
+            for (int Wait = 0; Wait < 1200; Wait++, Thread.Sleep(100))
+            {
+                var status = Json(create.FunPubGetInstanceStatus(1001, (DateTime)queued[1]));
+                if ((bool)status[0] && ((ClsInstanceLog)status[1]).Status != 0)
+                    return (ClsInstanceLog)status[1];
+            }
+            throw new TimeoutException();
+        }
+
+        /// <summary>
+        /// Return 1001 made ready through its pages (taxonomy, template, cell 2~1 of code C100 mapped to tst:Cash, the
+        /// bank's code, an extract query on a provider database of the SQL Server stand-in that holds C100 for two dates),
+        /// then a request that extracts and makes the instance, queued and carried out.
+        /// </summary>
+        ClsInstanceLog CarriedOut(bool taxonomyForTheValidator = true)
+        {
+            TemplateTests.UseTaxonomy(this);
+            if (taxonomyForTheValidator)
+                Copy(Path.Combine(SourceDir(), "tests", "TaxonomyLoader.Tests", "Data"), Root + "Validator/1001");
+            var returns = XDocument.Load(Db + "Returns.xml");
+            returns.Root.Element("Return").SetAttributeValue("InstanceNameSpace", "xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:link='http://www.xbrl.org/2003/linkbase' xmlns:xlink='http://www.w3.org/1999/xlink' xmlns:xbrldi='http://xbrl.org/2006/xbrldi' xmlns:iso4217='http://www.xbrl.org/2003/iso4217'");
+            returns.Root.Element("Return").SetAttributeValue("TaxonomyNameSpace", "xmlns:tst='http://example.com/tst'");
+            returns.Root.Element("Return").SetAttributeValue("Href", "entry.xsd");
+            returns.Save(Db + "Returns.xml");
+            new ClsReturn { PropPubIntId = 1001, PropPubLstPreLnkBase = new[] { new ClsPreLnkBase { PropPubIntId = 1, PropPubStrName = "Balance table", PropPubStrRoleURI = TemplateTests.Role, PropPubBoolIsSelected = true, PropPubLstDimDoms = new List<ClsDimDoms>() } } }.FunPubSavePreLnkBases();
+            var cell = new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = TemplateTests.Role, PropPubStrCell = "2~1", PropPubStrCode = "C100", PropPubPriEle = "tst:Cash", PropPubStrPeriodType = "instant", PropPubStrDataType = "monetaryItemType", PropPubStrUnitId = "INR", PropPubIntMultiplier = "1" };
+            Controller<MappingController>("admin").FunPubApplyMapping(cell);
+            Controller<MappingController>("admin").FunPubSaveProperties(cell);
+            Controller<BankDetailController>("admin").Index(new ClsBankDetailModel { PropPubStrBankCode = "B01", PropPubStrBankType = "1", PropPubStrCRR = "4" });
+
+            var server = new TdsServer(0, Root + "core.db");
+            server.Start();
+            try
+            {
+                string connection = "Data Source=127.0.0.1," + server.Port + ";Initial Catalog=core;User Id=sa;Password=pw;";
+                using (var con = new SqlConnection(connection))
+                {
+                    con.Open();
+                    var cmd = new SqlCommand("CREATE TABLE Deposits (Code NVARCHAR(10), Name NVARCHAR(40), Amount DECIMAL(18, 2), RptDate DATETIME); INSERT INTO Deposits VALUES (@Code, @Name, @Now, @Date), (@Code, @Name, @Before, @Earlier)", con);
+                    cmd.Parameters.AddWithValue("@Code", "C100");
+                    cmd.Parameters.AddWithValue("@Name", "Cash");
+                    cmd.Parameters.AddWithValue("@Now", 10.5m);
+                    cmd.Parameters.AddWithValue("@Date", new DateTime(2026, 11, 27));
+                    cmd.Parameters.AddWithValue("@Before", 99m);
+                    cmd.Parameters.AddWithValue("@Earlier", new DateTime(2026, 10, 30));
+                    cmd.ExecuteNonQuery();
+                }
+                new ClsProviderModel { PropPubStrProviderName = "Deposits database", PropPubStrProviderType = "SQL", PropPubStrConnectionString = connection, PropPubBoolIsActive = true }.FunPubInsertProvider();
+                string provider = new ClsProviderModel().FunPubSelectProviders().Single(Prov => Prov.PropPubStrProviderName == "Deposits database").PropPubIntProviderId.ToString();
+                Controller<ExtractController>("admin").Create("1001", "1", new FormCollection { { "DestColmnName", "Code,CodeDescription,ReportingDate,Value" }, { "MapColmnName", "Code,Name,RptDate,Amount" } },
+                    new ClsExtractModel { PropPubStrQueryName = "Deposits", PropPubStrQuery = "SELECT Code, Name, Amount, RptDate FROM Deposits", PropPubStrSourceProviderId = provider, PropPubIntReturnId = 1001, PropPubIntTemplateId = 1, PropPubStrRptDtClmnName = "RptDate", PropPubBoolIsActive = true });
+                return Queue(true);
+            }
+            finally
+            {
+                SqlConnection.ClearAllPools();
+                server.Stop();
+            }
         }
 
         [Fact]
@@ -85,18 +152,47 @@ namespace WebiDEAL.Tests
         }
 
         [Fact]
-        public void InstanceRequestIsQueuedAndItsStatusReadBack()
+        public void QueuedRequestIsExtractedIntoAValidInstanceOfTheStagedValues()
         {
-            var create = Controller<CreateInstanceController>("admin");
-            var queued = Json(create.FunPubInsertInstanceLog(1001, new DateTime(2026, 11, 27), false, true, new[] { new ClsParameters { PropPubStrKey = "Branch", PropPubStrValue = "01" } }, null));
-            Assert.Equal(true, queued[0]);
-            var status = (ClsInstanceLog)Json(create.FunPubGetInstanceStatus(1001, (DateTime)queued[1]))[1];
-            Assert.Equal(0, status.Status);
+            var log = CarriedOut();
+            Assert.Equal((int)ClsInstanceLog.enumStatus.FactEntered, log.Status);
+            Assert.Equal("", log.ErrorDocPath);
+
+            // only the row of the request's date is staged, as ClsStaging reads it
+            var staged = new ClsStaging().FunPubSelectByPreLnkBaseId(1001, 1).Single();
+            Assert.Equal(new[] { "C100", "Cash", "27-Nov-2026", "10.50" }, new[] { staged.PropPubStrCode, staged.PropPubStrCodeDescription, staged.PropPubStrRptDate, staged.PropPubStrValue });
+
+            var instance = XDocument.Load(Root + "Inst/1001/" + log.InstanceDocPath);
+            XNamespace xbrli = "http://www.xbrl.org/2003/instance";
+            var fact = instance.Root.Element((XNamespace)"http://example.com/tst" + "Cash");
+            Assert.Equal("10.50", fact.Value);
+            Assert.Equal("INR", (string)fact.Attribute("unitRef"));
+            var context = instance.Root.Elements(xbrli + "context").Single(Ctx => (string)Ctx.Attribute("id") == (string)fact.Attribute("contextRef"));
+            Assert.Equal("2026-11-27", context.Descendants(xbrli + "instant").Single().Value);
+            Assert.Equal("B01", context.Descendants(xbrli + "identifier").Single().Value);
+        }
+
+        [Fact]
+        public void InstanceThatFailsValidationKeepsItsErrorFileOnTheRow()
+        {
+            var log = CarriedOut(taxonomyForTheValidator: false);
+            Assert.Equal((int)ClsInstanceLog.enumStatus.FactEntered, log.Status);
+            Assert.EndsWith("_Error.xml", log.ErrorDocPath);
+            Assert.Contains(XDocument.Load(Root + "Inst/1001/" + log.ErrorDocPath).Descendants("Error"), Err => (string)Err.Attribute("Type") == "Error");
+        }
+
+        [Fact]
+        public void RequestWithNoStagedRowsFailsOnItsRowAndInTheErrorLog()
+        {
+            var log = Queue(false);
+            Assert.Equal((int)ClsInstanceLog.enumStatus.Failed, log.Status);
+            Assert.StartsWith("No staging rows", File.ReadAllText(Root + "Inst/1001/" + log.ErrorDocPath));
+            Assert.Equal("CreateInstance", XDocument.Load(Db + "XML_ErrorLog.xml").Descendants("Row").Single().Attribute("OptionId").Value);
             Assert.Equal("Branch", new ClsInstanceLog().Select().Single().PropPubMacroParams.Single().PropPubStrKey);
-            Assert.Equal("In Progress", ((ClsMetaData)Json(create.FunPubGetFormMetadata(1001))[1]).PropPubStrReportingStatus);
+            Assert.Equal("Revised", ((ClsMetaData)Json(Controller<CreateInstanceController>("admin").FunPubGetFormMetadata(1001))[1]).PropPubStrReportingStatus);
 
             // a date that is not the form's (monthly) reporting date is refused and nothing is queued
-            Assert.Equal(false, Json(create.FunPubInsertInstanceLog(1001, new DateTime(2026, 11, 30), false, true, null, null))[0]);
+            Assert.Equal(false, Json(Controller<CreateInstanceController>("admin").FunPubInsertInstanceLog(1001, new DateTime(2026, 11, 30), false, true, null, null))[0]);
             Assert.Single(new ClsInstanceLog().Select());
         }
 
@@ -117,16 +213,16 @@ namespace WebiDEAL.Tests
         [Fact]
         public void InstanceIsApprovedOrRejectedWithComment()
         {
-            AddLog((int)ClsInstanceLog.enumStatus.FactEntered);
+            var log = CarriedOut();
             var approval = Controller<ApprovalController>("admin");
             Assert.Single(((ClsInstanceLogListModel)((ViewResult)approval.Index()).Model).PropPubEnInstanceLogMod);
 
-            Assert.Equal(true, Json(approval.ChangeRejectionStatus(1001, new DateTime(2026, 11, 30, 10, 0, 0), "wrong totals"))[0]);
+            Assert.Equal(true, Json(approval.ChangeRejectionStatus(1001, log.DTC, "wrong totals"))[0]);
             var row = XDocument.Load(Db + "XML_InstanceLog.xml").Descendants("Row").Single();
             Assert.Equal("12", row.Attribute("Status").Value);
             Assert.Equal("wrong totals", row.Element("RejectComment").Value);
 
-            Assert.Equal(true, Json(approval.ChangeApprovalStatus(1001, new DateTime(2026, 11, 30, 10, 0, 0)))[0]);
+            Assert.Equal(true, Json(approval.ChangeApprovalStatus(1001, log.DTC))[0]);
             Assert.Equal("9", XDocument.Load(Db + "XML_InstanceLog.xml").Descendants("Row").Single().Attribute("Status").Value);
             Assert.Empty(((ClsInstanceLogListModel)((ViewResult)Controller<ApprovalController>("admin").Index()).Model).PropPubEnInstanceLogMod);
         }
@@ -134,32 +230,42 @@ namespace WebiDEAL.Tests
         [Fact]
         public void AuditGridsAndInstanceDownload()
         {
-            AddLog((int)ClsInstanceLog.enumStatus.FactEntered);
-            Controller<BankDetailController>("admin").Index(new ClsBankDetailModel { PropPubStrBankCode = "B01", PropPubStrBankType = "1", PropPubStrCRR = "4" });
+            var log = CarriedOut();
             var audit = Controller<AuditController>("admin");
             Assert.IsType<ViewResult>(audit.Index(null, null));
-            Assert.Single((IEnumerable<ClsAudit>)Json(audit.BindDataGridForDML())[1]);
+            Assert.Contains((IEnumerable<ClsAudit>)Json(audit.BindDataGridForDML())[1], Row => Row.PropPubStrOptionId == "BankDetail");
             Assert.Single((IEnumerable<ClsInstanceLog>)Json(audit.BindDataGridForApproval())[1]);
             Assert.Single((IEnumerable<ClsInstanceLog>)Json(audit.BindDataGridForInstance())[1]);
             Assert.Single((IEnumerable<ClsInstanceLog>)Json(audit.BindDataGrid(new ClsAudit { PropPubAuditMode = "Instance", PropPubIntId = "1001", ProPubDTFromDate = new DateTime(2026, 11, 1), ProPubDTToDate = new DateTime(2026, 12, 31) }))[1]);
 
-            Directory.CreateDirectory(Root + "Inst/1001");
-            File.WriteAllText(Root + "Inst/1001/Instance.xml", "<xbrl/>");
-            var file = Assert.IsType<FilePathResult>(audit.Get("Instance.xml", "N1001"));
-            Assert.Equal("Instance.xml", file.FileDownloadName);
+            var file = Assert.IsType<FilePathResult>(audit.Get(log.InstanceDocPath, "N1001"));
+            Assert.Equal(log.InstanceDocPath, file.FileDownloadName);
             Assert.Null(audit.Get("../../XmlDataBase/XML_User.xml", "N1001"));
         }
 
         [Fact]
         public void RenderedInstanceIsListedAndRenderGoesToTheRenderer()
         {
-            AddLog((int)ClsInstanceLog.enumStatus.FactApproved, "Rendered_1001.xlsx");
+            // the form's rendering template: MainSheet row 2 sends the elements named in column A of sheet Report
+            // (rows 1 to 1, orientation Y) to column B
+            var template = new HSSFWorkbook();
+            var main = template.CreateSheet("MainSheet").CreateRow(1);
+            foreach (var Cell in new Dictionary<int, string> { { 0, "Report" }, { 1, "Y" }, { 2, "1" }, { 3, "A" }, { 5, "B" }, { 6, "B" }, { 7, "1" }, { 8, "1" } })
+                main.CreateCell(Cell.Key).SetCellValue(Cell.Value);
+            template.CreateSheet("Report").CreateRow(0).CreateCell(0).SetCellValue("Cash");
+            Directory.CreateDirectory(Root + "Render");
+            using (var file = File.Create(Root + "Render/1001.xls"))
+                template.Write(file);
+
+            var log = CarriedOut();
+            using (var file = File.OpenRead(Root + "Inst/1001/" + log.RenderedExcelDocPath))
+                Assert.Equal(10.5, new HSSFWorkbook(file).GetSheet("Report").GetRow(0).GetCell(1).NumericCellValue);
             var render = Controller<WebRenderController>("admin");
             var listed = ((ClsWebRenderListModel)((ViewResult)render.Index()).Model).ObjEnWebRenderMod.Single();
             Assert.Equal("Sample Return", listed.PropPubStrFormName);
 
             var redirect = Assert.IsType<RedirectResult>(render.Render(listed.PropPubStrInstanceName, null, listed.PropPubIntFormId.ToString()));
-            Assert.StartsWith("http://127.0.0.1/Forms/McaIndex.aspx?ZF=Rendered_1001.xlsx&", redirect.Url);
+            Assert.StartsWith("http://127.0.0.1/Forms/McaIndex.aspx?ZF=" + Uri.EscapeDataString(log.RenderedExcelDocPath).Replace("%20", "+") + "&", redirect.Url);
             Assert.Contains("&MAPKEY=MapFolder1001&", redirect.Url);
         }
     }

@@ -1,8 +1,15 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Web.Mvc;
+using System.Xml.Linq;
+using FormProc.Models;
 using WebiDEAL.Models;
 
 namespace WebiDEAL.Controllers
@@ -165,12 +172,14 @@ namespace WebiDEAL.Controllers
                 {
                     var jo = new JsonResult();
                     DateTime DtcNow = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerSecond * TimeSpan.TicksPerSecond);
-                    new ClsInstanceLog(DDLFormId, DtcNow, ParamDTRptDate, 0, Session["LoginId"].ToString(), "", "", "", "", PropPubBoolIsExtract, PropPubBoolIsInstance, Param).Insert();
+                    ClsInstanceLog ObjRequest = new ClsInstanceLog(DDLFormId, DtcNow, ParamDTRptDate, 0, Session["LoginId"].ToString(), "", "", "", "", PropPubBoolIsExtract, PropPubBoolIsInstance, Param);
+                    ObjRequest.Insert();
 
                     ClsAudit Audit = new ClsAudit("CreateInstance", ClsAudit.auditType.Insert, Session["LoginId"].ToString(), "Instance Creation Request",
                         new string[] { "FormId", "DTC", "ReportingDate", "Status", "UserId", "InstanceDocPath", "EncryptedDocPath", "ErrorDocPath" },
                         new string[] { DDLFormId.ToString(), DtcNow.ToString("dd-MMM-yyyy hh:mm:ss tt"), ParamDTRptDate.ToString("dd-MMM-yyyy hh:mm:ss tt"), "0", Session["LoginId"].ToString(), "", "", "" });
                     Audit.FunPubInsertAudit();
+                    Task.Run(() => FunPriCarryOutRequest(ObjRequest));
 
                     return Json(new List<object>() { true, DtcNow }, JsonRequestBehavior.AllowGet);
                 }
@@ -184,6 +193,100 @@ namespace WebiDEAL.Controllers
                 ClsErrorLog er = new ClsErrorLog(ControllerContext.RouteData.Values["Controller"].ToString(), DDLFormId.ToString(), Session["LoginId"].ToString(), "CreateInstance ExtractInsert", "Error in CreateInstance/ExtractInsert", ex.Message, ex.StackTrace);
                 er.Insert();
                 return Json(new List<object>() { false, ex.Message + ex.StackTrace }, JsonRequestBehavior.AllowGet);
+            }
+        }
+
+        private static readonly object ObjPriRequestLock = new object();
+
+        /// <summary>
+        /// Carries out a queued request, one at a time: the return's active extract queries fill its Staging.xml for the
+        /// reporting date, then its instance is made under the instance folder, validated and, where a rendering
+        /// template (RenderTemplatePath + form id + ".xls") is kept, rendered; each file is recorded on the log row. A
+        /// failure goes to the error log and, as an error file, on the row with status Failed.
+        /// </summary>
+        private static void FunPriCarryOutRequest(ClsInstanceLog ObjRequest)
+        {
+            string StrRepositoryPath = ConfigurationSettings.AppSettings["RepositoryPath"];
+            string StrFolder = StrRepositoryPath + ConfigurationSettings.AppSettings["InstancePath"] + ObjRequest.FormId + "/";
+            string StrStagingPath = StrRepositoryPath + ConfigurationSettings.AppSettings["XmlDataBasePath"] + ObjRequest.FormId + "/Staging.xml";
+            lock (ObjPriRequestLock)
+            {
+                try
+                {
+                    if (ObjRequest.PropPubBoolIsExtract)
+                    {
+                        string[] StagingColumns = ConfigurationSettings.AppSettings["StagingColumns"].Split('|');
+                        foreach (var Template in new ClsExtractModel().FunPubGetAllQuery().Where(Qry => Qry.PropPubIntReturnId == ObjRequest.FormId && Qry.PropPubBoolIsActive).GroupBy(Qry => Qry.PropPubIntTemplateId))
+                        {
+                            List<XElement> LstRows = new List<XElement>();
+                            foreach (ClsExtractModel Query in Template)
+                                foreach (DataRow Row in Query.FunPubExecuteQuery(Query.PropPubStrQuery, int.Parse(Query.PropPubStrSourceProviderId)).Rows)
+                                    if (Query.PropPubStrRptDtClmnName == "" || Convert.ToDateTime(Row[Query.PropPubStrRptDtClmnName]).Date == ObjRequest.ReportingDate.Date)
+                                    {
+                                        XElement Staged = new XElement("Row", new XAttribute("PreLnkBaseId", Template.Key));
+                                        foreach (string Column in StagingColumns)
+                                        {
+                                            string Source = Query.PropPubStrMappedFields.Split('|').Where(Fld => Fld.Split('~')[0] == Column).Select(Fld => Fld.Split('~')[1]).FirstOrDefault();
+                                            Staged.SetAttributeValue(Column, string.IsNullOrEmpty(Source) ? "" : Convert.ToString(Row[Source], CultureInfo.InvariantCulture));
+                                        }
+                                        Staged.SetAttributeValue("ReportingDate", ObjRequest.ReportingDate.ToString("dd-MMM-yyyy"));
+                                        LstRows.Add(Staged);
+                                    }
+                            if (!System.IO.File.Exists(StrStagingPath))
+                                new XDocument(new XElement("Document")).Save(StrStagingPath);
+                            new ClsStaging().FunPubUpdateStagingByPreLnkBaseId(LstRows, ObjRequest.FormId, Template.Key);
+                        }
+                    }
+                    if (!ObjRequest.PropPubBoolIsInstance)
+                    {
+                        new ClsInstanceLog().FunPubUpdateStatus((int)ClsInstanceLog.enumStatus.Extracted, ObjRequest.FormId, ObjRequest.DTC, null);
+                        return;
+                    }
+                    if (!System.IO.File.Exists(StrStagingPath) || !XDocument.Load(StrStagingPath).Descendants("Row").Any())
+                        throw new Exception("No staging rows for form " + ObjRequest.FormId);
+
+                    ClsReturn ObjReturn = new ClsReturn().FunPubSelect(ObjRequest.FormId);
+                    ClsCreateInstance ObjInstance = new ClsCreateInstance
+                    {
+                        PropPubStrReturnId = ObjRequest.FormId,
+                        PropPubDTAsOfDate = ObjRequest.ReportingDate,
+                        PropPubStrBankCode = new ClsBankDetailModel().FunPubSelectBankDetail().PropPubStrBankCode,
+                        PropPubStrVersion = ObjReturn.PropPubStrVersion,
+                        PropPubStrInstanceNameSpace = ObjReturn.PropPubStrInstanceNameSpace,
+                        PropPubStrTaxonomyNameSpace = ObjReturn.PropPubStrTaxonomyNameSpace,
+                        PropPubStrSchemaRef = ObjReturn.PropPubStrHref
+                    };
+                    ObjInstance.FunPubCreateInstanceDoc();
+                    string StrName = ObjReturn.PropPubStrName + "_" + ObjInstance.PropPubStrBankCode + "_" + ObjRequest.ReportingDate.ToString("dd-MMM-yyyy") + "_" + ObjRequest.DTC.ToString("dd-MM-yy_hh-mm-ss");
+                    Directory.CreateDirectory(StrFolder);
+                    System.IO.File.WriteAllText(StrFolder + StrName + "_Instance.xml", ObjInstance.PropPubStrXBRLtags.ToString());
+
+                    // The row stays queued (0) until the instance is recorded, last.
+                    ClsFormulaStatus ObjValid = new XBRLValidatorController().FunPubIsInstanceValid(StrFolder + StrName + "_Instance.xml", StrRepositoryPath + ConfigurationSettings.AppSettings["XBRLValidatorConf"]);
+                    if (!ObjValid.PropPubBlStatus)
+                    {
+                        if (!System.IO.File.Exists(ObjValid.PropPubStrDescription))
+                            throw new Exception(ObjValid.PropPubStrDescription);
+                        System.IO.File.Move(ObjValid.PropPubStrDescription, StrFolder + StrName + "_Error.xml");
+                        new ClsInstanceLog().FunPubUpdateErrorFile(StrName + "_Error.xml", ObjRequest.FormId, ObjRequest.DTC, 0);
+                    }
+
+                    string StrTemplate = StrRepositoryPath + ConfigurationSettings.AppSettings["RenderTemplatePath"] + ObjRequest.FormId + ".xls";
+                    if (System.IO.File.Exists(StrTemplate))
+                    {
+                        ClsExcelProc ObjRendered = new ClsExcelRenderProcessor().FunPubRenderProcessar(StrFolder + StrName + "_Instance.xml", StrTemplate, StrFolder, ObjReturn.PropPubStrName);
+                        if (ObjRendered.PropPubBlStatus)
+                            new ClsInstanceLog().FunPubUpdateRenderedExcel(ObjRendered.PropPubStrMessage, ObjRequest.FormId, ObjRequest.DTC, 0);
+                        else
+                            new ClsInstanceLog().FunPubUpdateErrorFile(ObjRendered.PropPubStrMessage, ObjRequest.FormId, ObjRequest.DTC, 0);
+                    }
+                    new ClsInstanceLog().FunPubUpdateInstanceFile(StrName + "_Instance.xml", ObjRequest.FormId, ObjRequest.DTC, (int)ClsInstanceLog.enumStatus.FactEntered);
+                }
+                catch (Exception ex)
+                {
+                    new ClsErrorLog("CreateInstance", ObjRequest.FormId.ToString(), ObjRequest.UserId, "CreateInstance Request", "Error in CreateInstance/Request", ex.Message, ex.StackTrace).Insert();
+                    new ClsInstanceLog().FunPubUpdateErrorFile(new ClsExcelRenderProcessor().FunPubWriteError(StrFolder, ObjRequest.FormId.ToString(), ex.Message, ex.StackTrace), ObjRequest.FormId, ObjRequest.DTC, (int)ClsInstanceLog.enumStatus.Failed);
+                }
             }
         }
 

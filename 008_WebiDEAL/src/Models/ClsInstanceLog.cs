@@ -554,9 +554,9 @@ namespace WebiDEAL.Models
 
         #region Approval
         /// <summary>
-        /// The statuses an instance passes through once it is made (0 is a queued request).
+        /// The statuses of a request and of the instance it makes (0 is a queued request; Extracted, one that asked for no instance).
         /// </summary>
-        public enum enumStatus { FactEntered = 6, Publish = 7, FactPublished = 8, FactApproved = 9, ReportPublished = 10, NextProposedInstance = 11, FactRejectedComment = 12 }
+        public enum enumStatus { Failed = 1, Extracted = 2, FactEntered = 6, Publish = 7, FactPublished = 8, FactApproved = 9, ReportPublished = 10, NextProposedInstance = 11, FactRejectedComment = 12 }
 
         public string FilingFrequency { get; set; }
         public int? PublishedInstanceId { get; set; }

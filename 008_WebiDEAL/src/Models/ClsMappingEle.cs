@@ -26,6 +26,7 @@ namespace WebiDEAL.Models
                 PropPubStrCode = Row.Attribute("Code").Value,
                 PropPubPriEle = Row.Attribute("PriEle").Value,
                 PropPubStrDimDoms = Row.Attribute("DimDom").Value,
+                PropPubLstDimDoms = Row.Attribute("DimDom").Value.Split(new[] { "||" }, System.StringSplitOptions.RemoveEmptyEntries),
                 PropPubStrUnitId = Row.Attribute("UnitId").Value,
                 PropPubIntMultiplier = Row.Attribute("Multiplier").Value,
                 PropPubChrFS = char.Parse(Row.Attribute("FS").Value),
