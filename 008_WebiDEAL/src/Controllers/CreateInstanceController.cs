@@ -257,7 +257,7 @@ namespace WebiDEAL.Controllers
                         PropPubStrSchemaRef = ObjReturn.PropPubStrHref
                     };
                     ObjInstance.FunPubCreateInstanceDoc();
-                    string StrName = ObjReturn.PropPubStrName + "_" + ObjInstance.PropPubStrBankCode + "_" + ObjRequest.ReportingDate.ToString("dd-MMM-yyyy") + "_" + ObjRequest.DTC.ToString("dd-MM-yy_hh-mm-ss");
+                    string StrName = ObjReturn.PropPubStrName + "_" + ObjInstance.PropPubStrBankCode + "_" + ObjRequest.ReportingDate.ToString("dd-MMM-yyyy") + "_" + ObjRequest.DTC.ToString("dd-MM-yy_HH-mm-ss");
                     Directory.CreateDirectory(StrFolder);
                     System.IO.File.WriteAllText(StrFolder + StrName + "_Instance.xml", ObjInstance.PropPubStrXBRLtags.ToString());
 
