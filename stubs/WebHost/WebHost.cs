@@ -114,7 +114,7 @@ namespace WebHost
                 var ctx = listener.GetContext();
                 try
                 {
-                    var req = new Request { Verb = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath, Query = ctx.Request.Url.Query.TrimStart('?'), RawUrl = ctx.Request.RawUrl, Remote = ctx.Request.RemoteEndPoint.Address.ToString() };
+                    var req = new Request { Verb = ctx.Request.HttpMethod, Path = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath), Query = ctx.Request.Url.Query.TrimStart('?'), RawUrl = ctx.Request.RawUrl, Remote = ctx.Request.RemoteEndPoint.Address.ToString() };
                     foreach (string name in ctx.Request.Headers.AllKeys)
                         req.Headers[name] = ctx.Request.Headers[name];
                     using (var ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); req.Body = ms.ToArray(); }

@@ -5,7 +5,7 @@
 <table>
 <% foreach (var Inst in Model.ObjEnWebRenderMod) { %>
   <tr><td><%= Html.Encode(Inst.PropPubStrFormName) %></td><td><%= Html.Encode(Inst.PropPubStrReportingDate) %></td>
-  <td><a href="<%= Url.Content("~/WebRender/Render/" + Url.Encode(Inst.PropPubStrInstanceName) + "/" + Inst.PropPubIntFormId) %>">Render</a></td></tr>
+  <td><a href="<%= Url.Content("~/WebRender/Render/" + Uri.EscapeDataString(Inst.PropPubStrInstanceName) + "/" + Inst.PropPubIntFormId) %>">Render</a></td></tr>
 <% } %>
 </table>
 </body></html>
