@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Web.Mvc;
 using System.Xml.Linq;
 using NPOI.HSSF.UserModel;
@@ -29,7 +28,8 @@ namespace WebiDEAL.Tests
             var create = Controller<CreateInstanceController>("admin");
             var queued = Json(create.FunPubInsertInstanceLog(1001, new DateTime(2026, 11, 27), extract, true, new[] { new ClsParameters { PropPubStrKey = "Branch", PropPubStrValue = "01" } }, null));
             Assert.Equal(true, queued[0]);
-            for (int Wait = 0; Wait < 1200; Wait++, Thread.Sleep(100))
+            // polled without pause, as many open pages would, so that a log write meeting a poll shows
+            for (var Clock = System.Diagnostics.Stopwatch.StartNew(); Clock.Elapsed.TotalSeconds < 120;)
             {
                 var status = Json(create.FunPubGetInstanceStatus(1001, (DateTime)queued[1]));
                 if ((bool)status[0] && ((ClsInstanceLog)status[1]).Status != 0)

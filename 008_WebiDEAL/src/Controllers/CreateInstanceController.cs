@@ -199,6 +199,17 @@ namespace WebiDEAL.Controllers
         private static readonly object ObjPriRequestLock = new object();
 
         /// <summary>
+        /// The instance log is saved under the lock its status poll reads it with: a save while the poll has the file
+        /// open fails, and the FunPubUpdate* members return false without writing the row.
+        /// </summary>
+        private static readonly object ObjPriLogLock = new object();
+
+        private static void FunPriUpdateLog(Action ActUpdate)
+        {
+            lock (ObjPriLogLock) ActUpdate();
+        }
+
+        /// <summary>
         /// Carries out a queued request, one at a time: the return's active extract queries fill its Staging.xml for the
         /// reporting date, then its instance is made under the instance folder, validated and, where a rendering
         /// template (RenderTemplatePath + form id + ".xls") is kept, rendered; each file is recorded on the log row. A
@@ -239,7 +250,7 @@ namespace WebiDEAL.Controllers
                     }
                     if (!ObjRequest.PropPubBoolIsInstance)
                     {
-                        new ClsInstanceLog().FunPubUpdateStatus((int)ClsInstanceLog.enumStatus.Extracted, ObjRequest.FormId, ObjRequest.DTC, null);
+                        FunPriUpdateLog(() => new ClsInstanceLog().FunPubUpdateStatus((int)ClsInstanceLog.enumStatus.Extracted, ObjRequest.FormId, ObjRequest.DTC, null));
                         return;
                     }
                     if (!System.IO.File.Exists(StrStagingPath) || !XDocument.Load(StrStagingPath).Descendants("Row").Any())
@@ -268,7 +279,7 @@ namespace WebiDEAL.Controllers
                         if (!System.IO.File.Exists(ObjValid.PropPubStrDescription))
                             throw new Exception(ObjValid.PropPubStrDescription);
                         System.IO.File.Move(ObjValid.PropPubStrDescription, StrFolder + StrName + "_Error.xml");
-                        new ClsInstanceLog().FunPubUpdateErrorFile(StrName + "_Error.xml", ObjRequest.FormId, ObjRequest.DTC, 0);
+                        FunPriUpdateLog(() => new ClsInstanceLog().FunPubUpdateErrorFile(StrName + "_Error.xml", ObjRequest.FormId, ObjRequest.DTC, 0));
                     }
 
                     string StrTemplate = StrRepositoryPath + ConfigurationSettings.AppSettings["RenderTemplatePath"] + ObjRequest.FormId + ".xls";
@@ -276,16 +287,16 @@ namespace WebiDEAL.Controllers
                     {
                         ClsExcelProc ObjRendered = new ClsExcelRenderProcessor().FunPubRenderProcessar(StrFolder + StrName + "_Instance.xml", StrTemplate, StrFolder, ObjReturn.PropPubStrName);
                         if (ObjRendered.PropPubBlStatus)
-                            new ClsInstanceLog().FunPubUpdateRenderedExcel(ObjRendered.PropPubStrMessage, ObjRequest.FormId, ObjRequest.DTC, 0);
+                            FunPriUpdateLog(() => new ClsInstanceLog().FunPubUpdateRenderedExcel(ObjRendered.PropPubStrMessage, ObjRequest.FormId, ObjRequest.DTC, 0));
                         else
-                            new ClsInstanceLog().FunPubUpdateErrorFile(ObjRendered.PropPubStrMessage, ObjRequest.FormId, ObjRequest.DTC, 0);
+                            FunPriUpdateLog(() => new ClsInstanceLog().FunPubUpdateErrorFile(ObjRendered.PropPubStrMessage, ObjRequest.FormId, ObjRequest.DTC, 0));
                     }
-                    new ClsInstanceLog().FunPubUpdateInstanceFile(StrName + "_Instance.xml", ObjRequest.FormId, ObjRequest.DTC, (int)ClsInstanceLog.enumStatus.FactEntered);
+                    FunPriUpdateLog(() => new ClsInstanceLog().FunPubUpdateInstanceFile(StrName + "_Instance.xml", ObjRequest.FormId, ObjRequest.DTC, (int)ClsInstanceLog.enumStatus.FactEntered));
                 }
                 catch (Exception ex)
                 {
                     new ClsErrorLog("CreateInstance", ObjRequest.FormId.ToString(), ObjRequest.UserId, "CreateInstance Request", "Error in CreateInstance/Request", ex.Message, ex.StackTrace).Insert();
-                    new ClsInstanceLog().FunPubUpdateErrorFile(new ClsExcelRenderProcessor().FunPubWriteError(StrFolder, ObjRequest.FormId.ToString(), ex.Message, ex.StackTrace), ObjRequest.FormId, ObjRequest.DTC, (int)ClsInstanceLog.enumStatus.Failed);
+                    FunPriUpdateLog(() => new ClsInstanceLog().FunPubUpdateErrorFile(new ClsExcelRenderProcessor().FunPubWriteError(StrFolder, ObjRequest.FormId.ToString(), ex.Message, ex.StackTrace), ObjRequest.FormId, ObjRequest.DTC, (int)ClsInstanceLog.enumStatus.Failed));
                 }
             }
         }
@@ -298,7 +309,8 @@ namespace WebiDEAL.Controllers
                 {
                     return Json(new List<object>() { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet);
                 }
-                return Json(new List<object>() { true, new ClsInstanceLog().Select(ParamIntFormId, InstDateTime, Session["LoginId"].ToString()) }, JsonRequestBehavior.AllowGet);
+                lock (ObjPriLogLock)
+                    return Json(new List<object>() { true, new ClsInstanceLog().Select(ParamIntFormId, InstDateTime, Session["LoginId"].ToString()) }, JsonRequestBehavior.AllowGet);
             }
             catch (Exception ex)
             {
