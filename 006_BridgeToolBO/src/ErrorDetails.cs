@@ -94,9 +94,9 @@ namespace BridgeTool.BO
                 }
                 else
                 {
-                    // With no dates, "all" returns every entry and any other type is matched as a
-                    // substring.
-                    if (type.ToLower() == "all")
+                    // With no dates, "all" or any type containing "select" returns every entry and
+                    // any other type is matched as a substring.
+                    if (type.ToLower() == "all" || type.ToLower().Contains("select"))
                     {
                         error_details = XDoc.Root.Descendants().Select(xele => new ErrorDetailsBO()
                         {

@@ -28,6 +28,7 @@ namespace BridgeToolBO.Tests
 
             Assert.Equal("read done", details.ReadErrorDetails("Read Activity", "", "").Single().ErrMessage);
             Assert.Equal(3, details.ReadErrorDetails("All", "", "").Count);
+            Assert.Equal(3, details.ReadErrorDetails("Select", "", "").Count);
             Assert.Equal(2, details.ReadErrorDetails("Activity", yesterday, today).Count);
             Assert.Equal(3, details.ReadErrorDetails("--Select--", today, today).Count);
             Assert.Empty(details.ReadErrorDetails("Activity", yesterday, yesterday));
