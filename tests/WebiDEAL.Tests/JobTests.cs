@@ -39,7 +39,7 @@ namespace WebiDEAL.Tests
         }
 
         /// <summary>
-        /// Return 1001 made ready through its pages (taxonomy, template, cell 2~1 of code C100 mapped to tst:Cash, the
+        /// Return 1001 made ready through its pages (taxonomy, template, cell 2~1 of code C100 mapped to tst:Cash and 3~1 of C200 to tst:Assets, the
         /// bank's code, an extract query on a provider database of the SQL Server stand-in that holds C100 for two dates),
         /// then a request that extracts and makes the instance, queued and carried out.
         /// </summary>
@@ -54,9 +54,12 @@ namespace WebiDEAL.Tests
             returns.Root.Element("Return").SetAttributeValue("Href", "entry.xsd");
             returns.Save(Db + "Returns.xml");
             new ClsReturn { PropPubIntId = 1001, PropPubLstPreLnkBase = new[] { new ClsPreLnkBase { PropPubIntId = 1, PropPubStrName = "Balance table", PropPubStrRoleURI = TemplateTests.Role, PropPubBoolIsSelected = true, PropPubLstDimDoms = new List<ClsDimDoms>() } } }.FunPubSavePreLnkBases();
-            var cell = new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = TemplateTests.Role, PropPubStrCell = "2~1", PropPubStrCode = "C100", PropPubPriEle = "tst:Cash", PropPubStrPeriodType = "instant", PropPubStrDataType = "monetaryItemType", PropPubStrUnitId = "INR", PropPubIntMultiplier = "1" };
-            Controller<MappingController>("admin").FunPubApplyMapping(cell);
-            Controller<MappingController>("admin").FunPubSaveProperties(cell);
+            // cell 3~1 (code C200, tst:Assets) is mapped too, but no provider row gives its code
+            foreach (var cell in new[] { new[] { "2~1", "C100", "tst:Cash" }, new[] { "3~1", "C200", "tst:Assets" } }.Select(Map => new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = TemplateTests.Role, PropPubStrCell = Map[0], PropPubStrCode = Map[1], PropPubPriEle = Map[2], PropPubStrPeriodType = "instant", PropPubStrDataType = "monetaryItemType", PropPubStrUnitId = "INR", PropPubIntMultiplier = "1" }))
+            {
+                Controller<MappingController>("admin").FunPubApplyMapping(cell);
+                Controller<MappingController>("admin").FunPubSaveProperties(cell);
+            }
             Controller<BankDetailController>("admin").Index(new ClsBankDetailModel { PropPubStrBankCode = "B01", PropPubStrBankType = "1", PropPubStrCRR = "4" });
 
             var server = new TdsServer(0, Root + "core.db");
@@ -166,6 +169,7 @@ namespace WebiDEAL.Tests
             XNamespace xbrli = "http://www.xbrl.org/2003/instance";
             var fact = instance.Root.Element((XNamespace)"http://example.com/tst" + "Cash");
             Assert.Equal("10.50", fact.Value);
+            Assert.Null(instance.Root.Element((XNamespace)"http://example.com/tst" + "Assets"));
             Assert.Equal("INR", (string)fact.Attribute("unitRef"));
             var context = instance.Root.Elements(xbrli + "context").Single(Ctx => (string)Ctx.Attribute("id") == (string)fact.Attribute("contextRef"));
             Assert.Equal("2026-11-27", context.Descendants(xbrli + "instant").Single().Value);

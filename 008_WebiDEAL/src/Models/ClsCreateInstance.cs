@@ -800,7 +800,6 @@ namespace WebiDEAL.Models
                 {
                     var FillingRows = new ClsMappingEle().FunPubSelectByPreLnkId(PropPubStrReturnId, ObjPreLnkBase.PropPubStrRoleURI);
                     var FilledRows = new ClsStaging().FunPubSelectByPreLnkBaseId(PropPubStrReturnId, ObjPreLnkBase.PropPubIntId);
-                    ObjTagDetails = new ClsTagDetails();
                     String StrElementRows;
                     if (FillingRows != null)
                     {
@@ -809,6 +808,7 @@ namespace WebiDEAL.Models
                         foreach (var ObjXmlNodeRow in FillingRows.Where(a => a.PropPubIsCustom == false))
                         {
                             StrElementRows = string.Empty;
+                            ObjTagDetails = new ClsTagDetails();
                             if ((ObjXmlNodeRow.PropPubStrCode == null || ObjXmlNodeRow.PropPubStrCode == string.Empty)
                                 && (ObjXmlNodeRow.PropPubStrFormula == null || ObjXmlNodeRow.PropPubStrFormula == string.Empty))
                             {
