@@ -24,5 +24,7 @@
 <% if (Model.PropPubBoolIsBack) { %>
   <p><a href="<%= Url.Content("~/Extract/Create/" + Model.PropPubIntId + "/" + Model.PropPubIntPreLnkBaseId) %>">New query</a>
      <%= Html.ActionLink("Queries", "GetQuerriesByTemplate", new { PropPubIntId = Model.PropPubIntId, PropPubIntPreLnkBaseId = Model.PropPubIntPreLnkBaseId }) %></p>
+  <form action="<%= Url.Action("Edit") %>" method="get"><p>Query id <input type="text" name="id" /> <button type="submit">Edit</button></p></form>
+  <form action="<%= Url.Action("ChangeQueryStatus") %>" method="get"><p>Query id <input type="text" name="PropPubIntQueryId" /> Active <input type="checkbox" name="PropPubBoolIsActive" value="true" /><input type="hidden" name="PropPubBoolIsActive" value="false" /> <button type="submit">Set status</button></p></form>
 <% } %>
 </body></html>
