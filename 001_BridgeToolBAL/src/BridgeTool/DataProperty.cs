@@ -499,11 +499,11 @@ namespace BridgeTool
                                                                             foreach (XmlNode childNode in mainNode.ChildNodes)
                                                                             {
                                                                                 attrList2 = identifyAttribute(childNode);
-                                                                                // These two ifs are not exclusive. A child with Tag,
-                                                                                // MapCode and Col passes both, so it adds two
-                                                                                // entries: one with an empty ColPE and one with the
-                                                                                // Col value.
-                                                                                if (attrList2.Contains("tag") && attrList2.Contains("mapcode"))
+                                                                                // These two ifs are exclusive. A child with Tag,
+                                                                                // MapCode and Col passes only the second, so it adds
+                                                                                // one entry with the Col value. Without Col, the first
+                                                                                // adds one entry with an empty ColPE.
+                                                                                if (attrList2.Contains("tag") && attrList2.Contains("mapcode") && !attrList2.Contains("col"))
                                                                                 {
                                                                                     obj_typeList.obj_typeElement.Add(new TypeElement
                                                                                     {
@@ -579,10 +579,10 @@ namespace BridgeTool
                                                         }
                                                     }
                                                 }
-                                                // This runs for every child of the Sheet, not only
-                                                // for MainBlock nodes. Other children add whatever
-                                                // block was last built, or the initial empty one.
-                                                obj_Sheet.mainBlock.Add(obj_MainBlock);
+                                                // Only MainBlock children of the Sheet add a block.
+                                                // Other children are ignored.
+                                                if (mainBlockNode.Name == "MainBlock")
+                                                    obj_Sheet.mainBlock.Add(obj_MainBlock);
                                             }
 
 
@@ -751,10 +751,10 @@ namespace BridgeTool
                                                         obj_MainBlock.IgnoreList = IgnoreList;
                                                     }
                                                 }
-                                                // As in the old format, this runs for every Sheet
-                                                // child. Non-MainBlock children re-add the previous
-                                                // block.
-                                                obj_Sheet.mainBlock.Add(obj_MainBlock);
+                                                // As in the old format, only MainBlock children of
+                                                // the Sheet add a block. Other children are ignored.
+                                                if (mainBlockNode.Name == "MainBlock")
+                                                    obj_Sheet.mainBlock.Add(obj_MainBlock);
                                             }
 
                                             obj_ExcelData1.sheet.Add(obj_Sheet);
