@@ -133,7 +133,7 @@ namespace BridgeTool.BAL
                 for (int i = 0; i < contextDeleteArr.Count(); i++) contextDeleteArr[i] = 0;
                 rootClubbedIntermediate.Attributes.GetNamedItem("reportingDate").Value = FolderPath.repDate;
                 //To check the decimal values
-                for (int i = 0; i < rootClubbedIntermediate.ChildNodes.Count-1; ++i)
+                for (int i = 0; i < rootClubbedIntermediate.ChildNodes.Count; ++i)
                 {
                     if (contextDeleteArr[i] == 0)
                     {
