@@ -59,8 +59,13 @@ namespace BridgeTool.BAL
                     set2.Tables["Domain"].Rows.Add(row);
                 }
                 num = Convert.ToInt32(set2.Tables["Domain"].Rows[0]["Domain_Id"]);
+                HashSet<string> seenTags = new HashSet<string>();
                 foreach (DataRow row2 in set3.Tables["Element"].Rows)
                 {
+                    if (!seenTags.Add(row2["TagName"].ToString()))
+                    {
+                        continue;
+                    }
                     set2.Tables["Element"].DefaultView.RowFilter = "TagName='" + row2["TagName"] + "'";
                     // The member is already mapped once. Its first qualifying dimension fills the
                     // existing row, and each further dimension adds a copy with the same TagName
