@@ -876,7 +876,7 @@ namespace BridgeTool.BAL
                     string headerurl = "xmlns:link='http://www.xbrl.org/2003/linkbase' xmlns:xlink='http://www.w3.org/1999/xlink' xmlns:iso4217='http://www.xbrl.org/2003/iso4217' xmlns:xbrldi='http://xbrl.org/2006/xbrldi' xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance' xmlns:xbrli='http://www.xbrl.org/2003/instance'  xmlns:xbrldt='http://xbrl.org/2005/xbrldt' xmlns:ref='http://www.xbrl.org/2004/ref'";
                     string schemaurl = "xmlns:sebi='http://www.xbrl.in/sebi/2010-09-30'@xmlns:lic='http://www.fundhouse.example/xbrl'";
                     string FormId = "7";
-                    XElement formele = System.Xml.Linq.XElement.Parse("<Form Id=\"" + FormId + "\" Name=\"" + FormName + "\" SchemaFileLoc=\"" + SchemaFileLoc + "\" TaxonomyPrefix=\"" + TaxonomyPrefix + "\" SegmentType=\"" + SegmentType + "\" Multiplier=\"" + Multiplier + "\" PeriodType=\"" + PeriodType + "\" FormRoot=\"" + FormName + "\" XbrlHeader=\"" + headerurl + "\" XbrlPrefix=\"" + schemaurl + "\"></Form>");
+                    XElement formele = System.Xml.Linq.XElement.Parse("<Form Id=\"" + FormId + "\" Name=\"" + System.Security.SecurityElement.Escape(FormName) + "\" SchemaFileLoc=\"" + System.Security.SecurityElement.Escape(SchemaFileLoc) + "\" TaxonomyPrefix=\"" + TaxonomyPrefix + "\" SegmentType=\"" + SegmentType + "\" Multiplier=\"" + Multiplier + "\" PeriodType=\"" + PeriodType + "\" FormRoot=\"" + System.Security.SecurityElement.Escape(FormName) + "\" XbrlHeader=\"" + headerurl + "\" XbrlPrefix=\"" + schemaurl + "\"></Form>");
                     xele.Add(formele);
                     doc.Save(objfpath.getPath("FormDetails", FormName));
                     break;
