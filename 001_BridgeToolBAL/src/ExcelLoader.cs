@@ -330,6 +330,7 @@ namespace BridgeTool.BAL
                     if (outerRow[21].ToString() == "1")
                     {
                         startRow = Convert.ToInt32(outerRow[1]);
+                        flagIsVertical = false;
                         currentWorkSheet = (Worksheet)xlsheets[outerRow[0].ToString()];
                         currentWorkSheet.Select(Missing.Value);
                         // Each sheet is unprotected before writing and protected again at the end
@@ -1418,7 +1419,7 @@ namespace BridgeTool.BAL
 
                 //creating list of files to be read from checked directories.
                 DirectoryInfo dirs = new DirectoryInfo(new FolderPath().getPath("DataSource", formName) + repreDate);
-                if (dirs != null)
+                if (dirs.Exists)
                 {
                     FileInfo[] allFiles = dirs.GetFiles("*.*");
 
