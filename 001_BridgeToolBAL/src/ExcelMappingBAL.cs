@@ -155,6 +155,7 @@ namespace BridgeTool.BAL
             }
             catch
             {
+                try { if (appObj != null) appObj.Quit(); } catch { }
                 return Sheets;
             }
         }
@@ -1040,9 +1041,11 @@ namespace BridgeTool.BAL
                             ds.Clear();
                             // Walks the rows from startrow. Excel rows are 1-based, so a startrow
                             // of 0 or an empty startrow builds the address "A0", which is not a
-                            // valid cell reference. The loop runs up to the sheet's total row
-                            // count unless the end marker is found.
-                            for (int j = startrow; j < (wrkSheet.Rows.Count); j++)
+                            // valid cell reference. The loop runs up to the last row of the
+                            // sheet's used range unless the end marker is found.
+                            Microsoft.Office.Interop.Excel.Range usedRange = wrkSheet.UsedRange;
+                            int lastRow = usedRange.Row + usedRange.Rows.Count;
+                            for (int j = startrow; j < lastRow; j++)
                             {
                                 if (isDone == false)
                                 {

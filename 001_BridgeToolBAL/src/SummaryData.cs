@@ -409,9 +409,10 @@ namespace BridgeTool.BAL
                     string tempEsymbol = mainBlock.endsymbol;
                     usedDomainValues.Clear();
 
-                    // The upper bound is the sheet's full row count. In practice the loop ends
-                    // only at the end symbol, or after scanning every row.
-                    for (int Rcount = startrowno; Rcount < ((Worksheet)currentwrkSheeet).Rows.Count; Rcount++)
+                    // The upper bound is the last row of the sheet's used range. The loop ends
+                    // there or at the end symbol.
+                    Range usedRange = ((Worksheet)currentwrkSheeet).UsedRange;
+                    for (int Rcount = startrowno; Rcount < usedRange.Row + usedRange.Rows.Count; Rcount++)
                     {
                         if (isBreak == false)
                         {

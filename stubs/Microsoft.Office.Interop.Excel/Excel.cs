@@ -197,6 +197,25 @@ namespace Microsoft.Office.Interop.Excel
         public Range Cells { get { return new Range(this, 1, 1, MaxRows, MaxColumns); } }
         public Range Rows { get { return new Range(this, 1, 1, MaxRows, MaxColumns, true); } }
 
+        /// <summary>From the first to the last row and column that hold cells; A1 on an empty sheet.</summary>
+        public Range UsedRange
+        {
+            get
+            {
+                if (Sheet.PhysicalNumberOfRows == 0) return new Range(this, 1, 1, 1, 1);
+                int firstCol = int.MaxValue, lastCol = 0;
+                for (int r = Sheet.FirstRowNum; r <= Sheet.LastRowNum; r++)
+                {
+                    IRow row = Sheet.GetRow(r);
+                    if (row == null || row.FirstCellNum < 0) continue;
+                    firstCol = Math.Min(firstCol, row.FirstCellNum);
+                    lastCol = Math.Max(lastCol, row.LastCellNum);
+                }
+                return lastCol == 0 ? new Range(this, Sheet.FirstRowNum + 1, 1, Sheet.LastRowNum + 1, 1)
+                    : new Range(this, Sheet.FirstRowNum + 1, firstCol + 1, Sheet.LastRowNum + 1, lastCol);
+            }
+        }
+
         /// <summary>"C4", "C4:D7", or the two corners of the range.</summary>
         public Range get_Range(object Cell1, object Cell2 = null)
         {
