@@ -223,6 +223,10 @@ namespace BridgeTool.BAL
                                 break;
                             }
                         }
+                        if (hashtable.ContainsKey(row["TagName"].ToString()))
+                        {
+                            break;
+                        }
                     }
                 }
                 IList<ContextListBO> list2 = null;
