@@ -176,14 +176,20 @@ namespace BridgeTool.BAL
                     // are updated and the schema path is passed as "".
                     if (frm.SchemeLoc != "")
                     {
+                        // The new taxonomy is copied once first, so a failing copy leaves the old
+                        // files in place.
+                        if (SaveTaxonomyFiles(frm.SchemeLoc, formName) == null)
+                        {
+                            errorStr = f.errorStr;
+                            return false;
+                        }
                         // The whole Taxonomy folder is removed before the new copy is made, so
                         // only one dated copy is kept after an edit.
                         if (DeleteTaxonomyFiles(frm.SchemeLoc, frm.FormName, "Taxonomy"))
                         {
-                            // A null result from this copy is not checked here, so EditForm can
-                            // receive a null path.
+                            // A null result from this copy stops the edit before EditForm.
                             filepath = SaveTaxonomyFiles(frm.SchemeLoc, formName);                       
-                            if (!f.EditForm(frm.FormName, frm.FormId, frm.SegType, frm.PeriodType, filepath, frm.TxnPrefix, Math.Round(frm.Multiplier, 2), frm.XbrlHeader, frm.XbrlPrefix, ChildForm))
+                            if (filepath == null || !f.EditForm(frm.FormName, frm.FormId, frm.SegType, frm.PeriodType, filepath, frm.TxnPrefix, Math.Round(frm.Multiplier, 2), frm.XbrlHeader, frm.XbrlPrefix, ChildForm))
                             {
                                 errorStr = f.errorStr;
                                 return false;
@@ -275,9 +281,18 @@ namespace BridgeTool.BAL
                 // The bottom row is lastrow+3 because the data starts at row 4.
                 range = worksheet.get_Range("c4", "c" + (lastrow+3));
 
-                // Returns a 1-based two-dimensional object array. A single-cell range would return
-                // a scalar instead, and this cast would then throw.
-                _Values = (Array)range.Cells.get_Value(Missing.Value);
+                // Returns a 1-based two-dimensional object array. A single-cell range returns
+                // a scalar instead, which is placed in a 1-based 1x1 array.
+                object cellValue = range.Cells.get_Value(Missing.Value);
+                if (cellValue is Array)
+                {
+                    _Values = (Array)cellValue;
+                }
+                else
+                {
+                    _Values = Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                    _Values.SetValue(cellValue, 1, 1);
+                }
                 
             }
             catch (System.Exception ex)
