@@ -91,6 +91,8 @@ namespace BridgeTool.BAL
             // without setting errorStr.
             if (dbType == "Oracle")
             {
+                try
+                {
                 using (OracleConnection oracleConn = new OracleConnection(connStr))
                 {
                     try
@@ -109,22 +111,28 @@ namespace BridgeTool.BAL
                         return false;
                     }
                 }
-            }
-            else if (dbType == "SQL Server")
-            {
-                using(SqlConnection sqlConn = new SqlConnection(connStr))
-                {
-                try
-                {
-                    sqlConn.Open();
-                    sqlConn.Close();
-                    return true;
                 }
                 catch (Exception exp)
                 {
                     errorStr = exp.Message;
                     return false;
                 }
+            }
+            else if (dbType == "SQL Server")
+            {
+                try
+                {
+                using(SqlConnection sqlConn = new SqlConnection(connStr))
+                {
+                    sqlConn.Open();
+                    sqlConn.Close();
+                    return true;
+                }
+                }
+                catch (Exception exp)
+                {
+                    errorStr = exp.Message;
+                    return false;
                 }
             }
             return false;
