@@ -277,6 +277,10 @@ namespace BridgeTool.BAL
 
                     if (filterForVendor) // remove elements where the values are all blank
                     {
+                        _ds = new DataSet();
+                        _da = new OracleDataAdapter("select label as XMLTag,columnid from tbl_column_xbrl where returnid=:returnid and isPrimary=1", _dbConnectionString);
+                        _da.SelectCommand.Parameters.Add("returnid", _formId);
+                        _da.Fill(_ds);
 
                         string _qry = "";
                         foreach (DataRow _dr in _ds.Tables[0].Rows)
@@ -316,7 +320,7 @@ namespace BridgeTool.BAL
                 {
                     #region Sql Db block
                     // The SQL Server path reads labels of primary columns from tbl_column_xbrl,
-                    // while the Oracle path reads distinct line items from the transaction table.
+                    // while the Oracle path, when not filtering, reads distinct line items from the transaction table.
                     // The two lists are therefore not built from the same source.
                     SqlDataAdapter _da = new SqlDataAdapter("select label as XMLTag,columnid from tbl_column_xbrl where returnid=" + _formId + " and isPrimary=1", _dbConnectionString);
                     DataSet _ds = new DataSet();
