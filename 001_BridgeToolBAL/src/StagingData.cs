@@ -61,6 +61,7 @@ namespace BridgeTool.BAL
                         {
                             if (con != null)
                                 con.Close();
+                            throw;
                         }
                     }
                 }
@@ -293,10 +294,7 @@ namespace BridgeTool.BAL
                                         StagingDataRow row = new StagingDataRow();
                                         row.rowid = Convert.ToDouble(rdr["id"]);
                                         xlnt = (string)rdr["lineitem"];
-                                        // The line-item value is put straight into the filter
-                                        // text, so a single quote in it makes the filter
-                                        // expression fail.
-                                        ds2.Tables[1].DefaultView.RowFilter = "XMLTag='" + xlnt + "'";
+                                        ds2.Tables[1].DefaultView.RowFilter = "XMLTag='" + xlnt.Replace("'", "''") + "'";
 
                                         if (ds2.Tables[1].DefaultView.Count > 0)
                                         {
@@ -323,7 +321,7 @@ namespace BridgeTool.BAL
                                                 // A dimension value is mapped only when a dom-map
                                                 // row has both the same dimension label and the same
                                                 // source value.
-                                                ds3.Tables[1].DefaultView.RowFilter = "Dimension='" + dimclassrow[1].ToString()+ "' and XMLValue='" + rdr[dimclassrow[0].ToString()] + "'";
+                                                ds3.Tables[1].DefaultView.RowFilter = "Dimension='" + dimclassrow[1].ToString().Replace("'", "''") + "' and XMLValue='" + rdr[dimclassrow[0].ToString()].ToString().Replace("'", "''") + "'";
                                                 if (ds3.Tables[1].DefaultView.Count > 0)
                                                 {
                                                     DataRowView dv = ds3.Tables[1].DefaultView[0];
@@ -422,11 +420,12 @@ namespace BridgeTool.BAL
                                 }
                                 catch (Exception excep)
                                 {
-                                    // Any read error closes the connection and is then dropped, so
-                                    // rows read up to that point are still passed on to the checks
-                                    // and the file.
+                                    // Any read error closes the connection and is then passed on to
+                                    // the per-vendor catch, so no partial row set is checked or
+                                    // written.
                                     if (con != null)
                                         con.Close();
+                                    throw;
                                 }
                             }
                         }
@@ -857,6 +856,7 @@ namespace BridgeTool.BAL
                             {
                                 if (con != null)
                                     con.Close();
+                                throw;
                             }
                         }
                     }
@@ -882,6 +882,7 @@ namespace BridgeTool.BAL
                             {
                                 if (con != null)
                                     con.Close();
+                                throw;
                             }
                         }
                     }

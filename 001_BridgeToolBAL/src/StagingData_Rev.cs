@@ -388,7 +388,7 @@ namespace BridgeTool.BAL
 
                             // The first mapping whose XMLTag equals the line item supplies the
                             // taxonomy tag.
-                            LineItemMapXml.Tables[1].DefaultView.RowFilter = "XMLTag='" + dr.PrimaryElement + "'";
+                            LineItemMapXml.Tables[1].DefaultView.RowFilter = "XMLTag='" + dr.PrimaryElement.Replace("'", "''") + "'";
                             if (LineItemMapXml.Tables[1].DefaultView.Count > 0)
                             {
                                 DataRowView dw = LineItemMapXml.Tables[1].DefaultView[0];
@@ -418,7 +418,7 @@ namespace BridgeTool.BAL
                                 // list no dimensions.
                                 if (d.Domain != "")
                                 {
-                                    DimensionDomainMapXml.Tables[1].DefaultView.RowFilter = "Dimension='" + d.Dimension + "' and " + "XMLValue='" + d.Domain + "'";
+                                    DimensionDomainMapXml.Tables[1].DefaultView.RowFilter = "Dimension='" + d.Dimension.Replace("'", "''") + "' and " + "XMLValue='" + d.Domain.Replace("'", "''") + "'";
                                     if (DimensionDomainMapXml.Tables[1].DefaultView.Count > 0)
                                     {
                                         //Secnario case in Cash flow where we have a Dimension as AccounbtOvrideAxis 
