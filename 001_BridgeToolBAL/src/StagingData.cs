@@ -513,9 +513,6 @@ namespace BridgeTool.BAL
                     }
                     
                     
-                    // This return leaves the loop after the first vendor, whether it succeeds or
-                    // fails; only that vendor's data is written.
-                    return true;
                 }
                 catch (Exception Excep)
                 {

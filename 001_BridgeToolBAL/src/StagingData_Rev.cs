@@ -500,7 +500,7 @@ namespace BridgeTool.BAL
 
                         #endregion
                     }
-                    return true;
+                    continue;
 
                     #endregion
 
