@@ -1130,10 +1130,8 @@ namespace BridgeTool.BAL
                                                         }
                                                         else
                                                         {
-                                                            // The first column of a row takes suffix k without
-                                                            // recording it in ds, so the next occurrence in a
-                                                            // later column or row can reuse the same suffix.
                                                             pipeMain = tsk_value + Convert.ToString(k);
+                                                            ds.Add(tsk_value.Replace(" ", "") + Convert.ToString(k));
                                                             break;
                                                         }
                                                     }
@@ -1149,12 +1147,12 @@ namespace BridgeTool.BAL
                                                 else
                                                 {
                                                     // Same check as the dynamic-domain branch. If
-                                                    // pipeMain holds only pipes, the next value is
-                                                    // appended directly, and a leading "|" is added only
-                                                    // before columns other than the last. For example,
-                                                    // with 3 columns where the first two are empty, the
-                                                    // row builds "" then "|" then "||" and appends the
-                                                    // last value as "||x".
+                                                    // pipeMain holds only pipes, the last column or a
+                                                    // non-empty value is appended directly, and a
+                                                    // leading "|" is added only before other empty
+                                                    // columns. For example, with 3 columns where the
+                                                    // first two are empty, the row builds "" then "|"
+                                                    // then "||" and appends the last value as "||x".
                                                     string ss = "|";
                                                     string s = "";
                                                     bool count = true;
@@ -1174,7 +1172,7 @@ namespace BridgeTool.BAL
                                                     }
                                                     else
                                                     {
-                                                        if (i == cols.Length - 1)
+                                                        if (i == cols.Length - 1 || tsk_value != "")
                                                         {
                                                             pipeMain = pipeMain + tsk_value;
                                                         }
@@ -1196,8 +1194,8 @@ namespace BridgeTool.BAL
                                         {
                                             // Hitting the end marker stops processing in the
                                             // middle of a row. Cells before the marker column are
-                                            // still in pipeMain and are written below as a partial
-                                            // row.
+                                            // dropped, so no partial row is written.
+                                            pipeMain = "";
                                             isDone = true;
                                             break;
                                         }

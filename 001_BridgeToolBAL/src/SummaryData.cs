@@ -497,6 +497,7 @@ namespace BridgeTool.BAL
                                                     break;
                                                 }
                                                 rowStr = mainDescription + Convert.ToString(domainIndex);
+                                                usedDomainValues.Add(mainDescription.Replace(" ", "") + Convert.ToString(domainIndex));
                                                 break;
                                             }
                                         }
@@ -519,12 +520,12 @@ namespace BridgeTool.BAL
                                                     break;
                                                 }
                                             }
-                                            // After a delimiter-only prefix, the last column is
-                                            // appended without a pipe. Earlier columns still get a
-                                            // pipe.
+                                            // After a delimiter-only prefix, the last column or a
+                                            // non-empty value is appended without a pipe. Earlier
+                                            // empty columns still get a pipe.
                                             if (hasValues)
                                                 rowStr = rowStr + "|" + mainDescription;
-                                            else if (i == arrColHeaderPos.Length - 1)
+                                            else if (i == arrColHeaderPos.Length - 1 || mainDescription != "")
                                                 rowStr = rowStr + mainDescription;
                                             else
                                                 rowStr = rowStr + "|" + mainDescription;
@@ -538,6 +539,7 @@ namespace BridgeTool.BAL
                                 else
                                 {
                                     isBreak = true;
+                                    rowStr = "";
                                     break;
                                 }
                             }
@@ -597,6 +599,7 @@ namespace BridgeTool.BAL
         public bool ProcessExcel_Old(string reportingDate, string ProviderName, string formName)
         {
             bool writeTemp = false;
+            bool writeFailed = false;
             try
             {
                 appObj = new Microsoft.Office.Interop.Excel.ApplicationClass();
@@ -785,10 +788,10 @@ namespace BridgeTool.BAL
                                                 {
                                                     // Value returns a 1-based array. iMaprow is counted
                                                     // alongside iMap, so a match at iMap 3 gives row
-                                                    // startrow + 2. The loop runs while iMap is less
-                                                    // than Length, so the last cell of the range is
-                                                    // never compared.
-                                                    for (int iMap = 1; iMap < valueArray_R.Length; iMap++)
+                                                    // startrow + 2. The loop runs while iMap is at most
+                                                    // Length, so every cell of the range is
+                                                    // compared.
+                                                    for (int iMap = 1; iMap <= valueArray_R.Length; iMap++)
                                                     {
                                                         if (valueArray_R.GetValue(iMap, 1) != null)
                                                         {
@@ -1111,7 +1114,10 @@ namespace BridgeTool.BAL
 
                                 }
                                 else
+                                {
+                                    writeFailed = true;
                                     break;
+                                }
                             }
                         }
                     }
@@ -1127,7 +1133,7 @@ namespace BridgeTool.BAL
                 objErr.Save(ex);
                 return false;
             }
-            if (writeTemp == true)
+            if (writeTemp == true && !writeFailed)
                 return true;
             else
                 return false;
@@ -1221,7 +1227,8 @@ namespace BridgeTool.BAL
                         // A position that an earlier call already filled is left as it is.
                         if (arr1[i] == tempPrimTag)
                         {
-                            appendFigureValues = appendFigureValues.Replace(arr1[i].Trim(), transformedValue);
+                            arr1[i] = transformedValue;
+                            appendFigureValues = string.Join(",", arr1);
                             break;
                         }
                     }
@@ -1260,7 +1267,8 @@ namespace BridgeTool.BAL
                         string[] arr1 = appendFigureValues.Split(new char[] { ',' });
                         if (arr1[i] == tempPrimTag)
                         {
-                            appendFigureValues = appendFigureValues.Replace(arr1[i].Trim(), temp2);
+                            arr1[i] = temp2;
+                            appendFigureValues = string.Join(",", arr1);
                             break;
                         }
                     }
