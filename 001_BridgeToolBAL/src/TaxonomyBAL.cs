@@ -101,6 +101,7 @@ namespace BridgeTool.BAL
                         if (dataR.Length == 1)
                         {
                             definitionArcDataTable = new DataView(definitionLinkTestDataSet.Tables["definitionArc"], "definitionLink_Id='" + dataR[0]["definitionLink_Id"].ToString() + "'", "", DataViewRowState.CurrentRows).ToTable();
+                            definitionArcDataTable.DefaultView.RowFilter = "from='" + tempHypercube.hypercubeName + "' and arcrole='http://xbrl.org/int/dim/arcrole/hypercube-dimension'";
                         }
                     }
 
@@ -154,7 +155,7 @@ namespace BridgeTool.BAL
         public void ReadTaxonomy(bool getDomains, string elementName,string segType,string formName)
         {
             BO.FolderPath fPath = new BO.FolderPath();
-            string definitionLinkLoc = fPath.getPath("Taxonomy", formName);
+            string definitionLinkLoc = fPath.getPath("Taxonomy", formName) + new BO.FormDetails().GetDefLinkBaseName(formName);
             string defunitionLinkPath = fPath.getPath("Taxonomy", formName);
 
             DataSet definitionLinkTestDataSet = new DataSet();
