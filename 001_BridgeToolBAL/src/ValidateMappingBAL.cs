@@ -110,14 +110,16 @@ namespace BridgeTool.BAL
                     type = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + FilePath + ";Extended Properties='Excel 12.0;HDR=Yes;IMEX=1' ";
                 }
                 data = new DataSet();
-                OleDbConnection Econ = new OleDbConnection(type);
-                Econ.Open();
-                // Removing "]" keeps the sheet name inside the bracketed table name. A null name
-                // gives "[$]".
-                OleDbCommand Ecom = new OleDbCommand("SELECT * FROM [" + (SheetName == null ? null : SheetName.Replace("]", "")) + "$]", Econ);
-                OleDbDataAdapter Eda = new OleDbDataAdapter(Ecom);
-                Eda.Fill(data);
-                Econ.Close();
+                using (OleDbConnection Econ = new OleDbConnection(type))
+                {
+                    Econ.Open();
+                    // Removing "]" keeps the sheet name inside the bracketed table name. A null name
+                    // gives "[$]".
+                    OleDbCommand Ecom = new OleDbCommand("SELECT * FROM [" + (SheetName == null ? null : SheetName.Replace("]", "")) + "$]", Econ);
+                    OleDbDataAdapter Eda = new OleDbDataAdapter(Ecom);
+                    Eda.Fill(data);
+                    Econ.Close();
+                }
                 return data;
             }
             catch (Exception)
@@ -135,12 +137,14 @@ namespace BridgeTool.BAL
                 // This always uses the ACE 12.0 provider, with no registry check.
                 string type = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + FilePath + ";Extended Properties='Excel 12.0;HDR=Yes;IMEX=1' ";
                 data = new DataSet();
-                OleDbConnection Econ = new OleDbConnection(type);
-                Econ.Open();
-                OleDbCommand Ecom = new OleDbCommand("SELECT * FROM [" + (SheetName == null ? null : SheetName.Replace("]", "")) + "$]", Econ);
-                OleDbDataAdapter Eda = new OleDbDataAdapter(Ecom);
-                Eda.Fill(data);
-                Econ.Close();
+                using (OleDbConnection Econ = new OleDbConnection(type))
+                {
+                    Econ.Open();
+                    OleDbCommand Ecom = new OleDbCommand("SELECT * FROM [" + (SheetName == null ? null : SheetName.Replace("]", "")) + "$]", Econ);
+                    OleDbDataAdapter Eda = new OleDbDataAdapter(Ecom);
+                    Eda.Fill(data);
+                    Econ.Close();
+                }
                 return data;
             }
             catch (Exception)
