@@ -10,8 +10,8 @@ namespace TaxonomyLoader
     class ReferenceClasses
     {
         /// <summary>
-        /// Locators, arcs and reference nodes from all referenceLink elements are pooled before
-        /// joining. Labels repeated across links may therefore pair items from different links.
+        /// Locators, arcs and reference nodes are joined within each referenceLink element,
+        /// so labels repeated across links pair only items from the same link.
         /// </summary>
         public ReferenceLinkbase ReadReferenceLinkbase(string path)
         {
@@ -102,31 +102,34 @@ namespace TaxonomyLoader
                         }
 
                     }
-                }
-
-            }
-            // Each arc from a locator to a reference node yields one Reference. A concept with
-            // three references yields three entries sharing the same href.
-            foreach (Locator loc in lstLoc)
-            {
-                foreach (ReferenceArc rfArc in lstRfArc)
-                {
-                    if (rfArc.From == loc.Label)
+                    // Each arc from a locator to a reference node yields one Reference. A concept with
+                    // three references yields three entries sharing the same href.
+                    foreach (Locator loc in lstLoc)
                     {
-                        foreach (ReferenceNode rfn in lstRfNode)
+                        foreach (ReferenceArc rfArc in lstRfArc)
                         {
-                            if (rfArc.To == rfn.Label)
+                            if (rfArc.From == loc.Label)
                             {
-                                Reference rf = new Reference();
-                                rf.Hrefs = loc.Href;
-                                rf.RfNode = rfn;
-                                retVal.References.Add(rf);
+                                foreach (ReferenceNode rfn in lstRfNode)
+                                {
+                                    if (rfArc.To == rfn.Label)
+                                    {
+                                        Reference rf = new Reference();
+                                        rf.Hrefs = loc.Href;
+                                        rf.RfNode = rfn;
+                                        retVal.References.Add(rf);
+                                    }
+
+                                }
                             }
-
                         }
-                    }
-                }
 
+
+                    }
+                    lstLoc.Clear();
+                    lstRfArc.Clear();
+                    lstRfNode.Clear();
+                }
 
             }
             return retVal;
