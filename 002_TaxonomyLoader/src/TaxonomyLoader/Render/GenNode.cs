@@ -54,8 +54,8 @@ namespace TaxonomyLoader.Render
         #region IComparable Members
 
         /// <summary>
-        /// Returns 0 for equal Dept and 1 otherwise, never -1, so this is not a consistent
-        /// ordering. Sorting GenNode lists with it gives no reliable order.
+        /// Returns 0 for equal Dept, -1 for a lower Dept and 1 for a higher Dept,
+        /// so GenNode lists sort by Dept.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -67,7 +67,7 @@ namespace TaxonomyLoader.Render
                 else
                 {
 
-                    retVal = 1;
+                    retVal = Dept < GN.Dept ? -1 : 1;
                 }
 
             }
