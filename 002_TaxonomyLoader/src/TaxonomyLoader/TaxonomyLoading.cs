@@ -266,20 +266,23 @@ namespace TaxonomyLoader
             // to combine back the hypercube-dimension relationships
             if (TaxonomyManaging._DTS.DefinitionLinkbases.Count > 1)
             {
-                foreach (DefinitionLink dfLink in TaxonomyManaging._DTS.DefinitionLinkbases[0].DefinitionLinks)
+                for (int i = 0; i < TaxonomyManaging._DTS.DefinitionLinkbases.Count; i++)
+                for (int j = 0; j < TaxonomyManaging._DTS.DefinitionLinkbases.Count; j++)
+                if (i != j)
+                foreach (DefinitionLink dfLink in TaxonomyManaging._DTS.DefinitionLinkbases[i].DefinitionLinks)
                 {
                     foreach (DefinitionArc dfArc in dfLink.DefArcs)
                     {
-                        if (dfArc.ToHref != null)
+                        if (dfArc.ToHref != null && dfArc.Children.Count > 0)
                         {
-                            foreach (DefinitionLink dflink2 in TaxonomyManaging._DTS.DefinitionLinkbases[1].DefinitionLinks)
+                            foreach (DefinitionLink dflink2 in TaxonomyManaging._DTS.DefinitionLinkbases[j].DefinitionLinks)
                             {
-                                if (TaxonomyManaging._DTS.DefinitionLinkbases[0].Roles[0].RoleUri == dflink2.Role)
+                                if (dfLink.Role == dflink2.Role)
                                 {
                                     foreach (DefinitionArc childdfArc in dflink2.DefArcs)
                                     {
-                                        // For each arc in linkbase 0 with a target, the first
-                                        // dimension-domain arc in the matching link of linkbase 1
+                                        // For each arc in linkbase i with a target and children, the
+                                        // first dimension-domain arc in the matching link of linkbase j
                                         // that points to the same href takes over its children.
                                         // The two arcs then share one child list.
                                         DefinitionArc df = FindDefArcsRecursive(childdfArc, dfArc.ToHref, "http://xbrl.org/int/dim/arcrole/dimension-domain");
