@@ -338,10 +338,9 @@ namespace TaxonomyLoader
                         if (prsLink.Title == null)
                         {
                             RoleRef roleref = PL.Roles.Find(p => p.RoleUri == prsLink.Role);
-                            // Starts empty, not null: when no roleRef matches, the title becomes
-                            // "" rather than the URI segment, because only null triggers the
-                            // segment fallback.
-                            string roledef = "";
+                            // Starts null: when no roleRef matches, the title becomes the URI
+                            // segment, because null triggers the segment fallback.
+                            string roledef = null;
 
                             if (roleref != null)
                             {
@@ -378,7 +377,7 @@ namespace TaxonomyLoader
                         if (calLink.Title == null)
                         {
                             RoleRef roleref = CL.Roles.Find(p => p.RoleUri == calLink.Role);
-                            string roledef = "";
+                            string roledef = null;
 
                             if (roleref != null)
                             {
@@ -413,7 +412,7 @@ namespace TaxonomyLoader
                         if (dfnLink.Title == null)
                         {
                             RoleRef roleref = DL.Roles.Find(p => p.RoleUri == dfnLink.Role);
-                            string roledef = "";
+                            string roledef = null;
 
                             if (roleref != null)
                             {
