@@ -78,14 +78,14 @@ namespace BridgeTool.PL
         }
 
         /// <summary>
-        /// Shows the exception in the message panel, then saves it to the error log. The cast
-        /// passes null to Save when the thrown object is not an Exception.
+        /// Saves the exception to the error log, then shows it in the message panel on the UI
+        /// thread. The cast passes null to Save when the thrown object is not an Exception.
         /// </summary>
         void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            setErr(new List<ErrorDispObj> { new ErrorDispObj("Unhandled Exception occured: " + e.ExceptionObject.ToString(), "error") });
             ErrorLog el = new ErrorLog();
             el.Save(e.ExceptionObject as Exception);
+            Dispatcher.Invoke(new Action(() => setErr(new List<ErrorDispObj> { new ErrorDispObj("Unhandled Exception occured: " + e.ExceptionObject.ToString(), "error") })));
         }
 
         /// <summary>
