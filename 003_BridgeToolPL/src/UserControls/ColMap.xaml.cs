@@ -555,7 +555,7 @@ namespace BridgeTool.PL.UserControls
                     for (int j = i + 1; j < mergedDataset.Tables["Element"].Rows.Count; j++)
                     {
                         DataRow dRow1 = mergedDataset.Tables["Element"].Rows[j];
-                        if (dRow["isPrimaryElement"].ToString() != "1" || dRow["isPrimaryElement"].ToString() != "1")
+                        if (dRow["isPrimaryElement"].ToString() != "1" || dRow1["isPrimaryElement"].ToString() != "1")
                         {
                             if (dRow["XmlTag"].ToString() == dRow1["XmlTag"].ToString())
                             {
