@@ -167,7 +167,7 @@ namespace BridgeTool.PL.UserControls
             }
 
             // When XMLValue is empty the value is stored alone. This path skips the duplicate
-            // check and does not clear canMoveAway.
+            // check.
             if (drvCurrent["XMLValue"].ToString() == "") drvCurrent["XMLValue"] = drvCurrent["TempXMLValue"].ToString();
             else
             {
@@ -185,9 +185,8 @@ namespace BridgeTool.PL.UserControls
                 }
                 drvCurrent["XMLValue"] = drvCurrent["XMLValue"].ToString() + ":::" +
                                          drvCurrent["TempXMLValue"].ToString();
-
-                MyRibbonWindow.canMoveAway = false;
             }
+            MyRibbonWindow.canMoveAway = false;
             // Clears the entry box through its one-way binding so the next value starts blank.
             drvCurrent["TempXMLValue"] = "";
         }
@@ -378,9 +377,8 @@ namespace BridgeTool.PL.UserControls
                     }
                     drvCurrent["XMLValue"] = drvCurrent["XMLValue"].ToString() + ":::" +
                                              drvCurrent["TempXMLValue"].ToString();
-
-                    MyRibbonWindow.canMoveAway = false;
                 }
+                MyRibbonWindow.canMoveAway = false;
                 drvCurrent["TempXMLValue"] = "";
                 // Marks Enter as handled so the grid does not also move to the next row.
                 e.Handled = true;
@@ -1032,7 +1030,7 @@ namespace BridgeTool.PL.UserControls
             // Providers named in this list are removed from the dropdown, so they are not offered
             // here.
             List<string> lsTxt = oExcelMapping.GetExcelTextProvider(cmbxForm.SelectedValue.ToString());
-            if (lsTxt != null)
+            if (lsTxt != null && lstProviders != null)
             {
                 foreach (string s in lsTxt)
                 {
@@ -1047,8 +1045,7 @@ namespace BridgeTool.PL.UserControls
                     }
                 }
             }
-            // Runs after lstProviders has already been used above, so a null list fails there
-            // first.
+            // A null list skips the filtering above and is reported here.
             if (lstProviders == null)
             {
                 errMessage.Clear();
@@ -1399,6 +1396,7 @@ namespace BridgeTool.PL.UserControls
                     }
                 }
                 DomMapBAL oDM = new DomMapBAL();
+                ds = ds.Copy();
                 // The helper columns are removed before saving, so only stored columns reach the
                 // data layer.
                 if (ds.Tables["Element"].Columns.IndexOf("PrevVal") >= 0)
@@ -1472,13 +1470,13 @@ namespace BridgeTool.PL.UserControls
                     errMessage.Add(new ErrorDispObj(
                                        "Error saving value mappings for provider " + oDM.errorStr, "error"));
                     MyRibbonWindow.setErr(errMessage);
+                    return;
                 }
                 else
                 {
                     cmbxProvNamesMap.SelectedIndex = -1;
                     cmbxProvNamesMap.ItemsSource = cmbxProvNames.ItemsSource;
-                    // Reloads what was saved, because the grid dataset had rows removed above and
-                    // is no longer complete.
+                    // Reloads what was saved from the store.
                     DataSet dsNew = oDM.GetBaseDomainsForProvider(cmbxForm.SelectedValue.ToString(),selProvName,selVendor);
                     ResetDimDefHashtable(dsNew);
                     
@@ -1508,6 +1506,7 @@ namespace BridgeTool.PL.UserControls
                 errMessage.Add(new ErrorDispObj(
                                    ex.Message, "error"));
                 MyRibbonWindow.setErr(errMessage);
+                return;
             }
             MyRibbonWindow.canMoveAway = true;
         }
