@@ -245,9 +245,8 @@ namespace BridgeTool.PL.UserControls
                     if (_lPrimEle.Count > 1000)
                     {
                         spPage.Visibility = System.Windows.Visibility.Visible;
-                        // lastPrimRan is not reset here, so a provider loaded after paging has
-                        // moved on starts from the old offset.
-                        cmbxPrimary.ItemsSource = _lPrimEle.GetRange(lastPrimRan, 1000);
+                        // A newly loaded provider always starts from the first page.
+                        cmbxPrimary.ItemsSource = _lPrimEle.GetRange(0, 1000);
                         lastPrimRan = 1000;
                         pgNo.Content = 1;
                         totPg.Content =  Math.Ceiling( _lPrimEle.Count / 1000D).ToString();
@@ -256,6 +255,7 @@ namespace BridgeTool.PL.UserControls
                     {
                         spPage.Visibility = System.Windows.Visibility.Visible;
                         cmbxPrimary.ItemsSource = _lPrimEle;
+                        lastPrimRan = _lPrimEle.Count;
                        
                     }
                 }
@@ -271,7 +271,7 @@ namespace BridgeTool.PL.UserControls
                     if (_lCtxs.Count > 1000)
                     {
                         spContext.Visibility = System.Windows.Visibility.Visible;
-                        cmbxContext.ItemsSource = _lCtxs.GetRange(lastRan, 1000);
+                        cmbxContext.ItemsSource = _lCtxs.GetRange(0, 1000);
                         lastRan = 1000;
                         pgNo.Content = 1;
                         totPg.Content = Math.Ceiling( _lCtxs.Count / 1000D).ToString();
@@ -279,6 +279,7 @@ namespace BridgeTool.PL.UserControls
                     else
                     {
                         cmbxContext.ItemsSource = _lCtxs;
+                        lastRan = _lCtxs.Count;
                         spContext.Visibility = System.Windows.Visibility.Visible;
                         cmbxContext.Items.SortDescriptions.Add(new SortDescription("DimensionVal", ListSortDirection.Ascending));
                         cmbxContext.Items.SortDescriptions.Add(new SortDescription("DomainValue", ListSortDirection.Ascending));
@@ -670,11 +671,11 @@ namespace BridgeTool.PL.UserControls
                 lblMsg.Content = "Please select sheet name for mapping.";
                 return false;
             }
-            // This check only sets a message and does not return, so saving can still go ahead
-            // without a selected row.
-            if (dgList.SelectedItem as System.Data.DataRowView == null)
+            // Saving is blocked when no grid cell is selected (the grid selects cells, not rows).
+            if (dgList.SelectedCells.Count == 0)
             {
                 lblMsg.Content = "Please select atleast one grid cell for mapping.";
+                return false;
             }
 
             // The scale and unit tests use "< 1", so an entry at index 0 in those combos does not
@@ -966,6 +967,12 @@ namespace BridgeTool.PL.UserControls
             cmbxScale.SelectedIndex = -1;
             dtSelectedDate.Text = "";
             dtToDate.Text = "";
+            txtFroyr.Text = "";
+            txtFromMth.Text = "";
+            txtFromDys.Text = "";
+            txtToyr.Text = "";
+            txtToMth.Text = "";
+            txtTodys.Text = "";
           
         }
 
