@@ -270,6 +270,11 @@ namespace BridgeTool.PL.UserControls
             // tag list is used only when no such string came back.
             if (e.Result.ToString().Contains("error"))
             {
+                stkPnlFilters.Visibility = Visibility.Collapsed;
+                btnFilSave.Visibility = Visibility.Collapsed;
+                errMessage.Clear();
+                errMessage.Add(new ErrorDispObj("Error retriving filter contexts : " + e.Result.ToString(), "error"));
+                MyRibbonWindow.setErr(errMessage);
             }
             else
             {
@@ -551,10 +556,10 @@ namespace BridgeTool.PL.UserControls
                 {
                     errMessage.Clear();errMessage.Add(new ErrorDispObj("Saved filters for provider " + prov, "info"));
                     MyRibbonWindow.setErr(errMessage);
+                    // Unsaved changes are cleared only when the save succeeds, so the user is
+                    // still warned when switching selection after a failed save.
+                    MyRibbonWindow.canMoveAway = true;
                 }
-                // Unsaved changes are cleared even when the save fails, so the user is no longer
-                // warned when switching selection.
-                MyRibbonWindow.canMoveAway = true;
             }
             catch (Exception ex) { new ErrorLog().Save(ex); errMessage.Clear(); errMessage.Add(new ErrorDispObj(ex.Message, "error")); MyRibbonWindow.setErr(errMessage); }
         }
