@@ -1563,9 +1563,9 @@ namespace BridgeTool.PL.UserControls
         {
             // Sizes are fixed offsets from the control height, leaving room for the selector rows
             // and buttons.
-            dgDims.Height = this.ActualHeight-190;
-            dgPrimEl.Height = this.ActualHeight - 150;
-            lsUplDim.Height = this.ActualHeight - 160;
+            dgDims.Height = Math.Max(0, this.ActualHeight-190);
+            dgPrimEl.Height = Math.Max(0, this.ActualHeight - 150);
+            lsUplDim.Height = Math.Max(0, this.ActualHeight - 160);
         }
 
         private void cmbxVendors_SelectionChanged(object sender, SelectionChangedEventArgs e)

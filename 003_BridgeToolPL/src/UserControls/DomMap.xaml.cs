@@ -1577,8 +1577,8 @@ namespace BridgeTool.PL.UserControls
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // Fixed offsets leave room for the controls above and below each list.
-            dgBaseDims.Height = this.ActualHeight - 140;
-            lsUplDim.Height = this.ActualHeight - 160;
+            dgBaseDims.Height = Math.Max(0, this.ActualHeight - 140);
+            lsUplDim.Height = Math.Max(0, this.ActualHeight - 160);
     }
 
         private void Button_PreviewTextInput(object sender, TextCompositionEventArgs e)

@@ -614,8 +614,8 @@ namespace BridgeTool.PL.UserControls
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // The fixed offsets leave room for the selector row, the Save button and the pager.
-            dgFilLog.Height = this.ActualHeight - 120;
-            cmbxContext.Height = this.ActualHeight - 180;
+            dgFilLog.Height = Math.Max(0, this.ActualHeight - 120);
+            cmbxContext.Height = Math.Max(0, this.ActualHeight - 180);
         }
     }
 }

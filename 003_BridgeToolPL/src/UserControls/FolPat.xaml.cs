@@ -103,7 +103,7 @@ namespace BridgeTool.PL.UserControls
 
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            dgFolPat.Height = this.ActualHeight - 140;
+            dgFolPat.Height = Math.Max(0, this.ActualHeight - 140);
         }
     }
 

@@ -57,7 +57,7 @@ namespace BridgeTool.PL.UserControls
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // Leaves 60 units for the button row.
-            dvr1.Height = this.ActualHeight - 60;
+            dvr1.Height = Math.Max(0, this.ActualHeight - 60);
         }
 
     }

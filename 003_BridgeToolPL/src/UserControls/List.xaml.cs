@@ -48,7 +48,7 @@ namespace BridgeTool.PL.UserControls
         }
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            dgList.Height = this.ActualHeight - 100;  
+            dgList.Height = Math.Max(0, this.ActualHeight - 100);  
         }
         /// <summary>
         /// To hash the password using MD5 hashing provided by the .net framework

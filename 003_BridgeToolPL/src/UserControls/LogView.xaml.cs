@@ -36,8 +36,8 @@ namespace BridgeTool.PL.UserControls
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // Leaves 100 units of the view's height outside the grid; a view under 100 high gives
-            // a negative height.
-            dgErrLs.Height = ActualHeight - 100;
+            // the grid a height of zero.
+            dgErrLs.Height = System.Math.Max(0, ActualHeight - 100);
         }
     }
 }

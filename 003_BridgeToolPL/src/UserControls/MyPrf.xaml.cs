@@ -46,7 +46,7 @@ namespace BridgeTool.PL.UserControls
 
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            this.dgList.Height = this.ActualHeight - 100;
+            this.dgList.Height = Math.Max(0, this.ActualHeight - 100);
         }
 
         public string CalculateMD5Hash(string Password)

@@ -688,7 +688,7 @@ namespace BridgeTool.PL.UserControls
         {
             // The grid fills the control's height minus a 120-pixel allowance for the rows above
             // it.
-            dgProvLs.Height = this.ActualHeight - 120;
+            dgProvLs.Height = Math.Max(0, this.ActualHeight - 120);
         }
 
         private void UserControl_KeyUp(object sender, KeyEventArgs e)
