@@ -44,7 +44,7 @@ namespace BridgeTool.PL.UserControls
 
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            this.dgProvDb.Height = this.ActualHeight - 100;
+            this.dgProvDb.Height = System.Math.Max(0, this.ActualHeight - 100);
         }
 
         private void prov_Add_Click(object sender, RoutedEventArgs e)
