@@ -105,7 +105,7 @@ namespace BridgeTool.PL.UserControls
 
                 // A provider saved with the DB source stays DB in edit mode: any other choice is
                 // reverted to "DB" and the message explains why.
-                if (p.DataSource == "DB")
+                if (p.DataSource == "DB" && cmbxDataSource.SelectedItem.ToString() != "DB")
                 {
                     // The handler is switched off while the selection is forced back, because
                     // assigning SelectedItem raises SelectionChanged again and would otherwise
@@ -613,8 +613,9 @@ namespace BridgeTool.PL.UserControls
                 }
             }
 
-            // The duplicate-name check runs only when txtMode reads "Add Alias".
-            if (txtMode.Text== "Add Alias")
+            // The alias dialog only adds new aliases, so the duplicate-name check runs whenever
+            // the alias list is loaded.
+            if (alias != null)
             {
                 foreach (String s in alias)
                 {
