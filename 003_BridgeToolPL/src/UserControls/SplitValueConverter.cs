@@ -15,7 +15,7 @@ namespace BridgeTool.PL.UserControls
                 culture)
         {
             // An empty string gives null rather than a list holding one empty entry.
-            if (value.ToString() == "")
+            if (value == null || value.ToString() == "")
             {
                 return null;
             }
