@@ -131,6 +131,7 @@ namespace BridgeTool.PL.UserControls
                             this.errMessage.Add(new ErrorDispObj(providerBAL.errorStr, "error"));
                             new ErrorLog().StringSave(providerBAL.errorStr);
                             MyRibbonWindow.setErr(this.errMessage);
+                            return;
                         }
                         else
                         {
@@ -204,7 +205,8 @@ namespace BridgeTool.PL.UserControls
                 MyRibbonWindow.setErr(this.errMessage);
             }
             // This flag is set on every exit that reaches the end of the method, including after
-            // an exception. The early returns for a future date or an invalid date skip it.
+            // an exception. The early returns for a future date, an invalid date or a failed
+            // provider list skip it.
             MyRibbonWindow.canMoveAway = true;
         }
         private void dtSelectedDate1_SelectedDateChanged(object sender, SelectionChangedEventArgs e)
