@@ -113,7 +113,7 @@ namespace BridgeTool.PL.UserControls
         {
             // Leaves 140 units for the filter bar and margins; e.g. a 600-high control gets a
             // 460-high grid.
-            dgErrLs.Height = this.ActualHeight - 140;
+            dgErrLs.Height = Math.Max(0, this.ActualHeight - 140);
         }
 
 
