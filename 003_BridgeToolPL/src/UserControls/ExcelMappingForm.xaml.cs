@@ -80,13 +80,13 @@ namespace BridgeTool.PL.UserControls
         {
             Microsoft.Win32.OpenFileDialog open = new Microsoft.Win32.OpenFileDialog();
             open.ShowDialog();
-            Filepath = open.FileName;
 
             ExcelMappingBAL colBAL = new ExcelMappingBAL();
 
 
-            if (Filepath != "")
+            if (open.FileName != "")
             {
+                Filepath = open.FileName;
 
                 List<string> lSheetname = colBAL.GetSheetNames(Filepath);
 

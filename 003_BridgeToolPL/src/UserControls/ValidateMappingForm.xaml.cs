@@ -83,11 +83,11 @@ namespace BridgeTool.PL.UserControls
         {
             OpenFileDialog objOpenFile = new OpenFileDialog();
             objOpenFile.ShowDialog();
-            FilePath = objOpenFile.FileName;
             // FileName stays empty when the dialog is cancelled. The previous path and text are
             // then kept.
-            if (FilePath != "")
+            if (objOpenFile.FileName != "")
             {
+                FilePath = objOpenFile.FileName;
                 txtPath.Text = objOpenFile.FileName;
 
                 errMessage.Clear();
@@ -106,10 +106,10 @@ namespace BridgeTool.PL.UserControls
         {
             OpenFileDialog objOpenFile = new OpenFileDialog();
             objOpenFile.ShowDialog();
-            FilePath1 = objOpenFile.FileName;
             // A cancelled dialog leaves the earlier template path in place.
-            if (FilePath1 != "")
+            if (objOpenFile.FileName != "")
             {
+                FilePath1 = objOpenFile.FileName;
                 txtTemplatePath.Text = objOpenFile.FileName;
 
                 errMessage.Clear();
@@ -419,12 +419,14 @@ namespace BridgeTool.PL.UserControls
                 txtPath.Text = "";
                 txtTemplatePath.Text = "";
                 XDocument xdoc = XDocument.Load(strPath);
+                bool providerFound = false;
                 foreach (XElement xele in xdoc.Descendants("Provider"))
                 {
                     // The provider name is compared with each Provider element in the mapping
-                    // file. The else branch runs for every element that does not match.
+                    // file. The error below is shown only when no element matches.
                     if (xele.Attribute("Name").Value == ((cmbxProvNames.SelectedValue as ProviderBO).Name))
                     {
+                        providerFound = true;
                         // Every Sheet in the document is scanned here, not only those under the
                         // matching provider. Each one reloads the same sheet list.
                         foreach(XElement xele1 in xdoc.Descendants("Sheet"))
@@ -444,16 +446,16 @@ namespace BridgeTool.PL.UserControls
                         }
                     }
                 
-                    else
-                    {
-                        errMessage.Clear();
-                        errMessage.Add(new ErrorDispObj("Incorrect Provider Selected", "error"));
-                        MyRibbonWindow.setErr(this.errMessage);
-                        lblSheet.Visibility = System.Windows.Visibility.Collapsed;
-                        cmbxSheet.Visibility = System.Windows.Visibility.Collapsed;
-                        btnSubmit.Visibility = System.Windows.Visibility.Collapsed;
-                        gridView.Visibility = System.Windows.Visibility.Collapsed;
-                    }
+                }
+                if (!providerFound)
+                {
+                    errMessage.Clear();
+                    errMessage.Add(new ErrorDispObj("Incorrect Provider Selected", "error"));
+                    MyRibbonWindow.setErr(this.errMessage);
+                    lblSheet.Visibility = System.Windows.Visibility.Collapsed;
+                    cmbxSheet.Visibility = System.Windows.Visibility.Collapsed;
+                    btnSubmit.Visibility = System.Windows.Visibility.Collapsed;
+                    gridView.Visibility = System.Windows.Visibility.Collapsed;
                 }
             }
             catch (Exception ex)
