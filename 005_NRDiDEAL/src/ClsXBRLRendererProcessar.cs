@@ -258,7 +258,7 @@ namespace NRDiDEAL
             {
                 string strConString = "";
                 string extension = Path.GetExtension(strFilePath);
-                if (extension.ToUpper() == "XLS")
+                if (extension.ToUpper() == ".XLS")
                 {
                     //Connection String to Excel Workbook For Excel 2003               
                     strConString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strFilePath + ";Extended Properties= 'Excel 8.0;HDR=Yes;IMEX=1'";
@@ -266,7 +266,7 @@ namespace NRDiDEAL
                 else
                 {
                     //Connection String to Excel Workbook For Excel 2007 and above  
-                    strConString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + strFilePath + ";Extended Properties= 'Excel 8.0;HDR=Yes;IMEX=1'";
+                    strConString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + strFilePath + ";Extended Properties= 'Excel 12.0 Xml;HDR=Yes;IMEX=1'";
                 }
                 OleDbConnection oConn = new OleDbConnection(strConString);
                 oConn.Open();
