@@ -50,10 +50,12 @@ namespace BridgeTool.BO
             {
                 FolderPath fp = new FolderPath();
                 XDocument XDoc = XDocument.Load(fp.getPath("UserLog", ""));
-                // Entering this branch needs only one of the two dates, but datesBetween parses
-                // both, so a single empty date throws and ends with an empty list.
+                // Entering this branch needs only one of the two dates; a missing date is taken
+                // as the earliest or latest possible day so that datesBetween can parse both.
                 if ((From != "" ) || (to != ""))
                 {
+                    if (From == "") From = String.Format("{0:dd-MM-yyyy}", DateTime.MinValue);
+                    if (to == "") to = String.Format("{0:dd-MM-yyyy}", DateTime.MaxValue);
 
                     // Any type containing "select" (any case) means no type filter, so only the
                     // date range applies.
@@ -71,7 +73,8 @@ namespace BridgeTool.BO
                     }
                     else if (type.ToLower() == "all")
                     {
-                        error_details = XDoc.Root.Descendants().Select(xele => new ErrorDetailsBO()
+                        error_details = XDoc.Root.Descendants().Where(xele => datesBetween(From, to, String.Format("{0:dd-MM-yyyy}", Convert.ToDateTime(xele.Attribute("TimeStamp").Value)))
+                            ).Select(xele => new ErrorDetailsBO()
                         {
                             ErrType = xele.Attribute("Type").Value,
                             ErrMessage = xele.Attribute("message").Value,
