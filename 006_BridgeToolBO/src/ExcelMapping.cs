@@ -335,7 +335,7 @@ namespace BridgeTool.BO
       
         /// <summary>
         /// Removes only the first matching element. Returns true when the file is missing and sets
-        /// errorStr. In COLUMN mode, only the sheet name is matched, across all providers. An RType
+        /// errorStr. In COLUMN mode, the sheet is matched by name within the provider. An RType
         /// that matches no branch still re-saves the file unchanged.
         /// </summary>
         public bool DeleteExcelMapping(string Filepath, string ProvName, string SheetName, string Rowno, string Colno, string RType, string MapType)
@@ -357,6 +357,7 @@ namespace BridgeTool.BO
                     // returns false.
                     listele = (from xele in domain.Root.Descendants("Sheet")
                                where xele.Attribute("Name").Value == SheetName
+                                     && xele.Ancestors("Provider").Any(p => p.Attribute("Name").Value == ProvName)
                                select xele).ToList();
                     if (listele.Count > 0)
                         listele[0].Remove();
@@ -376,16 +377,18 @@ namespace BridgeTool.BO
                     {
                         listele = (from xele in domain.Root.Descendants("Sheet")
                                    where xele.Attribute("Name").Value == SheetName
+                                         && xele.Ancestors("Provider").Any(p => p.Attribute("Name").Value == ProvName)
                                    select xele).ToList();
                         if (listele.Count > 0)
                             listele[0].Remove();
                     }
                     else if (RType == "RowCol")
                     {
-                        // RowCol matches row and column across all providers and sheets, so it can
-                        // remove the same cell position from another sheet.
+                        // RowCol matches row and column within the given provider and sheet.
                         listele = (from xele in domain.Root.Descendants("Cell")
                                    where xele.Attribute("row").Value == Rowno && xele.Attribute("column").Value == Colno
+                                         && xele.Ancestors("Sheet").Any(s => s.Attribute("Name").Value == SheetName)
+                                         && xele.Ancestors("Provider").Any(p => p.Attribute("Name").Value == ProvName)
                                    select xele).ToList();
                         if (listele.Count > 0)
                             listele[0].Remove();
