@@ -385,6 +385,7 @@ namespace BridgeTool.BO
                 else
                 {
                     XmlNode xn = xmldoc.CreateNode(XmlNodeType.Element, "Mapper", null);
+                    xmldoc.AppendChild(xn);
                     xmldoc.Save(MappedFilepath);
                 }
 
