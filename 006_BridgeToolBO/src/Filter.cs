@@ -425,10 +425,12 @@ namespace BridgeTool.BO
                         count = deleteRowArray.Count;
                     }
 
-                    foreach (XmlNode node in r.ChildNodes)
+                    foreach (XmlNode detailNode in r.ChildNodes)
                     {
-                        if (deleteRow[deleteRowArray[1].ToString()].ToString() == node.Attributes["Provider"].Value)
+                        if (deleteRow[deleteRowArray[1].ToString()].ToString() == detailNode.Attributes["Provider"].Value)
                         {
+                          foreach (XmlNode node in detailNode.ChildNodes)
+                          {
                             if (deleteRow[deleteRowArray[2].ToString()].ToString() == node.Attributes["XMLTag"].Value)
                             {
                                 if (deleteRow[deleteRowArray[3].ToString()].ToString() == node.Attributes["MinValue"].Value)
@@ -466,7 +468,7 @@ namespace BridgeTool.BO
                                                     }
                                                     if (flag)
                                                     {
-                                                        r.RemoveChild(node);
+                                                        detailNode.RemoveChild(node);
                                                         xmldoc.Save(FilePath);
                                                     }
 
@@ -476,6 +478,7 @@ namespace BridgeTool.BO
                                     }
                                 }
                             }
+                          }
                         }
                         xmldoc.Save(FilePath);
                     }
