@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Data;
 using System.Linq;
+using System.Security;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Collections.Generic;
@@ -62,7 +63,7 @@ namespace BridgeTool.BO
                     XElement source = element;
                     if (source.Attribute("Type").Value == "Form")
                     {
-                        xelement = XElement.Parse("<Value>" + Formname + "</Value>");
+                        xelement = XElement.Parse("<Value>" + SecurityElement.Escape(Formname) + "</Value>");
                         source.Add(xelement);
 
                     }
@@ -74,7 +75,7 @@ namespace BridgeTool.BO
                 doc2 = XDocument.Load(FilePath);
                 // Attribute values are placed into the markup as given. Text that is not valid XML
                 // makes Parse throw, and the method then returns false.
-                xelement = XElement.Parse("<Form Id=\"" + FormId + "\" Name=\"" + Formname + "\" SchemaFileLoc=\"" + SchemaLoc + "\" TaxonomyPrefix=\"" + TxnPrefix + "\" SegmentType=\"" + SegType + "\" Multiplier=\"" + multiplier + "\" PeriodType=\"" + PeriodType + "\" FormRoot=\"" + FormRoot + "\" XbrlHeader=\"" + XbrlHeader + "\" XbrlPrefix=\"" + XbrlPrefix + "\"></Form>");
+                xelement = XElement.Parse("<Form Id=\"" + FormId + "\" Name=\"" + SecurityElement.Escape(Formname) + "\" SchemaFileLoc=\"" + SecurityElement.Escape(SchemaLoc) + "\" TaxonomyPrefix=\"" + SecurityElement.Escape(TxnPrefix) + "\" SegmentType=\"" + SecurityElement.Escape(SegType) + "\" Multiplier=\"" + multiplier + "\" PeriodType=\"" + SecurityElement.Escape(PeriodType) + "\" FormRoot=\"" + SecurityElement.Escape(FormRoot) + "\" XbrlHeader=\"" + SecurityElement.Escape(XbrlHeader) + "\" XbrlPrefix=\"" + SecurityElement.Escape(XbrlPrefix) + "\"></Form>");
                 doc2.Root.Add(xelement);
                 doc2.Save(FilePath);
 
@@ -93,7 +94,7 @@ namespace BridgeTool.BO
                                 // Template Ids run from 1 and each name is read from column 1 of
                                 // row i + 1 of ChildForm. Every template starts with ToRun set to
                                 // 1.
-                                xelement = XElement.Parse("<Template Id='" + (i + 1) + "' Name='" + ((string)ChildForm.GetValue((i + 1), 1)) + "' ToRun='1' />");
+                                xelement = XElement.Parse("<Template Id='" + (i + 1) + "' Name='" + SecurityElement.Escape((string)ChildForm.GetValue((i + 1), 1)) + "' ToRun='1' />");
                                 el.Add(xelement);
                             }
                         }
@@ -164,7 +165,7 @@ namespace BridgeTool.BO
                             for (i = 0; i < ChildForm.Length; i++)
                             {
                                 xelement = null;
-                                xelement = XElement.Parse("<Template Id='" + (i + 1) + "' Name='" + ((string)ChildForm.GetValue((i + 1), 1)) + "' ToRun='1' />");
+                                xelement = XElement.Parse("<Template Id='" + (i + 1) + "' Name='" + SecurityElement.Escape((string)ChildForm.GetValue((i + 1), 1)) + "' ToRun='1' />");
                                 el.Add(xelement);
                             }
                         }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.IO;
+using System.Security;
 using System.Configuration;
 using System.Xml;
 using BridgeTool.BO;
@@ -224,10 +225,10 @@ namespace BridgeTool.BO
                         el.Remove();
                         break;
                     }
-                    // Quoted values are built from strings, so a fileName or reportName with an
-                    // apostrophe makes Parse throw. Date carries month and day without padding,
+                    // Path and Report are escaped, so a fileName or reportName with an apostrophe
+                    // or ampersand is kept as given. Date carries month and day without padding,
                     // e.g. 2014-3-5.
-                    XElement item = XElement.Parse("<Details Year='" + dReportDate.Year.ToString() + "' Month='" + dReportDate.ToString("MMMM") + "' Date='" + dReportDate.Year.ToString() + "-" + dReportDate.Month.ToString() + "-" + dReportDate.Day.ToString() + "' Path = '" + new FolderPath().GetRootPath() + reportName + "\\Reports\\" + dReportDate.Year.ToString() + "\\" + dReportDate.ToString("MMMM") + "\\" + fileName + "' Report = '" + reportName + "' />");
+                    XElement item = XElement.Parse("<Details Year='" + dReportDate.Year.ToString() + "' Month='" + dReportDate.ToString("MMMM") + "' Date='" + dReportDate.Year.ToString() + "-" + dReportDate.Month.ToString() + "-" + dReportDate.Day.ToString() + "' Path = '" + SecurityElement.Escape(new FolderPath().GetRootPath() + reportName + "\\Reports\\" + dReportDate.Year.ToString() + "\\" + dReportDate.ToString("MMMM") + "\\" + fileName) + "' Report = '" + SecurityElement.Escape(reportName) + "' />");
                     element.Add(item);
                     XDoc.Save(filePath);
                     break;
