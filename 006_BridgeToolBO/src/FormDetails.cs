@@ -239,25 +239,25 @@ namespace BridgeTool.BO
 
             if (perType == "Quarterly")
             {
-                // The start is one day after the same date three months earlier. For example, 31
-                // Mar 2024 gives 31 Dec 2023 plus one day, which is "2024-01-01". The AddMonths
-                // call clamps the day when the target month is shorter.
-                DateTime dtm = Convert.ToDateTime(todate).AddMonths(-3);
-                dtm = dtm.AddDays(1);
+                // The start is the day after the closing date, taken back three months. For
+                // example, 31 Mar 2024 gives 1 Apr 2024 minus three months, which is "2024-01-01".
+                // The AddMonths call clamps the day when the target month is shorter.
+                DateTime dtm = Convert.ToDateTime(todate).AddDays(1);
+                dtm = dtm.AddMonths(-3);
                 // The "u" format gives "yyyy-MM-dd HH:mm:ssZ", so keeping the part before the
                 // space leaves only the date, "yyyy-MM-dd".
                 STDate = string.Format("{0:u}", dtm).Split(' ')[0];
             }
             else if (perType == "Yearly")
             {
-                DateTime dtm = Convert.ToDateTime(todate).AddMonths(-12);
-                dtm = dtm.AddDays(1);
+                DateTime dtm = Convert.ToDateTime(todate).AddDays(1);
+                dtm = dtm.AddMonths(-12);
                 STDate = string.Format("{0:u}", dtm).Split(' ')[0];
             }
             else if (perType == "HalfYearly")
             {
-                DateTime dtm = Convert.ToDateTime(todate).AddMonths(-6);
-                dtm = dtm.AddDays(1);
+                DateTime dtm = Convert.ToDateTime(todate).AddDays(1);
+                dtm = dtm.AddMonths(-6);
                 STDate = string.Format("{0:u}", dtm).Split(' ')[0];
             }
             else if (perType == "Fortnightly")
