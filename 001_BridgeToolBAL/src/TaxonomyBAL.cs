@@ -164,10 +164,11 @@ namespace BridgeTool.BAL
 
             XDocument schemaDocument = XDocument.Load(fPath.getPath("SchemaFile", formName));
 
-            // Every element must carry substitutionGroup, abstract, name, id, type and periodType
-            // attributes. Any of them missing makes .Value throw here.
+            // An element without substitutionGroup is skipped. Every xbrli:item element must carry
+            // abstract, name, id, type and periodType attributes; any of them missing makes .Value
+            // throw here.
             primaryElements = (from xele in schemaDocument.Root.Elements()
-                                   where xele.Name.LocalName == "element" && xele.Attribute("substitutionGroup").Value == "xbrli:item" && xele.Attribute("abstract").Value == "false"
+                                   where xele.Name.LocalName == "element" && (string)xele.Attribute("substitutionGroup") == "xbrli:item" && xele.Attribute("abstract").Value == "false"
                                    select new PrimaryElementBO()
                                    {
                                        elementName = xele.Attribute("name").Value,

@@ -232,7 +232,7 @@ namespace BridgeTool.BO
                 // Dimensions are the abstract elements in the dimensionItem substitution group,
                 // marked "0" as non-primary. They are read in both modes because the domain output
                 // uses them to name each Dim.
-                lFieldsDims = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrldt:dimensionItem")) && ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
+                lFieldsDims = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrldt:dimensionItem")) && ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
                     .Select(xele => new FieldBO
                     {
                         TagName = xele.Attribute("name").Value
@@ -256,7 +256,7 @@ namespace BridgeTool.BO
                             string xsd = str;
                             XDocument doc2 = XDocument.Load(xsd);
                             List<FieldBO> lFieldsDims2;
-                            lFieldsDims2 = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrldt:dimensionItem")) && ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
+                            lFieldsDims2 = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrldt:dimensionItem")) && ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
                                 .Select(xele => new FieldBO
                                 {
                                     TagName = xele.Attribute("name").Value
@@ -278,7 +278,7 @@ namespace BridgeTool.BO
                 // Primary items are non-abstract members of the xbrli:item group. This query takes
                 // those with abstract="false", and the next one takes those with no abstract
                 // attribute. Both are marked "1".
-                lFields2 = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "false"))))
+                lFields2 = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "false"))))
                     .Select(xele => new FieldBO
                     {
                         TagName = xele.Attribute("name").Value
@@ -289,7 +289,7 @@ namespace BridgeTool.BO
                 lFields.AddRange(lFields2);
                 
                 List<FieldBO> lFields3;
-                 lFields3 = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrli:item"))&& (xele.Attribute("abstract") == null)))
+                 lFields3 = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& (xele.Attribute("abstract") == null)))
                     .Select(xele => new FieldBO
                     {
                         TagName = xele.Attribute("name").Value
@@ -309,7 +309,7 @@ namespace BridgeTool.BO
                             string xsd = str;
                             XDocument doc2 = XDocument.Load(xsd);
                             List<FieldBO> lFields2a;
-                            lFields2a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrli:item"))&& (xele.Attribute("abstract") == null)))
+                            lFields2a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& (xele.Attribute("abstract") == null)))
                                 .Select(xele => new FieldBO
                                 {
                                     TagName = xele.Attribute("name").Value
@@ -322,7 +322,7 @@ namespace BridgeTool.BO
                             lFields.AddRange(lFields2a);
                             
                             List<FieldBO> lFields3a;
-                             lFields3a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "false"))))
+                             lFields3a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "false"))))
                                 .Select(xele => new FieldBO
                                 {
                                     TagName = xele.Attribute("name").Value
@@ -448,7 +448,7 @@ namespace BridgeTool.BO
                     l2 = new List<DomainBO>();
                     // Domain members are the abstract elements of the xbrli:item group. Their
                     // owning dimension is resolved later from the definition arcs.
-                    l2 = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
+                    l2 = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
                                 .Select(xele => new DomainBO
                                 {
                                     TagName = xele.Attribute("name").Value
@@ -469,7 +469,7 @@ namespace BridgeTool.BO
                                 XDocument doc2 = XDocument.Load(xsd);
                                 List<DomainBO> l2a;
                                 l2a = new List<DomainBO>();
-                                l2a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && (xele.Attribute("substitutionGroup").Value == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
+                                l2a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
                                     .Select(xele => new DomainBO
                                     {
                                         TagName = xele.Attribute("name").Value
@@ -583,6 +583,7 @@ namespace BridgeTool.BO
                                     // further up the hierarchy.
                                     readDomain2.Tables["definitionArc"].DefaultView.RowFilter = "type='arc' and arcrole='http://xbrl.org/int/dim/arcrole/dimension-domain' and to='" + str3 + "'";
                                     int i = 0;
+                                    string current = str3;
                                     // Climbs at most five domain-member steps upward from the
                                     // parent until a dimension-domain arc is found. For example,
                                     // if a member sits two levels below its domain, the loop runs
@@ -591,13 +592,14 @@ namespace BridgeTool.BO
                                     // parent is skipped.
                                     while((readDomain2.Tables["definitionArc"].DefaultView.Count == 0) && (i < 5))
                                     {
-                                        readDomain2.Tables["definitionArc"].DefaultView.RowFilter = "type='arc' and arcrole='http://xbrl.org/int/dim/arcrole/domain-member' and to='" + str3 + "'";
+                                        readDomain2.Tables["definitionArc"].DefaultView.RowFilter = "type='arc' and arcrole='http://xbrl.org/int/dim/arcrole/domain-member' and to='" + current + "'";
                                         if(readDomain2.Tables["definitionArc"].DefaultView.Count == 0)
                                         {
                                             break;
                                         }
                                         
-                                        readDomain2.Tables["definitionArc"].DefaultView.RowFilter = "type='arc' and arcrole='http://xbrl.org/int/dim/arcrole/dimension-domain' and to='" + readDomain2.Tables["definitionArc"].DefaultView[0]["from"] + "'";
+                                        current = readDomain2.Tables["definitionArc"].DefaultView[0]["from"].ToString();
+                                        readDomain2.Tables["definitionArc"].DefaultView.RowFilter = "type='arc' and arcrole='http://xbrl.org/int/dim/arcrole/dimension-domain' and to='" + current + "'";
                                         i = i + 1;
                                     }
                                     
