@@ -121,9 +121,9 @@ namespace BridgeTool.BO
                         File.Delete(Reports + repYear + "\\" + repMonth + "\\" + repMonth + ".zip");
                     if (File.Exists(Reports + repYear + "\\" + repMonth + "\\" + "Error.xml"))
                         File.Delete(Reports + repYear + "\\" + repMonth + "\\" + "Error.xml");
-                    // Directory.Delete without recursion throws if any other file is left in the
-                    // folder. Then the catch returns false and the index is not saved.
-                    Directory.Delete(Reports + repYear + "\\" + repMonth);
+                    // The month folder is removed only when no other file or folder is left in it.
+                    if (Directory.GetFileSystemEntries(Reports + repYear + "\\" + repMonth).Length == 0)
+                        Directory.Delete(Reports + repYear + "\\" + repMonth);
                     
                 }
                 // Also runs when nothing matched, which rewrites the index unchanged.
