@@ -42,8 +42,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		/// <summary>
 		/// Counts role types across all schemas whose id equals this arc role's id. The arc role
-		/// itself is not among the role types, so a count of exactly 1 still passes; only two or
-		/// more matches return 1.
+		/// itself is not among the role types, so any match returns 1.
 		/// </summary>
 		[LineNumberTable(new byte[] { 159, 176, 148, 98, 103, 103, 127, 18, 4, 61, 237, 70, 135, 116, 162, 148 }), MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/brarozo/xbrl/validator/dao/ArcRoleType;Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/SchemaDocument;>;)I")]
@@ -61,7 +60,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			if (num > 1)
+			if (num > 0)
 			{
                 ArcRoleTypeValidatorLogger.log(Level.INFO, "Exiting chkArcRoleType, with an ArcRoleType and arraylist of SchemaDocument as parameters, from if condition of ArcRoleTypeValidator.");
 				return 1;
@@ -152,9 +151,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkUSGAAParcroleURI(ArcRoleType arcroletype, SchemaDocument sobj)
 		{
 			ArrayList arrAttributeName = sobj.getRootObj().getArrAttributeName();
-			// indexOf returns -1 when the root has no targetNamespace attribute, and the get call
-			// below then fails instead of returning 1.
+			// indexOf returns -1 when the root has no targetNamespace attribute, and the check
+			// then returns 1.
 			int index = arrAttributeName.indexOf("targetNamespace");
+			if (index < 0)
+			{
+				return 1;
+			}
 			string text = (string)sobj.getRootObj().getArrAttributeValue().get(index);
 			// A namespace without '/' makes lastIndexOf return -1, so substring(0, -1) throws.
 			string text2 = String.instancehelper_substring(text, 0, String.instancehelper_lastIndexOf(text, '/'));

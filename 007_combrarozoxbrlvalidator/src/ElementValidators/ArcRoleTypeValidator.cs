@@ -41,7 +41,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
 
         /// <summary>
         /// Counts RoleType entries across all schemas whose id equals rt's id. Two null ids also
-        /// count as equal. Only more than one match is flagged.
+        /// count as equal. The arc role itself is not among the role types, so any match is flagged.
         /// </summary>
         public virtual int chkArcRoleType(com.brarozo.xbrl.validator.dao.ArcRoleType rt, global::java.util.List xsdobj)
         {
@@ -65,7 +65,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
                 }
             }
 
-            if (cntRoleType > 1)
+            if (cntRoleType > 0)
             {
                 {
 
