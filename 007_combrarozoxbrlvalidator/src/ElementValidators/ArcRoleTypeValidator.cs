@@ -209,11 +209,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
         {
             global::java.util.ArrayList attributeName = sobj.getRootObj().getArrAttributeName();
             // Attribute names and values are read as parallel lists by index. Without a
-            // targetNamespace attribute, indexOf gives -1 and get(-1) throws.
+            // targetNamespace attribute, indexOf gives -1 and the check fails.
             int tnamespaceIndx = ((global::java.util.List)attributeName).indexOf((object)"targetNamespace");
+            if (tnamespaceIndx < 0)
+            {
+                return 1;
+            }
             string tnamespaceVal = (string)sobj.getRootObj().getArrAttributeValue().get(tnamespaceIndx);
-            // A namespace with no '/' gives lastIndexOf -1, and substring(0, -1) throws.
-            string n = global::java.lang.String.instancehelper_substring(tnamespaceVal, 0, global::java.lang.String.instancehelper_lastIndexOf(tnamespaceVal, '/'));
+            // A namespace with no '/' gives lastIndexOf -1, and the check fails.
+            int slashIndx = global::java.lang.String.instancehelper_lastIndexOf(tnamespaceVal, '/');
+            if (slashIndx < 0)
+            {
+                return 1;
+            }
+            string n = global::java.lang.String.instancehelper_substring(tnamespaceVal, 0, slashIndx);
             n = new global::java.lang.StringBuilder().append(n).append("/arcrole/").append(global::java.lang.String.instancehelper_substring(arcroletype.getArcRoleURI(), global::java.lang.String.instancehelper_lastIndexOf(arcroletype.getArcRoleURI(), '/') + 1)).toString();
             if ((global::System.String.Equals(arcroletype.getArcRoleURI(), n)))
             {
