@@ -108,7 +108,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                           string string1 = ((string)((ArcRoleType)arcRoleTypes.get(j)).getUsedOn().get(a));
                           // usedOn values are matched by substring. For example,
                           // "link:definitionLink" contains "definition".
-                          if (string1.Contains(fileName))
+                          if (fileName != null && string1.Contains(fileName))
                           {
                              return 0;
                           }
@@ -127,14 +127,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
            public virtual int chkUSGAAPArcrole(ArcRoleRef arcRoleRef, string linkbaseFileName)
            {
 
-              // Once the first loop ends, arrLinkBaseRef holds the linkbaseRefs of the last schema
-              // document only. The second loop checks arcroleTypes from every schema against that
+              // Once the first loop ends, arrLinkBaseRef holds the linkbaseRefs of every schema
+              // document. The second loop checks arcroleTypes from every schema against that
               // one list. With no schema documents, neither loop runs and 1 is returned.
-              java.util.List arrLinkBaseRef = null;
+              java.util.List arrLinkBaseRef = new java.util.ArrayList();
               for (int i = 0; i < this.localDAO.getArrSchemaDocument().size(); i++)
               {
                  var data = (SchemaDocument)this.localDAO.getArrSchemaDocument().get(i);
-                 arrLinkBaseRef = data.getArrlinkBaseRef();
+                 arrLinkBaseRef.addAll(data.getArrlinkBaseRef());
                  for (int a = 0; a < arrLinkBaseRef.size(); a++)
                  {
                     if (linkbaseFileName.Equals(((LinkBaseRef)arrLinkBaseRef.get(a)).getHref()))
