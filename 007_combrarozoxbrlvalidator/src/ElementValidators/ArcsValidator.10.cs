@@ -180,7 +180,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             }
             List elementList=getChildElement1(ar.getFrom(),extendedLink,chListForSummationItem,ccount);
             for(int i=0;i < elementList.size();i++){
-                if(((String)elementList.get(i)).Equals(ar.getFrom()) && ccount > 1){
+                if(((String)elementList.get(i)).Equals(ar.getFrom()) && ccount > 0){
                     ArcsValidatorLogger.log(Level.INFO, "Exiting USGAAPchksummationItem, with Arcs & ExtendedLink parameter, of ArcsValidator,return 1");
                     return 1;
                 }
@@ -316,8 +316,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             List presentationList=new ArrayList();
             // The colon becomes an underscore so the id matches href fragments.
             elementid=elementid.Replace(':','_');
-            // hrefFrom is never cleared, so labels found in earlier presentation links are still
-            // matched in later ones.
+            // hrefFrom is cleared for each presentation link, so only labels found in that link
+            // are matched.
             List hrefFrom=new ArrayList();
             List linkbaseDocument=localDAO.getArrLinkbaseDocument();
             for(int i=0;i < linkbaseDocument.size();i++){
@@ -328,6 +328,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
                 }
             }
             for(int i=0;i < presentationList.size();i++){
+                hrefFrom.clear();
                 List tempLocator=((ExtendedLink)presentationList.get(i)).getArrLocators();
                 List tempArcs=((ExtendedLink)presentationList.get(i)).getArrArcs();
                 for(int j=0;j < tempLocator.size();j++){
