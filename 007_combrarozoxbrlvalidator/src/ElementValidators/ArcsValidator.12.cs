@@ -239,14 +239,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			// Balances are compared ignoring case. The weight is parsed only when both balances
 			// are debit or credit.
-			if ((String.instancehelper_equalsIgnoreCase(text, "debit") && String.instancehelper_equalsIgnoreCase(text2, "credit")) || (String.instancehelper_equalsIgnoreCase(text, "credit") && String.instancehelper_equalsIgnoreCase(text2, "debit")))
+			if ((String.instancehelper_equalsIgnoreCase("debit", text) && String.instancehelper_equalsIgnoreCase("credit", text2)) || (String.instancehelper_equalsIgnoreCase("credit", text) && String.instancehelper_equalsIgnoreCase("debit", text2)))
 			{
 				if (Float.parseFloat(ar.getWeight()) > 0f)
 				{
 					return 1;
 				}
 			}
-			else if ((String.instancehelper_equalsIgnoreCase(text, "debit") && String.instancehelper_equalsIgnoreCase(text2, "debit")) || (String.instancehelper_equalsIgnoreCase(text, "credit") && String.instancehelper_equalsIgnoreCase(text2, "credit")))
+			else if ((String.instancehelper_equalsIgnoreCase("debit", text) && String.instancehelper_equalsIgnoreCase("debit", text2)) || (String.instancehelper_equalsIgnoreCase("credit", text) && String.instancehelper_equalsIgnoreCase("credit", text2)))
 			{
 				if (Float.parseFloat(ar.getWeight()) < 0f)
 				{
@@ -321,6 +321,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				hashSet.remove(enumerator.next());
 			}
+			hashSet3.clear();
 			List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
 			for (int i = 0; i < arrLinkbaseDocument.size(); i++)
 			{
@@ -411,6 +412,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				hashSet.remove(enumerator.next());
 			}
+			hashSet3.clear();
 			List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
 			HashSet hashSet4 = new HashSet();
 			for (int i = 0; i < arrLinkbaseDocument.size(); i++)
