@@ -88,6 +88,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				for (int i = 0; i < arrArcs.size(); i++)
 				{
 					bool isFirstMatch = true;
+					arrayList.clear();
 					for (int k = i + 1; k < arrArcs.size(); k++)
 					{
 						// Arcs count as equivalent only when arcrole, type and weight match and
@@ -124,8 +125,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								if (isFirstMatch)
 								{
 									// The outer arc joins the list once, on its first match. The
-									// list is not cleared between outer arcs, so groups from
-									// earlier arcs remain in later comparisons.
+									// list is cleared for each outer arc, so only its own group
+									// is compared.
 									arrayList.add(((Arcs) arrArcs.get(i)));
 									isFirstMatch = false;
 								}
@@ -181,8 +182,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			Locator searchLocator = new Locator();
 			HashMap hashMap = new HashMap();
 			ArrayList arrayList2 = new ArrayList();
-			// The sentinel keeps this list non-empty. An href is stored only when none of the
-			// values collected here is already a key, so the count must reach the full list size.
+			// The sentinel keeps this list non-empty. An href is stored only when it is not
+			// already a key, so the count must reach the full list size.
 			arrayList2.add("!!@@!!");
 			try
 			{
@@ -208,7 +209,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					int num = 0;
 					for (int k = 0; k < arrayList2.size(); k++)
 					{
-						if (!hashMap.containsKey(arrayList2.get(k)))
+						if (!hashMap.containsKey(((Locator) arrLocators.get(i)).getHref()))
 						{
 							num += 1;
 							if (num == arrayList2.size())
