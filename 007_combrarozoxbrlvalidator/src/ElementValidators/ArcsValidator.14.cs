@@ -218,8 +218,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					break;
 				}
 			}
-			// This line runs even when no locator matched the source label, so locator1 may still
-			// be null here.
+			// When no locator matched the source label, locator1 is still null and flag is
+			// returned as it is.
+			if (locator1 == null)
+			{
+				return flag;
+			}
 			string href = locator1.getHref().Substring(0, locator1.getHref().LastIndexOf('#'));
 			string id = locator1.getHref().Substring(locator1.getHref().LastIndexOf('#') + 1);
 			// Here the href before '#' is used as a whole to find the schema. Unlike
@@ -227,11 +231,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			i = localDAO.getArrSchemaDocument().indexOf(new SchemaDocument(href));
 			if (flag != 1 && i != -1)
 			{
-				// The typedDomainRef lookup assumes the element found by id exists once the
-				// substitution group check passed.
+				// An element id that is not found in the schema is treated as having no
+				// typedDomainRef.
 				int idx = ((com.brarozo.xbrl.validator.dao.SchemaDocument) localDAO.getArrSchemaDocument().get(i)).getArrXsdElement().indexOf(new XsdElement(id));
-				com.brarozo.xbrl.validator.dao.XsdElement schemaElement = (com.brarozo.xbrl.validator.dao.XsdElement) ((com.brarozo.xbrl.validator.dao.SchemaDocument) localDAO.getArrSchemaDocument().get(i)).getArrXsdElement().get(idx);
-				if (!Equals(schemaElement.getTypedDomainRef(), ""))
+				com.brarozo.xbrl.validator.dao.XsdElement schemaElement = idx == -1 ? null : (com.brarozo.xbrl.validator.dao.XsdElement) ((com.brarozo.xbrl.validator.dao.SchemaDocument) localDAO.getArrSchemaDocument().get(i)).getArrXsdElement().get(idx);
+				if (schemaElement != null && !Equals(schemaElement.getTypedDomainRef(), ""))
 				{
 					flag = 1;
 				}
@@ -1064,9 +1068,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						java.util.ArrayList loc1 = ((com.brarozo.xbrl.validator.dao.ExtendedLink) extendedLinks.get(j)).getArrLocators();
 						for (int k = 0; k < loc1.size(); k++)
 						{
-							// If the source locator was not found, href is null here. That only
-							// matters when a same-role presentation link is present.
-							if (Equals(((com.brarozo.xbrl.validator.dao.Locator) loc1.get(k)).getHref().Substring(((com.brarozo.xbrl.validator.dao.Locator) loc1.get(k)).getHref().IndexOf('#') + 1), href.Substring(href.IndexOf('#') + 1)))
+							// If the source locator was not found, href is null here and no
+							// locator of a same-role presentation link matches.
+							if (href != null && Equals(((com.brarozo.xbrl.validator.dao.Locator) loc1.get(k)).getHref().Substring(((com.brarozo.xbrl.validator.dao.Locator) loc1.get(k)).getHref().IndexOf('#') + 1), href.Substring(href.IndexOf('#') + 1)))
 							{
 								labelList.add(((com.brarozo.xbrl.validator.dao.Locator) loc1.get(k)).getLabel());
 								flag = 1;
@@ -1183,7 +1187,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			// The id is turned back into "prefix:name" form to match instance names. For example,
 			// "us-gaap_Foo" becomes "us-gaap:Foo", but every '_' in the name is also replaced.
-			string id = href.Substring(href.IndexOf('#') + 1).Replace('_', ':');
+			string id = href == null ? null : href.Substring(href.IndexOf('#') + 1).Replace('_', ':');
 			if (localDAO.getInstanceDocument() != null)
 			{
 				java.util.List arrInsElements = localDAO.getInstanceDocument().getArrElement();
@@ -1254,6 +1258,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			return 0;
 		}
 
+		private static int parsePriority(string priority)
+		{
+			return Equals(priority, "") ? 0 : java.lang.Integer.parseInt(priority);
+		}
+
 		/* This method returns 1 if an equivalent prohibited arc of the list has a lower priority than the arc. */
 		public virtual int chkUSGAAPpriority(com.brarozo.xbrl.validator.dao.Arcs ar, java.util.List arcsList)
 		{
@@ -1261,7 +1270,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			for (int i = 0; i < arcsList.size(); i++)
 			{
 				com.brarozo.xbrl.validator.dao.Arcs other = (com.brarozo.xbrl.validator.dao.Arcs) arcsList.get(i);
-				if (Equals(ar.getArcRole(), other.getArcRole()) && Equals(ar.getClosed(), other.getClosed()) && Equals(ar.getFrom(), other.getFrom()) && Equals(ar.getTo(), other.getTo()) && Equals(ar.getOrder(), other.getOrder()) && Equals(ar.getCyclesAllowed(), other.getCyclesAllowed()) && Equals(ar.getPreferedLabel(), other.getPreferedLabel()) && java.lang.Integer.parseInt(ar.getPriority()) > java.lang.Integer.parseInt(other.getPriority()) && Equals(other.getUse(), "prohibited"))
+				if (Equals(ar.getArcRole(), other.getArcRole()) && Equals(ar.getClosed(), other.getClosed()) && Equals(ar.getFrom(), other.getFrom()) && Equals(ar.getTo(), other.getTo()) && Equals(ar.getOrder(), other.getOrder()) && Equals(ar.getCyclesAllowed(), other.getCyclesAllowed()) && Equals(ar.getPreferedLabel(), other.getPreferedLabel()) && parsePriority(ar.getPriority()) > parsePriority(other.getPriority()) && Equals(other.getUse(), "prohibited"))
 				{
 					flag = 1;
 				}
