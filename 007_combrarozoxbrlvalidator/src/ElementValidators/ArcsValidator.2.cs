@@ -81,6 +81,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							childList.add(arr);
 						}
 					}
+					else
+					{
+						continue;
+					}
 					// A target role switches the walk to the arcs of that role's definition links;
 					// otherwise it stays in the current arc list.
 					if (!((Arcs) arcList.get(cntArc)).getTargetRole().Equals(""))
