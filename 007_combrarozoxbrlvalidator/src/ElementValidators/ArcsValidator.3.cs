@@ -294,14 +294,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							}
 						}
 					}
-					// An entry is added only when none of the hrefs collected so far is already a
-					// key, meaning every element of prevLocatorlist passed the check. The map is
+					// An entry is added only when this locator's href is not already a key, which
+					// is checked once for every element of prevLocatorlist. The map is
 					// keyed by href and holds the duplicate labels followed by this locator's own
 					// label.
 					int countNoDupes = 0;
 					for (int j = 0; j < prevLocatorlist.size(); j++)
 					{
-						if (result.containsKey(prevLocatorlist.get(j)) != true)
+						if (result.containsKey(((Locator)arrLocators.get(i)).getHref()) != true)
 						{
 							countNoDupes++;
 							if (countNoDupes == prevLocatorlist.size())
