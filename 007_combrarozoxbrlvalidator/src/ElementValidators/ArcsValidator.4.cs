@@ -91,11 +91,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								// The head's element id is derived by turning ':' into '_'. For
 								// example, "us-gaap:Foo" becomes "us-gaap_Foo". It is looked up
 								// only in this same schema's element list.
-								text3 = ((XsdElement)list.get(list.indexOf(new XsdElement(text3.replace(replace, target3))))).getSubstitutionGroup();
+								int num2 = list.indexOf(new XsdElement(text3.replace(replace, target3)));
+								text3 = ((num2 == -1) ? null : ((XsdElement)list.get(num2)).getSubstitutionGroup());
 								// After one hop, the prefixed form or the bare form is accepted.
 								// The "xbrldt:" form is not accepted here, unlike the empty-prefix
 								// branch below.
-								if (text3.equals(prefix + ":" + itemType) || text3.equals(itemType))
+								if (text3 != null && (text3.equals(prefix + ":" + itemType) || text3.equals(itemType)))
 								{
 									result = 1;
 								}
@@ -105,10 +106,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						{
 							CharSequence replace2 = ":";
 							CharSequence target4 = "_";
-							text3 = ((XsdElement)list.get(list.indexOf(new XsdElement(text3.replace(replace2, target4))))).getSubstitutionGroup();
+							int num3 = list.indexOf(new XsdElement(text3.replace(replace2, target4)));
+							text3 = ((num3 == -1) ? null : ((XsdElement)list.get(num3)).getSubstitutionGroup());
 							// With an empty prefix, the head's group may be the "xbrldt:" form or
 							// the bare form.
-							if (text3.equals("xbrldt:" + itemType) || text3.equals(itemType))
+							if (text3 != null && (text3.equals("xbrldt:" + itemType) || text3.equals(itemType)))
 							{
 								result = 1;
 							}
@@ -288,6 +290,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					result = chkDimensionItemType(locator2.getHref(), "", "dimensionItem");
 					break;
 				}
+			}
+			if (locator2 == null)
+			{
+				return result;
 			}
 			string href = locator2.getHref();
 			int startIndex = href.lastIndexOf("#");
