@@ -289,6 +289,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             SchemaDocument xsdTaxObj = new SchemaDocument();
             java.util.List taxObjArrList = localDAO.getArrSchemaDocument();
             SchemaDocument schemaDocToBeMatched = null;
+            SchemaDocument fromSchemaDoc = null;
+            SchemaDocument toSchemaDoc = null;
 
             string fromId = null;
             string toId = null;
@@ -312,10 +314,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         schemaDocToBeMatched = (SchemaDocument)(object)taxObjArrList.get(taxObjArrList.indexOf(xsdTaxObj));
 
                     if (((Locator)locatorList.get(i)).getLabel().Equals(from))
+                    {
                         fromId = elementId[1];
+                        fromSchemaDoc = schemaDocToBeMatched;
+                    }
 
                     if (((Locator)locatorList.get(i)).getLabel().Equals(to))
+                    {
                         toId = elementId[1];
+                        toSchemaDoc = schemaDocToBeMatched;
+                    }
 
                     // The scan stops once both the from and the to label have been found.
                     if (fromId != null && toId != null)
@@ -335,16 +343,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 toElem.setId(toId);
 
 
-                // Both elements are looked up in the one schema document found last in the scan
-                // above. If an id, the document or a balance lookup fails, the exception is
+                // Each element is looked up in the schema document recorded for its own locator
+                // in the scan above. If an id, the document or a balance lookup fails, the exception is
                 // swallowed and the method returns 0.
-                string fromBalance = ((XsdElement)(object)schemaDocToBeMatched.getArrXsdElement().get(schemaDocToBeMatched.getArrXsdElement().indexOf(fromElem))).getBalance();
-                string toBalance = ((XsdElement)(object)schemaDocToBeMatched.getArrXsdElement().get(schemaDocToBeMatched.getArrXsdElement().indexOf(toElem))).getBalance();
+                string fromBalance = ((XsdElement)(object)fromSchemaDoc.getArrXsdElement().get(fromSchemaDoc.getArrXsdElement().indexOf(fromElem))).getBalance();
+                string toBalance = ((XsdElement)(object)toSchemaDoc.getArrXsdElement().get(toSchemaDoc.getArrXsdElement().indexOf(toElem))).getBalance();
                 // The type check applies only when both elements carry a non-empty balance.
                 if (fromBalance != null && toBalance != null && !fromBalance.Equals("") && !toBalance.Equals(""))
                 {
-                    string tempfromitemType = ((XsdElement)(object)schemaDocToBeMatched.getArrXsdElement().get(schemaDocToBeMatched.getArrXsdElement().indexOf(fromElem))).getType();
-                    string temptoitemType = ((XsdElement)(object)schemaDocToBeMatched.getArrXsdElement().get(schemaDocToBeMatched.getArrXsdElement().indexOf(toElem))).getType();
+                    string tempfromitemType = ((XsdElement)(object)fromSchemaDoc.getArrXsdElement().get(fromSchemaDoc.getArrXsdElement().indexOf(fromElem))).getType();
+                    string temptoitemType = ((XsdElement)(object)toSchemaDoc.getArrXsdElement().get(toSchemaDoc.getArrXsdElement().indexOf(toElem))).getType();
 
                     // Here the test is for "xbrli" without the colon, unlike the type check for
                     // calculation arcs.
