@@ -22,10 +22,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             string fromId = null;
             string toId = null;
             SchemaDocument sd = null;
+            SchemaDocument toSd = null;
             try
             {
-                // The search stops once both labels are found. sd is replaced at every visited
-                // locator whose file is in the list, and both ids are then looked up in that one
+                // The search stops once both labels are found. sd holds the document of the from
+                // locator and toSd that of the to locator, so each id is looked up in its own
                 // document.
                 for (int i = 0; i < locatorList.size(); i++)
                 {
@@ -46,17 +47,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     {
                         tsd.setFileName(temp[0]);
                     }
+                    SchemaDocument locSd = null;
                     if (schDoc.contains(tsd))
                     {
-                        sd = (SchemaDocument)schDoc.get(schDoc.indexOf(tsd));
+                        locSd = (SchemaDocument)schDoc.get(schDoc.indexOf(tsd));
                     }
                     if (((Locator)locatorList.get(i)).getLabel().Equals(from))
                     {
                         fromId = temp[1];
+                        sd = locSd;
                     }
                     if (((Locator)locatorList.get(i)).getLabel().Equals(to))
                     {
                         toId = temp[1];
+                        toSd = locSd;
                     }
                     if (fromId != null && toId != null)
                     {
@@ -74,15 +78,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 fromEl.setId(fromId);
                 toEl.setId(toId);
                 // An id missing from the element list gives indexOf -1, so get throws and the
-                // method returns 0; a null sd does the same.
+                // method returns 0; a null sd or toSd does the same.
                 string fromBalAtt = ((XsdElement)sd.getArrXsdElement().get(sd.getArrXsdElement().indexOf(fromEl))).getBalance();
-                string toBalAtt = ((XsdElement)sd.getArrXsdElement().get(sd.getArrXsdElement().indexOf(toEl))).getBalance();
+                string toBalAtt = ((XsdElement)toSd.getArrXsdElement().get(toSd.getArrXsdElement().indexOf(toEl))).getBalance();
                 // Equal balances need weight 1 and opposite balances need -1. Weight 0 is flagged
                 // for every pair, and a balance other than credit or debit returns 2 below.
                 if (fromBalAtt != null && toBalAtt != null && !(fromBalAtt.Equals("")) && !(toBalAtt.Equals("")))
                 {
                     string fromType = ((XsdElement)sd.getArrXsdElement().get(sd.getArrXsdElement().indexOf(fromEl))).getType();
-                    string toType = ((XsdElement)sd.getArrXsdElement().get(sd.getArrXsdElement().indexOf(toEl))).getType();
+                    string toType = ((XsdElement)toSd.getArrXsdElement().get(toSd.getArrXsdElement().indexOf(toEl))).getType();
                     if (!(fromType.Contains("xbrli")))
                     {
                         fromType = CommonElementValidator.chkType(fromType, localDAO);
@@ -317,9 +321,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 if (ar.getFrom().Equals(((Locator)locatorList.get(i)).getLabel()))
                 {
                     string conceptid = ((Locator)locatorList.get(i)).getHref().Substring(((Locator)locatorList.get(i)).getHref().IndexOf('#') + 1);
-                    // The whole href part before '#' is compared with the stored file name,
-                    // ignoring case; no directory part is removed as in the methods above.
+                    // The href part before '#', without any directory part, is compared with the
+                    // stored file name, ignoring case.
                     string schemaFileName = ((Locator)locatorList.get(i)).getHref().Substring(0, ((Locator)locatorList.get(i)).getHref().IndexOf('#'));
+                    schemaFileName = schemaFileName.Substring(schemaFileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     for (int j = 0; j < schDoc.size(); j++)
                     {
                         if (schemaFileName.Equals(((SchemaDocument)schDoc.get(j)).getFileName(), StringComparison.OrdinalIgnoreCase))
@@ -340,6 +345,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     string conceptid = ((Locator)locatorList.get(i)).getHref().Substring(((Locator)locatorList.get(i)).getHref().IndexOf('#') + 1);
                     string schemaFileName = ((Locator)locatorList.get(i)).getHref().Substring(0, ((Locator)locatorList.get(i)).getHref().IndexOf('#'));
+                    schemaFileName = schemaFileName.Substring(schemaFileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                     for (int j = 0; j < schDoc.size(); j++)
                     {
                         if (schemaFileName.Equals(((SchemaDocument)schDoc.get(j)).getFileName(), StringComparison.OrdinalIgnoreCase))

@@ -31,10 +31,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 if (ar.getFrom().Equals(((Locator)lctr.get(i)).getLabel()))
                 {
                     // The href must contain "#". The text after it is the element id and the text
-                    // before it is matched whole against the schema file name. Without "#", the
-                    // length passed to Substring is -1 and it throws.
+                    // before it, without any directory part, is matched against the schema file
+                    // name. Without "#", the length passed to Substring is -1 and it throws.
                     string id = ((Locator)lctr.get(i)).getHref().Substring(((Locator)lctr.get(i)).getHref().IndexOf("#") + 1);
                     string fileName = ((Locator)lctr.get(i)).getHref().Substring(0, ((Locator)lctr.get(i)).getHref().IndexOf("#"));
+                    fileName = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 
                     for (int j = 0; j < sc1.size(); j++)
                     {
@@ -58,6 +59,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     string id = ((Locator)lctr.get(i)).getHref().Substring(((Locator)lctr.get(i)).getHref().IndexOf("#") + 1);
                     string fileName = ((Locator)lctr.get(i)).getHref().Substring(0, ((Locator)lctr.get(i)).getHref().IndexOf("#"));
+                    fileName = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 
                     for (int j = 0; j < sc1.size(); j++)
                     {
@@ -105,11 +107,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     string id = ((Locator)lctr.get(i)).getHref().Substring(((Locator)lctr.get(i)).getHref().IndexOf("#") + 1);
                     string fileName = ((Locator)lctr.get(i)).getHref().Substring(0, ((Locator)lctr.get(i)).getHref().IndexOf("#"));
+                    fileName = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 
                     for (int j = 0; j < schemaDocList.size(); j++)
                     {
                         // Here file names are compared ignoring case, and the href part before "#"
-                        // is used as is, path included.
+                        // is used without its directory part.
                         if (fileName.Equals(((SchemaDocument)schemaDocList.get(j)).getFileName(), StringComparison.OrdinalIgnoreCase))
                         {
                             for (int k = 0; k < ((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().size(); k++)
@@ -132,6 +135,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     string id = ((Locator)lctr.get(i)).getHref().Substring(((Locator)lctr.get(i)).getHref().IndexOf("#") + 1);
                     string fileName = ((Locator)lctr.get(i)).getHref().Substring(0, ((Locator)lctr.get(i)).getHref().IndexOf("#"));
+                    fileName = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 
                     for (int j = 0; j < schemaDocList.size(); j++)
                     {
