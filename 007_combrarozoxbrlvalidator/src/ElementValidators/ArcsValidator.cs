@@ -62,7 +62,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								// in the same schema as a head element, with ':' replaced by '_'
 								// as in the element ids. The head's own group is then tested, one
 								// level deep only.
-								substitutionGroup = ((XsdElement)elements.get(elements.indexOf(new XsdElement(substitutionGroup.Replace(":", "_"))))).getSubstitutionGroup();
+								int headIndex = elements.indexOf(new XsdElement(substitutionGroup.Replace(":", "_")));
+								substitutionGroup = headIndex != -1 ? ((XsdElement)elements.get(headIndex)).getSubstitutionGroup() : substitutionGroup;
 								if (substitutionGroup.Equals(prefix + ":" + itemType) || substitutionGroup.Equals(itemType))
 								{
 									found = 1;
@@ -71,7 +72,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 						else if (!substitutionGroup.Equals("xbrli:item") && !substitutionGroup.Equals("xbrli:tuple") && !substitutionGroup.Equals("xbrldt:dimensionItem") && !substitutionGroup.Equals("xbrldt:hypercubeItem"))
 						{
-							substitutionGroup = ((XsdElement)elements.get(elements.indexOf(new XsdElement(substitutionGroup.Replace(":", "_"))))).getSubstitutionGroup();
+							int headIndex = elements.indexOf(new XsdElement(substitutionGroup.Replace(":", "_")));
+							substitutionGroup = headIndex != -1 ? ((XsdElement)elements.get(headIndex)).getSubstitutionGroup() : substitutionGroup;
 							if (substitutionGroup.Equals("xbrldt:" + itemType) || substitutionGroup.Equals(itemType))
 							{
 								found = 1;
@@ -156,7 +158,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					roleList.add(((ExtendedLink)arrExtendedLinks.get(i)).getRole());
 					for (int j = 0; j < ((ExtendedLink)arrExtendedLinks.get(i)).getArrArcs().size(); j++)
 					{
-						if (!((Arcs)((ExtendedLink)arrExtendedLinks.get(i)).getArrArcs().get(j)).getTargetRole().Equals("") && ((Arcs)((ExtendedLink)arrExtendedLinks.get(i)).getArrArcs().get(j)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/domain-member"))
+						if (!((Arcs)((ExtendedLink)arrExtendedLinks.get(i)).getArrArcs().get(j)).getTargetRole().Equals("") && ((Arcs)((ExtendedLink)arrExtendedLinks.get(i)).getArrArcs().get(j)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/domain-member") && !roleList.contains(((Arcs)((ExtendedLink)arrExtendedLinks.get(i)).getArrArcs().get(j)).getTargetRole()))
 						{
 							this.getTargetArcs((Arcs)((ExtendedLink)arrExtendedLinks.get(i)).getArrArcs().get(j), extendedLink, arrExtendedLinks, roleList);
 						}
@@ -333,6 +335,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual bool isDirectedCycle(Arcs ar, java.util.List arcsList, java.util.List locatorList, bool flag)
 		{
+			return this.isDirectedCycle(ar, arcsList, locatorList, flag, new bool[arcsList.size()]);
+		}
+
+		private bool isDirectedCycle(Arcs ar, java.util.List arcsList, java.util.List locatorList, bool flag, bool[] visited)
+		{
 			bool cycle = flag;
 			if (cycle)
 			{
@@ -348,7 +355,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 					else
 					{
-						return this.isDirectedCycle((Arcs)arcsList.get(i), arcsList, locatorList, cycle);
+						if (visited[i])
+						{
+							return cycle;
+						}
+						visited[i] = true;
+						return this.isDirectedCycle((Arcs)arcsList.get(i), arcsList, locatorList, cycle, visited);
 					}
 				}
 			}
