@@ -104,6 +104,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             continue;
                         }
 
+                        // A base with the same local name would be found again by the lookup, so
+                        // the search goes on to the next type of that name.
+                        if (System.String.Equals(qname, type.Substring(type.IndexOf(':') + 1)))
+                            continue;
+
                         try
                         {
                             System.String arr = chkType(type, localDAO);
