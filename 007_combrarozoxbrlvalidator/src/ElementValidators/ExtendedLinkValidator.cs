@@ -373,7 +373,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					string arcRole = ((Arcs)arrayList.get(k)).getArcRole();
 					arrayList3.add(((Arcs)arrayList.get(k)).getTo());
 					arrayList4.add(((Arcs)arrayList.get(k)).getOrder());
-					for (int l = k + 1; l < el.getArrArcs().size(); l++)
+					for (int l = k + 1; l < arrayList.size(); l++)
 					{
 						if (String.instancehelper_equals(((Arcs)arrayList.get(k)).getFrom(), ((Arcs)arrayList.get(l)).getFrom()) && !String.instancehelper_equals(((Arcs)arrayList.get(l)).getUse(), "prohibited") && String.instancehelper_equals(arcRole, ((Arcs)arrayList.get(l)).getArcRole()))
 						{
@@ -846,9 +846,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			// Shares labels are checked only when there are fewer shares concepts than both
-			// percent and per-share ones.
-			if (arrayList.size() < arrayList2.size() && arrayList.size() < arrayList3.size())
+			// Shares labels are checked whenever there are shares concepts.
+			if (arrayList.size() > 0)
 			{
 				for (int num = 0; num < arrayList.size(); num++)
 				{
@@ -890,9 +889,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			// Per-share labels are checked only when there are fewer per-share concepts than both
-			// percent and shares ones.
-			if (arrayList3.size() < arrayList2.size() && arrayList.size() > arrayList3.size())
+			// Per-share labels are checked whenever there are per-share concepts.
+			if (arrayList3.size() > 0)
 			{
 				for (int num = 0; num < arrayList3.size(); num++)
 				{
