@@ -159,10 +159,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int USGAAPchkAmendmentFlag(string element, List arrInsElement)
         {
             logger.log(Level.INFO, "Entering USGAAPchkElement method which takes InsElement arrayList & String as parameter,of InsElementValidator");
+            int num = 2;
             for (int i = 0; i < arrInsElement.size(); i++)
             {
                 if (element.Equals(((InsElement)arrInsElement.get(i)).getLocalName()))
                 {
+                    num = 0;
                     if (((InsElement)arrInsElement.get(i)).getReportValue().Equals("true"))
                     {
                         logger.log(Level.INFO, "Exiting USGAAPchkElement method which takes InsElement arrayList & String as parameter,of InsElementValidator, return 0");
@@ -173,13 +175,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         return 1;
                     }
                 }
-                else
-                {
-                    return 2;
-                }
             }
             logger.log(Level.INFO, "Exiting USGAAPchkElement method which takes InsElement arrayList & String as parameter,of InsElementValidator, return 1");
-            return 0;
+            return num;
         }
 
         /// <summary>
