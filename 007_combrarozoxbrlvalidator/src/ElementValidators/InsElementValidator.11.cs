@@ -206,8 +206,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			if (!java.lang.String.instancehelper_equals(xsdelement, ""))
 			{
-				// This list of arc targets is declared outside the link loops, so targets found in
-				// earlier label links still count in the size comparisons below.
+				// This list of arc targets is declared outside the link loops and cleared for each
+				// label link, so only that link's targets count in the size comparisons below.
 				java.util.ArrayList arrayList = new java.util.ArrayList();
 				Locator locator = new Locator();
 				new Resources();
@@ -241,6 +241,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							if (arrayList2 != -1)
 							{
 								string text = ((Locator)arrLocators.get(arrayList2)).getLabel();
+								arrayList.clear();
 								int num = 0;
 								for (; num < arrArcs.size(); num++)
 								{
