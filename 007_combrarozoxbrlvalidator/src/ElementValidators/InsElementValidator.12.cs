@@ -32,7 +32,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 for (int j = 0; j < (((LinkbaseDocument)linkbaseDocumentList.get(i))).getArrExtendedLink().size(); j++)
                 {
-                    string localName = ((ExtendedLink)((LinkbaseDocument)linkbaseDocumentList.get(i)).getArrExtendedLink().get(0)).getLocalName();                    
+                    string localName = ((ExtendedLink)((LinkbaseDocument)linkbaseDocumentList.get(i)).getArrExtendedLink().get(j)).getLocalName();                    
                     if (localName.Contains("presentationLink"))
                     {
                         arrPre.add(((LinkbaseDocument)linkbaseDocumentList.get(i)).getArrExtendedLink().get(j));
@@ -362,7 +362,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                     typeString.Equals("us-types:powerItemType"))
                         {
                             // The comparison is exact and case-sensitive.
-                            if (unitObj.getMeasureTxt1().equals("xbrl:pure") || unitObj.getMeasureTxt1().equals("xbrl:pure"))
+                            if (unitObj.getMeasureTxt1().equals("xbrl:pure") || unitObj.getMeasureTxt1().equals("xbrli:pure"))
                             {
                                 return 0;
                             }
