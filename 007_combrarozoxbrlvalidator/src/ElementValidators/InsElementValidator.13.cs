@@ -117,7 +117,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				string key = (string) iterator.next();
 				string nameSpace = (string) inobj.getNameSpaceMap().get((object) key);
 				string prefix = String.instancehelper_substring(ins_element.getReportValue(), 0,
-					String.instancehelper_indexOf(ins_element.getReportValue(), ":") - 1);
+					String.instancehelper_indexOf(ins_element.getReportValue(), ":"));
 				if (nameSpace.Contains(prefix))
 					found = 1;
 			}
@@ -164,11 +164,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						else
 						{
 							// Falls back to the name after ':'; with no ':' indexOf gives -1, so
-							// the whole name is used. The locator keeps this href for later links.
-							locator.setHref(String.instancehelper_substring(insElement.getLocalName(),
+							// the whole name is used. A separate locator keeps the first one for
+							// later links.
+							Locator bareLocator = new Locator();
+							bareLocator.setHref(String.instancehelper_substring(insElement.getLocalName(),
 								String.instancehelper_indexOf(insElement.getLocalName(), ":") + 1));
-							if (arrLocators.contains((object) locator))
-								foundLocator = (Locator) arrLocators.get(arrLocators.indexOf((object) locator));
+							if (arrLocators.contains((object) bareLocator))
+								foundLocator = (Locator) arrLocators.get(arrLocators.indexOf((object) bareLocator));
 						}
 						if (foundLocator != null)
 						{
@@ -183,13 +185,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									    (object) "http://www.xbrl.org/2003/arcrole/essence-alias"))
 								{
 									string to = ((Arcs) extendedLink.getArrArcs().get(index2)).getTo();
-									// The locator is reused to look up the alias target by href
+									// A separate locator looks up the alias target by href
 									// and label.
-									locator.setHref(to);
-									locator.setLabel(to);
-									if (arrLocators.contains((object) locator))
+									Locator aliasLocator = new Locator();
+									aliasLocator.setHref(to);
+									aliasLocator.setLabel(to);
+									if (arrLocators.contains((object) aliasLocator))
 									{
-										foundLocator = (Locator) arrLocators.get(arrLocators.indexOf((object) locator));
+										foundLocator = (Locator) arrLocators.get(arrLocators.indexOf((object) aliasLocator));
 										// Compares the href part after '#', e.g. "a.xsd#ns_X"
 										// gives "ns_X", which must equal the fact's name or end it
 										// after ':'.
