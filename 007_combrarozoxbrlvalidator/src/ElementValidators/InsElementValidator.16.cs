@@ -80,7 +80,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			if (num == 0 && arcs.getArcRole().Equals("") && arrLinkbaseDocument.size() > 0)
+			if (num == 0 && text != null && arcs.getArcRole().Equals("") && arrLinkbaseDocument.size() > 0)
 			{
 				for (int i = 0; i < arrLinkbaseDocument.size(); i++)
 				{
@@ -144,7 +144,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			if (num == 0 && arrLinkbaseDocument.size() > 0)
+			if (num == 0 && text != null && arrLinkbaseDocument.size() > 0)
 			{
 				for (int i = 0; i < arrLinkbaseDocument.size(); i++)
 				{
@@ -912,12 +912,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 					else if (!hyperCubenotAll.getContextElement().Equals(""))
 					{
-						if (hyperCubeAll.getArcRole().Equals("http://xbrl.org/int/dim/arcrole/notAll") && chkHyperCube(hyperCubenotAll.getTo(), (Context)inobj.getArrContext().@get(i), hyperCubenotAll.getClosed()))
+						if (hyperCubenotAll.getArcRole().Equals("http://xbrl.org/int/dim/arcrole/notAll") && chkHyperCube(hyperCubenotAll.getTo(), (Context)inobj.getArrContext().@get(i), hyperCubenotAll.getClosed()))
 						{
 							logger.log(Level.INFO, "Exiting chkPrimaryItem method,which takes InsElement and InstanceDocument as parameter, of InsElementValidator,return 2");
 							return 2;
 						}
-						if (hyperCubeAll.getArcRole().Equals("http://xbrl.org/int/dim/arcrole/notAll") && !chkHyperCube(hyperCubenotAll.getTo(), (Context)inobj.getArrContext().@get(i), hyperCubenotAll.getClosed()))
+						if (hyperCubenotAll.getArcRole().Equals("http://xbrl.org/int/dim/arcrole/notAll") && !chkHyperCube(hyperCubenotAll.getTo(), (Context)inobj.getArrContext().@get(i), hyperCubenotAll.getClosed()))
 						{
 							logger.log(Level.INFO, "Exiting chkPrimaryItem method,which takes InsElement and InstanceDocument as parameter, of InsElementValidator,return 0");
 							return 0;
@@ -1075,7 +1075,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						return 1;
 					}
 				}
-				else
+				else if (i == arrInsElement.size() - 1)
 				{
 					return 2;
 				}
@@ -1851,14 +1851,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 						else if (type.Equals("us-types:perShareItemType"))
 						{
-							if (SharedDAO.getArrCurrencyCode().contains(unit.getMeasureTxt1()) && (string.Equals(unit.getMeasureTxt2(), "shares", System.StringComparison.OrdinalIgnoreCase) || string.Equals(unit.getMeasureTxt2(), "shares", System.StringComparison.OrdinalIgnoreCase)))
+							if (SharedDAO.getArrCurrencyCode().contains(unit.getMeasureTxt1()) && (string.Equals(unit.getMeasureTxt2(), "shares", System.StringComparison.OrdinalIgnoreCase) || string.Equals(unit.getMeasureTxt2(), "xbrli:shares", System.StringComparison.OrdinalIgnoreCase)))
 							{
 								return 0;
 							}
 						}
 						else if (type.Equals("xbrli:pureItemType") || type.Equals("xbrli:positiveIntegerItemType") || type.Equals("xbrli:integerItemType") || type.Equals("us-types:percentItemType") || type.Equals("us-types:perUnitItemType") || type.Equals("us-types:boeItemType") || type.Equals("us-types:volumeItemType") || type.Equals("us-types:areaItemType") || type.Equals("us-types:lengthItemType") || type.Equals("us-types:massItemType") || type.Equals("us-types:energyItemType") || type.Equals("us-types:powerItemType"))
 						{
-							if (unit.getMeasureTxt1().Equals("xbrl:pure") || unit.getMeasureTxt1().Equals("xbrl:pure"))
+							if (unit.getMeasureTxt1().Equals("xbrli:pure") || unit.getMeasureTxt1().Equals("xbrl:pure"))
 							{
 								return 0;
 							}
