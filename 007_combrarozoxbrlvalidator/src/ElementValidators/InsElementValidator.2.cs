@@ -137,13 +137,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 string text2 =
                     ((Locator)arrLocator.get(i)).getHref().Substring(((Locator)arrLocator.get(i)).getHref().IndexOf('#') + 1);
                 var arrayList = new ArrayList();
-                // For a fragment without an underscore the prefix is stripped from text, and the
-                // stripped form stays in use for later locators.
+                // For a fragment without an underscore the prefix is stripped from a copy of
+                // text, so later locators still compare against the full form.
+                string compared = text;
                 if (!text2.Contains("_"))
                 {
-                    text = text.Substring(text.IndexOf("_") + 1);
+                    compared = text.Substring(text.IndexOf("_") + 1);
                 }
-                if (text.Equals(text2))
+                if (compared.Equals(text2))
                 {
                     // Only the first matching locator is used, since the method returns after it.
                     // From here text holds its label, which is where the arcs start.
