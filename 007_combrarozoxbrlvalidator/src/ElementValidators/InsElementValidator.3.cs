@@ -143,10 +143,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				if (duplicateFlag == 0)
 				{
 					string reportValueText = java.lang.Double.toString(reportValue);
-					// The sum is rounded to a scale equal to the number of characters from the '.'
-					// to the end of the rounded total's text, counting the '.' itself. For
-					// example, 1234.5 gives "1234.5", so the scale is 6 - 4 = 2.
-					double roundedCalculatedValue = java.lang.Double.parseDouble(new BigDecimal(calculatedValue).setScale(reportValueText.Length - reportValueText.IndexOf('.'), RoundingMode.HALF_UP).toPlainString());
+					// The sum is rounded to a scale equal to the number of characters after the '.'
+					// to the end of the rounded total's text, not counting the '.' itself. For
+					// example, 1234.5 gives "1234.5", so the scale is 6 - 4 - 1 = 1.
+					double roundedCalculatedValue = java.lang.Double.parseDouble(new BigDecimal(calculatedValue).setScale(reportValueText.Length - reportValueText.IndexOf('.') - 1, RoundingMode.HALF_UP).toPlainString());
 					if (reportValue != roundedCalculatedValue && calculationFlag != 0 && childElement.size() > 0)
 					{
 						// The unrounded total is restored so the messages show the value as filed.
@@ -157,7 +157,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							childElementNames.add(childRow.Substring(0, childRow.IndexOf('~')));
 						}
 						string firstChild = (string) childElement.get(0);
-						string extendedLink = firstChild.Substring(firstChild.IndexOf('$') + 1);
+						string extendedLink = firstChild.Substring(firstChild.IndexOf('$') + 1, firstChild.IndexOf('#') - firstChild.IndexOf('$') - 1);
 						logger.log(Level.INFO, "Exiting validateReportValue method which takes two String, double & String ArrayList as parameter of InsElementValidator, report error");
 						// The message names only the link text between '$' and '#', and ends with
 						// "!!" followed by the line number.

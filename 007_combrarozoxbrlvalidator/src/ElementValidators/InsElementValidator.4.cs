@@ -190,53 +190,54 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                     " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1, ((string)childElement.get(0)).IndexOf('#') - (((string)childElement.get(0)).IndexOf('$') + 1)) +
                                     " actual value = " + df.format(sumOfValue) + " report value in instance = " + df.format(reportValue) + "!!" + insElement.getLinenumber());
                                 // An MCA error is added only for the listed pairings of declared
-                                // statement type and suffix, tested on the text after '$' of the
-                                // first entry. The checks form an else-if chain, so at most one is
-                                // added.
-                                if (((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("QuarterlyFormatClause41Main", StringComparison.Ordinal) ||
-                                    ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("QuarterlyFormatClause41Alternative", StringComparison.Ordinal))
+                                // statement type and suffix, tested on the link text between '$'
+                                // and '#' of the first entry. The checks form an else-if chain, so
+                                // at most one is added.
+                                string linkText = ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1, ((string)childElement.get(0)).IndexOf('#') - (((string)childElement.get(0)).IndexOf('$') + 1));
+                                if (linkText.EndsWith("QuarterlyFormatClause41Main", StringComparison.Ordinal) ||
+                                    linkText.EndsWith("QuarterlyFormatClause41Alternative", StringComparison.Ordinal))
                                 {
                                     ErrorModel.addErrorCode("mca_reportvalue", localErrorHashMCA, "element name = " + element.Substring(element.IndexOf(':') + 1) +
                             " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1) +
                             " actual value = " + df.format(sumOfValue) + " report value in instance = " + df.format(reportValue) + "!!" + insElement.getLinenumber());
                                 }
                                 else if (typeOfBalanceSheet != null && typeOfBalanceSheet.Equals("Total assets and liabilities [Horizontal Format]") &&
-                                    ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("SourcesAndApplicationOfFunds", StringComparison.Ordinal))
+                                    linkText.EndsWith("SourcesAndApplicationOfFunds", StringComparison.Ordinal))
                                 {
                                     ErrorModel.addErrorCode("mca_reportvalue", localErrorHashMCA, "element name = " + element.Substring(element.IndexOf(':') + 1) +
                             " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1) +
                             " actual value = " + df.format(sumOfValue) + " report value in instance = " + df.format(reportValue) + "!!" + insElement.getLinenumber());
                                 }
                                 else if (typeOfIncomeStatement != null && typeOfIncomeStatement.Equals("Main") &&
-                                    ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("IncomeStatementAlternative", StringComparison.Ordinal))
+                                    linkText.EndsWith("IncomeStatementAlternative", StringComparison.Ordinal))
                                 {
                                     ErrorModel.addErrorCode("mca_reportvalue", localErrorHashMCA, "element name = " + element.Substring(element.IndexOf(':') + 1) +
                             " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1) +
                             " actual value = " + df.format(sumOfValue) + " report value in instance = " + df.format(reportValue) + "!!" + insElement.getLinenumber());
                                 }
                                 else if (typeOfCashFlowStatement != null && typeOfCashFlowStatement.Equals("Direct Method") &&
-                                    ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("StatementOfCashFlowsIndirectMethod", StringComparison.Ordinal))
+                                    linkText.EndsWith("StatementOfCashFlowsIndirectMethod", StringComparison.Ordinal))
                                 {
                                     ErrorModel.addErrorCode("mca_reportvalue", localErrorHashMCA, "element name = " + element.Substring(element.IndexOf(':') + 1) +
                             " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1) +
                             " actual value = " + df.format(sumOfValue) + " report value in instance = " + df.format(reportValue) + "!!" + insElement.getLinenumber());
                                 }
                                 else if (typeOfBalanceSheet != null && typeOfBalanceSheet.Equals("Sources and Application of Funds [Vertical Format]") &&
-                                    ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("TotalAssetsLiabilities", StringComparison.Ordinal))
+                                    linkText.EndsWith("TotalAssetsLiabilities", StringComparison.Ordinal))
                                 {
                                     ErrorModel.addErrorCode("mca_reportvalue", localErrorHashMCA, "element name = " + element.Substring(element.IndexOf(':') + 1) +
                             " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1) +
                             " actual value = " + df.format(sumOfValue) + " report value in instance = " + df.format(reportValue) + "!!" + insElement.getLinenumber());
                                 }
                                 else if (typeOfIncomeStatement != null && typeOfIncomeStatement.Equals("Alternative") &&
-                                    ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("IncomeStatementMain", StringComparison.Ordinal))
+                                    linkText.EndsWith("IncomeStatementMain", StringComparison.Ordinal))
                                 {
                                     ErrorModel.addErrorCode("mca_reportvalue", localErrorHashMCA, "element name = " + element.Substring(element.IndexOf(':') + 1) +
                             " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1) +
                             " actual value = " + df.format(sumOfValue) + " report value in instance = " + df.format(reportValue) + "!!" + insElement.getLinenumber());
                                 }
                                 else if (typeOfCashFlowStatement != null && typeOfCashFlowStatement.Equals("Indirect Method") &&
-                                    ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1).EndsWith("StatementOfCashFlowsDirectMethod", StringComparison.Ordinal))
+                                    linkText.EndsWith("StatementOfCashFlowsDirectMethod", StringComparison.Ordinal))
                                 {
                                     ErrorModel.addErrorCode("mca_reportvalue", localErrorHashMCA, "element name = " + element.Substring(element.IndexOf(':') + 1) +
                             " child element = " + children1 + " contextRef = " + contextRef + " extendedLink = " + ((string)childElement.get(0)).Substring(((string)childElement.get(0)).IndexOf('$') + 1) +
