@@ -162,12 +162,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 }
                 if (parentFlag == 0)
                 {
-                    // The sum is rounded HALF_UP to as many places as there are characters from
-                    // the '.' to the end of Double.toString(reportValue), which is one more than
-                    // the shown decimals: 1234.5 prints as "1234.5", and 6 - 4 gives 2 places.
+                    // The sum is rounded HALF_UP to as many places as there are characters after
+                    // the '.' in Double.toString(reportValue), which is the shown decimals:
+                    // 1234.5 prints as "1234.5", and 6 - 4 - 1 gives 1 place.
                     // Values Java prints in E notation, such as 1.0E7, also count the exponent
-                    // characters, so that one gives 4.
-                    if (reportValue != java.lang.Double.parseDouble(new BigDecimal(sumOfValue).setScale((java.lang.Double.toString(reportValue).Length - java.lang.Double.toString(reportValue).IndexOf('.')), RoundingMode.HALF_UP).toPlainString()))
+                    // characters, so that one gives 3.
+                    if (reportValue != java.lang.Double.parseDouble(new BigDecimal(sumOfValue).setScale((java.lang.Double.toString(reportValue).Length - java.lang.Double.toString(reportValue).IndexOf('.') - 1), RoundingMode.HALF_UP).toPlainString()))
                     {
                         // An error is raised only when at least one child was summed. With no
                         // matching child the total goes unchecked.
