@@ -300,13 +300,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     return 1;
                 }
-                if (year1 == year2 || year1 < year2)
+                if (year1 == year2)
                 {
                     if (month1 > month2)
                     {
                         return 1;
                     }
-                    if (month1 == month2 || month1 < month2)
+                    if (month1 == month2)
                     {
                         if (day1 > day2)
                         {
