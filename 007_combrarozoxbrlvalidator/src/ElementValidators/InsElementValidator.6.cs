@@ -199,7 +199,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 
 				// Explicit dimensions must match both the dimension and the domain member; typed
-				// ones are checked here only when their count also equals the cube size.
+				// ones must each be a dimension of the cube.
 				if (cubeDimensionDomainMap.size() == dimDomainMap.size())
 				{
 					Iterator it = dimDomainMap.keySet().iterator();
@@ -216,7 +216,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							return false;
 						}
 					}
-					if (cubeDimensionDomainMap.size() == contextTypedDimList.size())
+					if (contextTypedDimList.size() > 0)
 					{
 						it = contextTypedDimList.iterator();
 						while (it.hasNext())
