@@ -40,6 +40,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			return false;
 		}
 
+		private static bool hrefNamesItem(string href, string itemName) {
+			string lowerHref = href.ToLower();
+			string name = itemName.ToLower();
+			string fragment = lowerHref.Substring(lowerHref.LastIndexOf('#') + 1);
+			return lowerHref.Equals(name) || fragment.Equals(name) || fragment.Substring(fragment.IndexOf('_') + 1).Equals(name);
+		}
+
 		/// <summary>
 		/// Results come back by mutating allArc, notAllArc and both sets in place, so callers must
 		/// pass live instances.
@@ -68,10 +75,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							ArrayList arrLocators = ((ExtendedLink)arrExtendedLink.get(j)).getArrLocators();
 							ArrayList arrArcs = ((ExtendedLink)arrExtendedLink.get(j)).getArrArcs();
 							for (int j2 = 0; j2 < arrLocators.size(); j2++) {
-								 // Case-insensitive suffix match on the href, so an href ending in
-								 // "#x_Assets" matches itemName "assets". One link can hold
-								 // several locators for the item, so every matching label is kept.
-								 if(((Locator)arrLocators.get(j2)).getHref().ToLower().EndsWith(itemName.ToLower(), StringComparison.Ordinal)) {
+								 // Case-insensitive match on the href fragment, with or without its
+								 // prefix, so an href ending in "#x_Assets" matches itemName "assets".
+								 // One link can hold several locators for the item, so every matching
+								 // label is kept.
+								 if(hrefNamesItem(((Locator)arrLocators.get(j2)).getHref(), itemName)) {
 									arrLocatorsLabel.add(((Locator)arrLocators.get(j2)).getLabel());
 								}
 							}

@@ -33,11 +33,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                 ArrayList arr = ((ExtendedLink)arrext.get(n)).getArrArcs();
                                 for (int i = 0; i < arrLoc.size(); i++)
                                 {
-                                    // This is a case-insensitive suffix match on the href. A
-                                    // locator "#us-gaap_Assets" matches the item "US-GAAP_Assets",
-                                    // and any href that merely ends with the item name also
-                                    // matches.
-                                    if (((Locator)arrLoc.get(i)).getHref().ToLower().EndsWith(itemName.ToLower(), StringComparison.Ordinal))
+                                    // This is a case-insensitive match on the href fragment, with
+                                    // or without its prefix. A locator "#us-gaap_Assets" matches
+                                    // the item "US-GAAP_Assets".
+                                    if (hrefNamesItem(((Locator)arrLoc.get(i)).getHref(), itemName))
                                     {
                                         loc = ((Locator)arrLoc.get(i)).getLabel();
                                         // The first matching locator in a link gives the label;

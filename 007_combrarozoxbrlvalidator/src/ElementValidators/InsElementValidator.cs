@@ -91,7 +91,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			for (int l = 0; l < arrLocators.size(); l++)
 			{
 				// The match ignores case, and only the first matching locator is used.
-				if (((Locator)arrLocators.get(l)).getHref().ToLower().EndsWith(itemName.ToLower(), StringComparison.Ordinal))
+				if (hrefNamesItem(((Locator)arrLocators.get(l)).getHref(), itemName))
 				{
 					label = ((Locator)arrLocators.get(l)).getLabel();
 					break;
