@@ -29,6 +29,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         {
                             for (int n = 0; n < arrext.size(); n++)
                             {
+                                loc = null;
                                 ArrayList arrLoc = ((ExtendedLink)arrext.get(n)).getArrLocators();
                                 ArrayList arr = ((ExtendedLink)arrext.get(n)).getArrArcs();
                                 for (int i = 0; i < arrLoc.size(); i++)
@@ -314,11 +315,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             }
 
                             // Check for Scale & value for the duplicate element, in that case if the value are different then problem
-                            double val1 = java.lang.Integer.parseInt(ins.getReportValue());
-                            // Values are parsed as integers. A decimal or non-numeric value throws
-                            // NumberFormatException, which ends the whole scan, and the result
-                            // then rests on the count so far.
-                            double val2 = java.lang.Integer.parseInt(((InsElement)arrELement.get(j)).getReportValue());
+                            double val1;
+                            double val2;
+                            try
+                            {
+                                val1 = java.lang.Double.parseDouble(ins.getReportValue());
+                                // Values are parsed as doubles. A non-numeric value throws
+                                // NumberFormatException, and that pair is skipped while the scan
+                                // carries on with the next fact.
+                                val2 = java.lang.Double.parseDouble(((InsElement)arrELement.get(j)).getReportValue());
+                            }
+                            catch (java.lang.NumberFormatException)
+                            {
+                                continue;
+                            }
                             // The comparison uses the scaled value. Value 5 with scale 3 gives
                             // 5000, which equals value 5000 with scale 0, so that pair is not a
                             // conflict.
