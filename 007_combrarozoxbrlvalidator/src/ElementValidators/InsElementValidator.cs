@@ -313,6 +313,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					locatorObj.setHref(((Arcs)arcList.get(i)).getTo());
 					locatorObj.setLabel(((Arcs)arcList.get(i)).getTo());
+					tempLocator = null;
 					if (locatorList.contains(locatorObj))
 					{
 						tempLocator = (Locator)locatorList.get(locatorList.indexOf(locatorObj));
@@ -326,6 +327,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						{
 							childList.add(tempLocator.getHref().Substring(tempLocator.getHref().LastIndexOf('#') + 1));
 						}
+					}
+					if (tempLocator == null)
+					{
+						continue;
 					}
 					// A target role moves the walk into the arcs of that role's links. getArcList
 					// also appends those links' locators to locatorList.
@@ -383,12 +388,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 					else
 					{
-						return toLocatorLabel;
+						continue;
 					}
 				}
 				try
 				{
-					this.getParent(arrLocators, arrArcs, fromLocator.getHref().Substring(fromLocator.getHref().IndexOf('#') + 1), extendedLinks);
+					string parent = this.getParent(arrLocators, arrArcs, fromLocator.getHref().Substring(fromLocator.getHref().IndexOf('#') + 1), extendedLinks);
+					if (parent != null)
+					{
+						return parent;
+					}
 				}
 				catch (Exception)
 				{
