@@ -150,6 +150,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// The part before '#' is the document path and the part after it is the element or
 			// resource id. For example, "a/b.xsd#x" gives document "b.xsd" and id "x".
 			int num2 = locator.getHref().IndexOf('#');
+			if (num2 == -1)
+			{
+				return 1;
+			}
 			string text = locator.getHref().Substring(0, num2);
 			if (text != null)
 			{
@@ -223,15 +227,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						try
 						{
-							// If reading the schema throws, nothing is added and i points at
-							// whatever entry is last in the list, or at -1 when the list is empty.
+							// If reading the schema throws, nothing is added and i stays -1.
 							this.localDAO.getArrSchemaDocument().add(DiscoverFiles.readSchemaFile(text2, this.localDAO.getFILEPATH(), this.localDAO));
+							i = this.localDAO.getArrSchemaDocument().size() - 1;
 						}
 						catch (javax.xml.xquery.XQException ex)
 						{
 							ex.printStackTrace();
 						}
-						i = this.localDAO.getArrSchemaDocument().size() - 1;
 					}
 					// A schema with no element declarations never resolves, so the check fails.
 					if (i != -1 && ((SchemaDocument)this.localDAO.getArrSchemaDocument().get(i)).getArrXsdElement().size() > 0)
