@@ -208,6 +208,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// The part before '#' names the target document and the part after it is the fragment.
 			// For "dir/c.xsd#elem" the document is "c.xsd" and the fragment is "elem".
 			int num2 = java.lang.String.instancehelper_indexOf(locator.getHref(), '#');
+			if (num2 == -1)
+			{
+				return 1;
+			}
 			string text = java.lang.String.instancehelper_substring(locator.getHref(), 0, num2);
 			if (text != null)
 			{
@@ -341,6 +345,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							catch (XQException ex)
 							{
 								ex.printStackTrace();
+								return 1;
 							}
 							// The schema read above is appended, so its index is taken as the last
 							// position.
