@@ -351,7 +351,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                                 lineItemsName = resource.getTextcontent().Substring(0, resource.getTextcontent().LastIndexOf("["));
                                             }
                                         }
-                                        if (tablelocator.getLabel().Equals(resource.getLabel().Substring(resource.getLabel().IndexOf("_") + 1)))
+                                        if (tablelocator.getLabel().Equals(resource.getLabel().Substring(resource.getLabel().IndexOf("_") + 1)) && resource.getTextcontent().LastIndexOf("[") >= 0)
                                         {
                                             // key, tableName and lineItemsName keep their values
                                             // across resources, arcs and links. The three parts
@@ -514,7 +514,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             logger.log(Level.INFO, "Entering chkuniqlabel method,which takes LinkBaseDocument and Resources as parameter, of ResourcesValidator");
             for (int i = 0; i < resourcesList.size(); i++)
             {
-                for (int j = i + 1; j < resourcesList.size() - 1; j++)
+                for (int j = i + 1; j < resourcesList.size(); j++)
                 {
                     Resources first = (Resources)resourcesList.get(i);
                     Resources second = (Resources)resourcesList.get(j);
@@ -532,7 +532,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             string labelK = getVerboseLabel(((Resources)resourcesList.get(k)).getLabel(), resourcesList);
                             if (labelK == null)
                                 ErrorModel.addErrorCode("frta_resource_1", localErrorHash, StringEscapeUtils.escapeHtml(((Resources)resourcesList.get(k)).getLabel()) + "!!");
-                            for (int m = k + 1; m < resourcesList.size() - 1; m++)
+                            for (int m = k + 1; m < resourcesList.size(); m++)
                             {
                                 string labelM = getVerboseLabel(((Resources)resourcesList.get(m)).getLabel(), resourcesList);
                                 if (labelM == null)
@@ -569,19 +569,19 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             for (int i = 0; i < locators.size(); i++)
             {
                 ArrayList concept = xsdelementValidator.getArcLabelConcept(tempextendedLink, ((Locator)locators.get(i)).getLabel());
+                int t = 0;
+                int q = 0;
                 for (int j = 0; j < concept.size(); j++)
                 {
                     for (int k = 0; k < resources.size(); k++)
                     {
-                        int t = 0;
-                        int q = 0;
                         Resources resource = (Resources)resources.get(k);
                         if (((string)concept.get(j)).Equals(resource.getLabel()) && resource.getRole().EndsWith("/label"))
                         {
                             t = 1;
                             l1 = resource.getTextcontent();
                         }
-                        if (t != 0 && ((string)concept.get(j)).Equals(resource.getLabel()) && resource.getRole().EndsWith("/totalLabel"))
+                        if (((string)concept.get(j)).Equals(resource.getLabel()) && resource.getRole().EndsWith("/totalLabel"))
                         {
                             q = 1;
                             l2 = resource.getTextcontent();
@@ -589,6 +589,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
                         if (t != 0 && q != 0)
                         {
+                            stripped = null;
                             if (l2.StartsWith("Total"))
                             {
                                 // Each offset skips the word and one following space. "Total
@@ -606,10 +607,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             {
                                 stripped = l2.Substring(l2.IndexOf("Aggregate") + 10);
                             }
-                            if (!stripped.Equals(l1, StringComparison.CurrentCultureIgnoreCase))
+                            if (stripped != null && !stripped.Equals(l1, StringComparison.CurrentCultureIgnoreCase))
                             {
-                                ErrorModel.addErrorCode("inconsistency_200-0003", localErrorHash, resource.getTextcontent());
+                                ErrorModel.addErrorCode("inconsistency_200-0003", localErrorHash, l2);
                             }
+                            t = 0;
+                            q = 0;
                         }
                     }
                 }
@@ -796,7 +799,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
         public virtual int chkEDGAARresourcesRole(Resources r)
         {
-            if (r.getRole().Equals("http://www.xbrl.org/2003/label/documentation"))
+            if (r.getRole().Equals("http://www.xbrl.org/2003/role/documentation"))
             {
                 string text = r.getTextcontent();
                 if (text.Contains("&"))
@@ -1702,7 +1705,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         }
                         if (found != 0)
                         {
-                            break;
+                            continue;
                         }
                     }
                 }
@@ -1912,6 +1915,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 if (((Arcs)arcsList.get(i)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/all"))
                 {
+                    hypercubeArcs.clear();
                     for (int j = i + 1; j < arcsList.size(); j++)
                     {
                         if (((Arcs)arcsList.get(j)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/all") && ((Arcs)arcsList.get(j)).getFrom().Equals(((Arcs)arcsList.get(i)).getFrom()))
