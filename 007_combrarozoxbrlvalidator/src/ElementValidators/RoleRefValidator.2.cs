@@ -99,9 +99,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			if (chkHref(roleRef) == 0)
 			{
 				int found = 0;
-				// 35 is '#'. If the href has no '#', indexOf gives -1 and the substring call below
-				// throws.
+				// 35 is '#'. An href with no '#' has no fragment to find and fails.
 				int hashIndex = global::java.lang.String.instancehelper_indexOf(roleRef.getHref(), 35);
+				if (hashIndex == -1)
+				{
+					return 1;
+				}
 				string path = global::java.lang.String.instancehelper_substring(roleRef.getHref(), 0, hashIndex);
 				string fileName = path;
 				if (global::java.lang.String.instancehelper_contains(path, global::java.lang.CharSequence.Cast("/")))
@@ -175,14 +178,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							// The path, not just the file name, is passed so the schema can be
 							// resolved relative to FILEPATH.
 							localDAO.getArrSchemaDocument().add(global::com.brarozo.xbrl.validator.datamodel.DiscoverFiles.readSchemaFile(path, localDAO.getFILEPATH(), localDAO));
+							docIndex = localDAO.getArrSchemaDocument().size() - 1;
 						}
 						catch (global::javax.xml.xquery.XQException ex)
 						{
 							global::java.lang.Throwable.instancehelper_printStackTrace(ex);
 						}
-						// If reading failed, nothing was added, and size()-1 points at whatever
-						// document is last, or at -1 when the list is empty.
-						docIndex = localDAO.getArrSchemaDocument().size() - 1;
+						// If reading failed, nothing was added and docIndex stays -1.
 					}
 					if (docIndex != -1)
 					{
@@ -216,7 +218,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// fragment becomes the whole href.
 			int hashIndex = global::java.lang.String.instancehelper_indexOf(roleRef.getHref(), 35);
 			string fileName = "";
-			if (!global::java.lang.String.instancehelper_equals(roleRef.getHref(), ""))
+			if (hashIndex != -1)
 			{
 				fileName = global::java.lang.String.instancehelper_substring(roleRef.getHref(), 0, hashIndex);
 			}
