@@ -309,6 +309,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				// The href must contain '#'. For 'a/b/roles.xsd#r1' the path is 'a/b/roles.xsd',
 				// the file name 'roles.xsd' and the fragment 'r1'.
 				int hashIndex = roleRef.getHref().indexOf('#');
+				if (hashIndex == -1)
+				{
+					return 1;
+				}
 				string filePath = roleRef.getHref().substring(0, hashIndex);
 				string fileName;
 				int slashIndex;
@@ -386,12 +390,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							// before '#'. A read failure is only printed and then execution
 							// continues.
 							this.localDAO.getArrSchemaDocument().add(DiscoverFiles.readSchemaFile(filePath, this.localDAO.getFILEPATH(), this.localDAO));
+							i = this.localDAO.getArrSchemaDocument().size() - 1;
 						}
 						catch (XQException ex)
 						{
 							ex.printStackTrace();
 						}
-						i = this.localDAO.getArrSchemaDocument().size() - 1;
 					}
 					if (i != -1)
 					{
@@ -467,9 +471,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			RoleRefValidator.logger.log(Level.INFO, "Entering chkRoleURI method,which takes RoleRef as parameter, of RoleRefValidator");
 			int hashIndex = roleRef.getHref().indexOf('#');
 			string fileName = "";
-			// An empty href leaves the file name empty. Because indexOf gives -1, the fragment
-			// becomes the whole, empty href.
-			if (!roleRef.getHref().equals(""))
+			// An empty href, or one without '#', leaves the file name empty. Because indexOf gives
+			// -1, the fragment becomes the whole href.
+			if (!roleRef.getHref().equals("") && hashIndex != -1)
 			{
 				fileName = roleRef.getHref().substring(0, hashIndex);
 			}
