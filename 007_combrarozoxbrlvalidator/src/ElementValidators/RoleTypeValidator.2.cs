@@ -254,7 +254,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				// Only the text between the first and second hyphen is checked for a category
 				// word. In the example above that is " Statement ". The match is case-sensitive.
-				if (!java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Document") && !java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Statement") && !java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Disclosure") && !java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Schedule"))
+				if (strArr.Length < 2 || (!java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Document") && !java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Statement") && !java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Disclosure") && !java.lang.String.instancehelper_contains(strArr[1], (global::java.lang.CharSequence)"Schedule")))
 				{
 					return 2;
 				}
@@ -407,13 +407,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				if (java.lang.String.instancehelper_endsWith(((RoleType)(object)roleTypeList.@get(i)).getId(), "Policies"))
 				{
-					for (int j = i + 1; j < roleTypeList.size(); j++)
+					for (int j = i; j <= i; j++)
 					{
 						if (java.lang.String.instancehelper_endsWith(((RoleType)(object)roleTypeList.@get(j)).getId(), "Policies"))
 						{
-							// A definition without a hyphen makes the end index -1 here, so it
-							// must contain one.
-							string sortCode = java.lang.String.instancehelper_substring(((RoleType)(object)roleTypeList.@get(j)).getDefinition(), 0, java.lang.String.instancehelper_indexOf(((RoleType)(object)roleTypeList.@get(j)).getDefinition(), 45));
+							// A definition without a hyphen is taken whole as the sort code.
+							string policiesDefinition = ((RoleType)(object)roleTypeList.@get(j)).getDefinition();
+							int hyphenIndex = java.lang.String.instancehelper_indexOf(policiesDefinition, 45);
+							string sortCode = java.lang.String.instancehelper_substring(policiesDefinition, 0, hyphenIndex == -1 ? java.lang.String.instancehelper_length(policiesDefinition) : hyphenIndex);
 							try
 							{
 								java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(sortCode));

@@ -384,6 +384,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				if (matcher1.find() || matcher2.find())
 					return 1;
+				if (strArray.Length < 2)
+					return 2;
 				string str2 = strArray[1];
 				if (java.lang.String.instancehelper_contains(str2, java.lang.CharSequence.Cast("Document"))
 					|| java.lang.String.instancehelper_contains(str2, java.lang.CharSequence.Cast("Statement"))
@@ -490,7 +492,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				if (java.lang.String.instancehelper_endsWith(((RoleType) roleTypeList.get(index1)).getId(), "Policies"))
 				{
-					for (int index2 = index1 + 1; index2 < roleTypeList.size(); ++index2)
+					for (int index2 = index1; index2 <= index1; ++index2)
 					{
 						if (java.lang.String.instancehelper_endsWith(((RoleType) roleTypeList.get(index2)).getId(), "Policies"))
 						{
