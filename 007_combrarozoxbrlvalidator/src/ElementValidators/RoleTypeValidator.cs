@@ -230,7 +230,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			else
+			else if (rt.getUsedOn().size() == 1)
 			{
 				string str1 = (string) rt.getUsedOn().get(0);
 				if (java.lang.String.instancehelper_contains(str1, java.lang.CharSequence.Cast("xlink")))
@@ -496,9 +496,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						if (java.lang.String.instancehelper_endsWith(((RoleType) roleTypeList.get(index2)).getId(), "Policies"))
 						{
-							string str = java.lang.String.instancehelper_substring(((RoleType) roleTypeList.get(index2)).getDefinition(), 0, java.lang.String.instancehelper_indexOf(((RoleType) roleTypeList.get(index2)).getDefinition(), 45));
 							try
 							{
+								string str = java.lang.String.instancehelper_substring(((RoleType) roleTypeList.get(index2)).getDefinition(), 0, java.lang.String.instancehelper_indexOf(((RoleType) roleTypeList.get(index2)).getDefinition(), 45));
 								java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(str));
 							}
 							catch (System.Exception ex)
