@@ -286,7 +286,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			try
 			{
-				if (((Integer)orderMap.get("xbrli:xbrl")).intValue() != 0 && ((Integer)orderMap.get("xbrl")).intValue() != 0)
+				if (!Integer.valueOf(0).equals(orderMap.get("xbrli:xbrl")) && !Integer.valueOf(0).equals(orderMap.get("xbrl")))
 				{
 					return 1;
 				}
