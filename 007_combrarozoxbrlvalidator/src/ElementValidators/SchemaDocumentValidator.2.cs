@@ -92,9 +92,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				for (int j = 0; j < ((com.brarozo.xbrl.validator.dao.ArcRoleType)sobj.getArrArcRoleType().get(i)).getDefinition().size(); j++)
 				{
 					// Takes the text from the first '-' onward, dash included, so "abc-100" yields
-					// "-100" and parses as a number. A definition with no '-' gives IndexOf -1,
-					// and Substring then throws.
-					string str = ((string)((com.brarozo.xbrl.validator.dao.ArcRoleType)sobj.getArrArcRoleType().get(i)).getDefinition().get(j)).Substring(((string)((com.brarozo.xbrl.validator.dao.ArcRoleType)sobj.getArrArcRoleType().get(i)).getDefinition().get(j)).IndexOf('-'));
+					// "-100" and parses as a number. A definition with no '-' gives an empty tail
+					// and is skipped.
+					string definition = (string)((com.brarozo.xbrl.validator.dao.ArcRoleType)sobj.getArrArcRoleType().get(i)).getDefinition().get(j);
+					int dashIndex = definition.IndexOf('-');
+					string str = dashIndex < 0 ? "" : definition.Substring(dashIndex);
 					if (!str.Equals("") && !str.Equals(""))
 					{
 						try
