@@ -83,7 +83,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					// The slice starts at the first '-' and keeps it, so "abc-12" gives "-12",
 					// which parses as a number. Each definition must contain '-'.
-					string text = ((string)((ArcRoleType)sobj.getArrArcRoleType().get(i)).getDefinition().get(j)).Substring(((string)((ArcRoleType)sobj.getArrArcRoleType().get(i)).getDefinition().get(j)).IndexOf('-'));
+					string definition = (string)((ArcRoleType)sobj.getArrArcRoleType().get(i)).getDefinition().get(j);
+					int dash = definition.IndexOf('-');
+					if (dash < 0)
+					{
+						return 1;
+					}
+					string text = definition.Substring(dash);
 					if (!text.Equals("") && !text.Equals(""))
 					{
 						try
