@@ -72,7 +72,7 @@ public virtual int chkTypedMemberNotTypedDimensionError(string tdim)
     string typedDomainRef_fileName = null;
     // A ref that starts with '#' names no file, so the file name stays null. The id is then looked
     // up in the same schema document as the dimension.
-    if(!java.lang.String.instancehelper_equals(typedDomainRef, (object)"") && java.lang.String.instancehelper_indexOf(typedDomainRef, 35) != 0)
+    if(!java.lang.String.instancehelper_equals(typedDomainRef, (object)"") && java.lang.String.instancehelper_indexOf(typedDomainRef, 35) > 0)
     {
     typedDomainRef_fileName = java.lang.String.instancehelper_substring(typedDomainRef, 0, java.lang.String.instancehelper_indexOf(typedDomainRef, 35));
     }

@@ -73,10 +73,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
 					{
 						String typedDomainRef = ((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(j)).getTypedDomainRef();
 						String schemaLocation = null;
-						// Only a ref naming a file before '#' gets a schema location. An empty ref
-						// or one starting with '#' is resolved in the schema that declares the
-						// dimension.
-						if (!typedDomainRef.Equals("") && typedDomainRef.IndexOf('#') != 0)
+						// Only a ref naming a file before '#' gets a schema location. An empty ref,
+						// one starting with '#' or one without '#' is resolved in the schema that
+						// declares the dimension.
+						if (!typedDomainRef.Equals("") && typedDomainRef.IndexOf('#') > 0)
 						{
 							// "regions.xsd#dom_Region" gives schemaLocation "regions.xsd" and
 							// domainId "dom_Region".
