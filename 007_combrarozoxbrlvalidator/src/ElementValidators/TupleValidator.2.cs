@@ -31,6 +31,7 @@ public virtual int chkduplicate_tuple(global::com.brarozo.xbrl.validator.dao.Tup
     {
     for(int i = 0;i < inobj.getTupleElement().size();i++)
     {
+    tupleItemCount = (int)0;
     for(int k = 0;k < ins.getTupleItem().size();k++)
     {
     for(int j = 0;j < ((global::com.brarozo.xbrl.validator.dao.Tuple)inobj.getTupleElement().get(i)).getTupleItem().size();j++)
