@@ -154,6 +154,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         {
             java.util.ArrayList temp = tuple.getTupleItem();
             java.util.List liElmnts = getSequence(tuple.getLocalName(), localDAO);
+            if (liElmnts == null)
+            {
+                // No content model is known for an undeclared element, so no sequence is broken.
+                return 0;
+            }
             java.util.ArrayList flagList = new java.util.ArrayList();
             int i_prev = 0;
             for (int i = 0; i < liElmnts.size(); i++)
@@ -187,6 +192,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         }
                         flagList.add(((com.brarozo.xbrl.validator.dao.XsdElement)liElmnts.get(i)).getRef());
                         break;
+                    }
+                }
+                // When the children ran out during or before this entry, its limits are checked here.
+                if (i_prev == temp.size())
+                {
+                    if (count < java.lang.Integer.parseInt(((com.brarozo.xbrl.validator.dao.XsdElement)liElmnts.get(i)).getMinOccurs()))
+                    {
+                        return 1;
+                    }
+                    if (!((com.brarozo.xbrl.validator.dao.XsdElement)liElmnts.get(i)).getMaxOccurs().Equals("unbounded") && count > java.lang.Integer.parseInt(((com.brarozo.xbrl.validator.dao.XsdElement)liElmnts.get(i)).getMaxOccurs()))
+                    {
+                        return 1;
                     }
                 }
             }
