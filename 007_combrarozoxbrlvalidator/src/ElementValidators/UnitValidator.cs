@@ -139,6 +139,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         return 1;
                     }
                 }
+                return 0;
             }
             else
             {
