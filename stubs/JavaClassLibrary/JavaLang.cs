@@ -288,6 +288,7 @@ namespace java.lang
     [Serializable]
     public sealed class Double : Object
     {
+        public const double NaN = double.NaN;
         private readonly double value;
         public Double(double value) { this.value = value; }
         public static Double valueOf(double d) { return new Double(d); }

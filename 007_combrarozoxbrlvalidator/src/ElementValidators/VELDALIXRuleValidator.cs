@@ -112,6 +112,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		private void validateVELDALIXRules(string filePath, HashMap localErrorDetail)
 		{
+			bool bound = false;
 			try
 			{
 				con = (SaxonXQConnection)XQueryConnection.getConnection();
@@ -121,6 +122,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				// Every query declares "declare variable $cdocs external", so this one binding
 				// serves every check run on this expression for this file.
 				expression.bindItem(new javax.xml.@namespace.QName("cdocs"), xqItem);
+				bound = xqItem != null;
 			}
 			catch (Exception ex)
 			{
@@ -131,6 +133,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// C:\in\FormA_01.xml becomes FormA_01.xml. This must run before any check, because
 			// every check writes into localErrorHash.
 			localErrorHash = ErrorModel.addFile(filePath.Substring(filePath.LastIndexOf("\\", StringComparison.Ordinal) + 1, filePath.Length - (filePath.LastIndexOf("\\", StringComparison.Ordinal) + 1)), localErrorDetail);
+			if (!bound)
+			{
+				return;
+			}
 			// The prefix test is ordinal and case-sensitive, so a name starting with "forma"
 			// matches none of the branches.
 			if (FileStructure.getFileName(filePath).StartsWith("FormA", StringComparison.Ordinal))
@@ -852,7 +858,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									// message. The comparison was already done in decimal inside
 									// the query. Example: children 100, 50 and 25 give
 									// total='175', which is shown as 175.0.
-									total = java.lang.Double.parseDouble(attribute.getStringValue());
+									string totalText = attribute.getStringValue();
+									total = totalText.Length == 0 ? java.lang.Double.NaN : java.lang.Double.parseDouble(totalText);
 								}
 							}
 							pairStep = 1;
