@@ -230,8 +230,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
             try
             {
-                // Each element carrying footnoteRefs is kept unless its attribute value equals
-                // some ix:footnote footnoteID. The value is compared as one whole string.
+                // Each element carrying footnoteRefs is kept unless every id in its attribute value
+                // equals some ix:footnote footnoteID. The value is split on whitespace into ids.
                 XQResultSequence result = expr.executeQuery(getImport() + "declare variable $cdocs external; \n" +
 
                 "let $footnoteRefs := $cdocs//*[attribute::*[name() = 'footnoteRefs']] \n" +
@@ -240,7 +240,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
                 "for $i in $footnoteRefs \n" +
 
-                "return if($i[attribute::*[name()='footnoteRefs']=$footnote/attribute::*[name()='footnoteID']]) \n" +
+                "let $refs := tokenize(normalize-space($i/attribute::*[name()='footnoteRefs']),' ') \n" +
+
+                "return if(exists($refs) and (every $r in $refs satisfies $r = $footnote/attribute::*[name()='footnoteID'])) \n" +
 
                 "then() \n" +
 
