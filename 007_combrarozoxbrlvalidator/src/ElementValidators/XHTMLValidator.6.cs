@@ -89,10 +89,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             XQResultSequence xQResultSequence = null;
             try
             {
-                // Flags each element whose whole footnoteRefs string equals the footnoteID of no
-                // ix:footnote. An element with several space-separated references passes only if
-                // one footnoteID equals that entire string.
-                xQResultSequence = expr.executeQuery(getImport() + "declare variable $cdocs external; \n " + "let $footnoteRefs := $cdocs//*[attribute::*[name() = 'footnoteRefs']] \n" + "let $footnote := $cdocs//*[name() = 'ix:footnote'] \n" + "for $i in $footnoteRefs \n" + "return if($i[attribute::*[name()='footnoteRefs']=$footnote/attribute::*[name()='footnoteID']]) \n" + "then() \n" + "else($i)");
+                // Flags each element whose footnoteRefs is empty or lists a space-separated
+                // reference that equals the footnoteID of no ix:footnote. An element passes only
+                // if every one of its references matches some footnoteID.
+                xQResultSequence = expr.executeQuery(getImport() + "declare variable $cdocs external; \n " + "let $footnoteRefs := $cdocs//*[attribute::*[name() = 'footnoteRefs']] \n" + "let $footnote := $cdocs//*[name() = 'ix:footnote'] \n" + "for $i in $footnoteRefs \n" + "let $refs := tokenize(normalize-space($i/attribute::*[name()='footnoteRefs']),' ') \n" + "return if(exists($refs) and (every $r in $refs satisfies $r = $footnote/attribute::*[name()='footnoteID'])) \n" + "then() \n" + "else($i)");
                 while (xQResultSequence.next())
                 {
                     NodeInfo node = (NodeInfo)((SaxonXQItem)xQResultSequence.getItem()).getSaxonItem();
