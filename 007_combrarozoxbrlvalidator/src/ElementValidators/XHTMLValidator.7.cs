@@ -297,10 +297,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 javax.xml.xquery.XQResultSequence result = null;
 				{
-                    // The whole footnoteRefs value is compared as a single string against every
-                    // footnoteID. With no ix:footnote in the documents, every referring element is
-                    // flagged.
-                    result = XHTMLValidator.expr.executeQuery(getImport() + "declare variable $cdocs external; \n" + "let $footnoteRefs := $cdocs//*[attribute::*[name() = 'footnoteRefs']] \n" + "let $footnote := $cdocs//*[name() = 'ix:footnote'] \n" + "for $i in $footnoteRefs \n" + "return if($i[attribute::*[name()='footnoteRefs']=$footnote/attribute::*[name()='footnoteID']]) \n" + "then() \n" + "else($i)");
+                    // The footnoteRefs value must hold entries, and each space-separated one must
+                    // match some footnoteID. With no ix:footnote in the documents, every referring
+                    // element is flagged.
+                    result = XHTMLValidator.expr.executeQuery(getImport() + "declare variable $cdocs external; \n" + "let $footnoteRefs := $cdocs//*[attribute::*[name() = 'footnoteRefs']] \n" + "let $footnote := $cdocs//*[name() = 'ix:footnote'] \n" + "for $i in $footnoteRefs \n" + "let $refs := tokenize(normalize-space($i/attribute::*[name()='footnoteRefs']),' ') \n" + "return if(exists($refs) and (every $r in $refs satisfies $r = $footnote/attribute::*[name()='footnoteID'])) \n" + "then() \n" + "else($i)");
                 }
                 while (result.next())
                 {
