@@ -94,13 +94,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             catch (global::System.Exception ex)
             {
-                // A Java exception is printed and the method returns, keeping whatever errors were
-                // already recorded. Anything else is rethrown to the caller.
+                // A Java exception is printed and passed on to the caller wrapped in a
+                // RuntimeException. Anything else is rethrown to the caller.
                 if (ex is global::java.lang.Exception)
                 {
                     global::java.lang.Exception exception = (global::java.lang.Exception)ex;
                     global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)exception);
-                    return;
+                    throw new global::java.lang.RuntimeException((global::java.lang.Throwable)exception);
                 }
                 throw;
             }
@@ -330,8 +330,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
         /// <summary>
         /// Parses the file into a document item over a connection it fetches itself. When reading
-        /// or parsing throws a Java exception, the stack trace is printed and null is returned
-        /// instead of the item.
+        /// or parsing throws a Java exception, the stack trace is printed and the exception is
+        /// passed on wrapped in a RuntimeException.
         /// </summary>
         private static global::javax.xml.xquery.XQItem getXQItem(
           string filepath)
@@ -349,11 +349,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
                 global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+                throw new global::java.lang.RuntimeException((global::java.lang.Throwable)xqException);
             }
             catch (global::java.io.IOException ex)
             {
                 global::java.io.IOException ioException = (global::java.io.IOException)ex;
                 global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)ioException);
+                throw new global::java.lang.RuntimeException((global::java.lang.Throwable)ioException);
             }
             catch (global::System.Exception ex)
             {
@@ -361,6 +363,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     global::java.lang.Exception exception = (global::java.lang.Exception)ex;
                     global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)exception);
+                    throw new global::java.lang.RuntimeException((global::java.lang.Throwable)exception);
                 }
                 else
                     throw;
