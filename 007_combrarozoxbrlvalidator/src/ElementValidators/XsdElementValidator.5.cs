@@ -120,6 +120,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 			}
 			logger.log(Level.INFO, "Exiting if statement chkStandardLabel method, which takes XsdElement as parameter,of XsdELementValidator,return 1");
+			if (xsdElement == null)
+			{
+				return 1;
+			}
 			if (xsdElement.getName().EndsWith("LineItems"))
 			{
 				ErrorModel.addErrorCode("standardLabel", localErrorHash, text + "!!");
