@@ -277,20 +277,20 @@ public partial class XsdElementValidator : java.lang.Object
                     // concept appears in more than one locator of this link.
                     if (locatorid.size() > 1 && l == locator.size() - 1)
                     {
+                        ArrayList lablearcs = new ArrayList();
                         for (int j = 0; j < locatorid.size(); j++)
                         {
-                            ArrayList lablearcs = new ArrayList();
                             for (int m = 0; m < fromlable.size(); m++)
                             {
-                                if (java.lang.String.instancehelper_equals(((Locator)locatorid.get(j)).getLabel(), ((Arcs)fromlable.get(m)).getFrom()) || java.lang.String.instancehelper_equals(((Locator)locatorid.get(j)).getLabel(), ((Arcs)fromlable.get(m)).getTo()))
+                                if (java.lang.String.instancehelper_equals(((Locator)locatorid.get(j)).getLabel(), ((Arcs)fromlable.get(m)).getTo()))
                                 {
                                     lablearcs.add((Arcs)fromlable.get(m));
                                 }
-                                // Acts only after every arc has been scanned. Each arc that
-                                // touches one of the duplicate locators (as from or to) is paired
-                                // with every other such arc. Each pair with an equal preferred
-                                // label is reported.
-                                if (lablearcs.size() > 1 && m == fromlable.size() - 1)
+                                // Acts only after every arc has been scanned for every duplicate
+                                // locator. Each arc that leads to one of the duplicate locators
+                                // is paired with every other such arc. Each pair with an equal
+                                // preferred label is reported.
+                                if (lablearcs.size() > 1 && j == locatorid.size() - 1 && m == fromlable.size() - 1)
                                 {
                                     for (int k = 0; k < lablearcs.size(); k++)
                                     {
