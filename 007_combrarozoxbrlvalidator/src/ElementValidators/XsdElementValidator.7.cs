@@ -38,7 +38,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                     {
                                         for (int i = 0; i < resources.size(); i++)
                                         {
-                                            if (abc.Equals(((Resources)resources.get(i)).getLabel().Substring(((Resources)resources.get(i)).getLabel().IndexOf("label_", StringComparison.Ordinal) + 1)) && !((Resources)resources.get(i)).getRole().Equals("http://www.xbrl.org/2003/role/label"))
+                                            // "label_X" is compared as "X"; a label without "label_" is compared whole.
+                                            String resourceLabel = ((Resources)resources.get(i)).getLabel();
+                                            int labelIndex = resourceLabel.IndexOf("label_", StringComparison.Ordinal);
+                                            if (abc.Equals(labelIndex == -1 ? resourceLabel : resourceLabel.Substring(labelIndex + "label_".Length)) && !((Resources)resources.get(i)).getRole().Equals("http://www.xbrl.org/2003/role/label"))
                                             {
                                                 return 1;
                                             }
