@@ -23,7 +23,7 @@ namespace com.brarozo.xbrl.validator.Validate
  XBRLfile, string FRTA, string XBRL, string Dimension, string EDGAAR, string FRIS, string IXBRL)
 		{
 			int num = 0;
-			string text = "c:/validfile/eccho.xml";
+			string text = XBRLfile;
 			java.lang.System.@out.println("file : " + text);
 			Validator.uq();
 			Validator validator = new Validator();
