@@ -128,9 +128,9 @@ namespace com.brarozo.xbrlXQuery.validator.dao
 		{
 			errorDetail.clear();
 			// Clearing empties the table object itself, so anyone holding it from getErrorDetail
-			// sees it emptied; afterwards getErrorDetail returns null until setErrorDetail
-			// supplies a new table.
-			errorDetail = null;
+			// sees it emptied; afterwards getErrorDetail returns a fresh empty table until
+			// setErrorDetail supplies another.
+			errorDetail = new Hashtable();
 		}
 
 		[Signature("()Ljava/util/Hashtable<Ljava/lang/String;Ljava/lang/Object;>;")]
