@@ -159,12 +159,12 @@ namespace com.brarozo.xbrlXQuery.validator.dao
             sharedHash.clear();
             itemType.clear();
             arrCurrencyCode.clear();
-            // After this, the four getters return null until their setters run again, and a second
-            // clear fails on the null fields. HrefList and nameSpaceList are left as they are.
-            langDetail = null;
-            sharedHash = null;
-            itemType = null;
-            arrCurrencyCode = null;
+            // After this, the four getters return new empty collections, so a second clear also
+            // works. HrefList and nameSpaceList are left as they are.
+            langDetail = new global::java.util.HashMap();
+            sharedHash = new global::java.util.Hashtable();
+            itemType = new global::java.util.HashSet();
+            arrCurrencyCode = new global::java.util.ArrayList();
         }
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Ljava/lang/String;>;")]
