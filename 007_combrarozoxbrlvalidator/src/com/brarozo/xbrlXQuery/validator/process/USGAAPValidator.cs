@@ -66,8 +66,11 @@ namespace com.brarozo.xbrlXQuery.validator.process
 						global::org.w3c.dom.NodeList childNodes = elementOverNodeInfo.getChildNodes();
 						for (int i = 0; i < childNodes.getLength(); i++)
 						{
-							// Every child is cast to an element. Any other child kind ends the
-							// check through the catch below.
+							// Children that are not elements, such as whitespace text, are skipped.
+							if (!(childNodes.item(i) is net.sf.saxon.dom.ElementOverNodeInfo))
+							{
+								continue;
+							}
 							net.sf.saxon.dom.ElementOverNodeInfo n = (net.sf.saxon.dom.ElementOverNodeInfo)childNodes.item(i);
 							// Records xbrl_arc_12 once per child, with the child's "to" attribute
 							// as detail. A child without "to" records "".
@@ -151,6 +154,10 @@ namespace com.brarozo.xbrlXQuery.validator.process
 						global::org.w3c.dom.NodeList childNodes = elementOverNodeInfo.getChildNodes();
 						for (int i = 0; i < childNodes.getLength(); i++)
 						{
+							if (!(childNodes.item(i) is net.sf.saxon.dom.ElementOverNodeInfo))
+							{
+								continue;
+							}
 							net.sf.saxon.dom.ElementOverNodeInfo n = (net.sf.saxon.dom.ElementOverNodeInfo)childNodes.item(i);
 							// "xlink:type" is matched literally by display name, so a child that
 							// binds the xlink namespace to another prefix records "".
