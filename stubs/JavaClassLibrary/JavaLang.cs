@@ -226,6 +226,7 @@ namespace java.lang
         public int indexOf(string str, int from) { return String.instancehelper_indexOf(toString(), str, from); }
         public char charAt(int index) { return String.instancehelper_charAt(toString(), index); }
         public int length() { return sb.Length; }
+        public void setLength(int newLength) { lock (this) { if (newLength < sb.Length) sb.Length = newLength; else sb.Append('\0', newLength - sb.Length); } }
         public string substring(int begin) { return String.instancehelper_substring(toString(), begin); }
         public string substring(int begin, int end) { return String.instancehelper_substring(toString(), begin, end); }
         public void trimToSize() { }

@@ -11,8 +11,9 @@ namespace com.brarozo.xbrl.validator.common {
 		
 		/// <summary>
 		/// Shared by all instances and threads. It starts with the XML declaration and an open
-		/// ErrorDetail root, so writeErroFile must add the closing tag before writing. Nothing in
-		/// this class clears it; only setErrorBuffer replaces it.
+		/// ErrorDetail root, so writeErroFile must add the closing tag before writing. After
+		/// writing, writeErroFile empties it back to the declaration and open root; only
+		/// setErrorBuffer replaces it.
 		/// </summary>
 		private static global::java.lang.StringBuffer errorBuffer;
 		
@@ -284,11 +285,12 @@ namespace com.brarozo.xbrl.validator.common {
 			try
 			{
 				global::java.io.FileOutputStream fos = new global::java.io.FileOutputStream(tempFile);
-				// Closes the root that the static initializer opened; each call appends another
-				// closing tag to the same buffer.
-				global::com.brarozo.xbrl.validator.common.ErrorDetail.errorBuffer.append("</ErrorDetail>\n");
-				fos.write(global::java.lang.String.instancehelper_getBytes(global::com.brarozo.xbrl.validator.common.ErrorDetail.errorBuffer.toString()));
+				// Closes the root that the static initializer opened in the written text only,
+				// then starts the buffer afresh for the next file.
+				fos.write(global::java.lang.String.instancehelper_getBytes(global::com.brarozo.xbrl.validator.common.ErrorDetail.errorBuffer.toString() + "</ErrorDetail>\n"));
 				fos.close();
+				global::com.brarozo.xbrl.validator.common.ErrorDetail.errorBuffer.setLength(0);
+				global::com.brarozo.xbrl.validator.common.ErrorDetail.errorBuffer.append("<?xml version=\"1.0\" encoding=\"UTF-8\"?><ErrorDetail>");
 			}
 			catch (global::System.Exception ex)
 			{
