@@ -157,6 +157,7 @@ namespace com.brarozo.xbrl.validator.common
             
                 // Create XPath
                 javax.xml.xpath.XPath xpath =javax.xml.xpath.XPathFactory.newInstance().newXPath();
+                xpath.setNamespaceContext(new DocNamespaceContext(doc.getDocumentElement()));
                 javax.xml.xpath.XPathExpression expr = xpath.compile("doc/xbrli:context/text()");
                 System.Object result = expr.evaluate(doc, javax.xml.xpath.XPathConstants.NODESET);
 
@@ -178,6 +179,33 @@ namespace com.brarozo.xbrl.validator.common
 				java.lang.System.err.println(e);
 			}
 		}
+
+        // Resolves XPath prefixes from the namespace declarations in scope at the given node.
+        private sealed class DocNamespaceContext : java.lang.Object, javax.xml.@namespace.NamespaceContext
+        {
+            private readonly org.w3c.dom.Node node;
+
+            public DocNamespaceContext(org.w3c.dom.Node node)
+            {
+                this.node = node;
+            }
+
+            public System.String getNamespaceURI(System.String prefix)
+            {
+                System.String ns = node.lookupNamespaceURI(prefix);
+                return ns == null ? "" : ns;
+            }
+
+            public System.String getPrefix(System.String namespaceURI)
+            {
+                return node.lookupPrefix(namespaceURI);
+            }
+
+            public java.util.Iterator getPrefixes(System.String namespaceURI)
+            {
+                return java.util.Collections.emptyList().iterator();
+            }
+        }
 
         [IKVM.Attributes.Signature("(Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/Context;>;)V")]
         public virtual void setArrContext(java.util.List arrContext)
