@@ -340,8 +340,7 @@ namespace com.brarozo.xbrl.validator.connection {
                 // so no node is paired with itself. Each node is paired with the nodes after it,
                 // and the last node with all those before it. With three nodes, 1 pairs with 2 and
                 // 3, 2 with 3, and 3 with 1 and 2. One node alone, or none, gives no pairs. Values
-                // are cast to xs:long before comparing, so text that is not an integer raises a
-                // query error. The output is one empty PermanentAccountNumberOfManager marker per
+                // are compared as text. The output is one empty PermanentAccountNumberOfManager marker per
                 // distinct contextRef, sorted by contextRef.
                 query = getImport()
                     + "declare variable $docs external; \n"
@@ -357,7 +356,7 @@ namespace com.brarozo.xbrl.validator.connection {
                     + "let $node := $all_cur_year_ele[$x] \n"
                     + "let $restOfNodes := (:$all_cur_year_ele except($node):)if($x != $max)then(subsequence($all_cur_year_ele, $x + 1))else(subsequence($all_cur_year_ele, 1,$max - 1)) \n"
                     + "for $i in $node, $j in $restOfNodes \n"
-                    + "return if($i[xs:long(text()) != xs:long($j/text()) and @contextRef = $j/@contextRef]) then($i) else () \n"
+                    + "return if($i[text() != $j/text() and @contextRef = $j/@contextRef]) then($i) else () \n"
                     + "for $d in distinct-values($result/@contextRef) \n"
                     + "let $item := $all_cur_year_ele[@contextRef = $d] \n"
                     + "let $temp := $item[position() = 1] \n"

@@ -142,9 +142,8 @@ namespace com.brarozo.xbrl.validator.connection
 			try
 			{
 				// Every holding CIN is paired with every candidate, but a pair counts only when
-				// both share a contextRef. Values compare as xs:long, so "0123" and "123" are
-				// treated as equal.
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $ele := validator:getInstaceElementTag($doc_ins) \n" + "let $elements := $ele|$ele/child::* \n" + "let $available_ele := $elements[name() = 'in-ca:CINOfHoldingCompany'] \n" + "let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber' or name() = 'in-ca:CINOfSubsidiaryCompany'] \n" + "for $x in $available_ele,$y in $available_ele1 \n" + "return if($x[xs:long(text()) = xs:long($y/text()) and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
+				// both share a contextRef. Values compare as text.
+				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $ele := validator:getInstaceElementTag($doc_ins) \n" + "let $elements := $ele|$ele/child::* \n" + "let $available_ele := $elements[name() = 'in-ca:CINOfHoldingCompany'] \n" + "let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber' or name() = 'in-ca:CINOfSubsidiaryCompany'] \n" + "for $x in $available_ele,$y in $available_ele1 \n" + "return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
 			}
 			catch (System.Exception baseException)
 			{

@@ -223,7 +223,7 @@ namespace com.brarozo.xbrl.validator.connection
                     .append("let $node := $all_cur_year_ele[$x] \n")
                     .append("let $restOfNodes := (:$all_cur_year_ele except($node):)if($x != $max)then(subsequence($all_cur_year_ele, $x + 1))else(subsequence($all_cur_year_ele, 1,$max - 1)) \n")
                     .append("for $i in $node, $j in $restOfNodes \n")
-                    .append("return if($i[xs:long(text()) != xs:long($j/text()) and @contextRef = $j/@contextRef]) then($i) else () \n")
+                    .append("return if($i[text() != $j/text() and @contextRef = $j/@contextRef]) then($i) else () \n")
                     .append("for $d in distinct-values($result/@contextRef) \n")
                     .append("let $item := $all_cur_year_ele[@contextRef = $d] \n")
                     .append("let $temp := $item[position() = 1] \n")
@@ -256,7 +256,7 @@ namespace com.brarozo.xbrl.validator.connection
                     .append("let $node := $all_cur_year_ele[$x] \n")
                     .append("let $restOfNodes := (:$all_cur_year_ele except($node):)if($x != $max)then(subsequence($all_cur_year_ele, $x + 1))else(subsequence($all_cur_year_ele, 1,$max - 1)) \n")
                     .append("for $i in $node, $j in $restOfNodes \n")
-                    .append("return if($i[xs:long(text()) != xs:long($j/text()) and @contextRef = $j/@contextRef]) then($i) else () \n")
+                    .append("return if($i[text() != $j/text() and @contextRef = $j/@contextRef]) then($i) else () \n")
                     .append("for $d in distinct-values($result/@contextRef) \n")
                     .append("let $item := $all_cur_year_ele[@contextRef = $d] \n")
                     .append("let $temp := $item[position() = 1] \n")
@@ -278,8 +278,7 @@ namespace com.brarozo.xbrl.validator.connection
             try
             {
                 // Flags a joint venturer CIN equal to the company's own CorporateIdentityNumber in
-                // the same context, one r per matching pair. Both values are compared as xs:long,
-                // so they must be whole numbers within that range or evaluation fails.
+                // the same context, one r per matching pair. Both values are compared as text.
                 jointVenturerQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
@@ -288,7 +287,7 @@ namespace com.brarozo.xbrl.validator.connection
                     .append("let $available_ele := $elements[name() = 'in-ca:CINOfJointVenturerWhoseReportingDateIsDifferent'] \n")
                     .append("let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber'] \n")
                     .append("for $x in $available_ele,$y in $available_ele1 \n")
-                    .append("return if($x[xs:long(text()) = xs:long($y/text()) and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()")
+                    .append("return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()")
                     .toString();
             }
             catch (java.lang.Exception exc)
@@ -380,7 +379,7 @@ namespace com.brarozo.xbrl.validator.connection
                     .append("let $node := $all_cur_year_ele[$x] \n")
                     .append("let $restOfNodes := if($x != $max)then(subsequence($all_cur_year_ele, $x + 1))else(subsequence($all_cur_year_ele, 1,$max - 1)) \n")
                     .append("for $i in $node, $j in $restOfNodes \n")
-                    .append("return if($i[xs:long(text()) != xs:long($j/text()) and @contextRef = $j/@contextRef]) then($i) else () \n")
+                    .append("return if($i[text() != $j/text() and @contextRef = $j/@contextRef]) then($i) else () \n")
                     .append("for $d in distinct-values($result/@contextRef) \n")
                     .append("let $item := $all_cur_year_ele[@contextRef = $d] \n")
                     .append("let $temp := $item[position() = 1] \n")
@@ -402,7 +401,7 @@ namespace com.brarozo.xbrl.validator.connection
             try
             {
                 // Flags a related party PAN equal to the company's CorporateIdentityNumber in the
-                // same context, with both compared as xs:long. Matches are returned as bare
+                // same context, with both compared as text. Matches are returned as bare
                 // elements, without the r wrapper and instance id the other rules add.
                 relatedPartyIdentityQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
                     .append("declare variable $docs external; \n")
@@ -412,7 +411,7 @@ namespace com.brarozo.xbrl.validator.connection
                     .append("let $available_ele := $elements[name() = 'in-ca:PermanentAccountNumberOfRelatedParty'] \n")
                     .append("let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber'] \n")
                     .append("for $x in $available_ele,$y in $available_ele1 \n")
-                    .append("return if($x[xs:long(text()) = xs:long($y/text()) and @contextRef = $y/@contextRef]) then($x) else ()")
+                    .append("return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then($x) else ()")
                     .toString();
             }
             catch (java.lang.Exception exc)

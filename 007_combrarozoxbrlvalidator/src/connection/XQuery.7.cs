@@ -139,7 +139,7 @@ namespace com.brarozo.xbrl.validator.connection
 		
 		/// <summary>
 		/// Reports a CINOfJointVenturer whose value equals the CorporateIdentityNumber in the same
-		/// context. Both are compared as xs:long when the query runs.
+		/// context. Both are compared as text when the query runs.
 		/// </summary>
 		[LineNumberTable(new byte[]
 		{
@@ -158,7 +158,7 @@ namespace com.brarozo.xbrl.validator.connection
 				         "let $available_ele := $elements[name() = 'in-ca:CINOfJointVenturer'] \n" +
 				         "let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber'] \n" +
 				         "for $x in $available_ele,$y in $available_ele1 \n" +
-				         "return if($x[xs:long(text()) = xs:long($y/text()) and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
+				         "return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
 			}
 			catch (Exception exception)
 			{
@@ -202,7 +202,7 @@ namespace com.brarozo.xbrl.validator.connection
 				         "let $node := $all_cur_year_ele[$x] \n" +
 				         "let $restOfNodes := if($x != $max)then(subsequence($all_cur_year_ele, $x + 1))else(subsequence($all_cur_year_ele, 1,$max - 1)) \n" +
 				         "for $i in $node, $j in $restOfNodes \n" +
-				         "return if($i[xs:long(text()) != xs:long($j/text()) and @contextRef = $j/@contextRef]) then($i) else () \n" +
+				         "return if($i[text() != $j/text() and @contextRef = $j/@contextRef]) then($i) else () \n" +
 				         "for $d in distinct-values($result/@contextRef) \n" +
 				         "let $item := $all_cur_year_ele[@contextRef = $d] \n" +
 				         "let $temp := $item[position() = 1] \n" +
@@ -238,7 +238,7 @@ namespace com.brarozo.xbrl.validator.connection
 				         "let $available_ele := $elements[name() = 'in-ca:CINOfAssociateEntityWhoseReportingDateIsDifferent'] \n" +
 				         "let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber'] \n" +
 				         "for $x in $available_ele,$y in $available_ele1 \n" +
-				         "return if($x[xs:long(text()) = xs:long($y/text()) and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
+				         "return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
 			}
 			catch (Exception exception)
 			{
@@ -276,7 +276,7 @@ namespace com.brarozo.xbrl.validator.connection
 				         "let $node := $all_cur_year_ele[$x] \n" +
 				         "let $restOfNodes := if($x != $max)then(subsequence($all_cur_year_ele, $x + 1))else(subsequence($all_cur_year_ele, 1,$max - 1)) \n" +
 				         "for $i in $node, $j in $restOfNodes \n" +
-				         "return if($i[xs:long(text()) != xs:long($j/text()) and @contextRef = $j/@contextRef]) then($i) else () \n" +
+				         "return if($i[text() != $j/text() and @contextRef = $j/@contextRef]) then($i) else () \n" +
 				         "for $d in distinct-values($result/@contextRef) \n" +
 				         "let $item := $all_cur_year_ele[@contextRef = $d] \n" +
 				         "let $temp := $item[position() = 1] \n" +
@@ -312,7 +312,7 @@ namespace com.brarozo.xbrl.validator.connection
 				         "let $available_ele := $elements[name() = 'in-ca:CINOfRelatedParty'] \n" +
 				         "let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber'] \n" +
 				         "for $x in $available_ele,$y in $available_ele1 \n" +
-				         "return if($x[xs:long(text()) = xs:long($y/text()) and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
+				         "return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
 			}
 			catch (Exception exception)
 			{
@@ -350,7 +350,7 @@ namespace com.brarozo.xbrl.validator.connection
 				         "let $node := $all_cur_year_ele[$x] \n" +
 				         "let $restOfNodes := (:$all_cur_year_ele except($node):)if($x != $max)then(subsequence($all_cur_year_ele, $x + 1))else(subsequence($all_cur_year_ele, 1,$max - 1)) \n" +
 				         "for $i in $node, $j in $restOfNodes \n" +
-				         "return if($i[xs:long(text()) != xs:long($j/text()) and @contextRef = $j/@contextRef]) then($i) else () \n" +
+				         "return if($i[text() != $j/text() and @contextRef = $j/@contextRef]) then($i) else () \n" +
 				         "for $d in distinct-values($result/@contextRef) \n" +
 				         "let $item := $all_cur_year_ele[@contextRef = $d] \n" +
 				         "let $temp := $item[position() = 1] \n" +
