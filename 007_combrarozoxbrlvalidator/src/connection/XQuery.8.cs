@@ -135,8 +135,8 @@ namespace com.brarozo.xbrl.validator.connection
 			string text = null;
 			try
 			{
-				// Only segment or scenario elements directly under a context are flagged.
-				text = java.lang.String.valueOf((object)getImport()) + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $segment_scenario_elements := $context_element/child::*[name() = 'xbrli:segment' or name() = 'xbrli:scenario'] \n" + "return if($segment_scenario_elements) then (<r id='{$doc_ins/@id}'>{$segment_scenario_elements}</r>) else ()";
+				// Segment or scenario elements anywhere under a context, including a segment inside its entity, are flagged.
+				text = java.lang.String.valueOf((object)getImport()) + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $segment_scenario_elements := $context_element/descendant::*[name() = 'xbrli:segment' or name() = 'xbrli:scenario'] \n" + "return if($segment_scenario_elements) then (<r id='{$doc_ins/@id}'>{$segment_scenario_elements}</r>) else ()";
 			}
 			catch (java.lang.Exception ex)
 			{
