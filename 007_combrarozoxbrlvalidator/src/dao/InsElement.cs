@@ -43,8 +43,8 @@ namespace com.brarozo.xbrl.validator.dao
 		public InsElement(System.String localName)
 		{
 			// Unlike the parameterless constructor, this one leaves id, contextRef, decimals,
-			// unitRef and reportValue null. In getXml a null contextRef means no start tag, and a
-			// null value gives an empty body.
+			// unitRef and reportValue null. In getXml a null contextRef means no contextRef attribute,
+			// and a null value gives an empty body.
 			periodType = null;
 			primary = false;
 			precisionflag = false;
@@ -289,12 +289,15 @@ namespace com.brarozo.xbrl.validator.dao
 		{
 			StringBuilder sb = new StringBuilder();
 
-            if (getContextRef() != null && getLocalName() != null)
+            if (getLocalName() != null)
             {
-                // The start tag is written only when both are non-null, while the attributes and
-                // closing part below are appended regardless. Attributes follow a fixed order, and
-                // their values are written as stored.
-                sb.append(new StringBuilder("<" + getLocalName() + " contextRef=" + "\"" + getContextRef() + "\"").toString());
+                // The start tag is written for any non-null name, and contextRef only when set.
+                // Attributes follow a fixed order, and their values are written as stored.
+                sb.append(new StringBuilder("<" + getLocalName()).toString());
+            }
+            if (getContextRef() != null)
+            {
+                sb.append(new StringBuilder(" contextRef=" + "\"" + getContextRef() + "\"").toString());
             }
             if (getUnitRef() != null && !getUnitRef().Equals(""))
 			{
@@ -319,7 +322,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 			if (getXsiNil() != null && !getXsiNil().Equals(""))
 			{
-				sb.append(new StringBuilder(" xsiNil=\"" + getXsiNil() + "\"").toString());
+				sb.append(new StringBuilder(" xsi:nil=\"" + getXsiNil() + "\"").toString());
 			}
 			 
 			
