@@ -68,19 +68,16 @@ namespace com.brarozo.xbrl.validator.dao
 			// equal.
 			if (this.getName() != null && segment.getName() != null && global::java.lang.String.instancehelper_equals(this.getName(), segment.getName()) && global::java.lang.String.instancehelper_equals(this.getType(), segment.getType()))
 			{
+				if (this.getArrExplicitMember().size() != segment.getArrExplicitMember().size())
+				{
+					return false;
+				}
 				for (int i = 0; i < this.getArrExplicitMember().size(); i++)
 				{
-					for (int j = 0; j < segment.getArrExplicitMember().size(); j++)
+					// Members are matched by position, and any mismatch returns false.
+					if (!((global::com.brarozo.xbrl.validator.dao.ExplicitMember)this.getArrExplicitMember().get(i)).equals((global::com.brarozo.xbrl.validator.dao.ExplicitMember)segment.getArrExplicitMember().get(i)))
 					{
-						// Every member here is compared with every member of the other segment,
-						// and any mismatch returns false. Members are not matched by position, so
-						// two segments each holding two different members compare unequal. If
-						// either list is empty, the loop makes no comparisons and the segments are
-						// equal.
-						if (!((global::com.brarozo.xbrl.validator.dao.ExplicitMember)this.getArrExplicitMember().get(i)).equals((global::com.brarozo.xbrl.validator.dao.ExplicitMember)segment.getArrExplicitMember().get(j)))
-						{
-							return false;
-						}
+						return false;
 					}
 				}
 				return true;
@@ -95,8 +92,8 @@ namespace com.brarozo.xbrl.validator.dao
 				return false;
 			}
 			// Both names null counts as equal, whatever the types and members. Two different
-			// non-null names also reach here and count as equal.
-			return true;
+			// non-null names, or different types, count as unequal.
+			return this.getName() == null && segment.getName() == null;
 		}
 
 		public virtual int getLinenumber()
