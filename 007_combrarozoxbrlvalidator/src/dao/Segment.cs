@@ -80,12 +80,18 @@ namespace com.brarozo.xbrl.validator.dao
 				{
 					for (int explicitIndex = 0; explicitIndex < getArrExplicitMember().size(); explicitIndex++)
 					{
+						bool found = false;
 						for (int otherIndex = 0; otherIndex < segment.getArrExplicitMember().size(); otherIndex++)
 						{
-							if (!((global::com.brarozo.xbrl.validator.dao.ExplicitMember) getArrExplicitMember().@get(explicitIndex)).equals(segment.getArrExplicitMember().@get(otherIndex)))
+							if (((global::com.brarozo.xbrl.validator.dao.ExplicitMember) getArrExplicitMember().@get(explicitIndex)).equals(segment.getArrExplicitMember().@get(otherIndex)))
 							{
-								return false;
+								found = true;
+								break;
 							}
+						}
+						if (!found)
+						{
+							return false;
 						}
 					}
 				}
@@ -97,12 +103,18 @@ namespace com.brarozo.xbrl.validator.dao
 				{
 					for (int typedIndex = 0; typedIndex < getArrTypedMember().size(); typedIndex++)
 					{
+						bool found = false;
 						for (int otherIndex = 0; otherIndex < segment.getArrTypedMember().size(); otherIndex++)
 						{
-							if (!((global::com.brarozo.xbrl.validator.dao.TypedMember) getArrTypedMember().@get(typedIndex)).equals(segment.getArrTypedMember().@get(otherIndex)))
+							if (((global::com.brarozo.xbrl.validator.dao.TypedMember) getArrTypedMember().@get(typedIndex)).equals(segment.getArrTypedMember().@get(otherIndex)))
 							{
-								return false;
+								found = true;
+								break;
 							}
+						}
+						if (!found)
+						{
+							return false;
 						}
 					}
 				}
@@ -118,6 +130,11 @@ namespace com.brarozo.xbrl.validator.dao
 				}
 
 				if (getName() != null && segment.getName() == null)
+				{
+					return false;
+				}
+
+				if (getName() != null && segment.getName() != null)
 				{
 					return false;
 				}
