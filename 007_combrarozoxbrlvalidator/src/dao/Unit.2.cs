@@ -50,7 +50,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public Unit(string id)
 			: base()
 		{
-			this.divide = id;
+			this.id = id;
 		}
 
 		public virtual string getUnitNumerator()
