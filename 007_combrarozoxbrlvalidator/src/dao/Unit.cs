@@ -71,9 +71,9 @@ public class Unit
 		return linenumber;
 	}
 
-	public  Unit(String id)
+	public  Unit(String id) : this()
 	{
-		divide = id;
+		this.id = id;
 	}
 
 	public virtual String getUnitNumerator()
