@@ -58,7 +58,8 @@ namespace InstanceValidator.Tests
         {
             string notAnInstance = Copy("notaninstance.txt");
 
-            Assert.False(Program.ValidateData(notAnInstance));
+            Assert.True(Program.ValidateData(notAnInstance));
+            Assert.Contains("invalid_file", ErrorFile(notAnInstance).Descendants("Error").Where(e => (string)e.Attribute("Type") == "Error").Select(e => (string)e.Attribute("code")));
 
             var output = new StringWriter();
             TextWriter console = Console.Out;
@@ -66,14 +67,14 @@ namespace InstanceValidator.Tests
             MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             try
             {
-                Assert.Equal(1, main.Invoke(null, new object[] { new[] { notAnInstance } }));
+                Assert.Equal(0, main.Invoke(null, new object[] { new[] { notAnInstance } }));
                 Assert.Equal(2, main.Invoke(null, new object[] { new string[0] }));
             }
             finally
             {
                 Console.SetOut(console);
             }
-            Assert.Contains("Validation failed: " + notAnInstance, output.ToString());
+            Assert.Contains("Error.xml written to " + Path.Combine(Path.GetDirectoryName(notAnInstance), "Error.xml"), output.ToString());
             Assert.Contains("Usage: InstanceValidator.exe <instance.xml>", output.ToString());
         }
     }

@@ -330,7 +330,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 				java.util.HashMap hashMap = ErrorModel.addErrorType("USGAAP", localDAO.getErrorDetail());
 				java.util.HashMap hashMap2 = ErrorModel.addFile(fileName, hashMap);
 				string message = exception.getMessage();
-				if (message.Contains("<") || exception.getMessage().Contains(">"))
+				if (message != null && (message.Contains("<") || message.Contains(">")))
 				{
 					message = exception.getMessage().Replace("<", "");
 					if (message.Contains(">"))
