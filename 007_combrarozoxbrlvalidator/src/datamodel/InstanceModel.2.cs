@@ -261,13 +261,13 @@ namespace com.brarozo.xbrl.validator.datamodel
 							{
 								linkBaseRef.setHref(attrNode.getStringValue());
 							}
+							else if(attrNode.getDisplayName().Contains("arcrole"))
+							{
+								linkBaseRef.setArcRole(attrNode.getStringValue());
+							}
 							else if(attrNode.getDisplayName().Contains("role"))
 							{
 								linkBaseRef.setRole(attrNode.getStringValue());
-							}
-							else if(attrNode.getDisplayName().Contains("arcRole"))
-							{
-								linkBaseRef.setArcRole(attrNode.getStringValue());
 							}
 						}
 						ai.close();
@@ -317,13 +317,13 @@ namespace com.brarozo.xbrl.validator.datamodel
 							{
 								arcRoleRef.setHref(attrNode.getStringValue());
 							}
+							else if(attrNode.getDisplayName().Contains("arcroleURI"))
+							{
+								arcRoleRef.setArcroleURI(attrNode.getStringValue());
+							}
 							else if(attrNode.getDisplayName().Contains("role"))
 							{
 								arcRoleRef.setRole(attrNode.getStringValue());
-							}
-							else if(attrNode.getDisplayName().Contains("arcRoleURI"))
-							{
-								arcRoleRef.setArcroleURI(attrNode.getStringValue());
 							}
 						}
 						ai.close();
@@ -373,13 +373,13 @@ namespace com.brarozo.xbrl.validator.datamodel
 							{
 								roleRef.setHref(attrNode.getStringValue());
 							}
-							else if(attrNode.getDisplayName().Contains("role"))
-							{
-								roleRef.setRole(attrNode.getStringValue());
-							}
 							else if(attrNode.getDisplayName().Contains("roleURI"))
 							{
 								roleRef.setRoleURI(attrNode.getStringValue());
+							}
+							else if(attrNode.getDisplayName().Contains("role"))
+							{
+								roleRef.setRole(attrNode.getStringValue());
 							}
 						}
 						ai.close();
@@ -806,9 +806,13 @@ namespace com.brarozo.xbrl.validator.datamodel
 				}
 
 				HashSet xmlNamespace = new HashSet();
-				// item stays null when the root is neither xbrli:xbrl nor unprefixed xbrl, and
-				// this line would then throw a NullReferenceException, which the XQException
-				// handler does not catch.
+				// item stays null when the root is neither xbrli:xbrl nor unprefixed xbrl; no
+				// prefixes are then reported.
+				if(item == null)
+				{
+					rs.close();
+					return arrNamespace;
+				}
 				NodeInfo node = (NodeInfo) item.getSaxonItem();
 
 				// First pass: collects every prefix used on an element or attribute anywhere below
@@ -921,9 +925,8 @@ namespace com.brarozo.xbrl.validator.datamodel
 			while(ai.moveNext())
 			{
 				NodeInfo childNode = (NodeInfo) ai.current();
-				// A new member is created for every child, but only explicitMember members are
-				// added to the segment; a member filled from typedMember is dropped when the loop
-				// moves on, and that AxisIterator is never closed.
+				// A new member is created for every child; members filled from explicitMember and
+				// from typedMember are both added to the segment.
 				ExplicitMember expMemb=new ExplicitMember();
 				if(childNode.getDisplayName().Contains("explicitMember"))
 				{
@@ -948,6 +951,8 @@ namespace com.brarozo.xbrl.validator.datamodel
 						NodeInfo attrOfTypedMember = (NodeInfo) ai2.current();
 						expMemb.getTypedDimension().put(attrOfTypedMember.getDisplayName(), attrOfTypedMember.getStringValue());
 					}
+					ai2.close();
+					segment.getArrExplicitMember().add(expMemb);
 				}
 			}
 			ai.close();

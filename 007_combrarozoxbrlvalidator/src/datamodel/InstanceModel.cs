@@ -352,8 +352,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 								nameSpaceList.add(nodeInfo2.getDisplayName().Substring(0, nodeInfo2.getDisplayName().IndexOf(":")));
 							}
 							// Branches test substrings of the attribute name in this order, and
-							// the first hit wins. Any name containing "role", such as
-							// xlink:arcrole, ends in the role branch.
+							// the first hit wins. xlink:arcrole goes to the arc role, not the role.
 							if (nodeInfo2.getDisplayName().Contains("type"))
 							{
 								linkBaseRef.setType(nodeInfo2.getStringValue());
@@ -397,11 +396,11 @@ namespace com.brarozo.xbrl.validator.datamodel
 									}
 								}
 							}
-							else if (nodeInfo2.getDisplayName().Contains("role"))
+							else if (nodeInfo2.getDisplayName().Contains("role") && !nodeInfo2.getDisplayName().Contains("arcrole"))
 							{
 								linkBaseRef.setRole(nodeInfo2.getStringValue());
 							}
-							else if (nodeInfo2.getDisplayName().Contains("arcRole"))
+							else if (nodeInfo2.getDisplayName().Contains("arcrole"))
 							{
 								linkBaseRef.setArcRole(nodeInfo2.getStringValue());
 							}

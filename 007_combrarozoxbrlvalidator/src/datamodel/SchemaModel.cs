@@ -364,7 +364,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                             {
                                 linkBaseRef.setRole(attribute.getStringValue());
                             }
-                            else if (attribute.getDisplayName().Contains("arcRole"))
+                            else if (attribute.getDisplayName().Contains("arcrole"))
                             {
                                 linkBaseRef.setArcRole(attribute.getStringValue());
                             }
