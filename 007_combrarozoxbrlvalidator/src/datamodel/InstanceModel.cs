@@ -450,11 +450,11 @@ namespace com.brarozo.xbrl.validator.datamodel
 							{
 								arcRoleRef.setHref(nodeInfo2.getStringValue());
 							}
-							else if (nodeInfo2.getDisplayName().Contains("role"))
+							else if (nodeInfo2.getDisplayName().Contains("role") && !nodeInfo2.getDisplayName().Contains("arcroleURI"))
 							{
 								arcRoleRef.setRole(nodeInfo2.getStringValue());
 							}
-							else if (nodeInfo2.getDisplayName().Contains("arcRoleURI"))
+							else if (nodeInfo2.getDisplayName().Contains("arcroleURI"))
 							{
 								arcRoleRef.setArcroleURI(nodeInfo2.getStringValue());
 							}
@@ -504,7 +504,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 							{
 								roleRef.setHref(nodeInfo2.getStringValue());
 							}
-							else if (nodeInfo2.getDisplayName().Contains("role"))
+							else if (nodeInfo2.getDisplayName().Contains("role") && !nodeInfo2.getDisplayName().Contains("roleURI"))
 							{
 								roleRef.setRole(nodeInfo2.getStringValue());
 							}
@@ -663,7 +663,10 @@ namespace com.brarozo.xbrl.validator.datamodel
 								while (axisIterator2.moveNext())
 								{
 									NodeInfo nodeInfo3 = (NodeInfo)axisIterator2.current();
-									ins_doc.getNameSpaceMap().put(nodeInfo3.getStringValue(), nodeInfo3.getDisplayName());
+									if (!nodeInfo3.getDisplayName().Equals("xml"))
+									{
+										ins_doc.getNameSpaceMap().put(nodeInfo3.getStringValue(), nodeInfo3.getDisplayName());
+									}
 								}
 								if (nodeInfo2.getStringValue().Contains(":"))
 								{
@@ -1686,7 +1689,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 				axisIterator = footNoteNode.iterateAxis(3);
 				while (axisIterator.moveNext())
 				{
-					node = (NodeInfo)axisIterator.next();
+					node = (NodeInfo)axisIterator.current();
 					try
 					{
 						textContent = textContent + "<" + node.getDisplayName() + "/>";
