@@ -726,7 +726,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 						arcs.setContextElement(nodeInfo.getStringValue());
 					}
 				}
-				else if (nodeInfo.getDisplayName().Equals("usable") || nodeInfo.getDisplayName().Equals("xlink:usable"))
+				else if (nodeInfo.getDisplayName().Equals("xbrldt:usable") || nodeInfo.getDisplayName().Equals("usable") || nodeInfo.getDisplayName().Equals("xlink:usable"))
 				{
 					if (nodeInfo.getStringValue().Equals(""))
 					{
@@ -737,7 +737,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 						arcs.setUsable(nodeInfo.getStringValue());
 					}
 				}
-				else if (nodeInfo.getDisplayName().Equals("targeRole") || nodeInfo.getDisplayName().Equals("xlink:targeRole"))
+				else if (nodeInfo.getDisplayName().Equals("targetRole") || nodeInfo.getDisplayName().Equals("xbrldt:targetRole"))
 				{
 					if (nodeInfo.getStringValue().Equals(""))
 					{
