@@ -74,8 +74,8 @@ namespace com.brarozo.xbrl.validator.datamodel
                 linkbaseDocument.setId(readLinkbase());
                 try
                 {
-                    // An href without '#' makes Substring throw in readRoleRefData. This catch
-                    // lets the remaining reads continue without role references.
+                    // If readRoleRefData throws, this catch lets the remaining reads continue
+                    // without role references.
                     linkbaseDocument.setArrRoleref(readRoleRefData(localDAO));
                 }
                 catch (global::System.Exception exception)
@@ -390,8 +390,8 @@ namespace com.brarozo.xbrl.validator.datamodel
                                 }
                                 // Takes the document part of the href. Example:
                                 // "../base/role.xsd#r1" gives "role.xsd". An href without '#',
-                                // including the "NULL" placeholder, throws here.
-                                string fileName = item.getHref().Substring(0, item.getHref().IndexOf('#'));
+                                // including the "NULL" placeholder, is used whole.
+                                string fileName = item.getHref().IndexOf('#') >= 0 ? item.getHref().Substring(0, item.getHref().IndexOf('#')) : item.getHref();
                                 if (fileName.Contains("/"))
                                 {
                                     strA = fileName.Substring(fileName.LastIndexOf('/') + 1);
@@ -645,8 +645,8 @@ namespace com.brarozo.xbrl.validator.datamodel
                                 string strA;
                                 item.setHref(info2.getStringValue());
                                 // Same split as for role references. Example: "b.xsd#ar1" gives
-                                // "b.xsd". An href without '#' throws here.
-                                string fileName = item.getHref().Substring(0, item.getHref().IndexOf('#'));
+                                // "b.xsd". An href without '#' is used whole.
+                                string fileName = item.getHref().IndexOf('#') >= 0 ? item.getHref().Substring(0, item.getHref().IndexOf('#')) : item.getHref();
                                 if (fileName.Contains("/"))
                                 {
                                     strA = fileName.Substring(fileName.LastIndexOf('/') + 1);
