@@ -77,5 +77,16 @@ namespace InstanceValidator.Tests
             Assert.Contains("Error.xml written to " + Path.Combine(Path.GetDirectoryName(notAnInstance), "Error.xml"), output.ToString());
             Assert.Contains("Usage: InstanceValidator.exe <instance.xml>", output.ToString());
         }
+
+        [Fact]
+        public void CalculationSumRoundedToTheTotalsDecimalsIsConsistent()
+        {
+            // Cash 60.26 + Receivables 39.73 = 99.99, which rounds to the total 100 at one decimal place
+            string instance = Copy("v2-calc.xml");
+
+            Assert.True(Program.ValidateData(instance));
+
+            Assert.DoesNotContain(ErrorFile(instance).Descendants("Error"), e => (string)e.Attribute("code") == "xbrl_reportvalue");
+        }
     }
 }
