@@ -88,5 +88,16 @@ namespace InstanceValidator.Tests
 
             Assert.DoesNotContain(ErrorFile(instance).Descendants("Error"), e => (string)e.Attribute("code") == "xbrl_reportvalue");
         }
+
+        [Fact]
+        public void FactWhoseTypeRestrictsATypeOfTheSameNameIsTypedThroughToItsBase()
+        {
+            string instance = Copy("v1-sametypename.xml");
+
+            Assert.True(Program.ValidateData(instance));
+
+            var errors = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
+            Assert.Contains("xbrl_fact_4", errors);     // e:AmountItemType restricts b:AmountItemType, a monetary type; the fact has no unitRef
+        }
     }
 }
