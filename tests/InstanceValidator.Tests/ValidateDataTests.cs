@@ -99,5 +99,16 @@ namespace InstanceValidator.Tests
             var errors = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
             Assert.Contains("xbrl_fact_4", errors);     // e:AmountItemType restricts b:AmountItemType, a monetary type; the fact has no unitRef
         }
+
+        [Fact]
+        public void TupleWithoutItsLastRequiredChildIsReported()
+        {
+            string instance = Copy("v3-tuple.xml");
+
+            Assert.True(Program.ValidateData(instance));
+
+            var errors = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
+            Assert.Contains("xbrl_2.1_4.6a", errors);   // the Director tuple lacks its Role child
+        }
     }
 }
