@@ -52,5 +52,15 @@ namespace BridgeToolBO.Tests
             Assert.Equal("2024-03-02", details.GetPeriodStartDate(new DateTime(2024, 3, 15), "Fn"));
             Assert.Equal("2023-10-01", details.GetPeriodStartDate(new DateTime(2024, 3, 31), "Hy"));
         }
+
+        [Fact]
+        public void PeriodsClosingOnAThirtiethStartOnTheFirst()
+        {
+            NewForm("Qt", "Qt", "Quarterly");
+            NewForm("Hy", "Hy", "HalfYearly");
+            FormDetails details = new FormDetails();
+            Assert.Equal("2024-04-01", details.GetPeriodStartDate(new DateTime(2024, 6, 30), "Qt"));
+            Assert.Equal("2024-04-01", details.GetPeriodStartDate(new DateTime(2024, 9, 30), "Hy"));
+        }
     }
 }
