@@ -55,5 +55,41 @@ namespace BridgeToolBO.Tests
             Assert.True(excel.DeleteExcelMapping(store, "Bank", "Sheet1", "3", "B", "RowCol", "Cell"));
             Assert.Empty(excel.GetExcelMapping(store, "Bank", "Sheet1", at, "Cell").Tables[0].Rows);
         }
+
+        [Fact]
+        public void DeletingAMappingLeavesTheSameSheetOfAnotherProvider()
+        {
+            NewForm("F1", "F1ROOT", "Quarterly");
+            NewForm("F2", "F2ROOT", "Quarterly");
+            ExcelMapping excel = new ExcelMapping();
+            string cellStore = new FolderPath().getPath("ExcelData", "F1");
+            foreach (string provider in new[] { "Bank", "Other" })
+            {
+                DataTable cells = new DataTable("Cell");
+                foreach (string column in new[] { "Dimension", "Primary", "Multiplier", "row", "column", "fromdate", "todate", "unit" })
+                    cells.Columns.Add(column);
+                cells.Rows.Add("", provider + "Cash", "1000", "3", "B", "", "", "EUR");
+                DataSet mapping = new DataSet();
+                mapping.Tables.Add(cells);
+                Assert.True(excel.SaveExcelMapping(mapping, cellStore, "F1", provider, "Sheet1", "Cell"));
+            }
+            List<CellPos> at = new List<CellPos> { new CellPos { Rowno = "3", Colno = "B" } };
+            Assert.True(excel.DeleteExcelMapping(cellStore, "Other", "Sheet1", "3", "B", "RowCol", "Cell"));
+            Assert.Equal("BankCash", excel.GetExcelMapping(cellStore, "Bank", "Sheet1", at, "Cell").Tables[0].Rows.Cast<DataRow>().Single()["Primary"]);
+
+            string columnStore = new FolderPath().getPath("ExcelData", "F2");
+            foreach (string provider in new[] { "Bank", "Other" })
+            {
+                DataTable columns = new DataTable("Cell");
+                foreach (string column in new[] { "startrow", "headerrow", "endsymbol", "cols", "endsymcol", "textProvider" })
+                    columns.Columns.Add(column);
+                columns.Rows.Add("2", "1", "#", "A,B", "A", provider + "Text");
+                DataSet mapping = new DataSet();
+                mapping.Tables.Add(columns);
+                Assert.True(excel.SaveExcelMapping(mapping, columnStore, "F2", provider, "Ledger", "Column"));
+            }
+            Assert.True(excel.DeleteExcelMapping(columnStore, "Other", "Ledger", "", "", "", "Column"));
+            Assert.Equal(new[] { "BankText" }, excel.GetTextProviderForExcelProvider(columnStore));
+        }
     }
 }
