@@ -60,5 +60,35 @@ namespace SqlServer.Tests
             Assert.Equal("12.5", (string)row.Element("PrimEle").Attribute("Value"));
             Assert.Equal("North", (string)row.Element("ctx").Attribute("DomMem"));
         }
+
+        /// <summary>A second vendor's field and domain mapping, saved as for V1 above: its "assets" is Assets, its region value is North.</summary>
+        void MapVendor(string vendor, string northValue)
+        {
+            Field field = new Field("F1");
+            DataSet fields = field.getFieldMapped("Stage", vendor);
+            Add(fields.Tables["Field"], "Provider", vendor, "Field_Id", 0);
+            Add(fields.Tables["Element"], "TagName", "Assets", "isPrimaryElement", "1", "Label", "Assets", "XMLTag", "assets", "isDefault", "1", "Field_Id", 0);
+            Assert.True(field.setFieldMapped("Stage", fields, vendor));
+            Domain domain = new Domain("F1");
+            DataSet domains = domain.getDomainMapped("Stage", vendor);
+            Add(domains.Tables["Domain"], "Provider", vendor, "Domain_Id", 0);
+            Add(domains.Tables["Element"], "TagName", "North", "XBRLValue", "North", "XMLValue", northValue, "isDefault", "0", "Domain_Id", 0);
+            Assert.True(domain.setDomainMapped("Stage", vendor, domains));
+        }
+
+        [Fact]
+        public void EveryVendorOfTheFormGoesIntoTheIntermediateData()
+        {
+            // a second vendor, whose region value holds an apostrophe
+            MapVendor("V2", "St. John's");
+            Exec("INSERT INTO tbl_xtractscheduleapp VALUES (7, 'V2', 1, 1);" +
+                "INSERT INTO tbl_f1 VALUES (3, 'V2', '2015-01-01', '2015-03-31', 'assets', 1, 'INR', '4', 'St. John''s')");
+            StagingData staging = new StagingData("F1", "Stage");
+            Assert.True(staging.CreateIntermediateXml(new DateTime(2015, 3, 31), true, 1, ""), staging.errorStr);
+
+            XElement data = XDocument.Load(DataFile(@"F1ROOT\Exec\Intermediate.xml")).Root;
+            Assert.Equal(new[] { "12.5", "4" }, data.Elements("Row").Select(r => (string)r.Element("PrimEle").Attribute("Value")).OrderBy(v => v));
+            Assert.All(data.Elements("Row"), r => Assert.Equal("North", (string)r.Element("ctx").Attribute("DomMem")));
+        }
     }
 }
