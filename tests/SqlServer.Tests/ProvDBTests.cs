@@ -19,5 +19,14 @@ namespace SqlServer.Tests
             Assert.False(dbpro.TestConnection("SQL Server", connstr));
             Assert.NotEqual("", dbpro.errorStr);
         }
+
+        [Fact]
+        public void TestConnectionFailsWithAMessageOnAStringThatDoesNotParse()
+        {
+            // the screen's string for a password that holds a semicolon
+            ProvDBBAL dbpro = new ProvDBBAL();
+            Assert.False(dbpro.TestConnection("SQL Server", "Data Source = " + ServerName + "; Initial Catalog = staging; User Id = sa; Password = pw;1;"));
+            Assert.NotEqual("", dbpro.errorStr);
+        }
     }
 }
