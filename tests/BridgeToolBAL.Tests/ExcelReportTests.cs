@@ -6,6 +6,7 @@ using System.Linq;
 using System.Xml.Linq;
 using BridgeTool.BAL;
 using BridgeTool.BO;
+using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
@@ -87,6 +88,27 @@ namespace BridgeToolBAL.Tests
 
             Assert.True(mapping.DeleteExcelMapping("F1", "Sheet", "Ledger", "", "", "", "Column"));
             Assert.Empty(mapping.GetExcelMappingCol("F1", "Sheet", "Ledger", "Column"));
+        }
+
+        [Fact]
+        public void ColumnMappedSheetWithoutEndMarkerGivesItsUsedRowsAligned()
+        {
+            NewForm("F1");
+            ProviderBAL providers = new ProviderBAL();
+            providers.GetProviders("F1");
+            Assert.True(providers.SaveProvider(new ProviderBO { Name = "Sheet", DataSource = "EXCEL-REPORT", Multiplier = 1 }, "F1", "Add"));
+            IWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Ledger");
+            string[][] rows = { new[] { "region_col", "cash_col", "income_col" }, new[] { "", "100", "5" }, new[] { "S", "250", "7" } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 3; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            string file = Save(book, "ledger.xls");
+            ExcelMappingBAL mapping = new ExcelMappingBAL();
+            ExcelElementCol columns = new ExcelElementCol { cols = "A,B,C", headerrow = "1", startrow = "2", endsymbol = "#", endsymcol = "A", textProvider = "Bank" };
+            Assert.True(mapping.SaveExcelMapping(mapping.GetdsExMapCol(new List<ExcelElementCol> { columns }), "F1", "Sheet", "Ledger", "Column"), mapping.errorStr);
+
+            string text = mapping.ConvertExcelToTempText(file, "F1", "Ledger", "Sheet", new List<string>());
+            Assert.Equal(new[] { "region_col|cash_col|income_col", "|100|5", "S|250|7" }, File.ReadAllLines(text).Where(l => l != ""));
         }
     }
 }
