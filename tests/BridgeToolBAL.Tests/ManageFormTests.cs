@@ -54,5 +54,16 @@ namespace BridgeToolBAL.Tests
             Assert.Equal(new[] { "F2" }, bal.GetFormLists("").Select(f => f.FormName));
             Assert.False(Directory.Exists(DataFile(@"F1\Taxonomy")));
         }
+
+        [Fact]
+        public void TemplateWithOneChildFormGivesIt()
+        {
+            IWorkbook book = new XSSFWorkbook();
+            book.CreateSheet("MainSheet").CreateRow(3).CreateCell(2).SetCellValue("Deposits");
+            book.CreateSheet("Deposits");
+            Array children = new ManageFormBAL().GetChildForms(Save(book, "template.xlsx"));
+            Assert.NotNull(children);
+            Assert.Equal("Deposits", children.GetValue(1, 1));
+        }
     }
 }
