@@ -82,7 +82,7 @@ namespace InstanceValidator.Tests
         public void CalculationSumRoundedToTheTotalsDecimalsIsConsistent()
         {
             // Cash 60.26 + Receivables 39.73 = 99.99, which rounds to the total 100 at one decimal place
-            string instance = Copy("v2-calc.xml");
+            string instance = Copy("calc.xml");
 
             Assert.True(Program.ValidateData(instance));
 
@@ -92,7 +92,7 @@ namespace InstanceValidator.Tests
         [Fact]
         public void FactWhoseTypeRestrictsATypeOfTheSameNameIsTypedThroughToItsBase()
         {
-            string instance = Copy("v1-sametypename.xml");
+            string instance = Copy("sametypename.xml");
 
             Assert.True(Program.ValidateData(instance));
 
@@ -103,7 +103,7 @@ namespace InstanceValidator.Tests
         [Fact]
         public void TupleWithoutItsLastRequiredChildIsReported()
         {
-            string instance = Copy("v3-tuple.xml");
+            string instance = Copy("tuple.xml");
 
             Assert.True(Program.ValidateData(instance));
 
