@@ -63,19 +63,24 @@ namespace BridgeToolBAL.Tests
             Assert.Equal(new[] { "500", "700" }, doc.Root.Elements((XNamespace)"http://example.com/bal" + "Cash").Select(f => f.Value).OrderBy(v => v));
         }
     
-        [Fact]
-        public void ColumnMappedSheetBecomesPipeText()
+        /// <summary>Form F1 with the EXCEL-REPORT provider Sheet, and the workbook with these rows in its sheet Ledger.</summary>
+        string Ledger(IWorkbook book, string fileName, string[][] rows)
         {
             NewForm("F1");
             ProviderBAL providers = new ProviderBAL();
             providers.GetProviders("F1");
             Assert.True(providers.SaveProvider(new ProviderBO { Name = "Sheet", DataSource = "EXCEL-REPORT", Multiplier = 1 }, "F1", "Add"));
-            IWorkbook book = new XSSFWorkbook();
             ISheet sheet = book.CreateSheet("Ledger");
-            string[][] rows = { new[] { "cash_col", "region_col" }, new[] { "100", "N" }, new[] { "250", "S" }, new[] { "#", "" } };
             for (int r = 0; r < rows.Length; r++)
-                for (int c = 0; c < 2; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
-            string file = Save(book, "ledger.xlsx");
+                for (int c = 0; c < rows[r].Length; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            return Save(book, fileName);
+        }
+
+        [Fact]
+        public void ColumnMappedSheetBecomesPipeText()
+        {
+            string[][] rows = { new[] { "cash_col", "region_col" }, new[] { "100", "N" }, new[] { "250", "S" }, new[] { "#", "" } };
+            string file = Ledger(new XSSFWorkbook(), "ledger.xlsx", rows);
 
             ExcelMappingBAL mapping = new ExcelMappingBAL();
             ExcelElementCol columns = new ExcelElementCol { cols = "A,B", headerrow = "1", startrow = "2", endsymbol = "#", endsymcol = "A", textProvider = "Bank" };
@@ -93,16 +98,8 @@ namespace BridgeToolBAL.Tests
         [Fact]
         public void ColumnMappedSheetWithoutEndMarkerGivesItsUsedRowsAligned()
         {
-            NewForm("F1");
-            ProviderBAL providers = new ProviderBAL();
-            providers.GetProviders("F1");
-            Assert.True(providers.SaveProvider(new ProviderBO { Name = "Sheet", DataSource = "EXCEL-REPORT", Multiplier = 1 }, "F1", "Add"));
-            IWorkbook book = new HSSFWorkbook();
-            ISheet sheet = book.CreateSheet("Ledger");
             string[][] rows = { new[] { "region_col", "cash_col", "income_col" }, new[] { "", "100", "5" }, new[] { "S", "250", "7" } };
-            for (int r = 0; r < rows.Length; r++)
-                for (int c = 0; c < 3; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
-            string file = Save(book, "ledger.xls");
+            string file = Ledger(new HSSFWorkbook(), "ledger.xls", rows);
             ExcelMappingBAL mapping = new ExcelMappingBAL();
             ExcelElementCol columns = new ExcelElementCol { cols = "A,B,C", headerrow = "1", startrow = "2", endsymbol = "#", endsymcol = "A", textProvider = "Bank" };
             Assert.True(mapping.SaveExcelMapping(mapping.GetdsExMapCol(new List<ExcelElementCol> { columns }), "F1", "Sheet", "Ledger", "Column"), mapping.errorStr);

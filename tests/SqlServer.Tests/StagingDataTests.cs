@@ -30,16 +30,7 @@ namespace SqlServer.Tests
                 "CREATE TABLE tbl_f1 (id INT, vendorcode NVARCHAR(10), fromdate DATETIME, todate DATETIME, lineitem NVARCHAR(50), scale DECIMAL(18, 4), unit NVARCHAR(10), value NVARCHAR(50), C2 NVARCHAR(50));" +
                 "INSERT INTO tbl_f1 VALUES (1, 'V1', '2015-01-01', '2015-03-31', 'assets', 1, 'INR', '12.5', 'N'), (2, 'V1', '2013-01-01', '2013-03-31', 'assets', 1, 'INR', '9', 'N')");
 
-            Field field = new Field("F1");
-            DataSet fields = field.getFieldMapped("Stage", "V1");
-            Add(fields.Tables["Field"], "Provider", "V1", "Field_Id", 0);
-            Add(fields.Tables["Element"], "TagName", "Assets", "isPrimaryElement", "1", "Label", "Assets", "XMLTag", "assets", "isDefault", "1", "Field_Id", 0);
-            Assert.True(field.setFieldMapped("Stage", fields, "V1"));
-            Domain domain = new Domain("F1");
-            DataSet domains = domain.getDomainMapped("Stage", "V1");
-            Add(domains.Tables["Domain"], "Provider", "V1", "Domain_Id", 0);
-            Add(domains.Tables["Element"], "TagName", "North", "XBRLValue", "North", "XMLValue", "N", "isDefault", "0", "Domain_Id", 0);
-            Assert.True(domain.setDomainMapped("Stage", "V1", domains));
+            MapVendor("V1", "N");
 
             XDocument paths = XDocument.Load(DataFile("FolderPath.xml"));
             paths.Root.Add(XElement.Parse(@"<Files Type=""validation_f1"" Location=""Maps\"" FileName=""validation_f1.xml"" AddFormRoot=""Y"" SuffixRepDate=""N"" />"));
@@ -61,7 +52,7 @@ namespace SqlServer.Tests
             Assert.Equal("North", (string)row.Element("ctx").Attribute("DomMem"));
         }
 
-        /// <summary>A second vendor's field and domain mapping, saved as for V1 above: its "assets" is Assets, its region value is North.</summary>
+        /// <summary>The vendor's field and domain mapping as the mapping screens save them: its "assets" is Assets, its region value is North.</summary>
         void MapVendor(string vendor, string northValue)
         {
             Field field = new Field("F1");
