@@ -268,7 +268,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 							{
 								linkBaseRef.setRole(nodeInfo2.getStringValue());
 							}
-							else if (attributeName.Contains("arcRole"))
+							else if (attributeName.Contains("arcrole"))
 							{
 								linkBaseRef.setArcRole(nodeInfo2.getStringValue());
 							}
@@ -361,7 +361,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 			{
 				// Four path forms cover the xsd/link, xs, unprefixed and unprefixed-with-link
 				// spellings.
-				XQResultSequence xQResultSequence = xqe.executeQuery("let $x := /xsd:schema/xsd:annotation/xsd:appinfo/link:arcroleType | /xs:schema/xs:annotation/xs:appinfo/xs:arcroleType | /schema/annotation/appinfo/arcroleType | /schema/annotation/appinfo/link:arcroleType return $x");
+				XQResultSequence xQResultSequence = xqe.executeQuery("let $x := /xsd:schema/xsd:annotation/xsd:appinfo/link:arcroleType | /xs:schema/xs:annotation/xs:appinfo/link:arcroleType | /schema/annotation/appinfo/arcroleType | /schema/annotation/appinfo/link:arcroleType return $x");
 				while (xQResultSequence.next())
 				{
 					ArcRoleType arcRoleType = new ArcRoleType();
@@ -610,7 +610,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 		{
 			try
 			{
-				XQResultSequence xQResultSequence = xqe.executeQuery("let $x := //element or xs:element or xsd:element return $x");
+				XQResultSequence xQResultSequence = xqe.executeQuery("let $x := //element | //xs:element | //xsd:element return $x");
 				if (xQResultSequence.next())
 				{
 					return true;
