@@ -44,7 +44,7 @@ public class XhtmlDocument : global::java.lang.Object
                 expr.bindItem(new global::javax.xml.@namespace.QName("cdocs"), xQItem);
                 // condition_7 reads the file from disk again rather than using the bound document.
                 // It can throw IOException. Any exception from any step lands in the catch below,
-                // and every check after that step is skipped.
+                // which skips every check after that step and passes the exception to the caller.
                 condition_7(localErrorHash, file);
                 condition_1(localErrorHash);
                 xhtmlTry(localErrorHash);
@@ -67,6 +67,7 @@ public class XhtmlDocument : global::java.lang.Object
             catch (global::System.Exception ex)
             {
                 global::java.lang.Throwable.instancehelper_printStackTrace(ex);
+                throw;
             }
         }
 
