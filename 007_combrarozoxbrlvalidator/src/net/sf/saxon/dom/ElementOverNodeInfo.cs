@@ -80,7 +80,7 @@ namespace net.sf.saxon.dom
 				}
 				if (global::java.lang.String.instancehelper_equals(nodeInfo.getDisplayName(), name))
 				{
-					return (global::org.w3c.dom.Attr)(object)nodeInfo;
+					return (global::org.w3c.dom.Attr)(object)wrap(nodeInfo);
 				}
 			}
 		}
