@@ -35,6 +35,7 @@ namespace net.sf.saxon.s9api
             try
             {
                 config = Configuration.readConfiguration(source);
+                config.setProcessor(this);
                 // Unlike the other constructor, this one always creates a schema manager, whatever
                 // the edition.
                 schemaManager = new SchemaManager(config);
