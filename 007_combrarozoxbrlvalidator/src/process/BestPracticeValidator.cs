@@ -90,6 +90,7 @@ namespace com.brarozo.xbrl.validator.process
 			catch (global::System.Exception e) when (e is global::java.lang.Exception
 				)
 			{
+				global::java.lang.Throwable.instancehelper_printStackTrace(e);
 			}
 		}
 		static BestPracticeValidator()
