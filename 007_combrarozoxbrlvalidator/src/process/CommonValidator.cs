@@ -197,7 +197,7 @@ namespace com.brarozo.xbrl.validator.process
 						// Detail is "id/otherId!!line". otherId is the first context whose end
 						// date equals this start date. When none matches, the lookup returns null
 						// and the text reads "null".
-						ErrorModel.addErrorCode("60509", hm, ((Context)instanceDocument.getArrContext().get(i)).getId() + "/" + getContextIdforendDate(((Context)instanceDocument.getArrContext().get(i)).getPeriod().getStartDate(), instanceDocument.getArrContext()) + "!!" + ((Context)instanceDocument.getArrContext().get(i)).getLinenumber());
+						if (localDAO.isCHKUSGAAP()) ErrorModel.addErrorCode("60509", hmUSGAAP, ((Context)instanceDocument.getArrContext().get(i)).getId() + "/" + getContextIdforendDate(((Context)instanceDocument.getArrContext().get(i)).getPeriod().getStartDate(), instanceDocument.getArrContext()) + "!!" + ((Context)instanceDocument.getArrContext().get(i)).getLinenumber());
 					}
 					// For an instant context (empty start date), its end date is checked against
 					// the start dates of duration contexts collected above.
@@ -205,7 +205,7 @@ namespace com.brarozo.xbrl.validator.process
 					{
 						// Same "id/otherId!!line" form. otherId is the first context whose start
 						// date equals this end date.
-						ErrorModel.addErrorCode("60510", hm, ((Context)instanceDocument.getArrContext().get(i)).getId() + "/" + getContextIdforstartDate(((Context)instanceDocument.getArrContext().get(i)).getPeriod().getEndDate(), instanceDocument.getArrContext()) + "!!" + ((Context)instanceDocument.getArrContext().get(i)).getLinenumber());
+						if (localDAO.isCHKUSGAAP()) ErrorModel.addErrorCode("60510", hmUSGAAP, ((Context)instanceDocument.getArrContext().get(i)).getId() + "/" + getContextIdforstartDate(((Context)instanceDocument.getArrContext().get(i)).getPeriod().getEndDate(), instanceDocument.getArrContext()) + "!!" + ((Context)instanceDocument.getArrContext().get(i)).getLinenumber());
 					}
 				}
 
