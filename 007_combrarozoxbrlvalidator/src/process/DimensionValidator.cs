@@ -240,6 +240,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                                 catch (System.Exception ex) {
                                     ex.printStackTrace();
                                 }
+                                hyperCube.setChildElementSet(localSet);
                                 hyperCube.setExtendedLinkRole(localExtendedLink.getRole());
                                 arrHyperCubeNotAll.add(hyperCube);
                             }
