@@ -609,7 +609,7 @@ namespace com.brarozo.xbrl.validator.process
 					{
 						if (arcRoleTypeValidator.chkArcRoleType((ArcRoleType)arrArcRoleType.get(j), arrSchemaDocument) == 1)
 						{
-							ErrorModel.addErrorCode("frta_arcroletype_1", treeMap, ((RoleType)((SchemaDocument)arrSchemaDocument.get(i)).getArrRoleType().get(j)).getId() + "!!" + ((RoleType)((SchemaDocument)arrSchemaDocument.get(i)).getArrRoleType().get(j)).getLinenumber());
+							ErrorModel.addErrorCode("frta_arcroletype_1", treeMap, ((ArcRoleType)arrArcRoleType.get(j)).getId() + "!!" + ((ArcRoleType)arrArcRoleType.get(j)).getLinenumber());
 						}
 					}
 				}
