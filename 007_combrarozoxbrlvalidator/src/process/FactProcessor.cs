@@ -308,7 +308,7 @@ namespace com.brarozo.xbrl.validator.process
 						    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xbrl_reportvalue_share", local_test_line2, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.InsElement) arrInsElement.get(j)).getLocalName()).append("!!").append(((com.brarozo.xbrl.validator.dao.InsElement) arrInsElement.get(j)).getLinenumber()).toString());
 						}
 					}
-					if (instanceType.EndsWith(":dateItemType"))
+					if (instanceType.EndsWith(":dateItemType") && !((com.brarozo.xbrl.validator.dao.InsElement) arrInsElement.get(j)).getXsiNil().Equals("true"))
 					{
 						if (!System.Text.RegularExpressions.Regex.IsMatch(((com.brarozo.xbrl.validator.dao.InsElement) arrInsElement.get(j)).getReportValue(), "^[0-9]{4}-[0-9]{2}-[0-9]{2}\\z"))
 						{
