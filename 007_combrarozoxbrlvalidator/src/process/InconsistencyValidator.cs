@@ -522,7 +522,7 @@ namespace com.brarozo.xbrl.validator.process {
                                 string str3 = ((Locator)(object)arrLocators.@get(i11)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)(object)arrLocators.@get(i11)).getHref(), "#") + 1);
                                 // Only element ids ending in one of these suffixes get the
                                 // bracket-tag check, and the suffix match is case-sensitive.
-                                if (str3.EndsWith("Abstract") || str3.EndsWith("TextBlock") || str3.EndsWith("Table") || str3.EndsWith("Axis") || str3.EndsWith("LineItems") || str3.EndsWith("member")) {
+                                if (str3.EndsWith("Abstract") || str3.EndsWith("TextBlock") || str3.EndsWith("Table") || str3.EndsWith("Axis") || str3.EndsWith("LineItems") || str3.EndsWith("Member")) {
                                     List list2 = this.getLocatorByElement(str3, arrLocators);
                                     List list3 = this.getReferenceIds(list2, arrArcs);
                                     for (int i12 = 0; i12 < list3.size(); i12++) {
