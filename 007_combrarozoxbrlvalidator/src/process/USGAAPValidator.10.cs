@@ -323,21 +323,34 @@ namespace com.brarozo.xbrl.validator.process{
         [Signature("(Ljava/lang/String;Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/Arcs;>;)Ljava/util/List<Ljava/lang/String;>;")]
         public virtual List getToList(string from, List arcs)
         {
-            // This is a single pass, so descendants are found only when a parent's arc comes
-            // before its children's arcs. With A→B then B→C the result is [B, C], but with the
-            // order reversed C is missed. A target reached twice is added twice.
+            // Passes repeat until no new target is found, so descendants are found whatever the
+            // order of the arcs. With A→B and B→C in either order the result holds B and C. A
+            // target reached twice is added once.
             ArrayList toAL = new ArrayList();
+            bool added = true;
+            while (added)
+            {
+            added = false;
             for (int i = 0; i < arcs.size(); i++)
             {
                 if (from.Equals(((Arcs)arcs.get(i)).getFrom()))
 
                 {
-                    toAL.add(((Arcs)arcs.get(i)).getTo());
+                    if (!toAL.contains(((Arcs)arcs.get(i)).getTo()))
+                    {
+                        toAL.add(((Arcs)arcs.get(i)).getTo());
+                        added = true;
+                    }
                 }
                 else if (toAL.contains(((Arcs)arcs.get(i)).getFrom()))
                 {
-                    toAL.add(((Arcs)arcs.get(i)).getTo());
+                    if (!toAL.contains(((Arcs)arcs.get(i)).getTo()))
+                    {
+                        toAL.add(((Arcs)arcs.get(i)).getTo());
+                        added = true;
+                    }
                 }
+            }
             }
             return toAL;
         }
