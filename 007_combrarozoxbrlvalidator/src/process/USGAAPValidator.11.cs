@@ -474,7 +474,7 @@ namespace  com.brarozo.xbrl.validator.process {
 				{
 					ErrorModel.addErrorCode("60520",fileErrorMap,"dei:AmendmentFlag");
 				}
-				else if (insElementValidator.USGAAPchkAmendmentFlag("dei:AmendmentFlag", insElements) == 2)
+				else if (insElementValidator.USGAAPchkElement("dei:AmendmentFlag", insElements) == 0)
 				{
 					if (insElementValidator.USGAAPchkAmendmentFlag("dei:AmendmentFlag", insElements) == 1)
 					{
@@ -1302,7 +1302,7 @@ namespace  com.brarozo.xbrl.validator.process {
 				}
 				if (href.Contains("http:"))
 				{
-					href = href.Substring(href.LastIndexOf(java.io.File.pathSeparator) + 1);
+					href = href.Substring(href.IndexOf("http:"));
 					java.net.HttpURLConnection.setFollowRedirects(false);
 					string temp = href;
 					try
