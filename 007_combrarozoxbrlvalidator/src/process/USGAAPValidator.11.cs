@@ -815,9 +815,9 @@ namespace  com.brarozo.xbrl.validator.process {
 			logger.log(Level.INFO, "Entering resourceValidation method ");
 			ResourcesValidator resourcesValidator = new ResourcesValidator(localDAO);
 			ExtendedLinkValidator extendedLinkValidator = new ExtendedLinkValidator(localDAO);
-			try
+			for (int i = 0; i < linkBaseDocument.size(); i++)
 			{
-				for (int i = 0; i < linkBaseDocument.size(); i++)
+				try
 				{
 					if (((LinkbaseDocument) linkBaseDocument.get(i)).isFlag() && !localDAO.isIMPORT())
 					{
@@ -886,9 +886,9 @@ namespace  com.brarozo.xbrl.validator.process {
 							}
 						}
 					}
+				} catch (Exception e) {
+					Console.Error.WriteLine(e);
 				}
-			} catch (Exception e) {
-				Console.Error.WriteLine(e);
 			}
 			logger.log(Level.INFO, "Exiting resourceValidation method ");
 		}

@@ -14,9 +14,9 @@ namespace com.brarozo.xbrl.validator.process
 			logger.log(Level.INFO, "Entering resourceValidation method ");
 			ResourcesValidator resourcesValidator = new ResourcesValidator(localDAO);
 			ExtendedLinkValidator eLinkvalidator = new ExtendedLinkValidator(localDAO);
-			try
+			for (int serno = 0; serno < linkBaseDocument.size(); serno++)
 			{
-				for (int serno = 0; serno < linkBaseDocument.size(); serno++)
+				try
 				{
 					LinkbaseDocument document = (LinkbaseDocument)this.linkBaseDocument.get(serno);
 					// Flagged documents are skipped unless the run is an import.
@@ -132,9 +132,10 @@ namespace com.brarozo.xbrl.validator.process
 					{
 					}
 				}
-			}
-			catch (Exception)
-			{
+				catch (Exception e)
+				{
+					logger.log(Level.ERROR, "Error in resourceValidation for linkbase document " + serno + ": " + e);
+				}
 			}
 			logger.log(Level.INFO, "Exiting resourceValidation method ");
 		}
