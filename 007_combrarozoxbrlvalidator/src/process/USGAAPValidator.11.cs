@@ -1074,9 +1074,9 @@ namespace  com.brarozo.xbrl.validator.process {
 						java.util.ArrayList locators = ((ExtendedLink) extendedLink.get(j)).getArrLocators();
 						for (int k = 0; k < locators.size(); k++)
 						{
-							if (!uriList.Contains(((Locator) locators.get(k)).getHref().Substring(0, ((Locator) locators.get(k)).getHref().IndexOf('#'))))
+							if (!uriList.Contains(((Locator) locators.get(k)).getHref().Split('#')[0]))
 							{
-								uriList.Add(((Locator) locators.get(k)).getHref().Substring(0, ((Locator) locators.get(k)).getHref().IndexOf('#')));
+								uriList.Add(((Locator) locators.get(k)).getHref().Split('#')[0]);
 								if (chkUSGAAPhref(((Locator) locators.get(k)).getHref()) == 1)
 								{
 									ErrorModel.addErrorCode("60306",fileErrorMap,((Locator) locators.get(k)).getHref()+"!!"+((Locator) locators.get(k)).getLinenumber());

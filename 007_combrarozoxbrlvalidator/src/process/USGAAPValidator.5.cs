@@ -38,11 +38,13 @@ namespace com.brarozo.xbrl.validator.process
                         ArrayList arrLocators = ((ExtendedLink)arrExtendedLink.get(j)).getArrLocators();
                         for (int k = 0; k < arrLocators.size(); k++)
                         {
-                            // An href without '#' makes IndexOf return -1, and Substring then
-                            // throws. This line is outside the inner try, so that exception ends
-                            // the whole pass through the outer catch. The kept part is the
+                            // An href without '#' makes IndexOf return -1, so such an href is
+                            // not added here. The kept part is the
                             // document name, e.g. "a.xsd#b" gives "a.xsd".
-                            hashSet.add(((string)((Locator)arrLocators.get(k)).getHref()).Substring(0, ((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#')));
+                            if (((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#') >= 0)
+                            {
+                                hashSet.add(((string)((Locator)arrLocators.get(k)).getHref()).Substring(0, ((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#')));
+                            }
                             int num = chkUSGAAPhref(((Locator)arrLocators.get(k)).getHref());
                             if (num == 1)
                             {
