@@ -64,7 +64,7 @@ namespace com.brarozo.xbrl.validator.process
 				{
 					if (this.chkUSGAAPhref(((LinkBaseRef)this.instanceDocument.getArrLinkBaseRef().get(i)).getHref()) == 1)
 					{
-						ErrorModel.addErrorCode("60306", treeMap, ((LinkBaseRef)this.instanceDocument.getArrLinkBaseRef().get(i)).getHref() + "!!" + ((SchemaRef)this.instanceDocument.getArrSchemaRef().get(i)).getLinenumber());
+						ErrorModel.addErrorCode("60306", treeMap, ((LinkBaseRef)this.instanceDocument.getArrLinkBaseRef().get(i)).getHref() + "!!" + ((LinkBaseRef)this.instanceDocument.getArrLinkBaseRef().get(i)).getLinenumber());
 					}
 				}
 			}
