@@ -88,7 +88,7 @@ namespace com.brarozo.xbrl.validator.process
 				}
 				if (href.Contains("http:"))
 				{
-					href = href.Substring(href.LastIndexOf(File.pathSeparator) + 1);
+					href = href.Substring(href.IndexOf("http:"));
 					HttpURLConnection.setFollowRedirects(false);
 					string urlAddress = href;
 					try
