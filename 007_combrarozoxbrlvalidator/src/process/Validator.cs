@@ -661,7 +661,7 @@ namespace com.brarozo.xbrl.validator.process
                     // The XHTML checks write into the XHTML group for the primary file name, ahead
                     // of any other checks.
                     com.brarozo.xbrl.validator.ElementValidators.XHTMLValidator.startXHTMLValidation(args[0], localDAO, errorFileNameHash);
-                    if (errorFileNameHash.Equals(""))
+                    if (errorFileNameHash.isEmpty())
                     {
                         setFlag(args, localDAO);
                         startValidation(localDAO);
@@ -725,10 +725,13 @@ namespace com.brarozo.xbrl.validator.process
                 Transformer.Transform.handleException(e);
             }
 
-            prepareErrorFile(localDAO);
+            if (localDAO != null)
+            {
+                prepareErrorFile(localDAO);
 
-            localDAO.clearDocs();
-            localDAO.clearErrors();
+                localDAO.clearDocs();
+                localDAO.clearErrors();
+            }
             // The model's documents and errors are cleared first so the collection request can
             // reclaim them before the next run.
             java.lang.System.gc();
@@ -1032,7 +1035,7 @@ namespace com.brarozo.xbrl.validator.process
                             localDAO.getErrorDetail());
                     TreeMap errorFileNameHash = ErrorModel.addFile(primaryFileName, errorHash);
                     com.brarozo.xbrl.validator.ElementValidators.XHTMLValidator.startXHTMLValidation(((string)args.get(0)), localDAO, errorFileNameHash);
-                    if (errorFileNameHash.Equals(""))
+                    if (errorFileNameHash.isEmpty())
                     {
                         setFlag(args, localDAO);
                         startValidation(localDAO);
@@ -1087,10 +1090,10 @@ namespace com.brarozo.xbrl.validator.process
             }
 
 
-            prepareErrorFile(localDAO);
 
             if (localDAO != null)
             {
+                prepareErrorFile(localDAO);
                 localDAO.clearDocs();
                 localDAO.clearErrors();
             }
@@ -1144,7 +1147,7 @@ namespace com.brarozo.xbrl.validator.process
                             localDAO.getErrorDetail());
                     TreeMap errorFileNameHash = ErrorModel.addFile(primaryFileName, errorHash);
                     com.brarozo.xbrl.validator.ElementValidators.XHTMLValidator.startXHTMLValidation(((string)args.get(0)), localDAO, errorFileNameHash);
-                    if (errorFileNameHash.Equals(""))
+                    if (errorFileNameHash.isEmpty())
                     {
                         setFlag(args, localDAO);
                         startValidation(localDAO);
@@ -1195,9 +1198,13 @@ namespace com.brarozo.xbrl.validator.process
                 Transformer.Transform.handleException(e);
             }
 
-            string xmlError = getErrors(localDAO);
-            localDAO.clearDocs();
-            localDAO.clearErrors();
+            string xmlError = "";
+            if (localDAO != null)
+            {
+                xmlError = getErrors(localDAO);
+                localDAO.clearDocs();
+                localDAO.clearErrors();
+            }
             java.lang.System.gc();
             return xmlError;
         }
