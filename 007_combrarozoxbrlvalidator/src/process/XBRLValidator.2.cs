@@ -211,7 +211,7 @@ namespace com.brarozo.xbrl.validator.process
                 ErrorModel.addErrorCode("xbrl_reportvalue_format", errorFile, new StringBuilder().append(((InsElement) ((List) elements).get(itemIndex)).getLocalName()).append("!!").append(((InsElement) ((List) elements).get(itemIndex)).getLinenumber()).toString());
             }
           }
-          if (java.lang.String.instancehelper_endsWith(elementType, ":dateItemType"))
+          if (java.lang.String.instancehelper_endsWith(elementType, ":dateItemType") && ((InsElement) ((List) elements).get(itemIndex)).getReportValue() != null && !java.lang.String.instancehelper_equals(((InsElement) ((List) elements).get(itemIndex)).getReportValue(), (object) ""))
           {
             // Java's matches needs the whole string to match, so a value with a time part or a
             // one-digit month fails. Only the digit layout is checked, so a month of 13 still
@@ -219,7 +219,7 @@ namespace com.brarozo.xbrl.validator.process
             if (!java.lang.String.instancehelper_matches(((InsElement) ((List) elements).get(itemIndex)).getReportValue(), "\\d{4}-\\d{2}-\\d{2}"))
               ErrorModel.addErrorCode("xbrl_reportvalue_date", errorFile, new StringBuilder().append(((InsElement) ((List) elements).get(itemIndex)).getLocalName()).append(" value : ").append(((InsElement) ((List) elements).get(itemIndex)).getReportValue()).append("!!").append(((InsElement) ((List) elements).get(itemIndex)).getLinenumber()).toString());
           }
-          else if (java.lang.String.instancehelper_endsWith(elementType, ":booleanItemType") && !java.lang.String.instancehelper_equals(((InsElement) ((List) elements).get(itemIndex)).getReportValue(), (object) "true") && !java.lang.String.instancehelper_equals(((InsElement) ((List) elements).get(itemIndex)).getReportValue(), (object) "false"))
+          else if (java.lang.String.instancehelper_endsWith(elementType, ":booleanItemType") && ((InsElement) ((List) elements).get(itemIndex)).getReportValue() != null && !java.lang.String.instancehelper_equals(((InsElement) ((List) elements).get(itemIndex)).getReportValue(), (object) "") && !java.lang.String.instancehelper_equals(((InsElement) ((List) elements).get(itemIndex)).getReportValue(), (object) "true") && !java.lang.String.instancehelper_equals(((InsElement) ((List) elements).get(itemIndex)).getReportValue(), (object) "false"))
             ErrorModel.addErrorCode("xbrl_reportvalue_boolean", errorFile, new StringBuilder().append(((InsElement) ((List) elements).get(itemIndex)).getLocalName()).append("!!").append(((InsElement) ((List) elements).get(itemIndex)).getLinenumber()).toString());
         }
       }
