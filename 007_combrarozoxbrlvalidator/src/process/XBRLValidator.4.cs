@@ -163,7 +163,7 @@ namespace com.brarozo.xbrl.validator.process
 			try
 			{
 				// Each pair of linkbases is compared only once, with the later one at index j.
-				for (int i = 0; i < this.arrLinkbaseDocument.size() - 1; i++)
+				for (int i = 0; i < this.arrLinkbaseDocument.size(); i++)
 				{
 					// The same skip rule as for schemas applies: flagged files are checked only in
 					// import mode.
