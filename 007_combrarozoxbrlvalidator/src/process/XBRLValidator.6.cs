@@ -148,7 +148,8 @@ namespace com.brarozo.xbrl.validator.process
 										// in this link through Locator's equality.
 										toLocator.setHref(((Arcs)arrArcs.@get(k)).getTo());
 										toLocator.setLabel(((Arcs)arrArcs.@get(k)).getTo());
-										if (arcsValidator.chkPreferredLabel((Arcs)arrArcs.@get(k), (LinkbaseDocument)arrLinkbaseDocument.@get(i), (Locator)arrLocators.@get(arrLocators.indexOf(toLocator))) == 1)
+										int toIndex = arrLocators.indexOf(toLocator);
+										if ((toIndex != -1) && (arcsValidator.chkPreferredLabel((Arcs)arrArcs.@get(k), (LinkbaseDocument)arrLinkbaseDocument.@get(i), (Locator)arrLocators.@get(toIndex)) == 1))
 										{
 											ErrorModel.addErrorCode("xbrl_arc_12", fileErrors, ((Arcs)arrArcs.@get(k)).getTo() + "!!" + ((Arcs)arrArcs.@get(k)).getLinenumber());
 										}
