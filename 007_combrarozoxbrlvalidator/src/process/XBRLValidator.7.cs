@@ -278,15 +278,15 @@ namespace com.brarozo.xbrl.validator.process
 					{
 						ArrayList arcs = ((ExtendedLink)extendedLinks.get(linkIndex)).getArrArcs();
 						ArrayList locators = ((ExtendedLink)extendedLinks.get(linkIndex)).getArrLocators();
+						// The flag is reset once per link, so any failing requires-element arc in
+						// the link raises the error below.
+						requiredError = 0;
 						for (int arcIndex = 0; arcIndex < arcs.size(); arcIndex++)
 						{
 							if (!((Arcs)arcs.get(arcIndex)).getArcRole().Equals("http://www.xbrl.org/2003/arcrole/requires-element"))
 							{
 								continue;
 							}
-							// Each requires-element arc resets the flag, so only the state left by
-							// the last such arc in the link decides the error below.
-							requiredError = 0;
 							elementName = ((Arcs)arcs.get(arcIndex)).getFrom();
 							string toLabel = ((Arcs)arcs.get(arcIndex)).getTo();
 							elementName = getElementNameFromLoc(elementName, locators);
@@ -297,19 +297,18 @@ namespace com.brarozo.xbrl.validator.process
 							}
 							if (!isElementPresent(elementName, instanceElements) && !isTuplePresent(elementName, tupleElements))
 							{
-								requiredError = 1;
 								continue;
 							}
 							elementName = getElementNameFromLoc(toLabel, locators);
-							if (elementName != null && (isElementPresent(elementName, instanceElements) || isTuplePresent(elementName, tupleElements)))
+							if (elementName != null && !isElementPresent(elementName, instanceElements) && !isTuplePresent(elementName, tupleElements))
 							{
 								requiredError = 1;
+								break;
 							}
 						}
 						if (requiredError != 0)
 						{
-							// The detail is the last element name resolved for this link, which
-							// may be null.
+							// The detail is the name of the missing target.
 							ErrorModel.addErrorCode("xbrl_Required", fileErrors, elementName);
 						}
 					}
