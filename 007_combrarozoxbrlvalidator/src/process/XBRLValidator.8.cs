@@ -758,7 +758,7 @@ namespace com.brarozo.xbrl.validator.process
 			XBRLValidator.XbrlValidatorLogger.log((Level) org.apache.log4j.Level.INFO, (object) "Entering validateLinkBaseId method of XBRLValidator...");
 			try
 			{
-				for (int i = 0; i < this.arrLinkbaseDocument.size() - 1; i++)
+				for (int i = 0; i < this.arrLinkbaseDocument.size(); i++)
 				{
 					if (((LinkbaseDocument) this.arrLinkbaseDocument.get(i)).isFlag() && !this.localDAO.isIMPORT())
 					{
@@ -890,6 +890,7 @@ namespace com.brarozo.xbrl.validator.process
 						if (extendedLinkValidator.chkId((ExtendedLink) arrayList.get(j)) == 1)
 						{
 							ErrorModel.addErrorCode("xbrl_extendedLink_1", hashMap, ((ExtendedLink) arrayList.get(j)).getRole() + "!!" + ((ExtendedLink) arrayList.get(j)).getLinenumber());
+						}
 							int num = extendedLinkValidator.chkType((ExtendedLink) arrayList.get(j));
 							if (num == 1)
 							{
@@ -922,7 +923,8 @@ namespace com.brarozo.xbrl.validator.process
 										int num4 = ((RoleRef) ((LinkbaseDocument) this.arrLinkbaseDocument.get(i)).getArrRoleref().get(num3)).getHref().IndexOf('#');
 										if (!((RoleRef) ((LinkbaseDocument) this.arrLinkbaseDocument.get(i)).getArrRoleref().get(num3)).getHref().Equals(""))
 										{
-											text = ((RoleRef) ((LinkbaseDocument) this.arrLinkbaseDocument.get(i)).getArrRoleref().get(num3)).getHref().Substring(0, num4);
+											text = ((RoleRef) ((LinkbaseDocument) this.arrLinkbaseDocument.get(i)).getArrRoleref().get(num3)).getHref();
+											text = (num4 >= 0) ? text.Substring(0, num4) : text;
 										}
 										if (text.Contains("/"))
 										{
@@ -983,7 +985,6 @@ namespace com.brarozo.xbrl.validator.process
 									ErrorModel.addErrorCode("xbrl_extendedLink_5", hashMap, ((ExtendedLink) arrayList.get(j)).getRole().Substring(((ExtendedLink) arrayList.get(j)).getRole().LastIndexOf('/') + 1) + "!!" + ((ExtendedLink) arrayList.get(j)).getLinenumber());
 								}
 							}
-						}
 					}
 				}
 			}
