@@ -37,10 +37,11 @@ namespace com.brarozo.xbrl.validator.process {
 						
 						for (int linkIndex = 0; linkIndex < arrExtendedLink.size(); ++linkIndex) {
 							dao.ExtendedLink extendedLink = (dao.ExtendedLink) arrExtendedLink.get(linkIndex);
-							// The type and role checks run only for links whose id check returns
-							// 1.
-							if (extendedLinkValidator.chkId(extendedLink) == 1) {
+							// The type and role checks run for every link, whatever its id check
+							// returns.
+							if (extendedLinkValidator.chkId(extendedLink) == 1)
 								com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xbrl_extendedLink_1", treeMap, new global::java.lang.StringBuilder(global::java.lang.String.valueOf(extendedLink.getRole())).append("!!").append(extendedLink.getLinenumber()).toString());
+							{
 								int typeResult = extendedLinkValidator.chkType(extendedLink);
 								if (typeResult == 1)
 									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xbrl_extendedLink_2", treeMap, new global::java.lang.StringBuilder(global::java.lang.String.valueOf(extendedLink.getRole())).append("!!").append(extendedLink.getLinenumber()).toString());
@@ -71,7 +72,7 @@ namespace com.brarozo.xbrl.validator.process {
 											// "schemas/abc.xsd".
 											int hashIndex = global::java.lang.String.instancehelper_indexOf(roleRef.getHref(), '#');
 											if (!global::java.lang.String.instancehelper_equals(roleRef.getHref(), ""))
-												referencedFile = global::java.lang.String.instancehelper_substring(roleRef.getHref(), 0, hashIndex);
+												referencedFile = hashIndex == -1 ? roleRef.getHref() : global::java.lang.String.instancehelper_substring(roleRef.getHref(), 0, hashIndex);
 											// Only the last path segment is kept, so
 											// "schemas/abc.xsd" becomes "abc.xsd". '/' is tried
 											// first, and '\\' only when there is no '/'.
