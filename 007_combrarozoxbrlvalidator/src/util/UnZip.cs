@@ -89,7 +89,7 @@ namespace com.brarozo.xbrl.validator.util {
 			, 165, 113, 140, 101, 41, 173, 102, 231, 48, 240
 			, 83})]
 		[IKVM.Attributes.Throws(new string[] { "java.io.IOException" })]
-		private static void addDir(java.io.File file, java.util.zip.ZipOutputStream zipOut)
+		private static void addDir(java.io.File file, string prefix, java.util.zip.ZipOutputStream zipOut)
 		{
 			byte[] buffer;
 			buffer = new byte[1024];
@@ -115,16 +115,15 @@ namespace com.brarozo.xbrl.validator.util {
 			for (index = 0; index < array.Length; ++index)
 			{
 				string text;
-				// Entry names use the child's full parent path plus a backslash. A directory
-				// "C:\d" holding "x.txt" gives "C:\d\x.txt", while a file passed in at top level
+				// Entry names are relative to the directory passed in, joined with "/". A directory
+				// "C:\d" holding "x.txt" gives "x.txt", and a file passed in at top level
 				// gets only its bare name.
-				text = new java.lang.StringBuilder().append(java.lang.String.valueOf((object)array[index].getParent())
-					).append("\\").append(array[index].getName()).toString();
+				text = new java.lang.StringBuilder().append(prefix).append(array[index].getName()).toString();
 				if (array[index].isDirectory())
 				{
 					zipOut.putNextEntry((new java.util.zip.ZipEntry(new java.lang.StringBuilder().append((object)text
-							).append("\\").toString())));
-					addDir(array[index], zipOut);
+							).append("/").toString())));
+					addDir(array[index], new java.lang.StringBuilder().append((object)text).append("/").toString(), zipOut);
 					continue;
 				}
 				java.io.FileInputStream fileInputStream2;
@@ -372,20 +371,30 @@ namespace com.brarozo.xbrl.validator.util {
 		})]
 		public static void zipDir(string zipFileName, java.util.Vector files)
 		{
+			java.util.zip.ZipOutputStream zipOutputStream = null;
 			try
 			{
-				java.util.zip.ZipOutputStream zipOutputStream;
 				zipOutputStream = (new java.util.zip.ZipOutputStream(new java.io.FileOutputStream(zipFileName)));
 				for (int i = 0; i < files.size(); i++)
 				{
-					addDir((java.io.File)files.elementAt(i), zipOutputStream);
+					addDir((java.io.File)files.elementAt(i), "", zipOutputStream);
 				}
 				zipOutputStream.close();
 			}
 			catch (System.Exception value)
 			{
 				java.lang.Throwable.instancehelper_printStackTrace(value);
-				java.lang.System.exit(1);
+				if (zipOutputStream != null)
+				{
+					try
+					{
+						zipOutputStream.close();
+					}
+					catch (System.Exception ex)
+					{
+						java.lang.Throwable.instancehelper_printStackTrace(ex);
+					}
+				}
 			}
 		}
 
