@@ -207,6 +207,8 @@ namespace WebiDEAL.Controllers
         {
             try
             {
+                if (Session["LoginId"] == null)
+                    return null;
                 var MapPath = ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["InstancePath"];
                 var instanceType = InstanceName.Substring(0, 1);
                 var InstName = InstanceName.Remove(0, 1);
@@ -249,7 +251,7 @@ namespace WebiDEAL.Controllers
             string separator = System.IO.Path.DirectorySeparatorChar.ToString();
             string fullBase = System.IO.Path.GetFullPath(string.IsNullOrEmpty(basePath) ? "." + separator : basePath);
             if (!fullBase.EndsWith(separator))
-                fullBase = System.IO.Path.GetDirectoryName(fullBase) + separator;
+                fullBase = fullBase + separator;
             string fullFile = System.IO.Path.GetFullPath(filePath);
             return fullFile.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
         }
