@@ -2,7 +2,7 @@
 <html><head><title>Bank details</title></head><body>
 <% Html.RenderPartial("Menu", Model.PropPubEnOptions); %>
 <h2>Bank details</h2>
-<% using (Html.BeginForm()) { %>
+<% using (Html.BeginForm()) { %><%= Html.AntiForgeryToken() %>
   <p>Bank code <%= Html.TextBoxFor(m => m.PropPubStrBankCode) %></p>
   <p>Bank type <%= Html.DropDownListFor(m => m.PropPubStrBankType, Model.PropPubIEBankType) %></p>
   <p>CRR <%= Html.TextBoxFor(m => m.PropPubStrCRR) %></p>

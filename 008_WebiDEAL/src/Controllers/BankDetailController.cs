@@ -63,6 +63,7 @@ namespace WebiDEAL.Controllers
             }
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Index(ClsBankDetailModel ObjBankDetailMod)
         {
             ClsRoleAccess objRoleAccess = new ClsRoleAccess();
