@@ -363,7 +363,7 @@ namespace WebiDEAL.Controllers
 
             catch (Exception e)
             {
-                return Json(new List<object> { false, e.Message + e.StackTrace }, JsonRequestBehavior.AllowGet);
+                return Json(new List<object> { false, "Unable to load the form list." }, JsonRequestBehavior.AllowGet);
             }
 
         }
