@@ -124,8 +124,20 @@ namespace WebiDEAL.Controllers
             return View(objContBuild);
         }
 
+        private bool FunPrivCanEdit()
+        {
+            if (Session["LoginId"] == null)
+                return false;
+
+            var objStatus = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString());
+            return objStatus.PropPubIntHasNew || objStatus.PropPubIntHasEdit;
+        }
+
         public JsonResult FunPubCreateCustEle(int ReturnId, string PreLinkBase, string CustEleName)
         {
+            if (!FunPrivCanEdit())
+                return Json(new List<object>() { 0, "Access denied" }, JsonRequestBehavior.AllowGet);
+
             try
             {
                 int Status = new ClsPreLnkBase().FunPubInsertCustEle(ReturnId, PreLinkBase, CustEleName);
@@ -147,6 +159,9 @@ namespace WebiDEAL.Controllers
 
         public JsonResult FunPubDeleteCustEle(int ReturnId, string PreLinkBase, string CustEleName, string StrCellId)
         {
+            if (!FunPrivCanEdit())
+                return Json(new List<object>() { false, "Access denied" }, JsonRequestBehavior.AllowGet);
+
             try
             {
                 new ClsPreLnkBase().FunPubDeleteCustEle(ReturnId, PreLinkBase, CustEleName, StrCellId);
@@ -161,6 +176,9 @@ namespace WebiDEAL.Controllers
 
         public JsonResult FunPubRenameCustEle(int ReturnId, string PreLinkBase, string CustEleName, string CustEleNewName)
         {
+            if (!FunPrivCanEdit())
+                return Json(new List<object>() { 0, "Access denied" }, JsonRequestBehavior.AllowGet);
+
             try
             {
                 int Status = new ClsPreLnkBase().FunPubRenameCustEle(ReturnId, PreLinkBase, CustEleName, CustEleNewName);
