@@ -322,7 +322,7 @@ namespace WebiDEAL.Controllers
                 CreateHoriPriCombDimAll(ref objContBuild, ref Tbl);
             }
 
-            if (objContBuild.PropPubLstDimDoms.Count() == 0)
+            if (objContBuild.PropPubLstDimDoms == null || objContBuild.PropPubLstDimDoms.Count() == 0)
             {
                 TblRow objTRlocpri = new TblRow();
 

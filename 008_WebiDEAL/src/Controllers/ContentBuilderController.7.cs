@@ -109,7 +109,7 @@ namespace WebiDEAL.Controllers
             #region PopulateDomCells //just main domain in case of 0 dims
             // With no dimensions there are no header rows. A single header row is added with an
             // empty corner cell and a "Value" column.
-            if (objContBuild.PropPubLstDimDoms.Count() == 0)
+            if (objContBuild.PropPubLstDimDoms == null || objContBuild.PropPubLstDimDoms.Count() == 0)
             {
                 TblRow rDom = new TblRow();
                 TblCell cellDom = new TblCell();
