@@ -168,6 +168,11 @@ namespace WebiDEAL.Controllers
                 {
                     return Json(new List<object>() { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet);
                 }
+                ClsRoleAccess Access = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString());
+                if (!Access.PropPubIntHasNew)
+                {
+                    return Json(new List<object>() { false, "Access denied" }, JsonRequestBehavior.AllowGet);
+                }
                 if (ValidateDate(DDLFormId, ParamDTRptDate))
                 {
                     var jo = new JsonResult();
