@@ -123,6 +123,10 @@ namespace WebiDEAL.Controllers
                 {
                     return RedirectToAction("Login", "Login");
                 }
+                if (!new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), "New", ControllerContext.RouteData.Values["Controller"].ToString()))
+                {
+                    return RedirectToAction("Index", "NoAccess");
+                }
                 string[] DestColmnNames = Collection["DestColmnName"].Split(',');
                 string[] MapColmnNames = Collection["MapColmnName"].Split(',');
 
@@ -263,6 +267,10 @@ namespace WebiDEAL.Controllers
                 {
                     return RedirectToAction("Login", "Login");
                 }
+                if (!new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), "Edit", ControllerContext.RouteData.Values["Controller"].ToString()))
+                {
+                    return RedirectToAction("Index", "NoAccess");
+                }
                 string[] DestColmnNames = Collection["DestColmnName"].Split(',');
                 string[] MapColmnNames = Collection["MapColmnName"].Split(',');
 
@@ -336,8 +344,17 @@ namespace WebiDEAL.Controllers
 
         public JsonResult GetQueryResult(ClsExtractModel ObjLocExtrMod)
         {
+            if (Session["LoginId"] == null)
+            {
+                return Json(new List<object> { new ClsTableStruct(), "Session expired" }, JsonRequestBehavior.AllowGet);
+            }
             try
             {
+                ClsRoleAccess ObjRoleAccess = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString());
+                if (!(ObjRoleAccess.PropPubIntHasNew || ObjRoleAccess.PropPubIntHasEdit))
+                {
+                    return Json(new List<object> { new ClsTableStruct(), "No access" }, JsonRequestBehavior.AllowGet);
+                }
                 return Json(new List<object> { new ClsTableStruct().FunPubAllGetTblStructData(new ClsExtractModel().FunPubExecuteQuery(ObjLocExtrMod.PropPubStrQuery, Int32.Parse(ObjLocExtrMod.PropPubStrSourceProviderId))), "1" }, JsonRequestBehavior.AllowGet);
             }
             catch (Exception exc)
@@ -367,6 +384,10 @@ namespace WebiDEAL.Controllers
         }
         public JsonResult ChangeQueryStatus(ClsExtractModel ObjLocExtrMod)
         {
+            if (Session["LoginId"] == null || !new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), "Edit", ControllerContext.RouteData.Values["Controller"].ToString()))
+            {
+                return Json(false, JsonRequestBehavior.AllowGet);
+            }
             ObjLocExtrMod.FunPubUpdateStatus();
             new ClsAudit(ControllerContext.RouteData.Values["Controller"].ToString(), ClsAudit.auditType.Update, Session["LoginId"].ToString(), "Query updated", null, null).FunPubInsertAudit();
 
