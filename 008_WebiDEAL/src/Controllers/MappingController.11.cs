@@ -37,7 +37,6 @@ namespace WebiDEAL.Controllers
             int padding = 0;
             foreach (TaxonomyLoader.PresentationLinkbase pl in TaxonomyLoader.TaxonomyManaging._DTS.PresentationLinkbases)
             {
-                objContBuild.PropPubPriEleCnt++;
                 string StrRoleURI = objContBuild.PropPubStrPreLnkBaseRoleURI;
                 // First throws if a presentation linkbase has no link with this role URI, so every
                 // linkbase is expected to contain it.
@@ -47,6 +46,7 @@ namespace WebiDEAL.Controllers
                 int priCnt = 1;
                 foreach (TaxonomyLoader.PresentationArc pa in p.PresArcs.OrderBy(a => a.Order))
                 {
+                    objContBuild.PropPubPriEleCnt++;
 
                     TblRow Tblr = new TblRow();
                     Tbl.LstTblRows.Add(Tblr);
@@ -245,7 +245,7 @@ namespace WebiDEAL.Controllers
 
             IEnumerable<ClsMappingEle> LstMaps = new ClsMappingEle().FunPubSelectByPreLnkId(objContBuild.PropPubIntReturnId, objContBuild.PropPubStrPreLnkBaseRoleURI);
 
-            if (objContBuild.PropPubLstDimDoms.Count() == 0)
+            if (objContBuild.PropPubLstDimDoms == null || objContBuild.PropPubLstDimDoms.Count() == 0)
             {
                 TblRow headerRow = new TblRow();
                 TblCell hcell1 = new TblCell();
@@ -483,6 +483,7 @@ namespace WebiDEAL.Controllers
                     }
 
                     TblCell cell = new TblCell();
+                    cell.DimCntr = iter;
                     Tbl.LstTblRows.ElementAt(0).LstTblCells.Add(cell);
 
                     cell.text = HttpUtility.HtmlEncode(cd1.PropPubStrDomText); 

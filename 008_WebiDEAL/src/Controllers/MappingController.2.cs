@@ -192,9 +192,6 @@ namespace WebiDEAL.Controllers
 
             foreach (TaxonomyLoader.PresentationLinkbase pl in TaxonomyLoader.TaxonomyManaging._DTS.PresentationLinkbases)
             {
-
-                objContBuild.PropPubPriEleCnt += 1;
-
                 string strRoleURI = objContBuild.PropPubStrPreLnkBaseRoleURI;
                 TaxonomyLoader.PresentationLink pr1 = pl.PresentationLinks.First(p => p.Role == strRoleURI);
                 TblRow objTempTblRow = new TblRow();
@@ -204,6 +201,8 @@ namespace WebiDEAL.Controllers
                 int newCellCounter = 1;
                 foreach (TaxonomyLoader.PresentationArc pa1 in pr1.PresArcs.OrderBy(a => a.Order))
                 {
+                    objContBuild.PropPubPriEleCnt += 1;
+
                     TblCell objTblCell = new TblCell();
                     objTempTblRow.LstTblCells.Add(objTblCell);
 
