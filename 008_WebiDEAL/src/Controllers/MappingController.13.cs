@@ -155,8 +155,8 @@ namespace  WebiDEAL.Controllers
             // shows list 7 and row 7 shows list 0.
             int cntr = 0;
             List<StringBuilder> ArrHidDims = new List<StringBuilder>();
-            // Lists 7 to 2 contribute only their selected members, so the column count multiplies
-            // their selected counts with the member counts of the two innermost loops.
+            // Every list contributes only its selected members, so the column count multiplies
+            // the selected counts of all eight lists.
             foreach (ClsDoms OrphanSubItemCurLvl in ArrLstDoms.ElementAt(7).PropPubLstDoms.Where(a => a.PropPubBoolIsSelected == true))
             {
                 foreach (ClsDoms AppliSubItemCurLvl in ArrLstDoms.ElementAt(6).PropPubLstDoms.Where(a => a.PropPubBoolIsSelected == true))
@@ -169,9 +169,9 @@ namespace  WebiDEAL.Controllers
                             {
                                 foreach (ClsDoms PeriodSubItemCurLvl in ArrLstDoms.ElementAt(2).PropPubLstDoms.Where(a => a.PropPubBoolIsSelected == true))
                                 {
-                                    foreach (ClsDoms InstUnitSubItemCurLvl in ArrLstDoms.ElementAt(1).PropPubLstDoms)
+                                    foreach (ClsDoms InstUnitSubItemCurLvl in ArrLstDoms.ElementAt(1).PropPubLstDoms.Where(a => a.PropPubBoolIsSelected == true))
                                     {
-                                        foreach (ClsDoms ValSubItemCurLvl in ArrLstDoms.ElementAt(0).PropPubLstDoms)
+                                        foreach (ClsDoms ValSubItemCurLvl in ArrLstDoms.ElementAt(0).PropPubLstDoms.Where(a => a.PropPubBoolIsSelected == true))
                                         {
                                             // This is the same global 1-based position as in the
                                             // seven-dimension version, and it also sets the hidden
