@@ -64,12 +64,12 @@ namespace WebiDEAL.Controllers
                         // || in the same order as the rows. For example, it reads
                         // D2~m1||D1~m4@text||D0~m2 when entry 1 is typed. The id uses the overall
                         // combination number, so ids stay distinct from page to page.
-                        TblCell.text += "<input type='hidden' id='HidDimDom_" + DomCntr + "' value='" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + _1.PropPubStrDom +
+                        TblCell.text += "<input type='hidden' id='HidDimDom_" + DomCntr + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + _1.PropPubStrDom +
                             (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? "@" + _1.PropPubStrDomText : string.Empty)
                             + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + _2.PropPubStrDom +
                             (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? "@" + _2.PropPubStrDomText : string.Empty)
                             + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + _3.PropPubStrDom +
-                            (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _3.PropPubStrDomText : string.Empty)
+                            (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _3.PropPubStrDomText : string.Empty))
                             + "' />";
                         TblCell.attrs += "class='ClsDom'";
                         // Every cell of a column gets the same DimCntr, which ties the stacked
@@ -139,14 +139,14 @@ namespace WebiDEAL.Controllers
                             TblCell.text = _1.PropPubStrDomText;
                             // Key segments run from entry 3 down to entry 0, matching rows 0 to 3.
                             TblCell.text += "<input type='hidden' id='HidDimDom_" + DomCntr + "' value='" 
-                                + ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + _1.PropPubStrDom +
+                                + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + _1.PropPubStrDom +
                                 (ArrLstDoms.ElementAt(3).PropPubBoolIsTypeDim ? "@" + _1.PropPubStrDomText : string.Empty)
                                 + "||" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + _2.PropPubStrDom +
                                 (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? "@" + _2.PropPubStrDomText : string.Empty)
                                 + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + _3.PropPubStrDom +
                                 (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? "@" + _3.PropPubStrDomText : string.Empty)
                                 + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + _4.PropPubStrDom +
-                                (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _4.PropPubStrDomText : string.Empty)
+                                (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _4.PropPubStrDomText : string.Empty))
                                 + "' />";
                             TblCell.attrs += "class='ClsDom'";
                             TblCell.DimCntr = DomCntr;
@@ -221,7 +221,7 @@ namespace WebiDEAL.Controllers
                                 // Key segments run from entry 4 down to entry 0, matching rows 0
                                 // to 4.
                                 TblCell.text += "<input type='hidden' id='HidDimDom_" + DomCntr + "' value='"
-                                    + ArrLstDoms.ElementAt(4).PropPubStrDim + "~" + _1.PropPubStrDom +
+                                    + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(4).PropPubStrDim + "~" + _1.PropPubStrDom +
                                     (ArrLstDoms.ElementAt(4).PropPubBoolIsTypeDim ? "@" + _1.PropPubStrDomText : string.Empty)
                                     + "||" + ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + _2.PropPubStrDom +
                                     (ArrLstDoms.ElementAt(3).PropPubBoolIsTypeDim ? "@" + _2.PropPubStrDomText : string.Empty)
@@ -230,7 +230,7 @@ namespace WebiDEAL.Controllers
                                     + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + _4.PropPubStrDom +
                                     (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? "@" + _4.PropPubStrDomText : string.Empty)
                                     + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + _5.PropPubStrDom +
-                                    (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _5.PropPubStrDomText : string.Empty)
+                                    (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _5.PropPubStrDomText : string.Empty))
                                     + "' />";
                                 TblCell.attrs += "class='ClsDom'";
                                 TblCell.DimCntr = DomCntr;
@@ -316,7 +316,7 @@ namespace WebiDEAL.Controllers
                                     // Key segments run from entry 5 down to entry 0, matching rows
                                     // 0 to 5.
                                     TblCell.text += "<input type='hidden' id='HidDimDom_" + DomCntr + "' value='"
-                                        + ArrLstDoms.ElementAt(5).PropPubStrDim + "~" + _1.PropPubStrDom +
+                                        + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(5).PropPubStrDim + "~" + _1.PropPubStrDom +
                                         (ArrLstDoms.ElementAt(5).PropPubBoolIsTypeDim ? "@" + _1.PropPubStrDomText : string.Empty)
                                         + "||" + ArrLstDoms.ElementAt(4).PropPubStrDim + "~" + _2.PropPubStrDom +
                                         (ArrLstDoms.ElementAt(4).PropPubBoolIsTypeDim ? "@" + _2.PropPubStrDomText : string.Empty)
@@ -327,7 +327,7 @@ namespace WebiDEAL.Controllers
                                         + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + _5.PropPubStrDom +
                                         (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? "@" + _5.PropPubStrDomText : string.Empty)
                                         + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + _6.PropPubStrDom +
-                                        (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _6.PropPubStrDomText : string.Empty)
+                                        (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + _6.PropPubStrDomText : string.Empty))
                                         + "' />";
                                     TblCell.attrs += "class='ClsDom'";
                                     TblCell.DimCntr = DomCntr;

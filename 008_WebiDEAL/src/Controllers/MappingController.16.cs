@@ -83,7 +83,7 @@ namespace WebiDEAL.Controllers
                                                         // 10 down to 0 as Dim~Dom pairs joined by "||". For
                                                         // a typed dimension, the member text follows after
                                                         // "@", as in "D1~M1||D2~M2@abc||...".
-                                                        CellOne.text += "<input type='hidden' id='HidDimDom_" + IntCntr + "' value='" + ArrLstDoms.ElementAt(10).PropPubStrDim + "~" + DomOne.PropPubStrDom
+                                                        CellOne.text += "<input type='hidden' id='HidDimDom_" + IntCntr + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(10).PropPubStrDim + "~" + DomOne.PropPubStrDom
                                                             + (ArrLstDoms.ElementAt(10).PropPubBoolIsTypeDim ? ("@" + DomOne.PropPubStrDomText) : string.Empty) + 
                                                                     "||" + ArrLstDoms.ElementAt(9).PropPubStrDim + "~" + DomTwo.PropPubStrDom
                                                             + (ArrLstDoms.ElementAt(9).PropPubBoolIsTypeDim ? ("@" + DomTwo.PropPubStrDomText) : string.Empty) + 
@@ -104,7 +104,7 @@ namespace WebiDEAL.Controllers
                                                                     "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + DomTen.PropPubStrDom
                                                             + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + DomTen.PropPubStrDomText) : string.Empty) + 
                                                                     "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Dom11.PropPubStrDom
-                                                            + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Dom11.PropPubStrDomText) : string.Empty) + "' />";
+                                                            + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Dom11.PropPubStrDomText) : string.Empty)) + "' />";
 
                                                         CellOne.attrs += "class='ClsDom'";
                                                         // DimCntr ties every cell of a column to the same

@@ -61,7 +61,7 @@ namespace WebiDEAL.Controllers
                                                                         // "D14~M1||D13~M2@abc||...||D0~M9". The id suffix is
                                                                         // the same Counter, so it matches DimCntr on every
                                                                         // cell of that column.
-                                                                        tc.text += "<input type='hidden' id='HidDimDom_" + Counter + "' value='" + ArrLstDoms.ElementAt(14).PropPubStrDim
+                                                                        tc.text += "<input type='hidden' id='HidDimDom_" + Counter + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(14).PropPubStrDim
                                                                                                               + "~" + objDom.PropPubStrDom + (ArrLstDoms.ElementAt(14).PropPubBoolIsTypeDim ? "@" + objDom.PropPubStrDomText : string.Empty) + "||"
                                                                                                               + ArrLstDoms.ElementAt(13).PropPubStrDim
                                                                                                               + "~" + objDom1.PropPubStrDom + (ArrLstDoms.ElementAt(13).PropPubBoolIsTypeDim ? "@" + objDom1.PropPubStrDomText : string.Empty) + "||"
@@ -90,7 +90,7 @@ namespace WebiDEAL.Controllers
                                                                                                               + ArrLstDoms.ElementAt(1).PropPubStrDim
                                                                                                               + "~" + objDom13.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? "@" + objDom13.PropPubStrDomText : string.Empty) + "||"
                                                                                                               + ArrLstDoms.ElementAt(0).PropPubStrDim
-                                                                                                              + "~" + objDom14.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + objDom14.PropPubStrDomText : string.Empty) +
+                                                                                                              + "~" + objDom14.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + objDom14.PropPubStrDomText : string.Empty)) +
                                                                                                               "' />";
                                                                         // DimCntr holds the same combination number on all
                                                                         // fifteen cells of a column. That number ties each

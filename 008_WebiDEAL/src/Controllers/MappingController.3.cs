@@ -122,7 +122,7 @@ namespace WebiDEAL.Controllers
                 // The hidden value has the form "Dim~Dom". For a typed dimension, "@" and the
                 // member text are appended. The id suffix is the row's global position, not its
                 // index within the page.
-                td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj.PropPubStrDomText) : string.Empty) + "' />";
+                td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj.PropPubStrDomText) : string.Empty)) + "' />";
                 td1.attrs = td1.attrs + "class='ClsDom'";
                 td1.DimCntr = Val;
                 tr.LstTblCells.Add(td1);
@@ -166,7 +166,7 @@ namespace WebiDEAL.Controllers
                     // Only the first cell carries the hidden field. Its "||"-separated segments
                     // follow the same order as the cells, from the last sorted dimension down to
                     // the first.
-                    td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty) + "' />";
+                    td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty)) + "' />";
                     td1.attrs = td1.attrs + "class='ClsDom'";
                     td1.DimCntr = Val;
 
@@ -215,7 +215,7 @@ namespace WebiDEAL.Controllers
                         TblCell td1 = new TblCell();
                         tr.LstTblCells.Add(td1);
                         td1.text = Obj0.PropPubStrDomText;
-                        td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj2.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj2.PropPubStrDomText) : string.Empty) + "' />";
+                        td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj2.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj2.PropPubStrDomText) : string.Empty)) + "' />";
                         td1.attrs = td1.attrs + "class='ClsDom'";
                         td1.DimCntr = Val;
 
@@ -268,7 +268,7 @@ namespace WebiDEAL.Controllers
                             TblCell td1 = new TblCell();
                             tr.LstTblCells.Add(td1);
                             td1.text = Obj0.PropPubStrDomText;
-                            td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(3).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj2.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj2.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj3.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj3.PropPubStrDomText) : string.Empty) + "' />";
+                            td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(3).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj2.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj2.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj3.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj3.PropPubStrDomText) : string.Empty)) + "' />";
                             td1.attrs = td1.attrs + "class='ClsDom'";
                             td1.DimCntr = Val;
 
@@ -328,7 +328,7 @@ namespace WebiDEAL.Controllers
                                 TblCell td1 = new TblCell();
                                 tr.LstTblCells.Add(td1);
                                 td1.text = Obj0.PropPubStrDomText;
-                                td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + ArrLstDoms.ElementAt(4).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(4).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(3).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + Obj2.PropPubStrDom + (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? ("@" + Obj2.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj3.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj3.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj4.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj4.PropPubStrDomText) : string.Empty) + "' />";
+                                td1.text = td1.text + "<input type='hidden' id='HidDimDom_" + Val + "' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(4).PropPubStrDim + "~" + Obj0.PropPubStrDom + (ArrLstDoms.ElementAt(4).PropPubBoolIsTypeDim ? ("@" + Obj0.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + Obj1.PropPubStrDom + (ArrLstDoms.ElementAt(3).PropPubBoolIsTypeDim ? ("@" + Obj1.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + Obj2.PropPubStrDom + (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? ("@" + Obj2.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + Obj3.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? ("@" + Obj3.PropPubStrDomText) : string.Empty) + "||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + Obj4.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? ("@" + Obj4.PropPubStrDomText) : string.Empty)) + "' />";
                                 td1.attrs = td1.attrs + "class='ClsDom'";
                                 td1.DimCntr = Val;
 

@@ -90,7 +90,7 @@ namespace WebiDEAL.Controllers
                                                 // member's display text follow the Dom part. The id
                                                 // ends in cntr, so ids stay unique across pages.
                                                 newCell1.text += "<input type='hidden' id='HidDimDom_" + cntr + "' value='" +
-                                                   ArrLstDoms.ElementAt(8).PropPubStrDim + "~" + objClsCCTDDomain9.PropPubStrDom +
+                                                   HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(8).PropPubStrDim + "~" + objClsCCTDDomain9.PropPubStrDom +
                                                    ((ArrLstDoms.ElementAt(8).PropPubBoolIsTypeDim == true) ? ("@" + objClsCCTDDomain9.PropPubStrDomText) : (string.Empty))
                                                     + "||" +
 
@@ -138,7 +138,7 @@ namespace WebiDEAL.Controllers
                                                                  //     combining row 1st dimesntion 
 
                                                                  ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + objClsCCTDDomain1.PropPubStrDom +
-                                                   ((ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim == true) ? ("@" + objClsCCTDDomain1.PropPubStrDomText) : (string.Empty))
+                                                   ((ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim == true) ? ("@" + objClsCCTDDomain1.PropPubStrDomText) : (string.Empty)))
                                                                     +
                                                    "' />";
                                                 newCell1.attrs += "class='ClsDom'";
@@ -265,7 +265,7 @@ namespace WebiDEAL.Controllers
                                                     // entry 9. The typed-dimension "@" text rule applies
                                                     // to each part.
                                                     newCell1.text += "<input type='hidden' id='HidDimDom_" + cntr + "' value='" +
-                                                       ArrLstDoms.ElementAt(9).PropPubStrDim + "~" + objClsCCTDDomain10.PropPubStrDom +
+                                                       HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(9).PropPubStrDim + "~" + objClsCCTDDomain10.PropPubStrDom +
                                                        ((ArrLstDoms.ElementAt(9).PropPubBoolIsTypeDim == true) ? ("@" + objClsCCTDDomain10.PropPubStrDomText) : (string.Empty))
                                                         + "||" +
 
@@ -318,7 +318,7 @@ namespace WebiDEAL.Controllers
                                                                      //     combining row 1st dimesntion 
 
                                                                      ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + objClsCCTDDomain1.PropPubStrDom +
-                                                       ((ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim == true) ? ("@" + objClsCCTDDomain1.PropPubStrDomText) : (string.Empty))
+                                                       ((ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim == true) ? ("@" + objClsCCTDDomain1.PropPubStrDomText) : (string.Empty)))
                                                                         +
                                                        "' />";
 

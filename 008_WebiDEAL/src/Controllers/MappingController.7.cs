@@ -73,7 +73,7 @@ namespace WebiDEAL.Controllers
 															// member, with "@" and the member label appended
 															// when that dimension is a typed one.
 															ObjTCell.text += "<input type='hidden' id='HidDimDom_" + SNO +
-															"' value='" + ArrLstDoms.ElementAt(11).PropPubStrDim + "~" + ObjDimDom_0.PropPubStrDom + (ArrLstDoms.ElementAt(11).PropPubBoolIsTypeDim ? "@" + ObjDimDom_0.PropPubStrDomText : string.Empty) +
+															"' value='" + HttpUtility.HtmlEncode(ArrLstDoms.ElementAt(11).PropPubStrDim + "~" + ObjDimDom_0.PropPubStrDom + (ArrLstDoms.ElementAt(11).PropPubBoolIsTypeDim ? "@" + ObjDimDom_0.PropPubStrDomText : string.Empty) +
 															"||" + ArrLstDoms.ElementAt(10).PropPubStrDim + "~" + ObjDimDom_2.PropPubStrDom + (ArrLstDoms.ElementAt(10).PropPubBoolIsTypeDim ? "@" + ObjDimDom_2.PropPubStrDomText : string.Empty) +
 															"||" + ArrLstDoms.ElementAt(9).PropPubStrDim + "~" + ObjDimDom_3.PropPubStrDom + (ArrLstDoms.ElementAt(9).PropPubBoolIsTypeDim ? "@" + ObjDimDom_3.PropPubStrDomText : string.Empty) +
 															"||" + ArrLstDoms.ElementAt(8).PropPubStrDim + "~" + ObjDimDom_4.PropPubStrDom + (ArrLstDoms.ElementAt(8).PropPubBoolIsTypeDim ? "@" + ObjDimDom_4.PropPubStrDomText : string.Empty) +
@@ -84,7 +84,7 @@ namespace WebiDEAL.Controllers
 															"||" + ArrLstDoms.ElementAt(3).PropPubStrDim + "~" + ObjDimDom_9.PropPubStrDom + (ArrLstDoms.ElementAt(3).PropPubBoolIsTypeDim ? "@" + ObjDimDom_9.PropPubStrDomText : string.Empty) +
 															"||" + ArrLstDoms.ElementAt(2).PropPubStrDim + "~" + ObjDimDom_10.PropPubStrDom + (ArrLstDoms.ElementAt(2).PropPubBoolIsTypeDim ? "@" + ObjDimDom_10.PropPubStrDomText : string.Empty) +
 															"||" + ArrLstDoms.ElementAt(1).PropPubStrDim + "~" + ObjDimDom_11.PropPubStrDom + (ArrLstDoms.ElementAt(1).PropPubBoolIsTypeDim ? "@" + ObjDimDom_11.PropPubStrDomText : string.Empty) +
-															"||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + ObjDimDom.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + ObjDimDom.PropPubStrDomText : string.Empty) +
+															"||" + ArrLstDoms.ElementAt(0).PropPubStrDim + "~" + ObjDimDom.PropPubStrDom + (ArrLstDoms.ElementAt(0).PropPubBoolIsTypeDim ? "@" + ObjDimDom.PropPubStrDomText : string.Empty)) +
 															"' />";
 															// Every cell of a row gets the same DimCntr, equal
 															// to the SNO in that row's hidden input id.
