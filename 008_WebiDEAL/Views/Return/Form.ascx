@@ -18,7 +18,7 @@
   <p><button type="submit" name="PropPubStrPostBackMode" value="SAVE">Save</button> <button type="submit" name="PropPubStrPostBackMode" value="COPY">Reload</button></p>
 <% } %>
 <% if (Model.PropPubLstPreLnkBase != null && Model.PropPubLstPreLnkBase.Any()) { %>
-<form action="<%= Url.Action("FunPubCopyPreLnkBase") %>" method="get"><input type="hidden" name="ReturnId" value="<%= Model.PropPubIntId %>" />
+<form action="<%= Url.Action("FunPubCopyPreLnkBase") %>" method="post"><input type="hidden" name="ReturnId" value="<%= Model.PropPubIntId %>" />
   <p>Template <%= Html.DropDownList("PreLinkBase", new SelectList(Model.PropPubLstPreLnkBase, "PropPubStrRoleURI", "PropPubStrName")) %> new name <input type="text" name="NewPreLnkName" />
      <button type="submit">Copy</button> <button type="submit" formaction="<%= Url.Action("FunPubRenamePreLnkBase") %>">Rename</button></p>
 </form>

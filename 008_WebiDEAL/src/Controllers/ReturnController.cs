@@ -68,6 +68,16 @@ namespace WebiDEAL.Controllers
 
         public ActionResult Split(int ReturnId, string PreLinkBase)
         {
+            if (Session["LoginId"] == null)
+            {
+                return RedirectToAction("Login", "Login");
+            }
+            ClsRoleAccess objAcc = new ClsRoleAccess();
+            objAcc = objAcc.FunPubIsAccessible(Session["LoginId"].ToString(), this.ControllerContext.RouteData.Values["Controller"].ToString());
+            if (objAcc.PropPubIntHasEdit == false && objAcc.PropPubIntHasView == false)
+            {
+                return RedirectToAction("Index", "NoAccess");
+            }
             ViewData["VDReturnId"] = ReturnId;
 
             ClsPreLnkBase objPreLnkBase = new ClsPreLnkBase().FunPubSelect(ReturnId, PreLinkBase);
@@ -78,6 +88,16 @@ namespace WebiDEAL.Controllers
         [HttpPost]
         public ActionResult Split(int VDReturnId, ClsPreLnkBase objPreLnkBase)
         {
+            if (Session["LoginId"] == null)
+            {
+                return RedirectToAction("Login", "Login");
+            }
+            ClsRoleAccess objAcc = new ClsRoleAccess();
+            objAcc = objAcc.FunPubIsAccessible(Session["LoginId"].ToString(), this.ControllerContext.RouteData.Values["Controller"].ToString());
+            if (objAcc.PropPubIntHasEdit == false)
+            {
+                return RedirectToAction("Index", "NoAccess");
+            }
             if (PreLnkBaseIsExists((objPreLnkBase.PropPubStrSplitName), VDReturnId, 0))
             {
                 objPreLnkBase.FunPubSplit(VDReturnId);
@@ -92,6 +112,7 @@ namespace WebiDEAL.Controllers
             }
         }
 
+        [HttpPost]
         public JsonResult FunPubCopyPreLnkBase(int ReturnId, string PreLinkBase, string NewPreLnkName)
         {
             try
@@ -99,6 +120,11 @@ namespace WebiDEAL.Controllers
                 if (Session["LoginId"] == null)
                 {
                     return Json(new List<object>() { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet);
+                }
+                ClsRoleAccess objAcc = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), this.ControllerContext.RouteData.Values["Controller"].ToString());
+                if (objAcc.PropPubIntHasEdit == false)
+                {
+                    return Json(new List<object>() { false, "Access denied" }, JsonRequestBehavior.AllowGet);
                 }
                 if (PreLnkBaseIsExists(NewPreLnkName, ReturnId, 0))
                 {
@@ -114,6 +140,7 @@ namespace WebiDEAL.Controllers
             }
         }
 
+        [HttpPost]
         public JsonResult FunPubRenamePreLnkBase(int ReturnId, string PreLinkBase, string NewPreLnkName)
         {
             try
@@ -121,6 +148,11 @@ namespace WebiDEAL.Controllers
                 if (Session["LoginId"] == null)
                 {
                     return Json(new List<object>() { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet);
+                }
+                ClsRoleAccess objAcc = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), this.ControllerContext.RouteData.Values["Controller"].ToString());
+                if (objAcc.PropPubIntHasEdit == false)
+                {
+                    return Json(new List<object>() { false, "Access denied" }, JsonRequestBehavior.AllowGet);
                 }
                 if (PreLnkBaseIsExists(NewPreLnkName, ReturnId, 0))
                 {
@@ -142,6 +174,12 @@ namespace WebiDEAL.Controllers
             if (Session["LoginId"] == null)
             {
                 return RedirectToAction("Login", "Login");
+            }
+            ClsRoleAccess objAcc = new ClsRoleAccess();
+            objAcc = objAcc.FunPubIsAccessible(Session["LoginId"].ToString(), this.ControllerContext.RouteData.Values["Controller"].ToString());
+            if (objAcc.PropPubIntHasEdit == false)
+            {
+                return RedirectToAction("Index", "NoAccess");
             }
             if (RetutnNameIsExists(objReturn.PropPubStrName, objReturn.PropPubIntId))
             {
@@ -213,7 +251,7 @@ namespace WebiDEAL.Controllers
                                             {
                                                 PropPubIntId = lstPreLnkBases.Count + 1,
                                                 PropPubStrRoleURI = pl.Role,
-                                                PropPubStrName = TaxonomyManaging._DTS.XsdSchemas.Select(c => (c.RoleTypes.Count != 0) ? c.RoleTypes.First(b => b.RoleUri == pl.Role) : null).First(c => c != null).Definition,
+                                                PropPubStrName = TaxonomyManaging._DTS.XsdSchemas.Select(c => (c.RoleTypes.Count != 0) ? c.RoleTypes.FirstOrDefault(b => b.RoleUri == pl.Role) : null).First(c => c != null).Definition,
                                                 PropPubLstDimDoms = LstDimDoms,
                                                 PropPubBoolIsScenario = IsScenario
                                             });
@@ -245,8 +283,8 @@ namespace WebiDEAL.Controllers
                     {
                         if (!System.IO.Directory.Exists(path))
                             System.IO.Directory.CreateDirectory(path);
-                        file.SaveAs(path + "\\" + file.FileName.Substring(file.FileName.LastIndexOf('\\') + 1, file.FileName.Length - file.FileName.LastIndexOf('\\') - 1));
-                        ZipUtil.UnZipFiles(path + "\\" + file.FileName.Substring(file.FileName.LastIndexOf('\\') + 1, file.FileName.Length - file.FileName.LastIndexOf('\\') - 1), path, "", true);
+                        file.SaveAs(path + "\\" + Path.GetFileName(file.FileName));
+                        ZipUtil.UnZipFiles(path + "\\" + Path.GetFileName(file.FileName), path, "", true);
                         var list = new List<SelectListItem>();
                         foreach (var fil in ZipUtil.GetZipFileNames("", file.InputStream))
                         {
@@ -318,6 +356,12 @@ namespace WebiDEAL.Controllers
             {
                 return RedirectToAction("Login", "Login");
             }
+            ClsRoleAccess objAcc = new ClsRoleAccess();
+            objAcc = objAcc.FunPubIsAccessible(Session["LoginId"].ToString(), this.ControllerContext.RouteData.Values["Controller"].ToString());
+            if (objAcc.PropPubIntHasEdit == false && objAcc.PropPubIntHasNew == false)
+            {
+                return RedirectToAction("Index", "NoAccess");
+            }
             if (RetutnNameIsExists(objReturn.PropPubStrName, objReturn.PropPubIntId))
             {
                 objReturn.PropPubEnOptions = new ClsOptionsModel().FunPubGetMenus(Session["LoginId"].ToString());
@@ -354,7 +398,7 @@ namespace WebiDEAL.Controllers
                                             {
                                                 PropPubIntId = lstPreLnkBases.Count + 1,
                                                 PropPubStrRoleURI = pl.Role,
-                                                PropPubStrName = TaxonomyManaging._DTS.XsdSchemas.Select(c => (c.RoleTypes.Count != 0) ? c.RoleTypes.First(b => b.RoleUri == pl.Role) : null).First(c => c != null).Definition,
+                                                PropPubStrName = TaxonomyManaging._DTS.XsdSchemas.Select(c => (c.RoleTypes.Count != 0) ? c.RoleTypes.FirstOrDefault(b => b.RoleUri == pl.Role) : null).First(c => c != null).Definition,
                                                 PropPubLstDimDoms = LstDimDoms,
                                                 PropPubBoolIsScenario = IsScenario
                                             });
@@ -389,8 +433,8 @@ namespace WebiDEAL.Controllers
                     {
                         if (!System.IO.Directory.Exists(path))
                             System.IO.Directory.CreateDirectory(path);
-                        file.SaveAs(path + "\\" + file.FileName.Substring(file.FileName.LastIndexOf('\\') + 1, file.FileName.Length - file.FileName.LastIndexOf('\\') - 1));
-                        ZipUtil.UnZipFiles(path + "\\" + file.FileName.Substring(file.FileName.LastIndexOf('\\') + 1, file.FileName.Length - file.FileName.LastIndexOf('\\') - 1), path, "", true);
+                        file.SaveAs(path + "\\" + Path.GetFileName(file.FileName));
+                        ZipUtil.UnZipFiles(path + "\\" + Path.GetFileName(file.FileName), path, "", true);
                         var list = new List<SelectListItem>();
                         foreach (var fil in ZipUtil.GetZipFileNames("", file.InputStream))
                         {
