@@ -52,6 +52,11 @@ namespace WebiDEAL.Controllers
                 if (Session["LoginId"] == null)
                     return RedirectToAction("Login", "Login");
 
+                ClsRoleAccess objRoleAccess = new ClsRoleAccess();
+                objRoleAccess = objRoleAccess.FunPubIsAccessible(Session["LoginId"].ToString(), this.ControllerContext.RouteData.Values["Controller"].ToString());
+                if (objRoleAccess.PropPubIntHasView == false)
+                    return RedirectToAction("Index", "NoAccess");
+
                 ClsWebRenderMst webRenderMst = new ClsWebRenderMst();
                 webRenderMst.PropPubEnOptions = new ClsOptionsModel().FunPubGetMenus(Session["LoginId"].ToString());
 
