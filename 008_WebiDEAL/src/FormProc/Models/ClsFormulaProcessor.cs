@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Microsoft.Office.Interop.Excel;
 using System.Text;
 using System.Globalization;
+using System.Security;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using Workbook = Microsoft.Office.Interop.Excel.Workbook;
 using Worksheet = Microsoft.Office.Interop.Excel.Worksheet;
@@ -125,7 +126,7 @@ namespace FormProc.Models
             strb.AppendLine();
             for (int i = 0; i < lstEntireFormulaLogList.Count; i++)
             {
-                strb.Append("<Log FormulaId=" + '"' + lstEntireFormulaLogList[i].PropPubStrRuleID + '"' + " FormulaStatus=" + '"' + lstEntireFormulaLogList[i].PropBlStrStatus + '"' + " ErrorDesc=" + '"' + lstEntireFormulaLogList[i].PropPubStrErrorDesc + '"' + "  FormulaType=" + '"' + lstEntireFormulaLogList[i].PropPubStrType + '"' + " FormulaDesc=" + '"' + lstEntireFormulaLogList[i].PropPubStrFormula + '"' + " FormulaDescWithValue=" + '"' + lstEntireFormulaLogList[i].PropPubStrFormulaWithValue + '"' + "  />");
+                strb.Append("<Log FormulaId=" + '"' + SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrRuleID) + '"' + " FormulaStatus=" + '"' + lstEntireFormulaLogList[i].PropBlStrStatus + '"' + " ErrorDesc=" + '"' + SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrErrorDesc) + '"' + "  FormulaType=" + '"' + SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrType) + '"' + " FormulaDesc=" + '"' + SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrFormula) + '"' + " FormulaDescWithValue=" + '"' + SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrFormulaWithValue) + '"' + "  />");
                 strb.AppendLine();
             }
             strb.Append("</FormulaLog>");
@@ -330,17 +331,17 @@ namespace FormProc.Models
                 List<ClsFormulaProc> lstNumberOfFormulas = new List<ClsFormulaProc>();
                 int FormulaIterator = 1;
                 string TempRuleDesc = ObjectclsFormulaProc.PropPubStrRuleID;
-                // The rule is serialised once to a file in the working directory and read back for
-                // each dimension set, so each copy gets its own component objects. The file name
-                // is fixed, so runs sharing a directory share the file.
-                Stream stream = File.Open("EmployeeInfo.osl", FileMode.Create);
+                // The rule is serialised once to a temporary file with a unique name and read back
+                // for each dimension set, so each copy gets its own component objects.
+                string StrTempFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".osl");
+                Stream stream = File.Open(StrTempFile, FileMode.Create);
                 System.Runtime.Serialization.DataContractSerializer serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(ClsFormulaProc));
                 serializer.WriteObject(stream, ObjectclsFormulaProc);
                 stream.Close();
                 foreach (List<string> StrDimDom in lstFilteredDomValue)
                 {
                     ClsFormulaProc ObjClsFormulaProc = null;
-                    stream = File.Open("EmployeeInfo.osl", FileMode.Open);
+                    stream = File.Open(StrTempFile, FileMode.Open);
                     serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(ClsFormulaProc));
                     ObjClsFormulaProc = (ClsFormulaProc)serializer.ReadObject(stream);
                     stream.Close();
@@ -353,6 +354,7 @@ namespace FormProc.Models
                     lstNumberOfFormulas.Add(ObjClsFormulaProc);
                     FormulaIterator++;
                 }
+                File.Delete(StrTempFile);
 
                 foreach (ClsFormulaProc objClsFormulaProc in lstNumberOfFormulas)
                 {
