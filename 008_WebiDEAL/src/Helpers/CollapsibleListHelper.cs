@@ -61,12 +61,12 @@ namespace WebiDEAL.Helpers
             }
             sb.AppendLine("</ul>");
               
-                // Initialises the element with id TVTableColumn. prerendered: true makes the
+                // Initialises the element with id treeId. prerendered: true makes the
                 // plugin use the classes and hidden lists emitted above instead of building its
                 // own.
                 sb.AppendLine(@"<script type='text/javascript'>
                     $(document).ready(function() {{
-                        $('#TVTableColumn').treeview({
+                        $('#" + treeId + @"').treeview({
                             collapsed: true,
                             animated: 'fast',
                             control: '#sidetreecontrol',
