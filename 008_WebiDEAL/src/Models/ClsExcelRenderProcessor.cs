@@ -323,7 +323,7 @@ namespace WebiDEAL.Models
                                 if (strDivisor != null && strDivisor != "")
                                 {
                                     string intdevi = xlTempWorksheet.get_Range(strDivisor + k).Value2.ToNullString();
-                                    if (intdevi != null)
+                                    if (intdevi != null && IsNumeric(value))
                                     {
                                         xlMasterRange.Value2 = Convert.ToDecimal(value) / Int32.Parse(intdevi != "" ? intdevi : "1");
                                     }
