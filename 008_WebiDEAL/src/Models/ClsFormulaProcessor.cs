@@ -149,9 +149,9 @@ namespace WebiDEAL.Models
                 // Only failed rules are written to the log.
                 if (lstEntireFormulaLogList[i].PropBlStrStatus == false)
                 {
-                    StrBuilder.Append("<Log FormulaId=\"" + lstEntireFormulaLogList[i].PropPubStrRuleID + "\" FormulaStatus=\"" + lstEntireFormulaLogList[i].PropBlStrStatus +
-                                        "\" ErrorDesc=\"" + lstEntireFormulaLogList[i].PropPubStrErrorDesc + "\"  FormulaType=\"" + lstEntireFormulaLogList[i].PropPubStrType +
-                                        "\" FormulaDesc=\"" + lstEntireFormulaLogList[i].PropPubStrFormula + "\" FormulaDescWithValue=\"" + lstEntireFormulaLogList[i].PropPubStrFormulaWithValue + "\"  />");
+                    StrBuilder.Append("<Log FormulaId=\"" + System.Security.SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrRuleID) + "\" FormulaStatus=\"" + lstEntireFormulaLogList[i].PropBlStrStatus +
+                                        "\" ErrorDesc=\"" + System.Security.SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrErrorDesc) + "\"  FormulaType=\"" + System.Security.SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrType) +
+                                        "\" FormulaDesc=\"" + System.Security.SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrFormula) + "\" FormulaDescWithValue=\"" + System.Security.SecurityElement.Escape(lstEntireFormulaLogList[i].PropPubStrFormulaWithValue) + "\"  />");
                     StrBuilder.AppendLine();
                 }
             }
@@ -205,6 +205,8 @@ namespace WebiDEAL.Models
                 objectLoadTaxonomy.LoadEntireTaxonomy(TaxnomyPath, true, true);
 
                 Application ObjectValidator = new ApplicationClass();
+                try
+                {
                 ClsFormulaLog obCls;
                 foreach (ClsFormulaProc objectEntireFormula in lstEntireFormulaList)
                 {
@@ -336,6 +338,12 @@ namespace WebiDEAL.Models
                     obCls.PropPubStrFormula = s;
                     lstEntireFormulaLogList.Add(obCls);
                 }
+                }
+                finally
+                {
+                    ObjectValidator.Quit();
+                    Marshal.ReleaseComObject(ObjectValidator);
+                }
             }
             catch (Exception exce)
             {
@@ -359,17 +367,18 @@ namespace WebiDEAL.Models
                 List<ClsFormulaProc> lstNewClsFormulaProc = new List<ClsFormulaProc>();
                 int newFormulaId = 1;
                 String StrFormulaString = ObjectclsFormulaProc.PropPubStrRuleID;
-                // Round-trips the rule through DataContractSerializer using a file in the working
-                // directory, so each ReadObject returns an independent deep copy. ClsFormulaProc
+                // Round-trips the rule through DataContractSerializer using an in-memory buffer,
+                // so each ReadObject returns an independent deep copy. ClsFormulaProc
                 // must be serializable by that serializer.
-                Stream ClsStream = File.Open("EmployeeInfo.osl", FileMode.Create);
+                Stream ClsStream = new MemoryStream();
                 DataContractSerializer objSerializer = new DataContractSerializer(typeof(ClsFormulaProc));
                 objSerializer.WriteObject(ClsStream, ObjectclsFormulaProc);
+                byte[] ClsBytes = ((MemoryStream)ClsStream).ToArray();
                 ClsStream.Close();
                 foreach (List<string> lstDimentionDomain in lstUniqueDimension)
                 {
                     ClsFormulaProc objectNewClsFormulaProc = null;
-                    ClsStream = File.Open("EmployeeInfo.osl", FileMode.Open);
+                    ClsStream = new MemoryStream(ClsBytes);
                     DataContractSerializer objSerializer1 = new DataContractSerializer(typeof(ClsFormulaProc));
                     objectNewClsFormulaProc = (ClsFormulaProc)objSerializer1.ReadObject(ClsStream);
                     ClsStream.Close();

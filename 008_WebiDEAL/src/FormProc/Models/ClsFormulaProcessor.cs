@@ -173,6 +173,8 @@ namespace FormProc.Models
 
                 Application xlApp;
                 xlApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                try
+                {
                 // Each entry becomes one log record. The taxonomy lookups turn element names into
                 // standard XBRL labels.
                 foreach (ClsFormulaProc objClsFormulaProc in lstEntireFormulaList)
@@ -311,6 +313,12 @@ namespace FormProc.Models
                     }
                     objClsFormulaLog.PropPubStrFormula = DescWithLabel;
                     lstEntireFormulaLogList.Add(objClsFormulaLog);
+                }
+                }
+                finally
+                {
+                    xlApp.Quit();
+                    Marshal.ReleaseComObject(xlApp);
                 }
             }
             catch (Exception e)
