@@ -17,6 +17,8 @@ namespace WebiDEAL.Models
     /// </summary>
     public class ClsInstanceLog : ClsMasterModel
     {
+        private static readonly object ObjPriLogLock = new object();
+
         #region Properties
         /// <summary>
         /// Each logged run is one Row element under the Document root of XML_InstanceLog.xml. Rows
@@ -118,6 +120,7 @@ namespace WebiDEAL.Models
         /// <returns>Returns <c>true</c> if the record is added to the existing file; returns <c>false</c> if the file is created.</returns>
         public bool Insert()
         {
+            lock (ObjPriLogLock)
             // The path is built by joining RepositoryPath, XmlDataBasePath and the file name with
             // no separator added. XmlDataBasePath must therefore end with a path separator.
             if (!File.Exists(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml"))
@@ -252,6 +255,8 @@ namespace WebiDEAL.Models
         /// <param name="StrDTC"></param>
         public void FunPubUpdateStatus(int Status, int StrFormId, DateTime StrDTC, string comment)
         {
+            lock (ObjPriLogLock)
+            {
             XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
             // DTC is stored to whole seconds in 12-hour form, so 14:05:09.250 is saved as 02:05:09
             // PM. The DateTime passed in must have no fractional seconds, or no row matches and
@@ -270,6 +275,7 @@ namespace WebiDEAL.Models
                 xEleUpdate1.Add(new XElement("Comment", comment));
             }
             docXML.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
+            }
         }
 
 
@@ -411,6 +417,7 @@ namespace WebiDEAL.Models
         /// <returns></returns>
         public bool FunPubUpdateRenderedExcel(string RenderedExcel, int FormId, DateTime DTC, int status)
         {
+            lock (ObjPriLogLock)
             // A missing file, a missing row or an unparsable attribute all end here and give
             // false, so the caller cannot tell them apart.
             try
@@ -443,6 +450,7 @@ namespace WebiDEAL.Models
         /// <returns></returns>
         public bool FunPubUpdateInstanceFile(string InstanceFileName, int FormId, DateTime DTC, int status)
         {
+            lock (ObjPriLogLock)
             try
             {
                 XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
@@ -470,6 +478,7 @@ namespace WebiDEAL.Models
         /// <returns></returns>
         public bool FunPubUpdateEncryptionFile(string EncryptionFileName, int FormId, DateTime DTC, int status)
         {
+            lock (ObjPriLogLock)
             try
             {
                 XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
@@ -496,6 +505,7 @@ namespace WebiDEAL.Models
         /// <returns></returns>
         public bool FunPubUpdateErrorFile(string ErrorFile, int FormId, DateTime DTC, int status)
         {
+            lock (ObjPriLogLock)
             try
             {
                 XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
@@ -520,6 +530,8 @@ namespace WebiDEAL.Models
         /// <param name="StrDTC"></param>
         public void FunPubUpdateRejectionComment(int Status, int StrFormId, DateTime StrDTC, string Rcomment)
         {
+            lock (ObjPriLogLock)
+            {
             XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
             // Same matching rule as the other updates: the DTC must be exact to the second and the
             // first match wins.
@@ -533,6 +545,7 @@ namespace WebiDEAL.Models
                 xEleUpdate1.Add(new XElement("RejectComment", Rcomment));
             }
             docXML.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
+            }
         }
 
 
@@ -542,12 +555,15 @@ namespace WebiDEAL.Models
         /// <param name="RepDate"></param>
         public void FunPubDeleteRecord(DateTime RepDate, DateTime dtDTC)
         {
+            lock (ObjPriLogLock)
+            {
             XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
             // Removes every row with this reporting date from all forms and users, keeping only
             // rows whose DTC equals dtDTC. ReportingDate is stored without a time, so a RepDate
             // with a time part removes nothing.
             docXML.Root.Descendants("Row").Where(xml2 => DateTime.Parse(xml2.Attribute("ReportingDate").Value) == RepDate && DateTime.Parse(xml2.Attribute("DTC").Value) != dtDTC).Remove();
             docXML.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
+            }
         }
 
         #endregion
@@ -589,6 +605,8 @@ namespace WebiDEAL.Models
         /// </summary>
         public void FunPubInsertInstanceLog()
         {
+            lock (ObjPriLogLock)
+            {
             DTC = DateTime.Now;
             Insert();
             XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
@@ -597,6 +615,7 @@ namespace WebiDEAL.Models
             Row.SetAttributeValue("PublishedInstanceId", PublishedInstanceId);
             Row.SetAttributeValue("CurrentVersionInstanceId", CurrentVersionInstanceId);
             docXML.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
+            }
         }
         #endregion
     }
