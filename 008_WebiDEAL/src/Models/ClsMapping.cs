@@ -267,7 +267,7 @@ namespace WebiDEAL.Models
                 XElement NewRow = new XElement("Row",
                                         new XAttribute("Cell", objMappingEle.PropPubStrCell),
                                         new XAttribute("Code", ""),
-                                        new XAttribute("PriEle", objMappingEle.PropPubPriEle),
+                                        new XAttribute("PriEle", objMappingEle.PropPubPriEle == null ? string.Empty : objMappingEle.PropPubPriEle),
                                         new XAttribute("DimDom", objMappingEle.PropPubStrDimDoms == null ? string.Empty : objMappingEle.PropPubStrDimDoms),
                                         new XAttribute("UnitId", objMappingEle.PropPubStrUnitId == null ? string.Empty : objMappingEle.PropPubStrUnitId),
                                         new XAttribute("Multiplier", objMappingEle.PropPubIntMultiplier),
@@ -279,8 +279,8 @@ namespace WebiDEAL.Models
                                         new XAttribute("TY", objMappingEle.PropPubIntTY),
                                         new XAttribute("TM", objMappingEle.PropPubIntTM),
                                         new XAttribute("TD", objMappingEle.PropPubIntTD),
-                                        new XAttribute("PeriodType", objMappingEle.PropPubStrPeriodType),
-                                        new XAttribute("DataType", objMappingEle.PropPubStrDataType),
+                                        new XAttribute("PeriodType", objMappingEle.PropPubStrPeriodType == null ? string.Empty : objMappingEle.PropPubStrPeriodType),
+                                        new XAttribute("DataType", objMappingEle.PropPubStrDataType == null ? string.Empty : objMappingEle.PropPubStrDataType),
                                         new XAttribute("Formula", objMappingEle.PropPubStrFormula == null ? string.Empty : objMappingEle.PropPubStrFormula),
                                         new XAttribute("IsCust", objMappingEle.PropPubIsCustom)
                                         );
