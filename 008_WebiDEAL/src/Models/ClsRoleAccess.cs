@@ -74,7 +74,7 @@ namespace WebiDEAL.Models
             XDocument Doc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_RoleAccess.xml");
             // Both sides are compared as strings. First() throws InvalidOperationException when no
             // row matches, so the row must already exist.
-            XElement XRoleDoc = Doc.Descendants("Row").Where(XRoleDoc => XRoleDoc.Attribute("RoleId").Value.ToString() == PropPubIntRoleId.ToString() && XRoleDoc.Attribute("OptionId").Value.ToString() == PropPubStrOptionId.ToString()).First();
+            XElement XRoleDoc = Doc.Descendants("Row").Where(XRow => XRow.Attribute("RoleId").Value.ToString() == PropPubIntRoleId.ToString() && XRow.Attribute("OptionId").Value.ToString() == PropPubStrOptionId.ToString()).First();
 
             // Bool values are written as "true"/"false", which the bool.Parse calls in the readers
             // accept.
