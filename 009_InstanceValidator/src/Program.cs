@@ -101,9 +101,9 @@ namespace InstanceValidator
                 Boolean errCnt = Validator.isCheckError(LocalVariable.getErrorDetail());
                 Boolean warCnt = Validator.isCheckWarning(LocalVariable.getErrorDetail());
 
-                // Returns true whenever no exception was thrown, even if the report logged errors
-                // or warnings; errCnt and warCnt do not affect the result.
-                return true;
+                // Returns true only when no exception was thrown and the report logged no errors
+                // or warnings.
+                return !errCnt && !warCnt;
             }
             catch (Exception)
             {

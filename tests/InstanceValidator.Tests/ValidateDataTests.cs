@@ -44,7 +44,7 @@ namespace InstanceValidator.Tests
         {
             string instance = Copy("faults.xml");
 
-            Assert.True(Program.ValidateData(instance));
+            Assert.False(Program.ValidateData(instance));
 
             var errors = ErrorFile(instance).Descendants("Error").Where(e => (string)e.Attribute("Type") == "Error").Select(e => (string)e.Attribute("code")).ToList();
             Assert.Contains("xbrl_fact_2", errors);     // contextRef names no context
@@ -58,7 +58,7 @@ namespace InstanceValidator.Tests
         {
             string notAnInstance = Copy("notaninstance.txt");
 
-            Assert.True(Program.ValidateData(notAnInstance));
+            Assert.False(Program.ValidateData(notAnInstance));
             Assert.Contains("invalid_file", ErrorFile(notAnInstance).Descendants("Error").Where(e => (string)e.Attribute("Type") == "Error").Select(e => (string)e.Attribute("code")));
 
             var output = new StringWriter();
@@ -67,14 +67,14 @@ namespace InstanceValidator.Tests
             MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             try
             {
-                Assert.Equal(0, main.Invoke(null, new object[] { new[] { notAnInstance } }));
+                Assert.Equal(1, main.Invoke(null, new object[] { new[] { notAnInstance } }));
                 Assert.Equal(2, main.Invoke(null, new object[] { new string[0] }));
             }
             finally
             {
                 Console.SetOut(console);
             }
-            Assert.Contains("Error.xml written to " + Path.Combine(Path.GetDirectoryName(notAnInstance), "Error.xml"), output.ToString());
+            Assert.Contains("Validation failed: " + notAnInstance, output.ToString());
             Assert.Contains("Usage: InstanceValidator.exe <instance.xml>", output.ToString());
         }
 
@@ -94,7 +94,7 @@ namespace InstanceValidator.Tests
         {
             string instance = Copy("sametypename.xml");
 
-            Assert.True(Program.ValidateData(instance));
+            Assert.False(Program.ValidateData(instance));
 
             var errors = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
             Assert.Contains("xbrl_fact_4", errors);     // e:AmountItemType restricts b:AmountItemType, a monetary type; the fact has no unitRef
@@ -105,7 +105,7 @@ namespace InstanceValidator.Tests
         {
             string instance = Copy("tuple.xml");
 
-            Assert.True(Program.ValidateData(instance));
+            Assert.False(Program.ValidateData(instance));
 
             var errors = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
             Assert.Contains("xbrl_2.1_4.6a", errors);   // the Director tuple lacks its Role child
