@@ -488,7 +488,7 @@ namespace com.brarozo.xbrl.validator.datamodel
             ArrayList arrayList = new ArrayList();
             try
             {
-                XQResultSequence resultSequence = this.xqe.executeQuery("let $x := /xsd:schema/xsd:annotation/xsd:appinfo/link:arcroleType | /xs:schema/xs:annotation/xs:appinfo/xs:arcroleType | /schema/annotation/appinfo/arcroleType | /schema/annotation/appinfo/link:arcroleType return $x");
+                XQResultSequence resultSequence = this.xqe.executeQuery("let $x := /xsd:schema/xsd:annotation/xsd:appinfo/link:arcroleType | /xs:schema/xs:annotation/xs:appinfo/link:arcroleType | /schema/annotation/appinfo/arcroleType | /schema/annotation/appinfo/link:arcroleType return $x");
                 while (resultSequence.next())
                 {
                     ArcRoleType arcRoleType = new ArcRoleType();
@@ -752,7 +752,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         {
             try
             {
-                if (this.xqe.executeQuery("let $x := //element or xs:element or xsd:element return $x").next())
+                if (this.xqe.executeQuery("let $x := //element | //xs:element | //xsd:element return $x").next())
                 {
                     return true;
                 }
