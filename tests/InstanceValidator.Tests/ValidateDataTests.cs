@@ -110,5 +110,16 @@ namespace InstanceValidator.Tests
             var errors = ErrorFile(instance).Descendants("Error").Select(e => (string)e.Attribute("code")).ToList();
             Assert.Contains("xbrl_2.1_4.6a", errors);   // the Director tuple lacks its Role child
         }
+
+        [Fact]
+        public void InstantOnTheStartDateOfADurationIsNoErrorWhenUsgaapChecksAreOff()
+        {
+            // An opening balance at 2020-01-01 beside the year that starts 2020-01-01; 60510 is a USGAAP check, which 009 does not ask for
+            string instance = Copy("instantatperiodstart.xml");
+
+            Assert.True(Program.ValidateData(instance));
+
+            Assert.DoesNotContain(ErrorFile(instance).Descendants("Error"), e => (string)e.Attribute("code") == "60510");
+        }
     }
 }
