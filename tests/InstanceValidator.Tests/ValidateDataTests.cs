@@ -121,5 +121,14 @@ namespace InstanceValidator.Tests
 
             Assert.DoesNotContain(ErrorFile(instance).Descendants("Error"), e => (string)e.Attribute("code") == "60510");
         }
+
+        [Fact]
+        public void NilDateAndBooleanFactsAreValid()
+        {
+            // xsi:nil facts hold no value, so there is no date or boolean to check
+            string instance = Copy("nilfacts.xml");
+
+            Assert.True(Program.ValidateData(instance));
+        }
     }
 }
