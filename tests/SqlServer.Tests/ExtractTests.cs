@@ -26,6 +26,9 @@ namespace SqlServer.Tests
             Assert.Equal(new[] { "Code", "Amount" }, table.PropPubLstColumns);
             Assert.Equal(new[] { "D1", "10.50" }, table.PropPubLstRows[0]);
             Assert.Equal(new[] { "D2", "7.00" }, table.PropPubLstRows[1]);
+
+            // signed out, the query is not run
+            Assert.Empty(((ClsTableStruct)((List<object>)Extract(null).GetQueryResult(query).Data)[0]).PropPubLstRows);
         }
 
         [Fact]

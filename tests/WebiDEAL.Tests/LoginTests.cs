@@ -67,6 +67,17 @@ namespace WebiDEAL.Tests
             Assert.Contains("XML_BankDetail.xml", ((ClsErrorModel)((ViewResult)error.Index()).Model).Error);
         }
 
+        /// <summary>An operator who may only view Extract has a posted query refused, and nothing is stored.</summary>
+        [Fact]
+        public void ViewOnlyRoleCannotSaveAnExtractQuery()
+        {
+            AddOperator(this);
+            var form = new FormCollection { { "DestColmnName", "Code,Value" }, { "MapColmnName", "Code,Amount" } };
+            var refused = Controller<ExtractController>("operator").Create("1001", "1", form, new ClsExtractModel { PropPubStrQueryName = "Deposits", PropPubStrQuery = "SELECT Code, Amount FROM Deposits", PropPubStrSourceProviderId = "1001", PropPubIntReturnId = 1001, PropPubIntTemplateId = 1, PropPubStrRptDtClmnName = "", PropPubBoolIsActive = true });
+            Assert.Equal("NoAccess", ((RedirectToRouteResult)refused).RouteValues["controller"]);
+            Assert.Empty(new ClsExtractModel().FunPubGetAllQuery());
+        }
+
         internal static void AddOperator(Portal portal)
         {
             var users = XDocument.Load(portal.Db + "XML_User.xml");
