@@ -109,5 +109,14 @@ namespace WebiDEAL.Tests
             Assert.Equal("SELECT Code, Amount FROM Loans", saved.PropPubStrQuery);
             Assert.False(saved.PropPubBoolIsActive);
         }
+
+        [Fact]
+        public void ViewOnlyRoleCannotCreateCustomElements()
+        {
+            SavePreLnkBases();
+            LoginTests.AddOperator(this);
+            Controller<ContentBuilderController>("operator").FunPubCreateCustEle(1001, Role, "Other assets");
+            Assert.Empty(new ClsPreLnkBase().FunPubSelect(1001, Role).PropPubCustEles);
+        }
     }
 }
