@@ -84,5 +84,19 @@ namespace WebiDEAL.Tests
             Assert.Equal(new[] { "Balance sheet", "Balance copy", "Balance part" }, new ClsPreLnkBase().FunPubSelectByReturnId(1001).Select(Plb => Plb.PropPubStrName));
             Assert.Equal(new[] { 1, 2, 3 }, new ClsPreLnkBase().FunPubSelectByReturnId(1001).Select(Plb => Plb.PropPubIntId));
         }
+
+        [Fact]
+        public void UserWithoutEditRightChangesNoReturnOrTemplate()
+        {
+            LoginTests.AddOperator(this);
+            TemplateTests.UseTaxonomy(this);
+            new ClsReturn { PropPubIntId = 1001, PropPubLstPreLnkBase = new[] { new ClsPreLnkBase { PropPubIntId = 1, PropPubStrName = "Balance table", PropPubStrRoleURI = TemplateTests.Role, PropPubLstDimDoms = new List<ClsDimDoms>() } } }.FunPubSavePreLnkBases();
+            var returns = Controller<ReturnController>("operator", "Edit");
+
+            Assert.Equal("NoAccess", ((RedirectToRouteResult)returns.Edit(new ClsReturn { PropPubIntId = 1001, PropPubStrName = "Renamed", PropPubStrPostBackMode = "SAVE" })).RouteValues["controller"]);
+            Assert.Equal(false, ((List<object>)((JsonResult)returns.FunPubCopyPreLnkBase(1001, TemplateTests.Role, "Balance copy")).Data)[0]);
+            Assert.DoesNotContain(new ClsReturn().FunPubSelectAll(), Ret => Ret.PropPubStrName == "Renamed");
+            Assert.Equal(new[] { "Balance table" }, new ClsPreLnkBase().FunPubSelectByReturnId(1001).Select(Plb => Plb.PropPubStrName));
+        }
     }
 }

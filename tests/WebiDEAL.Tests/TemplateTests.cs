@@ -118,5 +118,23 @@ namespace WebiDEAL.Tests
             Controller<ContentBuilderController>("operator").FunPubCreateCustEle(1001, Role, "Other assets");
             Assert.Empty(new ClsPreLnkBase().FunPubSelect(1001, Role).PropPubCustEles);
         }
+
+        [Fact]
+        public void CustomElementCellFollowsEveryTopLevelRow()
+        {
+            System.Web.HttpUtility.HtmlEncode(""); // its first use swaps the configuration (see Portal.Set)
+            Set("RepositoryPath", Root);
+            SavePreLnkBases();
+            // Assets becomes a second top-level row, over Cash
+            File.WriteAllText(Db + "1001/Taxonomy/entry-pre.xml", File.ReadAllText(Db + "1001/Taxonomy/entry-pre.xml").Replace("xlink:from=\"Heading\" xlink:to=\"Assets\"", "xlink:from=\"Assets\" xlink:to=\"Cash\""));
+            var builder = Controller<ContentBuilderController>("admin");
+            builder.Index(new FormCollection(), new ClsContentBuilder { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role, PropPubStrPostMode = "SAVE", PropPubIsPriEleVert = true });
+            builder.FunPubCreateCustEle(1001, Role, "Other assets");
+            var mapping = Controller<MappingController>("admin");
+            mapping.FunPubApplyMapping(new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCell = "4~1", PropPubStrCode = "C100", PropPubPriEle = "tst:Cash", PropPubStrPeriodType = "instant", PropPubStrDataType = "monetary" });
+            var model = (ClsMapping)((ViewResult)mapping.Index(new ClsMapping { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role })).Model;
+            Assert.Contains("value='5~1' /><input type='hidden' id='HidIsCust'", model.PropPubStrContent);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(model.PropPubStrContent, "<span id='MapCode'>C100</span>").Cast<System.Text.RegularExpressions.Match>());
+        }
     }
 }
