@@ -136,5 +136,17 @@ namespace WebiDEAL.Tests
             Assert.Contains("value='5~1' /><input type='hidden' id='HidIsCust'", model.PropPubStrContent);
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(model.PropPubStrContent, "<span id='MapCode'>C100</span>").Cast<System.Text.RegularExpressions.Match>());
         }
+
+        [Fact]
+        public void PropertiesAreSavedForACellWithNoMappingRowAndNoElement()
+        {
+            SavePreLnkBases();
+            var mapping = Controller<MappingController>("admin");
+            // a custom element's cell posts no element, period or data type: the binder makes them null
+            var cell = new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCell = "4~1", PropPubIsCustom = true, PropPubStrFormula = "C100+C200" };
+            Assert.Equal(true, ((List<object>)((JsonResult)mapping.FunPubSaveProperties(cell)).Data)[0]);
+            var read = (ClsMappingEle)((List<object>)((JsonResult)mapping.FunPubGetProperties(new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCellId = "4~1" })).Data)[1];
+            Assert.Equal("C100+C200", read.PropPubStrFormula);
+        }
     }
 }
