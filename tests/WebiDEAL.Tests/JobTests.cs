@@ -272,5 +272,27 @@ namespace WebiDEAL.Tests
             Assert.StartsWith("http://127.0.0.1/Forms/McaIndex.aspx?ZF=" + Uri.EscapeDataString(log.RenderedExcelDocPath).Replace("%20", "+") + "&", redirect.Url);
             Assert.Contains("&MAPKEY=MapFolder1001&", redirect.Url);
         }
+
+        [Fact]
+        public void TextFactInARowWithADivisorColumnIsRenderedAsItIs()
+        {
+            // MainSheet row 2 as above, with column S naming column C of sheet Report as the row's divisor
+            var template = new HSSFWorkbook();
+            var main = template.CreateSheet("MainSheet").CreateRow(1);
+            foreach (var Cell in new Dictionary<int, string> { { 0, "Report" }, { 1, "Y" }, { 2, "1" }, { 3, "A" }, { 5, "B" }, { 6, "B" }, { 7, "1" }, { 8, "1" }, { 18, "C" } })
+                main.CreateCell(Cell.Key).SetCellValue(Cell.Value);
+            var report = template.CreateSheet("Report").CreateRow(0);
+            report.CreateCell(0).SetCellValue("BranchName");
+            report.CreateCell(2).SetCellValue("1000");
+            Directory.CreateDirectory(Root + "Render");
+            using (var file = File.Create(Root + "Render/1001.xls"))
+                template.Write(file);
+            File.WriteAllText(Root + "Instance.xml", "<xbrli:xbrl xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:tst='http://example.com/tst'><tst:BranchName contextRef='C_20261127'>Main branch</tst:BranchName></xbrli:xbrl>");
+
+            var rendered = new ClsExcelRenderProcessor().FunPubRenderProcessar(Root + "Instance.xml", Root + "Render/1001.xls", Root + "Inst", "Sample Return");
+            Assert.True(rendered.PropPubBlStatus);
+            using (var file = File.OpenRead(Root + "Inst/" + rendered.PropPubStrMessage))
+                Assert.Equal("Main branch", new HSSFWorkbook(file).GetSheet("Report").GetRow(0).GetCell(1).StringCellValue);
+        }
     }
 }
