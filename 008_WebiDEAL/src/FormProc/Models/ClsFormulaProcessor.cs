@@ -339,17 +339,17 @@ namespace FormProc.Models
                 List<ClsFormulaProc> lstNumberOfFormulas = new List<ClsFormulaProc>();
                 int FormulaIterator = 1;
                 string TempRuleDesc = ObjectclsFormulaProc.PropPubStrRuleID;
-                // The rule is serialised once to a temporary file with a unique name and read back
-                // for each dimension set, so each copy gets its own component objects.
-                string StrTempFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".osl");
-                Stream stream = File.Open(StrTempFile, FileMode.Create);
+                // The rule is serialised once to an in-memory buffer and read back for each
+                // dimension set, so each copy gets its own component objects.
+                Stream stream = new MemoryStream();
                 System.Runtime.Serialization.DataContractSerializer serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(ClsFormulaProc));
                 serializer.WriteObject(stream, ObjectclsFormulaProc);
+                byte[] RuleBytes = ((MemoryStream)stream).ToArray();
                 stream.Close();
                 foreach (List<string> StrDimDom in lstFilteredDomValue)
                 {
                     ClsFormulaProc ObjClsFormulaProc = null;
-                    stream = File.Open(StrTempFile, FileMode.Open);
+                    stream = new MemoryStream(RuleBytes);
                     serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(ClsFormulaProc));
                     ObjClsFormulaProc = (ClsFormulaProc)serializer.ReadObject(stream);
                     stream.Close();
@@ -362,7 +362,6 @@ namespace FormProc.Models
                     lstNumberOfFormulas.Add(ObjClsFormulaProc);
                     FormulaIterator++;
                 }
-                File.Delete(StrTempFile);
 
                 foreach (ClsFormulaProc objClsFormulaProc in lstNumberOfFormulas)
                 {
