@@ -333,16 +333,8 @@ namespace com.brarozo.xbrl.validator.process{
             added = false;
             for (int i = 0; i < arcs.size(); i++)
             {
-                if (from.Equals(((Arcs)arcs.get(i)).getFrom()))
+                if (from.Equals(((Arcs)arcs.get(i)).getFrom()) || toAL.contains(((Arcs)arcs.get(i)).getFrom()))
 
-                {
-                    if (!toAL.contains(((Arcs)arcs.get(i)).getTo()))
-                    {
-                        toAL.add(((Arcs)arcs.get(i)).getTo());
-                        added = true;
-                    }
-                }
-                else if (toAL.contains(((Arcs)arcs.get(i)).getFrom()))
                 {
                     if (!toAL.contains(((Arcs)arcs.get(i)).getTo()))
                     {
