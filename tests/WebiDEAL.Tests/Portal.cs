@@ -26,8 +26,8 @@ namespace WebiDEAL.Tests
         {
             Root = Path.Combine(Path.GetTempPath(), "WebiDEAL" + Guid.NewGuid().ToString("N")) + "/";
             Db = Root + "XmlDataBase/";
-            Copy(Path.Combine(SourceDir(), "008_WebiDEAL", "Data"), Root);
-            foreach (var add in System.Xml.Linq.XDocument.Load(Path.Combine(SourceDir(), "008_WebiDEAL", "Web.config")).Root.Element("appSettings").Elements("add"))
+            Copy(Path.Combine(SourceDir(), "WebiDEAL", "Data"), Root);
+            foreach (var add in System.Xml.Linq.XDocument.Load(Path.Combine(SourceDir(), "WebiDEAL", "Web.config")).Root.Element("appSettings").Elements("add"))
                 Set(add.Attribute("key").Value, add.Attribute("value").Value);
             Set("RepositoryPath", Root);
         }
