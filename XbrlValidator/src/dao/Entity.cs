@@ -1,61 +1,71 @@
+using System;
 using System.Runtime.CompilerServices;
-
-using com.brarozo.xbrl.validator.dao;
-using IKVM.Attributes;
-using IKVM.Runtime;
-
+using System.Runtime.Serialization.Formatters.Binary;
 namespace com.brarozo.xbrl.validator.dao
 {
 	/// <summary>
-	/// The entity of a report context. It holds a name, an identifier, a segment and the source
-	/// line number.
+	/// Context entity: a name, an identifier and its own segment. The name starts as an empty
+	/// string.
 	/// </summary>
 	public class Entity : global::java.lang.Object
 	{
-		[LineNumberTable(new byte[] {12, 104, 107, 107, 107})]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Entity()
+		public virtual global::System.String getName()
 		{
-			// Identifier and segment start as fresh objects so that equals can call their equals
-			// methods without null checks. This holds unless a setter later stores null.
-			identifier = new global::com.brarozo.xbrl.validator.dao.Identifier();
-			segment = new global::com.brarozo.xbrl.validator.dao.Segment();
-			name = "";
-		}
-
-		public virtual string getName()
-		{
-			return name;
+			return this.name;
 		}
 
 		public virtual global::com.brarozo.xbrl.validator.dao.Identifier getIdentifier()
 		{
-			return identifier;
+			return this.identifier;
 		}
 
 		public virtual global::com.brarozo.xbrl.validator.dao.Segment getSegment()
 		{
-			return segment;
+			return this.segment;
 		}
 
-		[LineNumberTable(new byte[] {28, 127, 13, 118, 98})]
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool equals(Entity entity)
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
 		{
-			// Entities are equal only when name, identifier and segment all match. A null argument
-			// throws when its name is read.
-			if (global::java.lang.String.instancehelper_equals(getName(), entity.getName()) && getIdentifier().equals(entity.getIdentifier()) &&
-				getSegment().equals(entity.getSegment()))
-			{
-				return true;
-			}
+			12,
+			104,
+			107,
+			107,
+			107
+		})]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Entity()
+		{
+			this.identifier = new global::com.brarozo.xbrl.validator.dao.Identifier();
+			this.segment = new global::com.brarozo.xbrl.validator.dao.Segment();
+			this.name = "";
+		}
 
-			return false;
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			28,
+			127,
+			13,
+			118,
+			98
+		})]
+		public virtual global::System.Boolean equals(global::com.brarozo.xbrl.validator.dao.Entity entity)
+		{
+			global::System.Boolean result;
+			// The name, the identifier and the segment must all be equal, and the check stops at
+			// the first mismatch. A null identifier or segment on this entity throws.
+			if (global::java.lang.String.instancehelper_equals(this.getName(), entity.getName()) && this.getIdentifier().equals(entity.getIdentifier()) && this.getSegment().equals(entity.getSegment()))
+			{
+				result = true;
+				return result;
+			}
+			result = false;
+			return result;
 		}
 
 		public virtual int getLinenumber()
 		{
-			return linenumber;
+			return this.linenumber;
 		}
 
 		public virtual void setIdentifier(global::com.brarozo.xbrl.validator.dao.Identifier identifier)
@@ -68,7 +78,7 @@ namespace com.brarozo.xbrl.validator.dao
 			this.segment = segment;
 		}
 
-		public virtual void setName(string name)
+		public virtual void setName(global::System.String name)
 		{
 			this.name = name;
 		}
@@ -78,19 +88,18 @@ namespace com.brarozo.xbrl.validator.dao
 			this.linenumber = linenumber;
 		}
 
-		[LineNumberTable(85)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override string toString()
+		[global::IKVM.Attributes.LineNumberTable(85)]
+		public override global::System.String toString()
 		{
-			// Only name and line are printed. The identifier and segment stay out of the message.
-			return new global::java.lang.StringBuilder("Entity - name: ").append(getName()).append(" - Line: ").append(getLinenumber()).toString();
+			return new global::java.lang.StringBuilder("Entity - name: ").append(this.getName()).append(" - Line: ").append(this.getLinenumber()).toString();
 		}
 
 		private global::com.brarozo.xbrl.validator.dao.Identifier identifier;
 
 		private global::com.brarozo.xbrl.validator.dao.Segment segment;
 
-		private string name;
+		private global::System.String name;
 
 		private int linenumber;
 	}

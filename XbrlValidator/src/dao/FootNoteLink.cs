@@ -1,156 +1,163 @@
 using System;
-using System.Collections.Generic;
-using System.Text;
+using System.Runtime.CompilerServices;
 
 namespace com.brarozo.xbrl.validator.dao
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Runtime.Serialization;
-    using IKVM.Attributes;
-    using ikvm.@internal;
-    using ikvm.extensions;
-    using java.io;
-    using java.lang;
-    using java.util;
-    
+	/// <summary>
+	/// A data record for one footnoteLink element, holding its footnotes, locators, arcs and the
+	/// names of its child elements.
+	/// </summary>
+	[Serializable]
+	[global::IKVM.Attributes.Implements (new global::System.String[]{"java.io.Serializable"})]
+	public class FootNoteLink : Object, java.io.Serializable.__Interface, global::System.Runtime.Serialization.ISerializable
+	{
 
+		// The list element types appear only in these signature attributes; at run time the lists
+		// are untyped, and the validator casts each item to FootNote, Locator or Arcs.
+		[global::IKVM.Attributes.Signature ("Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/FootNote;>;")]
+		private global::java.util.ArrayList arrFootNote;
 
-    /// <summary>
-    /// Holds one footnote link: its type, role and line, plus the footnotes, locators and arcs
-    /// found in it. Serialization goes through IKVM's mapping of Java serialization onto
-    /// ISerializable.
-    /// </summary>
-    [Implements(new string[] {
-        "java.io.Serializable"
-    })]
-    [Serializable]
-    public class FootNoteLink : java.lang.Object, java.io.Serializable.__Interface, ISerializable
-    {
-        public virtual string getType()
-        {
-            return this.type;
-        }
+		[global::IKVM.Attributes.Signature ("Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Locator;>;")]
+		private global::java.util.ArrayList arrLocator;
 
-        public virtual ArrayList getArrFootNoteArcs()
-        {
-            return this.arrFootNoteArcs;
-        }
+		[global::IKVM.Attributes.Signature ("Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Arcs;>;")]
+		private global::java.util.ArrayList arrFootNoteArcs;
 
-        public virtual string getRole()
-        {
-            return this.role;
-        }
+		[global::IKVM.Attributes.Signature ("Ljava/util/List<Ljava/lang/String;>;")]
+		private global::java.util.List childList;
 
-        public virtual ArrayList getArrLocator()
-        {
-            return this.arrLocator;
-        }
+		private global::System.String type;
 
-        public virtual ArrayList getArrFootNote()
-        {
-            return this.arrFootNote;
-        }
+		private global::System.String role;
 
-        public virtual int getLinenumber()
-        {
-            return this.linenumber;
-        }
+		private global::System.Int32 linenumber;
 
-        // Lists start empty and strings start as "", so readers need no null checks after
-        // construction. linenumber stays 0 until it is set.
-        public FootNoteLink()
-            : base()
-        {
-            this.arrFootNote = new java.util.ArrayList();
-            this.arrLocator = new java.util.ArrayList();
-            this.arrFootNoteArcs = new java.util.ArrayList();
-            this.childList = new java.util.ArrayList();
-            this.type = "";
-            this.role = "";
-        }
+		[global::IKVM.Attributes.Signature ("()Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Arcs;>;")]
+		public virtual global::java.util.ArrayList getArrFootNoteArcs ()
+		{
+			return this.arrFootNoteArcs;
+		}
 
-        public virtual void setType(string type)
-        {
-            this.type = type;
-        }
+		public virtual global::System.String getRole ()
+		{
+			return this.role;
+		}
 
-        public virtual void setRole(string role)
-        {
-            this.role = role;
-        }
+		[global::IKVM.Attributes.Signature ("()Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/FootNote;>;")]
+		public virtual global::java.util.ArrayList getArrFootNote ()
+		{
+			return this.arrFootNote;
+		}
 
-        public virtual void setArrFootNote(ArrayList arrFootNote)
-        {
-            this.arrFootNote = arrFootNote;
-        }
+		[global::IKVM.Attributes.Signature ("()Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Locator;>;")]
+		public virtual global::java.util.ArrayList getArrLocator ()
+		{
+			return this.arrLocator;
+		}
 
-        public virtual void setArrLocator(ArrayList arrLocator)
-        {
-            this.arrLocator = arrLocator;
-        }
+		public virtual global::System.String getType ()
+		{
+			return this.type;
+		}
 
-        // Keeps the list passed in rather than a copy, so later changes by the caller show up
-        // here, as they do for the other list setters.
-        public virtual void setArrFootNoteArcs(ArrayList arrFootNoteArcs)
-        {
-            this.arrFootNoteArcs = arrFootNoteArcs;
-        }
+		public virtual global::System.Int32 getLinenumber ()
+		{
+			return this.linenumber;
+		}
 
-        public virtual void setLinenumber(int linenumber)
-        {
-            this.linenumber = linenumber;
-        }
+		// type and role start as empty strings, and the validator reads an empty role as missing.
+		// The lists start empty, so the getters return non-null until a setter stores null.
+		[global::System.Runtime.CompilerServices.MethodImpl (MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable (new byte[]{159, 175, 232, 51, 171, 171, 107, 235, 71, 107, 107})]
+		public FootNoteLink ()
+		{
+			this.arrFootNote = new global::java.util.ArrayList ();
+			this.arrLocator = new global::java.util.ArrayList ();
+			this.arrFootNoteArcs = new global::java.util.ArrayList ();
+			this.childList = new global::java.util.ArrayList ();
+			this.type = "";
+			this.role = "";
+		}
 
-        public virtual List getChildList()
-        {
-            return this.childList;
-        }
+		public virtual void setType (global::System.String type)
+		{
+			this.type = type;
+		}
 
-        public virtual void setChildList(List childList)
-        {
-            this.childList = childList;
-        }
+		public virtual void setRole (global::System.String role)
+		{
+			this.role = role;
+		}
 
-        public override string toString()
-        {
-            return new java.lang.StringBuilder().append("FootNoteLink - type: ").append(this.getType()).append(" - Line: ").append(this.getLinenumber()).toString();
-        }
+		// The setters keep the caller's list itself, not a copy, so later changes made through
+		// either reference are seen by both.
+		[global::IKVM.Attributes.Signature ("(Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/FootNote;>;)V")]
+		public virtual void setArrFootNote (global::java.util.ArrayList arrFootNote)
+		{
+			this.arrFootNote = arrFootNote;
+		}
 
-        
-        
-        ArrayList arrFootNote;
-        
-        ArrayList arrLocator;
-        
-        ArrayList arrFootNoteArcs;
-        
-        List childList;
-        
-        string type;
-        
-        string role;
-        
-        int linenumber;
+		[global::IKVM.Attributes.Signature ("(Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Locator;>;)V")]
+		public virtual void setArrLocator (global::java.util.ArrayList arrLocator)
+		{
+			this.arrLocator = arrLocator;
+		}
 
-        // Both serialization paths hand the whole object to IKVM, which writes and reads the
-        // fields the Java way. The deserializing constructor below relies on the same mechanism to
-        // restore state.
-        [HideFromJava]
-        protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-            ikvm.@internal.Serialization.writeObject((object)this, info);
-        }
+		[global::IKVM.Attributes.Signature ("(Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Arcs;>;)V")]
+		public virtual void setArrFootNoteArcs (global::java.util.ArrayList arrFootNoteArcs)
+		{
+			this.arrFootNoteArcs = arrFootNoteArcs;
+		}
 
-        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
-    {
-        this.GetObjectData(info, context);
-    }
+		public virtual void setLinenumber (global::System.Int32 linenumber)
+		{
+			this.linenumber = linenumber;
+		}
 
-        [HideFromJava]
-        protected FootNoteLink(SerializationInfo info, StreamingContext context)
-        {
-            ikvm.@internal.Serialization.readObject(this, info);
-        }
-    }
+		[global::IKVM.Attributes.Signature ("()Ljava/util/List<Ljava/lang/String;>;")]
+		public virtual global::java.util.List getChildList ()
+		{
+			return this.childList;
+		}
+
+		[global::IKVM.Attributes.Signature ("(Ljava/util/List<Ljava/lang/String;>;)V")]
+		public virtual void setChildList (global::java.util.List childList)
+		{
+			this.childList = childList;
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl (MethodImplOptions.NoInlining)]
+		public override global::System.String ToString ()
+		{
+			return new global::java.lang.StringBuilder ("FootNoteLink - type: ").append (this.getType ()).append (" - Line: ").append (this.getLinenumber ()).toString ();
+		}
+
+		// This converts the record to the wrapped Serializable form IKVM uses when Java code
+		// expects that interface.
+		public static implicit operator global::java.io.Serializable (global::com.brarozo.xbrl.validator.dao.FootNoteLink o)
+		{
+			global::java.io.Serializable runtimeCastStub;
+			runtimeCastStub.__n419d09ce27d40ccf8a2fb2a7 = o;
+			return runtimeCastStub;
+		}
+
+		// Serialization goes through IKVM's Java-style writeObject and readObject, so the field
+		// layout must stay in step with the protected deserializing constructor.
+		[global::IKVM.Attributes.HideFromJava]
+		protected virtual void GetObjectData (global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			global::ikvm.@internal.Serialization.writeObject (this, info);
+		}
+
+		void global::System.Runtime.Serialization.ISerializable.GetObjectData (global::System.Runtime.Serialization.SerializationInfo p0, global::System.Runtime.Serialization.StreamingContext p1)
+		{
+			this.GetObjectData (p0, p1);
+		}
+
+		[global::IKVM.Attributes.HideFromJava]
+		protected FootNoteLink (global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			global::ikvm.@internal.Serialization.readObject (this, info);
+		}
+	}
 }

@@ -1,76 +1,119 @@
 using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using com.brarozo.xbrl.validator.dao;
+using IKVM.Attributes;
+using IKVM.Runtime;
 
 namespace com.brarozo.xbrl.validator.dao
 {
-	[Serializable()]
-	public class LinkBaseRef : java.lang.Object, java.io.Serializable.__Interface
+	/// <summary>
+	/// Serializable record of one linkbase reference: arc role, href, role, type and source line.
+	/// </summary>
+	[Implements(new string[] { "java.io.Serializable" })]
+	[Serializable]
+	public class LinkBaseRef : global::java.lang.Object, global::java.io.Serializable.__Interface, ISerializable
 	{
-		/// <summary>
-		/// String fields start empty, so getters return "" rather than null until a setter runs;
-		/// setters store whatever is passed, null included.
-		/// </summary>
-		private string arcRole = "";
-		private string href = "";
-		private string role = "";
-		private string type = "";
+		private string arcRole;
+
+		private string href;
+
+		private string role;
+
+		private string type;
 
 		private int linenumber;
+
+		public virtual string getType()
+		{
+			return type;
+		}
 
 		public virtual string getHref()
 		{
 			return href;
 		}
-		
-		public virtual string getRole()
-		{
-			return role;
-		}
-		
-		public virtual string getType()
-		{
-			return type;
-		}
+
 		public virtual string getArcRole()
 		{
 			return arcRole;
 		}
 
+		public virtual string getRole()
+		{
+			return role;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(new byte[]
+		{
+			159, 168, 104, 107, 107, 107, 107
+		})]
+		public LinkBaseRef()
+			: base()
+		{
+			// Strings start empty so that the validators' "" checks work. The line number defaults
+			// to 0.
+			this.arcRole = "";
+			this.href = "";
+			this.role = "";
+			this.type = "";
+		}
+
 		public virtual void setArcRole(string arcRole)
 		{
-			this.arcRole= arcRole;
+			this.arcRole = arcRole;
 		}
+
 		public virtual void setHref(string href)
 		{
 			this.href = href;
 		}
-		
+
 		public virtual void setRole(string role)
 		{
 			this.role = role;
 		}
-		
+
 		public virtual void setType(string type)
 		{
 			this.type = type;
 		}
-		
+
 		public virtual int getLinenumber()
 		{
-			return this.linenumber;
+			return linenumber;
 		}
-		
+
 		public virtual void setLinenumber(int linenumber)
 		{
 			this.linenumber = linenumber;
 		}
-		
-		/// <summary>
-		/// Prints only the href, so an unset reference prints as an empty string.
-		/// </summary>
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(114)]
 		public override string toString()
 		{
-			return getHref();
+			// Prints as its href alone, so two references with the same href print the same.
+			return this.getHref();
 		}
 
+		[HideFromJava]
+		protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			global::ikvm.@internal.Serialization.writeObject(this, info);
+		}
+
+		[HideFromJava]
+		protected LinkBaseRef(SerializationInfo info, StreamingContext context)
+			: base()
+		{
+			global::ikvm.@internal.Serialization.readObject(this, info);
+		}
+
+		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			this.GetObjectData(info, context);
+		}
 	}
 }

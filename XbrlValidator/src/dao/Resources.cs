@@ -1,177 +1,242 @@
-using IKVM.Attributes;
-using java.io;
-using java.lang;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+namespace com.brarozo.xbrl.validator.dao
+{
+	/// <summary>
+	/// Label or reference resource from a linkbase. The default constructor sets every string field
+	/// to an empty string, so getters return non-null unless a setter stores null.
+	/// </summary>
+	[global::IKVM.Attributes.Implements(new string[]
+	{
+		"java.io.Serializable"
+	})]
+	[global::System.Serializable]
+	public class Resources : global::java.lang.Object, global::java.io.Serializable.__Interface, ISerializable
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			159,
+			170,
+			104,
+			103,
+			103
+		})]
+		public Resources(global::System.String id)
+		{
+			// Only label and role take the argument; the id field stays unset here, so getId
+			// returns null for objects built this way.
+			this.label = id;
+			this.role = id;
+		}
 
-namespace com.brarozo.xbrl.validator.dao {
-    /// <summary>
-    /// A text resource in an extended link, with its attributes, text content and source line. Two
-    /// resources are the same link when their label and role both match.
-    /// </summary>
-    [System.Serializable]
-    [Implements(new string[] { "java.io.Serializable" })]
-    public class Resources : java.lang.Object, Serializable.__Interface, ISerializable {
-        private string localName;
-        private string type;
-        private string id;
-        private string label;
-        private string role;
-        private string lang;
-        private string title;
-        private string textcontent;
-        private int linenumber;
+		public virtual global::System.String getLabel()
+		{
+			return this.label;
+		}
 
-        public virtual string getLabel() {
-            return label;
-        }
+		public virtual global::System.String getRole()
+		{
+			return this.role;
+		}
 
-        public virtual string getRole() {
-            return role;
-        }
+		public virtual global::System.String getId()
+		{
+			return this.id;
+		}
 
-        public virtual string getId() {
-            return id;
-        }
+		public virtual global::System.String getLang()
+		{
+			return this.lang;
+		}
 
-        public virtual string getLang() {
-            return lang;
-        }
+		public virtual global::System.String getTextcontent()
+		{
+			return this.textcontent;
+		}
 
-        // Every string field starts as "", so the getters never return null until a setter stores
-        // null. linenumber starts at 0.
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [LineNumberTable(new byte[] {
-          159,
-          159,
-          104,
-          107,
-          107,
-          107,
-          107,
-          107,
-          107,
-          107,
-          107
-         })]
-        public Resources() {
-            localName = "";
-            type = "";
-            id = "";
-            label = "";
-            role = "";
-            lang = "";
-            title = "";
-            textcontent = "";
-        }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			159,
+			159,
+			104,
+			107,
+			107,
+			107,
+			107,
+			107,
+			107,
+			107,
+			107
+		})]
+		public Resources()
+		{
+			this.localName = "";
+			this.type = "";
+			this.id = "";
+			this.label = "";
+			this.role = "";
+			this.lang = "";
+			this.title = "";
+			this.textcontent = "";
+		}
 
-        public virtual void setLabel(string label) {
-            this.label = label;
-        }
+		public virtual void setLabel(global::System.String label)
+		{
+			this.label = label;
+		}
 
-        // The argument fills label and role, not the id field, which stays null along with the
-        // other strings. A resource built this way equals any resource with that label and role.
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [LineNumberTable(new byte[] {
-          159,
-          170,
-          104,
-          103,
-          103
-         })]
-        public Resources(string id) {
-            label = id;
-            role = id;
-        }
+		public virtual global::System.String getTitle()
+		{
+			return this.title;
+		}
 
-        public virtual string getTextcontent() {
-            return textcontent;
-        }
+		public virtual global::System.String getType()
+		{
+			return this.type;
+		}
 
-        public virtual string getType() {
-            return type;
-        }
+		public virtual global::System.String getLocalName()
+		{
+			return this.localName;
+		}
 
-        public virtual void setRole(string role) {
-            this.role = role;
-        }
+		public virtual void setLocalName(global::System.String localName)
+		{
+			this.localName = localName;
+		}
 
-        public virtual int getLinenumber() {
-            return linenumber;
-        }
+		public virtual void setType(global::System.String type)
+		{
+			this.type = type;
+		}
 
-        public virtual string getLocalName() {
-            return localName;
-        }
+		public virtual void setId(global::System.String id)
+		{
+			this.id = id;
+		}
 
-        public virtual void setId(string id) {
-            this.id = id;
-        }
+		public virtual void setRole(global::System.String role)
+		{
+			this.role = role;
+		}
 
-        public virtual void setLocalName(string localName) {
-            this.localName = localName;
-        }
+		public virtual void setLang(global::System.String lang)
+		{
+			this.lang = lang;
+		}
 
-        public virtual void setType(string type) {
-            this.type = type;
-        }
+		public virtual void setTitle(global::System.String title)
+		{
+			this.title = title;
+		}
 
-        public virtual void setLang(string lang) {
-            this.lang = lang;
-        }
+		public virtual void setTextcontent(global::System.String textcontent)
+		{
+			this.textcontent = textcontent;
+		}
 
-        public virtual string getTitle() {
-            return title;
-        }
+		public virtual int getLinenumber()
+		{
+			return this.linenumber;
+		}
 
-        public virtual void setTitle(string title) {
-            this.title = title;
-        }
+		public virtual void setLinenumber(int linenumber)
+		{
+			this.linenumber = linenumber;
+		}
 
-        public virtual void setTextcontent(string textcontent) {
-            this.textcontent = textcontent;
-        }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			55,
+			107,
+			123,
+			130,
+			123,
+			162,
+			162
+		})]
+		public override global::System.Boolean equals(global::System.Object o)
+		{
+			global::System.Boolean result;
+			// Two resources are equal when their labels match or, failing that, their roles match.
+			// One shared field is enough, so the relation is not transitive. A null label or role
+			// in the argument never matches, and a null in this object throws.
+			if (o is global::com.brarozo.xbrl.validator.dao.Resources)
+			{
+				// Labels are compared first, so a label match returns true before the role is
+				// looked at.
+				if (global::java.lang.String.instancehelper_equals(((global::com.brarozo.xbrl.validator.dao.Resources)o).getLabel(), this.getLabel()))
+				{
+					result = true;
+					return result;
+				}
+				if (global::java.lang.String.instancehelper_equals(((global::com.brarozo.xbrl.validator.dao.Resources)o).getRole(), this.getRole()))
+				{
+					result = true;
+					return result;
+				}
+				result = false;
+				return result;
+			}
+			else
+			{
+				// Any object that is not a Resources, including null, is unequal.
+				result = false;
+			}
+			return result;
+		}
 
-        public virtual void setLinenumber(int linenumber) {
-            this.linenumber = linenumber;
-        }
+		// Wraps the object in the Java Serializable interface value so it can be passed where Java
+		// code expects that interface.
+		public static implicit operator global::java.io.Serializable(global::com.brarozo.xbrl.validator.dao.Resources o)
+		{
+			global::java.io.Serializable serializable;
+			serializable.__n419d09ce27d40ccf8a2fb2a7 = o;
+			return serializable;
+		}
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [LineNumberTable(new byte[] {
-          55,
-          107,
-          127,
-          23,
-          226,
-          70,
-          162
-         })]
-        public override bool equals(object o) {
-            // id, lang, title, text content and line number are ignored. Two resources with the
-            // same label and role but different languages or text therefore count as equal.
-            if (o is Resources) {
-                // The label and role of o are read and dereferenced, so they must be non-null when
-                // this runs.
-                if (((Resources)o).getLabel().Equals(getLabel()) && ((Resources)o).getRole().Equals(getRole()))
-                    return true;
-                return false;
-            }
-            return false;
-        }
+		[global::IKVM.Attributes.HideFromJava]
+		protected virtual void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			// Binary serialization is handed to the Java-style writer, so the fields are written
+			// as Java serialization would write them.
+			ikvm.@internal.Serialization.writeObject(this, info);
+		}
 
-        [HideFromJava]
-        protected virtual void GetObjectData(SerializationInfo info, StreamingContext context) {
-            ikvm.@internal.Serialization.writeObject(this, info);
-        }
+		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			this.GetObjectData(info, context);
+		}
 
-        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context) {
-            GetObjectData(info, context);
-        }
+		[global::IKVM.Attributes.HideFromJava]
+		protected Resources(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			// Counterpart of GetObjectData; fields are restored by the Java-style reader rather
+			// than by the constructors, so the empty-string defaults are not applied.
+			ikvm.@internal.Serialization.readObject(this, info);
+		}
 
-        [HideFromJava]
-        protected Resources(SerializationInfo info, StreamingContext context) {
-            ikvm.@internal.Serialization.readObject(this, info);
-        }
-    }
+		private global::System.String localName;
+
+		private global::System.String type;
+
+		private global::System.String id;
+
+		private global::System.String label;
+
+		private global::System.String role;
+
+		private global::System.String lang;
+
+		private global::System.String title;
+
+		private global::System.String textcontent;
+
+		private int linenumber;
+	}
 }

@@ -1,152 +1,242 @@
-using System.Runtime.CompilerServices;
-using com.brarozo.xbrl.validator.dao;
-using ikvm.@internal;
-using java.io;
-using java.lang;
-using java.net;
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
 using org.apache.log4j;
-
+using java.io;
+using java.net;
+using ikvm.@internal;
 namespace com.brarozo.xbrl.validator.util
 {
-	public class FileDownload : Object
-    {
-        static FileDownload()
-        {
-			logger = Logger.getLogger(ClassLiteral<FileDownload>.Value);
-		}
-
-		private static Logger logger;
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public FileDownload()
+	public class FileDownload : java.lang.Object
+	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public static void me()
 		{
 		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			45,
+			148,
+			137,
+			117,
+			116,
+			186,
+			127,
+			0,
+			116
+		})]
 		public static bool download(string address, string destPath)
 		{
-			logger.log((Priority)Level.INFO, (object)"Entering download method which takes a String as parameter, of FileDownload");
-			int val = address.LastIndexOf('/');
-			if (val >= 0 && val < address.Length - 1)
+			FileDownload.logger.log(Level.INFO, "Entering download method which takes a String as parameter, of FileDown" +
+				"load");
+			// 47 is '/'; the URL is split at the last slash into base and file name.
+			int num = java.lang.String.instancehelper_lastIndexOf(address, 47);
+			// A URL ending in "/" or with no slash has no file name and is rejected with false.
+			if (num >= 0 && num < java.lang.String.instancehelper_length(address) - 1)
 			{
-				logger.log((Priority)Level.INFO, (object)"Exiting from download method of FileDownload ");
-				return download(address.Substring(0, val), address.Substring(val + 1), destPath);
+				FileDownload.logger.log(Level.INFO, "Exiting from download method of FileDownload ");
+				return FileDownload.download(java.lang.String.instancehelper_substring(address, 0, num), java.lang.String.instancehelper_substring(address, num + 1), destPath);
 			}
-			java.lang.System.err.println(new StringBuilder().append("Could not figure out local file name for ").append(address).toString());
-			logger.log((Priority)Level.INFO, (object)"Exiting from download method of FileDownload ");
+			global::java.lang.System.err.println(new java.lang.StringBuilder().append("Could not figure out local file name for ").append(address).toString());
+			FileDownload.logger.log(Level.INFO, "Exiting from download method of FileDownload ");
 			return false;
 		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			159,
+			155,
+			148,
+			130,
+			108,
+			159,
+			37,
+			97,
+			149,
+			134,
+			148
+		})]
 		public static HttpURLConnection getHttpConnection(string address)
 		{
-			logger.log((Priority)Level.INFO, (object)"Entering getHttpConnection method of FileDownload");
-			// Stays null if the address cannot be parsed or opened, so callers fail on first use
-			// of the connection.
-			HttpURLConnection httpURLConnection = null;
+			FileDownload.logger.log(Level.INFO, "Entering getHttpConnection method of FileDownload");
+			java.net.HttpURLConnection httpURLConnection = null;
 			try
 			{
-				URL uRL = new URL(address);
-				httpURLConnection = (HttpURLConnection)uRL.openConnection();
+				java.net.URL url = new java.net.URL(address);
+				httpURLConnection = (java.net.HttpURLConnection)url.openConnection();
 			}
-			catch (global::System.Exception e)
+			catch (Exception ex)
 			{
-				Exception exception = ikvm.runtime.Util.mapException(e) as Exception;
-				if (exception == null)
-				{
-					throw;
-				}
-				logger.log((Priority)Level.ERROR, (object)"Error in getHttpConnection method, of FileDownload:", exception);
-				exception.printStackTrace();
+				Exception e = ex;
+				FileDownload.logger.log(Level.ERROR, "Error in getHttpConnection method, of FileDownload:", e);
+				java.lang.Throwable.instancehelper_printStackTrace(e);
 			}
-			logger.log((Priority)Level.INFO, (object)"Exiting from getHttpConnection method, of FileDownload ");
+			FileDownload.logger.log(Level.INFO, "Exiting from getHttpConnection method, of FileDownload ");
 			return httpURLConnection;
 		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static File writeFile(string address, string writeLocation)
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
 		{
-			logger.log((Priority)Level.INFO, (object)"Entering writeFile method which takes Two Strings as parameter, of FileDownload");
-			HttpURLConnection httpConnection = getHttpConnection(address);
-			// This is a static setting and applies to every HttpURLConnection in the process.
-			HttpURLConnection.setFollowRedirects(true);
-			((URLConnection)httpConnection).setDoInput(true);
-			((URLConnection)httpConnection).setDoOutput(true);
-			((URLConnection)httpConnection).setUseCaches(true);
+			5,
+			148,
+			103,
+			134,
+			103,
+			135,
+			103,
+			140,
+			103,
+			108,
+			140,
+			96,
+			101,
+			104,
+			6,
+			204,
+			102,
+			127,
+			0,
+			148
+		})]
+		[global::IKVM.Attributes.Throws(new string[]
+		{
+			"java.io.IOException"
+		})]
+		public static java.io.File writeFile(string address, string writeLocation)
+		{
+			FileDownload.logger.log(Level.INFO, "Entering writeFile method which takes Two Strings as parameter, of FileD" +
+				"ownload");
+			// If the URL is malformed getHttpConnection returns null and the next call throws
+			// NullPointerException.
+			java.net.HttpURLConnection httpConnection = FileDownload.getHttpConnection(address);
+			// setFollowRedirects is static and affects every HttpURLConnection created afterwards
+			// in the process.
+			java.net.HttpURLConnection.setFollowRedirects(true);
+			httpConnection.setDoInput(true);
+			// Setting output on can make the connection use POST rather than GET with some
+			// implementations.
+			httpConnection.setDoOutput(true);
+			httpConnection.setUseCaches(true);
 			httpConnection.setRequestMethod(httpConnection.getRequestMethod());
-			InputStream inputStream = ((URLConnection)httpConnection).getInputStream();
-			File file = new File(writeLocation);
-			FileOutputStream fileOutputStream = new FileOutputStream(file);
+			java.io.InputStream inputStream = httpConnection.getInputStream();
+			java.io.File file = new java.io.File(writeLocation);
+			java.io.FileOutputStream fileOutputStream = new java.io.FileOutputStream(file);
 			int num;
+			// Reads and writes one byte at a time with a flush after each, so large files are
+			// slow.
 			while ((num = inputStream.read()) != -1)
 			{
 				fileOutputStream.write(num);
 				fileOutputStream.flush();
 			}
+			// The input stream is never closed, and an exception while reading leaves the output
+			// file open.
 			fileOutputStream.close();
-			File file2 = new File(SharedDAO.getDOWNLOADFILEPATH());
-			FileOutputStream fileOutputStream2;
-			// The list file is created on first use and appended to afterwards, so earlier entries
-			// are kept.
-			if (!file2.exists())
-			{
-				file2.createNewFile();
-				fileOutputStream2 = new FileOutputStream(file2);
-			}
-			else
-			{
-				fileOutputStream2 = new FileOutputStream(file2, true);
-			}
-			// Each saved path is appended as one line, with backslashes turned into '/'.
-			fileOutputStream2.write(String.instancehelper_getBytes(new StringBuilder().append(writeLocation.Replace("\\", "/")).append("\n").toString()));
-			fileOutputStream2.close();
-			logger.log((Priority)Level.INFO, (object)"Exiting from writeFile method of FileDownload ");
+			global::java.lang.System.@out.println(new java.lang.StringBuilder().append("File Downloaded at path: ").append(writeLocation).toString());
+			FileDownload.logger.log(Level.INFO, "Exiting from writeFile method of FileDownload ");
 			return file;
 		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			33,
+			148,
+			159,
+			16,
+			127,
+			80,
+			98,
+			97
+		})]
 		public static bool download(string address, string localFileName, string destPath)
 		{
-			logger.log((Priority)Level.INFO, (object)"Entering download method which takes Two Strings as parameter, of FileDownload");
+			FileDownload.logger.log(Level.INFO, "Entering download method which takes Two Strings as parameter, of FileD" +
+				"ownload");
+			global::java.lang.System.@out.println(new java.lang.StringBuilder().append("Downloading File : ").append(address).append("/").append(localFileName).toString());
 			try
 			{
-				// destPath is joined to the file name with no separator, so it must already end
-				// with one.
-				writeFile(new StringBuilder().append(address).append("/").append(localFileName).toString(), new StringBuilder().append(destPath).append(localFileName).toString());
+				// destPath is joined to the name with no separator, so it must already end in one:
+				// "C:/tmp/" plus "a.xsd".
+				FileDownload.writeFile(new java.lang.StringBuilder().append(java.lang.String.valueOf(address)).append("/").append(localFileName).toString(), new java.lang.StringBuilder().append(java.lang.String.valueOf(destPath)).append(localFileName).toString());
 			}
-			catch (global::System.Exception e)
+			catch (Exception ex)
 			{
-				// Java exceptions, including a failed connection, become false. Other .NET
-				// exceptions are rethrown.
-				if (!(ikvm.runtime.Util.mapException(e) is Exception))
-				{
-					throw;
-				}
+				// Any failure, including a null connection or HTTP error, gives false with no
+				// logging.
 				return false;
 			}
 			return true;
 		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			159,
+			173,
+			148,
+			135,
+			134,
+			103,
+			103,
+			103,
+			140,
+			113,
+			96,
+			139,
+			101,
+			40,
+			170,
+			148
+		})]
+		[global::IKVM.Attributes.Throws(new string[]
+		{
+			"java.io.IOException"
+		})]
 		public static string connect(string address)
 		{
-			logger.log((Priority)Level.INFO, (object)"Entering connect method which takes String as parameter, of FileDownload");
-			HttpURLConnection httpConnection = getHttpConnection(address);
-			HttpURLConnection.setFollowRedirects(true);
-			((URLConnection)httpConnection).setDoInput(true);
-			((URLConnection)httpConnection).setDoOutput(true);
-			((URLConnection)httpConnection).setUseCaches(true);
+			FileDownload.logger.log(Level.INFO, "Entering connect method which takes String as parameter, of FileDownload" +
+				"");
+			java.net.HttpURLConnection httpConnection = FileDownload.getHttpConnection(address);
+			java.net.HttpURLConnection.setFollowRedirects(true);
+			httpConnection.setDoInput(true);
+			httpConnection.setDoOutput(true);
+			httpConnection.setUseCaches(true);
 			httpConnection.setRequestMethod(httpConnection.getRequestMethod());
-			BufferedReader bufferedReader = new BufferedReader(new InputStreamReader(((URLConnection)httpConnection).getInputStream()));
-			StringBuffer stringBuffer = new StringBuffer();
+			// Uses the platform default charset, not the one the server declares.
+			java.io.BufferedReader bufferedReader = new java.io.BufferedReader(new java.io.InputStreamReader(httpConnection.getInputStream()));
+			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
 			string text;
-			// readLine drops line terminators, so the returned text has all lines run together.
 			while ((text = bufferedReader.readLine()) != null)
 			{
+				// Line breaks are dropped, so lines run together in the result.
 				stringBuffer.append(text);
 			}
-			logger.log((Priority)Level.INFO, (object)"Exiting from connect method of FileDownload ");
+			FileDownload.logger.log(Level.INFO, "Exiting from connect method of FileDownload ");
 			return stringBuffer.toString();
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable(new byte[]
+		{
+			63,
+			148,
+			116
+		})]
+		public static void main(string[] args)
+		{
+			FileDownload.logger.log(Level.INFO, "Entering main method of FileDownload");
+			FileDownload.logger.log(Level.INFO, "Exiting from main method of FileDownload ");
+		}
+		private static Logger logger;
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::IKVM.Attributes.LineNumberTable((ushort)9)]
+		public FileDownload() : base()
+		{
+		}
+		static FileDownload()
+		{
+			FileDownload.logger = Logger.getLogger(ClassLiteral<FileDownload>.Value);
 		}
 	}
 }
