@@ -223,30 +223,30 @@ namespace com.brarozo.xbrl.validator.dao
 		}
 
 		// Lets the link be passed where the Java Serializable interface type is expected.
-		public static implicit operator Serializable(ExtendedLink A_0)
+		public static implicit operator Serializable(ExtendedLink extendedLink)
 		{
 			Serializable result = default(Serializable);
-			result.__n419d09ce27d40ccf8a2fb2a7 = A_0;
+			result.__n419d09ce27d40ccf8a2fb2a7 = extendedLink;
 			return result;
 		}
 
 		[HideFromJava]
-		protected virtual void GetObjectData(SerializationInfo A_1, StreamingContext A_2)
+		protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			// Serialization goes through the Java object stream, so all four lists and their
 			// elements must also be serializable.
-			Serialization.writeObject((object)this, A_1);
+			Serialization.writeObject((object)this, info);
 		}
 
-		void ISerializable.GetObjectData(SerializationInfo p0, StreamingContext p1)
+		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			GetObjectData(p0, p1);
+			GetObjectData(info, context);
 		}
 
 		[HideFromJava]
-		protected ExtendedLink(SerializationInfo A_1, StreamingContext A_2)
+		protected ExtendedLink(SerializationInfo info, StreamingContext context)
 		{
-			Serialization.readObject((object)this, A_1);
+			Serialization.readObject((object)this, info);
 		}
 
 		/// <summary>

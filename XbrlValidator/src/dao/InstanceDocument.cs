@@ -372,20 +372,20 @@ namespace com.brarozo.xbrl.validator.dao
         /// streams share one path. The protected constructor below reads it back.
         /// </summary>
         [HideFromJava]
-        protected virtual void GetObjectData(SerializationInfo A_1, StreamingContext A_2)
+        protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            ikvm.@internal.Serialization.writeObject(this, A_1);
+            ikvm.@internal.Serialization.writeObject(this, info);
         }
 
-        void ISerializable.GetObjectData(SerializationInfo p0, StreamingContext p1)
+        void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            this.GetObjectData(p0, p1);
+            this.GetObjectData(info, context);
         }
 
         [HideFromJava]
-        protected InstanceDocument(SerializationInfo A_1, StreamingContext A_2)
+        protected InstanceDocument(SerializationInfo info, StreamingContext context)
         {
-            ikvm.@internal.Serialization.readObject(this, A_1);
+            ikvm.@internal.Serialization.readObject(this, info);
         }
     }
 }

@@ -121,11 +121,11 @@ namespace com.brarozo.xbrl.validator.dao
 			// below must read it back with the matching call.
 			global::ikvm.@internal.Serialization.writeObject(this, info);
 		}
-		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo p0, global::System.Runtime.Serialization.StreamingContext p1)
+		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 		{
 			// The explicit interface member forwards to the virtual method, so a subclass can
 			// change what gets written.
-			this.GetObjectData(p0, p1);
+			this.GetObjectData(info, context);
 		}
 		[global::IKVM.Attributes.HideFromJava]
 		protected TypedMember(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
