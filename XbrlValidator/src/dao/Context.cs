@@ -286,8 +286,7 @@ namespace com.brarozo.xbrl.validator.dao
 
         public virtual void setValidateContextDimension(bool validateContextDimension)
         {
-            int num = validateContextDimension ? 1 : 0;
-            (this).validateContextDimension = (0 != num);
+            this.validateContextDimension = validateContextDimension;
         }
 
         public virtual java.util.HashSet getFactSet()

@@ -305,8 +305,7 @@ namespace com.brarozo.xbrl.validator.dao
         /// </summary>
         public virtual void setBaseAttribute(bool baseAttribute)
         {
-            int num = baseAttribute ? 1 : 0;
-            (this).baseAttribute = (0 != num);
+            this.baseAttribute = baseAttribute;
         }
 
         /// <summary>
@@ -319,8 +318,7 @@ namespace com.brarozo.xbrl.validator.dao
 
         public virtual void setRoot(bool isRoot)
         {
-            int num = isRoot ? 1 : 0;
-            (this).tc = (0 != num);
+            this.tc = isRoot;
         }
 
         public virtual bool isFirstChild()
@@ -330,8 +328,7 @@ namespace com.brarozo.xbrl.validator.dao
 
         public virtual void setFirstChild(bool isFirstChild)
         {
-            int num = isFirstChild ? 1 : 0;
-            (this).td = (0 != num);
+            this.td = isFirstChild;
         }
 
         public virtual bool isInvalidChild()
@@ -341,8 +338,7 @@ namespace com.brarozo.xbrl.validator.dao
 
         public virtual void setInvalidChild(bool isInvalidChild)
         {
-            int num = isInvalidChild ? 1 : 0;
-            (this).te = (0 != num);
+            this.te = isInvalidChild;
         }
 
         public virtual bool isValidSegment()
@@ -352,8 +348,7 @@ namespace com.brarozo.xbrl.validator.dao
 
         public virtual void setValidSegment(bool isValidSegment)
         {
-            int num = isValidSegment ? 1 : 0;
-            (this).tf = (0 != num);
+            this.tf = isValidSegment;
         }
 
         public virtual bool isValidScenario()
@@ -363,8 +358,7 @@ namespace com.brarozo.xbrl.validator.dao
 
         public virtual void setValidScenario(bool isValidScenario)
         {
-            int num = isValidScenario ? 1 : 0;
-            (this).tg = (0 != num);
+            this.tg = isValidScenario;
         }
 
         /// <summary>

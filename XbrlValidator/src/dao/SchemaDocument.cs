@@ -261,8 +261,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setXSDDocument(bool isXSDDocument)
 		{
-			int num = (isXSDDocument ? 1 : 0);
-			rv = num != 0;
+			rv = isXSDDocument;
 		}
 
 		public virtual bool isItemTuple()
@@ -272,8 +271,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setItemTuple(bool isItemTuple)
 		{
-			int num = (isItemTuple ? 1 : 0);
-			rw = num != 0;
+			rw = isItemTuple;
 		}
 
 		public virtual bool isPart()
@@ -283,8 +281,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setPart(bool isPart)
 		{
-			int num = (isPart ? 1 : 0);
-			rx = num != 0;
+			rx = isPart;
 		}
 
 		public virtual bool isRoleType()
@@ -294,8 +291,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setRoleType(bool isRoleType)
 		{
-			int num = (isRoleType ? 1 : 0);
-			ry = num != 0;
+			ry = isRoleType;
 		}
 
 		public virtual bool isArcRoleType()
@@ -305,8 +301,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setArcRoleType(bool isArcRoleType)
 		{
-			int num = (isArcRoleType ? 1 : 0);
-			rz = num != 0;
+			rz = isArcRoleType;
 		}
 
 		public virtual bool isIsinvalidSchemaElement()
@@ -316,14 +311,12 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setIsinvalidSchemaElement(bool isinvalidSchemaElement)
 		{
-			int num = (isinvalidSchemaElement ? 1 : 0);
-			this.isinvalidSchemaElement = num != 0;
+			this.isinvalidSchemaElement = isinvalidSchemaElement;
 		}
 
 		public virtual void setFormAttribute(bool isFormAttribute)
 		{
-			int num = (isFormAttribute ? 1 : 0);
-			sa = num != 0;
+			sa = isFormAttribute;
 		}
 
 		public virtual bool isInavlidSchemaFlag()
@@ -333,8 +326,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setInavlidSchemaFlag(bool inavlidSchemaFlag)
 		{
-			int num = (inavlidSchemaFlag ? 1 : 0);
-			this.inavlidSchemaFlag = num != 0;
+			this.inavlidSchemaFlag = inavlidSchemaFlag;
 		}
 
 		public virtual void setRootObj(RootXsd rootObj)
@@ -427,8 +419,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setRedefineFlag(bool redefineFlag)
 		{
-			int num = (redefineFlag ? 1 : 0);
-			this.redefineFlag = num != 0;
+			this.redefineFlag = redefineFlag;
 		}
 
 		public virtual bool isIncludeFlag()
@@ -438,8 +429,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setIncludeFlag(bool includeFlag)
 		{
-			int num = (includeFlag ? 1 : 0);
-			this.includeFlag = num != 0;
+			this.includeFlag = includeFlag;
 		}
 
 		public virtual string getStr_cal()
@@ -505,8 +495,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setBaseAttribute(bool baseAttribute)
 		{
-			int num = (baseAttribute ? 1 : 0);
-			this.baseAttribute = num != 0;
+			this.baseAttribute = baseAttribute;
 		}
 
 		public virtual bool isInInvalidElement()
@@ -517,8 +506,7 @@ namespace com.brarozo.xbrl.validator.dao
 		// Pairs with isInInvalidElement; both use the inInvalidElement field.
 		public virtual void setIsInvalidElement(bool inInvalidElement)
 		{
-			int num = (inInvalidElement ? 1 : 0);
-			this.inInvalidElement = num != 0;
+			this.inInvalidElement = inInvalidElement;
 		}
 
 		public virtual bool isRoot()
@@ -528,8 +516,7 @@ namespace com.brarozo.xbrl.validator.dao
 
 		public virtual void setRoot(bool isRoot)
 		{
-			int num = (isRoot ? 1 : 0);
-			se = num != 0;
+			se = isRoot;
 		}
 
 		// Two documents are equal when their file names match ignoring case, e.g. "Base.xsd" and

@@ -280,8 +280,7 @@ namespace com.brarozo.xbrl.validator.util
 		}
 		public static void setFlag(bool flag)
 		{
-			int num = flag ? 1 : 0;
-			FileStructure.flag = (num != 0);
+			FileStructure.flag = flag;
 		}
 		static FileStructure()
 		{
