@@ -23,7 +23,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // text is read as yyyy-mm-dd. The field order is not changed, so the text must
                 // already be year first. Each failing pair yields its own r element, so a date
                 // earlier than two approval facts is reported twice.
-                secretarySigningDateQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                secretarySigningDateQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n")
@@ -64,7 +64,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // they sit one level down, and the union drops duplicates and keeps document
                 // order. Text content alone does not count as filled, since only element children
                 // are counted.
-                balanceSheetDirectorsQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                balanceSheetDirectorsQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -89,7 +89,7 @@ namespace com.brarozo.xbrl.validator.connection
             {
                 // Same empty-tuple check as mca_Specific40, for
                 // DetailsofDirectorsSigningBoardReport.
-                boardReportDirectorsQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                boardReportDirectorsQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -120,7 +120,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // With one fact, subsequence(..., 1, 0) is empty and nothing is reported; with
                 // none, 1 to 0 is an empty range. Every value must cast to xs:long, or evaluation
                 // of the query fails.
-                directorIdentificationQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                directorIdentificationQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -153,7 +153,7 @@ namespace com.brarozo.xbrl.validator.connection
             try
             {
                 // Same pairing as mca_Specific42, applied to MembershipNumberOfAuditor.
-                auditorMembershipQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                auditorMembershipQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -188,7 +188,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // The comparison ignores case, so "COMMERCIAL AND INDUSTRIAL" passes. All
                 // non-matching TypeOfIndustry facts go into a single r element rather than one
                 // each, and nothing is returned when every fact matches.
-                industryTypeQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                industryTypeQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -212,7 +212,7 @@ namespace com.brarozo.xbrl.validator.connection
             try
             {
                 // Same pairing as mca_Specific42, applied to CINOfGuaranteedParty.
-                guaranteedPartyQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                guaranteedPartyQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -245,7 +245,7 @@ namespace com.brarozo.xbrl.validator.connection
             try
             {
                 // Same pairing as mca_Specific42, applied to CINOfMicroSmallAndMediumEnterprise.
-                enterpriseIdentityQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                enterpriseIdentityQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -279,7 +279,7 @@ namespace com.brarozo.xbrl.validator.connection
             {
                 // Flags a joint venturer CIN equal to the company's own CorporateIdentityNumber in
                 // the same context, one r per matching pair. Both values are compared as text.
-                jointVenturerQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                jointVenturerQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -306,7 +306,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // Same date rule as mca_Specific39, applied to the manager's signing date, but
                 // without the current-year context filter: any pair sharing a contextRef is
                 // compared.
-                managerSigningDateQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                managerSigningDateQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -338,7 +338,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // Flags a board report approval date earlier than the final accounts approval date
                 // in the same context. The slash handling and pairing are the same as in
                 // mca_Specific48.
-                boardReportApprovalDateQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                boardReportApprovalDateQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -368,7 +368,7 @@ namespace com.brarozo.xbrl.validator.connection
             try
             {
                 // Same pairing as mca_Specific42, applied to PermanentAccountNumberOfRelatedParty.
-                relatedPartyPanQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                relatedPartyPanQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -403,7 +403,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // Flags a related party PAN equal to the company's CorporateIdentityNumber in the
                 // same context, with both compared as text. Matches are returned as bare
                 // elements, without the r wrapper and instance id the other rules add.
-                relatedPartyIdentityQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                relatedPartyIdentityQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")
@@ -431,7 +431,7 @@ namespace com.brarozo.xbrl.validator.connection
                 // one r per pair; equal amounts pass. Amounts are cast to xs:long, so the
                 // evaluation fails on a value with a fractional part such as 1000.50, or one
                 // beyond about 9.2 × 10^18.
-                shareCapitalQuery = new java.lang.StringBuilder(java.lang.String.valueOf((object)getImport()))
+                shareCapitalQuery = new java.lang.StringBuilder(java.lang.String.valueOf(getImport()))
                     .append("declare variable $docs external; \n")
                     .append("let $doc_ins := $docs/result[@type = 'Instance'] \n")
                     .append("let $ele := validator:getInstaceElementTag($doc_ins) \n")

@@ -83,8 +83,8 @@ namespace com.brarozo.xbrl.validator.dao{
             int prime = 31;
             int result = 1;
             result = prime * result + ((arcRoleURI == null) ? 0 : global::java.lang.String.instancehelper_hashCode(arcRoleURI));
-            result = prime * result + ((object)definition == null ? 0 : ((global::java.util.AbstractList)definition).hashCode());
-            result = prime * result + ((object)usedOn == null ? 0 : ((global::java.util.AbstractList)usedOn).hashCode());
+            result = prime * result + (definition == null ? 0 : ((global::java.util.AbstractList)definition).hashCode());
+            result = prime * result + (usedOn == null ? 0 : ((global::java.util.AbstractList)usedOn).hashCode());
             return result;
         }
 

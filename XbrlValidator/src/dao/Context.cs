@@ -60,7 +60,7 @@ namespace com.brarozo.xbrl.validator.dao
             // Unlike the entity overload, this has no null check: a null member list throws, and a
             // null text content is still added.
             for (int index = 0; index < segment.getArrExplicitMember().size(); ++index)
-                arrayList.add((object)((ExplicitMember)segment.getArrExplicitMember().get(index)).getTextContent());
+                arrayList.add(((ExplicitMember)segment.getArrExplicitMember().get(index)).getTextContent());
             ((java.util.AbstractCollection)arrayList).addAll((java.util.Collection)getDimensiontextContent(entity));
             return (java.util.List)arrayList;
         }
@@ -131,9 +131,9 @@ namespace com.brarozo.xbrl.validator.dao
                     // Name and text are each skipped when null, so the dimension and domain lists
                     // stay index-aligned only while both values are present.
                     if (dimensionName != null)
-                        contextDimList.add((object)dimensionName);
+                        contextDimList.add(dimensionName);
                     if (textContent != null)
-                        contextDomainList.add((object)textContent);
+                        contextDomainList.add(textContent);
                 }
             }
             if (segment.getArrTypedMember().size() > 0)
@@ -142,7 +142,7 @@ namespace com.brarozo.xbrl.validator.dao
                 {
                     string dimensionName = ((TypedMember)segment.getArrTypedMember().get(index)).getDimensionName();
                     if (dimensionName != null)
-                        contextTypedDimList.add((object)dimensionName);
+                        contextTypedDimList.add(dimensionName);
                 }
             }
             // Entity-segment members are appended after those of the segment argument.
@@ -160,7 +160,7 @@ namespace com.brarozo.xbrl.validator.dao
                 for (int index = 0; index < entity.getSegment().getArrExplicitMember().size(); ++index)
                 {
                     if (entity.getSegment().getArrExplicitMember().get(index) != null)
-                        arrayList.add((object)((ExplicitMember)entity.getSegment().getArrExplicitMember().get(index)).getTextContent());
+                        arrayList.add(((ExplicitMember)entity.getSegment().getArrExplicitMember().get(index)).getTextContent());
                 }
             }
             return (java.util.List)arrayList;
@@ -181,9 +181,9 @@ namespace com.brarozo.xbrl.validator.dao
                         string dimensionName = ((ExplicitMember)entity.getSegment().getArrExplicitMember().get(index)).getDimensionName();
                         string textContent = ((ExplicitMember)entity.getSegment().getArrExplicitMember().get(index)).getTextContent();
                         if (dimensionName != null)
-                            contextDimList.add((object)dimensionName);
+                            contextDimList.add(dimensionName);
                         if (textContent != null)
-                            contextDomainList.add((object)textContent);
+                            contextDomainList.add(textContent);
                     }
                 }
             }
@@ -191,7 +191,7 @@ namespace com.brarozo.xbrl.validator.dao
             {
                 string dimensionName = ((TypedMember)entity.getSegment().getArrTypedMember().get(index)).getDimensionName();
                 if (dimensionName != null)
-                    contextTypedDimList.add((object)dimensionName);
+                    contextTypedDimList.add(dimensionName);
             }
         }
 
@@ -211,7 +211,7 @@ namespace com.brarozo.xbrl.validator.dao
                 {
                     string dimensionName = ((ExplicitMember)segment.getArrExplicitMember().get(index)).getDimensionName();
                     string textContent = ((ExplicitMember)segment.getArrExplicitMember().get(index)).getTextContent();
-                    dimensionDomainMap.put((object)dimensionName, (object)textContent);
+                    dimensionDomainMap.put(dimensionName, textContent);
                 }
             }
             if (segment.getArrTypedMember().size() > 0)
@@ -220,7 +220,7 @@ namespace com.brarozo.xbrl.validator.dao
                 {
                     string dimensionName = ((TypedMember)segment.getArrTypedMember().get(index)).getDimensionName();
                     if (dimensionName != null)
-                        contextTypedDimList.add((object)dimensionName);
+                        contextTypedDimList.add(dimensionName);
                 }
             }
             // Entity members are put after the segment's, so they win on duplicate dimensions.
@@ -267,7 +267,7 @@ namespace com.brarozo.xbrl.validator.dao
                     {
                         string dimensionName = ((ExplicitMember)entity.getSegment().getArrExplicitMember().get(index)).getDimensionName();
                         string textContent = ((ExplicitMember)entity.getSegment().getArrExplicitMember().get(index)).getTextContent();
-                        dimensionDomainMap.put((object)dimensionName, (object)textContent);
+                        dimensionDomainMap.put(dimensionName, textContent);
                     }
                 }
             }
@@ -275,7 +275,7 @@ namespace com.brarozo.xbrl.validator.dao
             {
                 string dimensionName = ((TypedMember)entity.getSegment().getArrTypedMember().get(index)).getDimensionName();
                 if (dimensionName != null)
-                    contextTypedDimList.add((object)dimensionName);
+                    contextTypedDimList.add(dimensionName);
             }
         }
 

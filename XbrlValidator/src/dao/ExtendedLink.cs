@@ -235,7 +235,7 @@ namespace com.brarozo.xbrl.validator.dao
 		{
 			// Serialization goes through the Java object stream, so all four lists and their
 			// elements must also be serializable.
-			Serialization.writeObject((object)this, info);
+			Serialization.writeObject(this, info);
 		}
 
 		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
@@ -246,7 +246,7 @@ namespace com.brarozo.xbrl.validator.dao
 		[HideFromJava]
 		protected ExtendedLink(SerializationInfo info, StreamingContext context)
 		{
-			Serialization.readObject((object)this, info);
+			Serialization.readObject(this, info);
 		}
 
 		/// <summary>

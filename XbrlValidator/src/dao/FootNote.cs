@@ -148,7 +148,7 @@ namespace com.brarozo.xbrl.validator.dao
         [HideFromJava]
         protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            ikvm.@internal.Serialization.writeObject((object)this, info);
+            ikvm.@internal.Serialization.writeObject(this, info);
         }
 
         void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)

@@ -27,7 +27,7 @@ namespace net.sf.saxon.xqj
         {
             // A closed container closes this object at its next check, and nothing ever resets the
             // flag.
-            if ((object)container != null && container.isClosed())
+            if (container != null && container.isClosed())
             {
                 close();
             }
