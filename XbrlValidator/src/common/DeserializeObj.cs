@@ -42,9 +42,9 @@ namespace com.brarozo.xbrl.validator.common
 						try
 						{
 							java.io.FileInputStream fileIn = new java.io.FileInputStream(filePath);
-							java.io.ObjectInputStream in_Renamed = new java.io.ObjectInputStream(fileIn);
+							java.io.ObjectInputStream objectIn = new java.io.ObjectInputStream(fileIn);
 							// The object is read only to prove it loads and is then dropped.
-							com.brarozo.xbrl.validator.common.SerializeObj tempObject_0 = (com.brarozo.xbrl.validator.common.SerializeObj) in_Renamed.readObject();
+							com.brarozo.xbrl.validator.common.SerializeObj loadedObject = (com.brarozo.xbrl.validator.common.SerializeObj) objectIn.readObject();
 						}
 						catch (System.Exception ex)
 						{
@@ -70,8 +70,8 @@ namespace com.brarozo.xbrl.validator.common
 							try
 							{
 								java.io.FileInputStream fileIn_1 = new java.io.FileInputStream(filePath);
-								java.io.ObjectInputStream in_Renamed_1 = new java.io.ObjectInputStream(fileIn_1);
-								com.brarozo.xbrl.validator.common.SerializeObj tempObject_1 = (com.brarozo.xbrl.validator.common.SerializeObj) in_Renamed_1.readObject();
+								java.io.ObjectInputStream objectIn_1 = new java.io.ObjectInputStream(fileIn_1);
+								com.brarozo.xbrl.validator.common.SerializeObj loadedObject_1 = (com.brarozo.xbrl.validator.common.SerializeObj) objectIn_1.readObject();
 							}
 							catch (System.Exception ex)
 							{
@@ -128,12 +128,12 @@ namespace com.brarozo.xbrl.validator.common
 			}
 			catch (System.Exception ex)
 			{
-				java.lang.Exception e_Renamed = ikvm.runtime.Util.mapException(ex) as java.lang.Exception;
-				if (e_Renamed == null)
+				java.lang.Exception e = ikvm.runtime.Util.mapException(ex) as java.lang.Exception;
+				if (e == null)
 				{
 					throw;
 				}
-				e_Renamed.printStackTrace();
+				e.printStackTrace();
 			}
 		}
 	}
