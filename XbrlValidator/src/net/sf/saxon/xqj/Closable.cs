@@ -44,8 +44,7 @@ namespace net.sf.saxon.xqj
         {
             if (isClosed())
             {
-                string text = "The XQJ object has been closed";
-                throw new XQException(text);
+                throw new XQException("The XQJ object has been closed");
             }
         }
     }
