@@ -27,15 +27,15 @@ namespace com.brarozo.xbrl.validator.dao
 
         private bool baseAttribute;
 
-        private bool tc;
+        private bool rootFlag;
 
-        private bool td;
+        private bool firstChildFlag;
 
-        private bool te;
+        private bool invalidChildFlag;
 
-        private bool tf;
+        private bool validSegmentFlag;
 
-        private bool tg;
+        private bool validScenarioFlag;
 
         private java.util.List arrContext;
 
@@ -123,11 +123,11 @@ namespace com.brarozo.xbrl.validator.dao
             (this).fileName = "";
             (this).nameSpaceMap = new java.util.HashMap();
             (this).baseAttribute = false;
-            (this).tc = false;
-            (this).td = false;
-            (this).te = false;
-            (this).tf = false;
-            (this).tg = false;
+            (this).rootFlag = false;
+            (this).firstChildFlag = false;
+            (this).invalidChildFlag = false;
+            (this).validSegmentFlag = false;
+            (this).validScenarioFlag = false;
             (this).fileName = "";
             (this).arrContext = new java.util.ArrayList();
             (this).arrSchemaRef = new java.util.ArrayList();
@@ -309,56 +309,56 @@ namespace com.brarozo.xbrl.validator.dao
         }
 
         /// <summary>
-        /// Backed by field tc, which is false unless setRoot(true) was called.
+        /// Backed by field rootFlag, which is false unless setRoot(true) was called.
         /// </summary>
         public virtual bool isRoot()
         {
-            return tc;
+            return rootFlag;
         }
 
         public virtual void setRoot(bool isRoot)
         {
-            this.tc = isRoot;
+            this.rootFlag = isRoot;
         }
 
         public virtual bool isFirstChild()
         {
-            return td;
+            return firstChildFlag;
         }
 
         public virtual void setFirstChild(bool isFirstChild)
         {
-            this.td = isFirstChild;
+            this.firstChildFlag = isFirstChild;
         }
 
         public virtual bool isInvalidChild()
         {
-            return te;
+            return invalidChildFlag;
         }
 
         public virtual void setInvalidChild(bool isInvalidChild)
         {
-            this.te = isInvalidChild;
+            this.invalidChildFlag = isInvalidChild;
         }
 
         public virtual bool isValidSegment()
         {
-            return tf;
+            return validSegmentFlag;
         }
 
         public virtual void setValidSegment(bool isValidSegment)
         {
-            this.tf = isValidSegment;
+            this.validSegmentFlag = isValidSegment;
         }
 
         public virtual bool isValidScenario()
         {
-            return tg;
+            return validScenarioFlag;
         }
 
         public virtual void setValidScenario(bool isValidScenario)
         {
-            this.tg = isValidScenario;
+            this.validScenarioFlag = isValidScenario;
         }
 
         /// <summary>
