@@ -251,7 +251,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
             java.lang.System.@out.println("primaryItem validation start: " + java.lang.System.currentTimeMillis() / 1000);
             // Both hypercube lists are passed even when empty, as when no serialized file was
             // found.
-            insElementValidator.chkPrimaryItemUpdated(arrElement, instanceDocument, localErrorDetail1, arrHyperCubeAll, (List)arrHyperCubeNotAll, listOfPrimary);
+            insElementValidator.chkPrimaryItemUpdated(arrElement, instanceDocument, localErrorDetail1, arrHyperCubeAll, arrHyperCubeNotAll, listOfPrimary);
             java.lang.System.@out.println("primaryItem validation end: " + java.lang.System.currentTimeMillis() / 1000);
             
         }

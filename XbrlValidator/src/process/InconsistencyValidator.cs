@@ -64,254 +64,254 @@ namespace com.brarozo.xbrl.validator.process {
             for (int i = 0; i < this.arrSchemaDocument.size(); i++) {
                 // Schema documents whose isFlag is set are skipped, unless the DAO's isIMPORT is
                 // true, in which case every schema is checked.
-                if (((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).isFlag() 
+                if (((SchemaDocument)this.arrSchemaDocument.@get(i)).isFlag() 
                             && !this.localDAO.isIMPORT()) {
                     continue;
                 }
                 // Findings for this schema are filed under its HTML-escaped file name, inside the
                 // INCONSISTENCY error detail.
-                TreeMap localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((SchemaDocument)(object)
+                TreeMap localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((SchemaDocument)
                                 this.arrSchemaDocument.@get(i)).getFileName()), this.localErrorDetail);
-                List arrRoleType = ((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrRoleType();
+                List arrRoleType = ((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrRoleType();
                 // The namespace prefix read here is the base of the expected concept id in the
                 // id/name check below. Its lookup may itself record findings into this file's map.
-                string str = xsdElementValidator.getNamespacePrefex(((SchemaDocument)(object)this.arrSchemaDocument.@get(i)), localErrorHash);
+                string str = xsdElementValidator.getNamespacePrefex(((SchemaDocument)this.arrSchemaDocument.@get(i)), localErrorHash);
                 for (int i2 = 0; i2 < arrRoleType.size(); i2++) {
                     // Each role type is checked three ways against its usage: its usedOn values,
                     // whether its URI is used in the linkbases, and its id against its URI. Every
                     // finding carries the role type's line number after "!!".
-                    int num2 = roleRefValidator.chkroleref_usedon((RoleType)(object)arrRoleType.@get(i2));
+                    int num2 = roleRefValidator.chkroleref_usedon((RoleType)arrRoleType.@get(i2));
                     if (num2 == 1) {
-                        ErrorModel.addErrorCode("inconsistency_30", localErrorHash, new StringBuilder().append(((RoleType)(object)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)(object)arrRoleType.@get(i2)).getLinenumber()).ToString());
+                        ErrorModel.addErrorCode("inconsistency_30", localErrorHash, new StringBuilder().append(((RoleType)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
-                    num2 = roleRefValidator.chkrolerefUriUsedOn(((RoleType)(object)arrRoleType.@get(i2)).getRoleURI(), this.arrLinkBaseDocument);
+                    num2 = roleRefValidator.chkrolerefUriUsedOn(((RoleType)arrRoleType.@get(i2)).getRoleURI(), this.arrLinkBaseDocument);
                     if (num2 == 1) {
-                        ErrorModel.addErrorCode("inconsistency_27", localErrorHash, new StringBuilder().append(((RoleType)(object)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)(object)arrRoleType.@get(i2)).getLinenumber()).ToString());
+                        ErrorModel.addErrorCode("inconsistency_27", localErrorHash, new StringBuilder().append(((RoleType)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
-                    num2 = roleTypeValidator.chkRoleTypeIDWithRoleURI((RoleType)(object)arrRoleType.@get(i2));
+                    num2 = roleTypeValidator.chkRoleTypeIDWithRoleURI((RoleType)arrRoleType.@get(i2));
                     if (num2 == 1) {
-                        ErrorModel.addErrorCode("inconsistency_900-0015", localErrorHash, new StringBuilder().append("ID : ").append(((RoleType)(object)arrRoleType.@get(i2)).getId()).append(" Role URI : ").append(((RoleType)(object)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)(object)arrRoleType.@get(i2)).getLinenumber()).ToString());
+                        ErrorModel.addErrorCode("inconsistency_900-0015", localErrorHash, new StringBuilder().append("ID : ").append(((RoleType)arrRoleType.@get(i2)).getId()).append(" Role URI : ").append(((RoleType)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
-                    string obj8 = ((RoleType)(object)arrRoleType.@get(i2)).getDefinition();
+                    string obj8 = ((RoleType)arrRoleType.@get(i2)).getDefinition();
                     // A role definition containing an em dash character is flagged. Other dash
                     // characters are not checked here.
                     if (obj8.Contains("—")) {
-                        ErrorModel.addErrorCode("inconsistency_900-0013", localErrorHash, new StringBuilder().append(" roleType ID : ").append(((RoleType)(object)arrRoleType.@get(i2)).getId()).append("!!").append(((RoleType)(object)arrRoleType.@get(i2)).getLinenumber()).ToString());
+                        ErrorModel.addErrorCode("inconsistency_900-0013", localErrorHash, new StringBuilder().append(" roleType ID : ").append(((RoleType)arrRoleType.@get(i2)).getId()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
                 }
-                for (int i3 = 0; i3 < ((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().size(); i3++) {
-                    if (xsdElementValidator.USGAAPSubstitutionGroup((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)) == 1) {
-                        ErrorModel.addErrorCode("inconsistency_100-0005", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" substitutionGroup : ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                for (int i3 = 0; i3 < ((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().size(); i3++) {
+                    if (xsdElementValidator.USGAAPSubstitutionGroup((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)) == 1) {
+                        ErrorModel.addErrorCode("inconsistency_100-0005", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" substitutionGroup : ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // The name may be up to 200 characters. A 201-character name is flagged.
-                    if (((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().Length > 200) {
-                        ErrorModel.addErrorCode("inconsistency_100-0021", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" name : ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().Length > 200) {
+                        ErrorModel.addErrorCode("inconsistency_100-0021", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" name : ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    if (xsdElementValidator.USGAAPchkSubstitutionalGrpDimensionItem((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)) == 2) {
-                        ErrorModel.addErrorCode("inconsistency_100-0011", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if (xsdElementValidator.USGAAPchkSubstitutionalGrpDimensionItem((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)) == 2) {
+                        ErrorModel.addErrorCode("inconsistency_100-0011", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    if (xsdElementValidator.USGAAPchkEndsWithTable((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)) == 2) {
-                        ErrorModel.addErrorCode("inconsistency_100-0012", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if (xsdElementValidator.USGAAPchkEndsWithTable((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)) == 2) {
+                        ErrorModel.addErrorCode("inconsistency_100-0012", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // 400-0003 is also raised from chkInconsistencyPrefferedLabel during the
                     // presentation checks, so one code can come from both passes.
-                    if (insElementValidator.chkUSGAAPPreferredlabel(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()) == 1) {
-                        ErrorModel.addErrorCode("inconsistency_400-0003", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if (insElementValidator.chkUSGAAPPreferredlabel(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()) == 1) {
+                        ErrorModel.addErrorCode("inconsistency_400-0003", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // num3 is reused for each following check. Each result is tested straight
                     // after its call, so the earlier value is never read again.
-                    int num3 = xsdElementValidator.chkReferenceForConcept((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
+                    int num3 = xsdElementValidator.chkReferenceForConcept((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
                     if (num3 == 1) {
-                        ErrorModel.addErrorCode("inconsistency_300-0001", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                        ErrorModel.addErrorCode("inconsistency_300-0001", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // The abstract test here is case-sensitive. "True" does not enter this block,
                     // but the string check further down uses equalsIgnoreCase and does accept it.
-                    if (((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true")) {
-                        num3 = xsdElementValidator.chkreferenceforAbstractconcept((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
+                    if (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true")) {
+                        num3 = xsdElementValidator.chkreferenceforAbstractconcept((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
                         if (num3 == 1) {
-                            ErrorModel.addErrorCode("inconsistency_100-0025", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                            ErrorModel.addErrorCode("inconsistency_100-0025", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                         // The 100-0009 rule is applied only to abstract concepts.
-                        num3 = xsdElementValidator.condition1000009A((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument);
+                        num3 = xsdElementValidator.condition1000009A((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument);
                         if (num3 == 1) {
-                            ErrorModel.addErrorCode("inconsistency_100-0009", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                            ErrorModel.addErrorCode("inconsistency_100-0009", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
-                    num3 = xsdElementValidator.chkelement_PresenceIn_presentation(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), this.arrLinkBaseDocument);
+                    num3 = xsdElementValidator.chkelement_PresenceIn_presentation(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), this.arrLinkBaseDocument);
                     // 400-0001 needs both results to be 1. The element must fail the presentation
                     // presence check, and its typed domain check must also return 1.
                     if (((num3 == 1) 
-                                && (xsdElementValidator.checkTypeyDomainRefValue(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), ((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getFileName(), this.arrSchemaDocument) == 1))) {
-                        ErrorModel.addErrorCode("inconsistency_400-0001", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                                && (xsdElementValidator.checkTypeyDomainRefValue(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrSchemaDocument) == 1))) {
+                        ErrorModel.addErrorCode("inconsistency_400-0001", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // The text-block type is compared ignoring case here, unlike the other type
                     // checks in this loop. Its label check may write to this file's map and to the
                     // wider error detail.
-                    if (java.lang.String.instancehelper_equalsIgnoreCase(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType(), "nonnum:textBlockItemType")) {
-                        xsdElementValidator.chkLabelFornonnumTextBlock(this.localDAO, ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), localErrorHash, this.localErrorDetail);
+                    if (java.lang.String.instancehelper_equalsIgnoreCase(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType(), "nonnum:textBlockItemType")) {
+                        xsdElementValidator.chkLabelFornonnumTextBlock(this.localDAO, ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), localErrorHash, this.localErrorDetail);
                     }
                     // An empty id is reported as 100-0003 directly, without building the expected
                     // id.
-                    if (((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId() == "") {
-                        ErrorModel.addErrorCode("inconsistency_100-0003", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId() == "") {
+                        ErrorModel.addErrorCode("inconsistency_100-0003", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     else {
                         string str2;
                         // The expected id is prefix + "_" + name. With prefix "abc" and name
                         // "Revenue", the id must be exactly "abc_Revenue", and any other id raises
                         // 100-0003.
-                        StringBuilder builder = new StringBuilder().append(str).append("_").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName());
-                        if (!(str2 = builder.ToString()).Equals(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId())) {
-                            ErrorModel.addErrorCode("inconsistency_100-0003", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                        StringBuilder builder = new StringBuilder().append(str).append("_").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName());
+                        if (!(str2 = builder.ToString()).Equals(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId())) {
+                            ErrorModel.addErrorCode("inconsistency_100-0003", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
                     // A domain item's id, not its name, must end in "Member". This is
                     // case-sensitive.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:domainItemType") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId().EndsWith("Member"))) {
-                        ErrorModel.addErrorCode("inconsistency_100-0018", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:domainItemType") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId().EndsWith("Member"))) {
+                        ErrorModel.addErrorCode("inconsistency_100-0018", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // Domain items must be abstract "true", compared case-sensitively.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:domainItemType") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
-                        ErrorModel.addErrorCode("inconsistency_100-0022", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:domainItemType") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
+                        ErrorModel.addErrorCode("inconsistency_100-0022", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // Abstract concepts must be nillable "true". The nillable comparison is
                     // case-sensitive.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getNillable().Equals("true"))) {
-                        ErrorModel.addErrorCode("inconsistency_100-0023", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getNillable().Equals("true"))) {
+                        ErrorModel.addErrorCode("inconsistency_100-0023", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("false") 
-                                || ((object)((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct() == (object)""))) {
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("false") 
+                                || (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct() == (object)""))) {
                         // Concepts that are not abstract are held to the same nillable rule, but
                         // reported under 100-0024.
-                        if (!((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getNillable().Equals("true")) {
-                            ErrorModel.addErrorCode("inconsistency_100-0024", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                        if (!((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getNillable().Equals("true")) {
+                            ErrorModel.addErrorCode("inconsistency_100-0024", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:escapedItemType") 
-                                && (xsdElementValidator.chkLabelforEscapedItemType(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), this.arrLinkBaseDocument) == 1))) {
-                        ErrorModel.addErrorCode("inconsistency_200-0007", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:escapedItemType") 
+                                && (xsdElementValidator.chkLabelforEscapedItemType(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), this.arrLinkBaseDocument) == 1))) {
+                        ErrorModel.addErrorCode("inconsistency_200-0007", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    string obj4 = ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
+                    string obj4 = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
                     // The substitution group is matched by substring, so any group text containing
                     // "hypercubeItem" gets the hypercube label check.
                     if (obj4.Contains("hypercubeItem")) {
-                        xsdElementValidator.chkStdLabelOfHypercubeItem(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), this.arrLinkBaseDocument, localErrorHash);
+                        xsdElementValidator.chkStdLabelOfHypercubeItem(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), this.arrLinkBaseDocument, localErrorHash);
                     }
-                    string obj5 = ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
+                    string obj5 = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
                     // Any substitution group containing "dimension" gets the dimension label
                     // check. This is independent of the hypercube test above, so a group matching
                     // both runs both checks.
                     if (obj5.Contains("dimension")) {
-                        xsdElementValidator.chkStdLabelOfDimensionItem(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), this.arrLinkBaseDocument, localErrorHash);
+                        xsdElementValidator.chkStdLabelOfDimensionItem(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), this.arrLinkBaseDocument, localErrorHash);
                     }
-                    string obj6 = ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
+                    string obj6 = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
                     // A hypercube item must be both "xbrli:stringItemType" and "duration". Either
                     // mismatch alone raises 100-0008.
                     if (obj6.Contains("hypercubeItem") 
-                                && (!((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:stringItemType") 
-                                || !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("duration"))) {
-                        ErrorModel.addErrorCode("inconsistency_100-0008", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                                && (!((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:stringItemType") 
+                                || !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("duration"))) {
+                        ErrorModel.addErrorCode("inconsistency_100-0008", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // Only monetary concepts with an instant period are required to appear in a
                     // calculation link.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:monetaryItemType") 
-                                && ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("instant"))) {
-                        num3 = xsdElementValidator.chkMonetaryConceptInCalculation((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument, localErrorHash);
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:monetaryItemType") 
+                                && ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("instant"))) {
+                        num3 = xsdElementValidator.chkMonetaryConceptInCalculation((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument, localErrorHash);
                         if (num3 == 1) {
-                            ErrorModel.addErrorCode("inconsistency_100-0020", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                            ErrorModel.addErrorCode("inconsistency_100-0020", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:dateItemType") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("instant"))) {
-                        ErrorModel.addErrorCode("inconsistency_100-0026", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:dateItemType") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("instant"))) {
+                        ErrorModel.addErrorCode("inconsistency_100-0026", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // Abstract concepts must have a type containing "xbrli:stringItemType" or
                     // "nonnum:domainItemType". Substring matching lets a type with extra text
                     // around it pass.
-                    if (((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true")) {
-                        string obj = ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType();
+                    if (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true")) {
+                        string obj = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType();
                         string obj2 = obj;
                         if (!obj2.Contains("xbrli:stringItemType")) {
                             string obj3 = obj;
                             if (!obj3.Contains("nonnum:domainItemType")) {
-                                ErrorModel.addErrorCode("inconsistency_100-0001", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                                ErrorModel.addErrorCode("inconsistency_100-0001", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                             }
                         }
                         // An abstract concept's name must end in LineItems, Abstract, Table,
                         // Member or Axis, case-sensitive. For example, "RevenueAbstract" passes
                         // and "Revenue" raises 100-0006.
-                        if ((((!((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("LineItems") 
-                                    && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract")) 
-                                    && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Table")) 
-                                    && (!((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member") 
-                                    && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Axis")))) {
-                            ErrorModel.addErrorCode("inconsistency_100-0006", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                        if ((((!((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("LineItems") 
+                                    && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract")) 
+                                    && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Table")) 
+                                    && (!((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member") 
+                                    && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Axis")))) {
+                            ErrorModel.addErrorCode("inconsistency_100-0006", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Contains("nonnum:domainItemType"))) {
-                        ErrorModel.addErrorCode("inconsistency_100-0019", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Contains("nonnum:domainItemType"))) {
+                        ErrorModel.addErrorCode("inconsistency_100-0019", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // The type is matched by substring, so "xbrli:stringItemType" and any other
                     // type beginning "xbrli:string" fall under this rule. The abstract comparison
                     // ignores case.
-                    if (((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Contains("xbrli:string") 
-                                && java.lang.String.instancehelper_equalsIgnoreCase(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct(), "true")) 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Contains("duration"))) {
-                        ErrorModel.addErrorCode("inconsistency_100-0002", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if (((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Contains("xbrli:string") 
+                                && java.lang.String.instancehelper_equalsIgnoreCase(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct(), "true")) 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Contains("duration"))) {
+                        ErrorModel.addErrorCode("inconsistency_100-0002", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Contains("nonnum:textBlockItemType") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Contains("duration"))) {
-                        ErrorModel.addErrorCode("inconsistency_8", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Contains("nonnum:textBlockItemType") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Contains("duration"))) {
+                        ErrorModel.addErrorCode("inconsistency_8", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // Any abstract value other than "false", ignoring case, is flagged, including
                     // an empty one. The actual value is put into the message so the report shows
                     // what was found.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:monetaryItemType") 
-                                && !java.lang.String.instancehelper_equalsIgnoreCase(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct(), "false"))) {
-                        ErrorModel.addErrorCode("inconsistency_addition_1", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:monetaryItemType") 
+                                && !java.lang.String.instancehelper_equalsIgnoreCase(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct(), "false"))) {
+                        ErrorModel.addErrorCode("inconsistency_addition_1", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    if (((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true") 
-                                && ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract")) 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:stringItemType"))) {
-                        ErrorModel.addErrorCode("inconsistency_addition_2", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" itemType = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if (((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true") 
+                                && ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract")) 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:stringItemType"))) {
+                        ErrorModel.addErrorCode("inconsistency_addition_2", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" itemType = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
-                        ErrorModel.addErrorCode("inconsistency_addition_3", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
+                        ErrorModel.addErrorCode("inconsistency_addition_3", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // A monetary concept with abstract "true" raises this finding and also
                     // addition_1 above, since both conditions hold.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:monetaryItemType") 
-                                && ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
-                        ErrorModel.addErrorCode("inconsistency_addition_4", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:monetaryItemType") 
+                                && ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
+                        ErrorModel.addErrorCode("inconsistency_addition_4", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // This has the same condition as 100-0026. A date concept that is not instant
                     // raises both codes, and this one adds the type and period type to the
                     // message.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:dateItemType") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("instant"))) {
-                        ErrorModel.addErrorCode("inconsistency_addition_5", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" itemType = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType()).append(" periodType = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:dateItemType") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("instant"))) {
+                        ErrorModel.addErrorCode("inconsistency_addition_5", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" itemType = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType()).append(" periodType = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // This is the converse of 100-0006. A name ending in one of the five
                     // structural suffixes must be abstract "true", and the suffix match is
                     // case-sensitive.
-                    if ((((((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("LineItems") 
-                                || ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract")) 
-                                || ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Table")) 
-                                || ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member")) 
-                                || ((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Axis")) 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
-                        ErrorModel.addErrorCode("inconsistency_addition_6", localErrorHash, new StringBuilder().append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("LineItems") 
+                                || ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Abstract")) 
+                                || ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Table")) 
+                                || ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member")) 
+                                || ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Axis")) 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true"))) {
+                        ErrorModel.addErrorCode("inconsistency_addition_6", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append(" Abstract = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // This differs from 100-0018, which tests the id. Here the name must end in
                     // "Member", so a domain item can raise either code or both.
-                    if ((((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:domainItemType") 
-                                && !((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member"))) {
-                        ErrorModel.addErrorCode("inconsistency_addition_7", localErrorHash, new StringBuilder().append("Element Name : ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName()).append(" itemType = ").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType()).append("!!").append(((XsdElement)(object)((SchemaDocument)(object)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
+                    if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("nonnum:domainItemType") 
+                                && !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName().EndsWith("Member"))) {
+                        ErrorModel.addErrorCode("inconsistency_addition_7", localErrorHash, new StringBuilder().append("Element Name : ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName()).append(" itemType = ").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                 }
             }
@@ -366,57 +366,57 @@ namespace com.brarozo.xbrl.validator.process {
                 for (int i = 0; i < this.arrLinkBaseDocument.size(); i++) {
                     // Each linkbase's findings go under its HTML-escaped file name, the same key
                     // form used for schema files.
-                    TreeMap localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)(object)
+                    TreeMap localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)
                                     this.arrLinkBaseDocument.@get(i)).getFileName()), this.localErrorDetail);
-                    RootXsd rootObj = ((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getRootObj();
+                    RootXsd rootObj = ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getRootObj();
                     // A title attribute on the linkbase root is flagged whatever its value. The
                     // attribute name match ignores case.
                     for (int i2 = 0; i2 < rootObj.getArrAttributeName().size(); i2++) {
-                        if (java.lang.String.instancehelper_equalsIgnoreCase((string)(object)rootObj.getArrAttributeName().@get(i2), "title")) {
-                            ErrorModel.addErrorCode("inconsistency_900-0037", localErrorHash, new StringBuilder().append("linkbase  Title : ").append(((string)(object)rootObj.getArrAttributeValue().@get(i2))).append("!!").append(rootObj.getLinenumber()).ToString());
+                        if (java.lang.String.instancehelper_equalsIgnoreCase((string)rootObj.getArrAttributeName().@get(i2), "title")) {
+                            ErrorModel.addErrorCode("inconsistency_900-0037", localErrorHash, new StringBuilder().append("linkbase  Title : ").append(((string)rootObj.getArrAttributeValue().@get(i2))).append("!!").append(rootObj.getLinenumber()).ToString());
                         }
                     }
                     // A nonzero result means a comment was found. That number is written where
                     // other messages carry a line number.
-                    if (((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).isCommentPresent() != 0) {
-                        ErrorModel.addErrorCode("inconsistency_29", localErrorHash, new StringBuilder().append(((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getFileName()).append("!!").append(((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).isCommentPresent()).ToString());
+                    if (((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).isCommentPresent() != 0) {
+                        ErrorModel.addErrorCode("inconsistency_29", localErrorHash, new StringBuilder().append(((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getFileName()).append("!!").append(((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).isCommentPresent()).ToString());
                     }
-                    for (int i3 = 0; i3 < ((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().size(); i3++) {
-                        int num2 = roleRefValidator.chkrolerefURI(((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI());
+                    for (int i3 = 0; i3 < ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().size(); i3++) {
+                        int num2 = roleRefValidator.chkrolerefURI(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI());
                         if (num2 == 1) {
-                            ErrorModel.addErrorCode("inconsistency_900-0025", localErrorHash, ((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI());
+                            ErrorModel.addErrorCode("inconsistency_900-0025", localErrorHash, ((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI());
                         }
                         // A roleRef must be matched by an extended link in this same file, and a
                         // roleRef URI repeated within the file raises 900-0016.
-                        num2 = roleRefValidator.chkRoleRef(((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink());
+                        num2 = roleRefValidator.chkRoleRef(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink());
                         if (num2 == 1) {
-                            ErrorModel.addErrorCode("inconsistency_900-0002", localErrorHash, new StringBuilder().append(((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI()).append("!!").append(((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getLinenumber()).ToString());
+                            ErrorModel.addErrorCode("inconsistency_900-0002", localErrorHash, new StringBuilder().append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI()).append("!!").append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getLinenumber()).ToString());
                         }
-                        num2 = roleRefValidator.chkDuplicateRoleURI(((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref());
+                        num2 = roleRefValidator.chkDuplicateRoleURI(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref());
                         if (num2 == 1) {
-                            ErrorModel.addErrorCode("inconsistency_900-0016", localErrorHash, new StringBuilder().append(((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI()).append("!!").append(((RoleRef)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getLinenumber()).ToString());
+                            ErrorModel.addErrorCode("inconsistency_900-0016", localErrorHash, new StringBuilder().append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI()).append("!!").append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getLinenumber()).ToString());
                         }
                     }
-                    for (int i4 = 0; i4 < ((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().size(); i4++) {
-                        List arrLocators = ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrLocators();
-                        List arrArcs = ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs();
-                        List arrResources = ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrResources();
-                        List arrReference = ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference();
+                    for (int i4 = 0; i4 < ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().size(); i4++) {
+                        List arrLocators = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrLocators();
+                        List arrArcs = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs();
+                        List arrResources = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrResources();
+                        List arrReference = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference();
                         for (int i5 = 0; i5 < arrLocators.size(); i5++) {
                             // A locator href repeated within the same extended link is flagged.
-                            int num3 = locatorValidator.chkDuplicateLocHref(((Locator)(object)arrLocators.@get(i5)).getHref(), (ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4));
+                            int num3 = locatorValidator.chkDuplicateLocHref(((Locator)arrLocators.@get(i5)).getHref(), (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4));
                             if (num3 == 1) {
-                                ErrorModel.addErrorCode("inconsistency_900-0018", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i5)).getHref()).append("!!").append(((Locator)(object)arrLocators.@get(i5)).getLinenumber()).ToString());
+                                ErrorModel.addErrorCode("inconsistency_900-0018", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i5)).getHref()).append("!!").append(((Locator)arrLocators.@get(i5)).getLinenumber()).ToString());
                             }
                             // 900-0037 is shared by titles on the root, locators, arcs and
                             // resources. Any non-null, non-empty title is flagged.
-                            if (((((Locator)(object)arrLocators.@get(i5)).getTitle() != null) 
-                                        && !((Locator)(object)arrLocators.@get(i5)).getTitle().Equals(""))) {
-                                ErrorModel.addErrorCode("inconsistency_900-0037", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i5)).getLocalName()).append(" Title : ").append(((Locator)(object)arrLocators.@get(i5)).getTitle()).append("!!").append(((Locator)(object)arrLocators.@get(i5)).getLinenumber()).ToString());
+                            if (((((Locator)arrLocators.@get(i5)).getTitle() != null) 
+                                        && !((Locator)arrLocators.@get(i5)).getTitle().Equals(""))) {
+                                ErrorModel.addErrorCode("inconsistency_900-0037", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i5)).getLocalName()).append(" Title : ").append(((Locator)arrLocators.@get(i5)).getTitle()).append("!!").append(((Locator)arrLocators.@get(i5)).getLinenumber()).ToString());
                             }
                         }
-                        for (int i6 = 0; i6 < ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs().size(); i6++) {
-                            Arcs arc = (Arcs)(object)((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs().@get(i6);
+                        for (int i6 = 0; i6 < ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs().size(); i6++) {
+                            Arcs arc = (Arcs)((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs().@get(i6);
                             // use="optional" on any arc is flagged, ignoring case.
                             if (java.lang.String.instancehelper_equalsIgnoreCase(arc.getUse(), "optional")) {
                                 ErrorModel.addErrorCode("inconsistency_900-0030", localErrorHash, new StringBuilder().append(arc.getLocalName()).append(" Use : ").append(arc.getUse()).append("!!").append(arc.getLinenumber()).ToString());
@@ -444,82 +444,82 @@ namespace com.brarozo.xbrl.validator.process {
                             }
                         }
                         for (int i7 = 0; i7 < arrResources.size(); i7++) {
-                            if (((((Resources)(object)arrResources.@get(i7)).getTitle() != null) 
-                                        && !((Resources)(object)arrResources.@get(i7)).getTitle().Equals(""))) {
-                                ErrorModel.addErrorCode("inconsistency_900-0037", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i7)).getLocalName()).append(" Title : ").append(((Resources)(object)arrResources.@get(i7)).getTitle()).append("!!").append(((Resources)(object)arrResources.@get(i7)).getLinenumber()).ToString());
+                            if (((((Resources)arrResources.@get(i7)).getTitle() != null) 
+                                        && !((Resources)arrResources.@get(i7)).getTitle().Equals(""))) {
+                                ErrorModel.addErrorCode("inconsistency_900-0037", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i7)).getLocalName()).append(" Title : ").append(((Resources)arrResources.@get(i7)).getTitle()).append("!!").append(((Resources)arrResources.@get(i7)).getLinenumber()).ToString());
                             }
-                            if ((((Resources)(object)arrResources.@get(i7)).getLocalName().Equals("label") 
-                                        || ((Resources)(object)arrResources.@get(i7)).getLocalName().Equals("link:label"))) {
+                            if ((((Resources)arrResources.@get(i7)).getLocalName().Equals("label") 
+                                        || ((Resources)arrResources.@get(i7)).getLocalName().Equals("link:label"))) {
                                 // Label text may be up to 511 characters. A 512-character label is
                                 // flagged.
-                                if ((((Resources)(object)arrResources.@get(i7)).getTextcontent().Length > 511)) {
-                                    ErrorModel.addErrorCode("inconsistency_200-0028", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i7)).getLocalName()).append(" id : ").append(((Resources)(object)arrResources.@get(i7)).getId()).append("!!").append(((Resources)(object)arrResources.@get(i7)).getLinenumber()).ToString());
+                                if ((((Resources)arrResources.@get(i7)).getTextcontent().Length > 511)) {
+                                    ErrorModel.addErrorCode("inconsistency_200-0028", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i7)).getLocalName()).append(" id : ").append(((Resources)arrResources.@get(i7)).getId()).append("!!").append(((Resources)arrResources.@get(i7)).getLinenumber()).ToString());
                                 }
                             }
-                            if ((((Resources)(object)arrResources.@get(i7)).getLocalName().Equals("label") 
-                                        || ((Resources)(object)arrResources.@get(i7)).getLocalName().Equals("link:label"))) {
+                            if ((((Resources)arrResources.@get(i7)).getLocalName().Equals("label") 
+                                        || ((Resources)arrResources.@get(i7)).getLocalName().Equals("link:label"))) {
                                 // A trailing space or a run of two spaces is flagged. For labels
                                 // inside a labelLink, the same text also raises inconsistency_12
                                 // further down.
-                                if ((((Resources)(object)arrResources.@get(i7)).getTextcontent().EndsWith(" ") 
-                                            || ((Resources)(object)arrResources.@get(i7)).getTextcontent().Contains("  "))) {
-                                    ErrorModel.addErrorCode("inconsistency_200-0015", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i7)).getLocalName()).append(" id : ").append(((Resources)(object)arrResources.@get(i7)).getId()).append("!!").append(((Resources)(object)arrResources.@get(i7)).getLinenumber()).ToString());
+                                if ((((Resources)arrResources.@get(i7)).getTextcontent().EndsWith(" ") 
+                                            || ((Resources)arrResources.@get(i7)).getTextcontent().Contains("  "))) {
+                                    ErrorModel.addErrorCode("inconsistency_200-0015", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i7)).getLocalName()).append(" id : ").append(((Resources)arrResources.@get(i7)).getId()).append("!!").append(((Resources)arrResources.@get(i7)).getLinenumber()).ToString());
                                 }
                             }
-                            int num4 = resourcesValidator.chkInconsistencyDuplicateLabel((Resources)(object)arrResources.@get(i7), arrLocators, arrResources, arrArcs);
+                            int num4 = resourcesValidator.chkInconsistencyDuplicateLabel((Resources)arrResources.@get(i7), arrLocators, arrResources, arrArcs);
                             if (num4 == 1) {
-                                ErrorModel.addErrorCode("inconsistency_200-0005", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i7)).getLabel()).append("!!").append(((Resources)(object)arrResources.@get(i7)).getLinenumber()).ToString());
+                                ErrorModel.addErrorCode("inconsistency_200-0005", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i7)).getLabel()).append("!!").append(((Resources)arrResources.@get(i7)).getLinenumber()).ToString());
                             }
                         }
                         // Presentation, definition and calculation links are checked for a generic
                         // reference on their role, using every schema and linkbase.
-                        if (((((((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("presentation") 
-                                        || ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("definition")) 
-                                        || ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("calculation")) 
-                                        && (resourcesValidator.chkGenericRefenceForELR(((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrSchemaDocument, this.arrLinkBaseDocument) == 1)))) {
-                            ErrorModel.addErrorCode("inconsistency_700-0002", localErrorHash, new StringBuilder().append(((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName()).append("!!").append(((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLinenumber()).ToString());
+                        if (((((((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("presentation") 
+                                        || ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("definition")) 
+                                        || ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("calculation")) 
+                                        && (resourcesValidator.chkGenericRefenceForELR(((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrSchemaDocument, this.arrLinkBaseDocument) == 1)))) {
+                            ErrorModel.addErrorCode("inconsistency_700-0002", localErrorHash, new StringBuilder().append(((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName()).append("!!").append(((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLinenumber()).ToString());
                         }
                         // Local names containing "gen" are treated as generic links. Their label
                         // resources must use the 2008 label role exactly, and their references
                         // must use the 2008 reference role.
-                        if (((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("gen")) {
+                        if (((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("gen")) {
                             for (int i8 = 0; i8 < arrLocators.size(); i8++) {
-                                int num5 = resourcesValidator.chkGenericLabelForElement(this.localDAO.getArrSchemaDocument(), (Locator)(object)arrLocators.@get(i8), arrLocators, ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), arrResources);
+                                int num5 = resourcesValidator.chkGenericLabelForElement(this.localDAO.getArrSchemaDocument(), (Locator)arrLocators.@get(i8), arrLocators, ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), arrResources);
                                 if (num5 == 1) {
-                                    ErrorModel.addErrorCode("inconsistency_700-0001", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i8)).getLabel()).append("!!").append(((Locator)(object)arrLocators.@get(i8)).getLinenumber()).ToString());
+                                    ErrorModel.addErrorCode("inconsistency_700-0001", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i8)).getLabel()).append("!!").append(((Locator)arrLocators.@get(i8)).getLinenumber()).ToString());
                                 }
                             }
                             for (int i9 = 0; i9 < arrResources.size(); i9++) {
-                                if (!((Resources)(object)arrResources.@get(i9)).getRole().Equals("http://www.xbrl.org/2008/role/label")) {
-                                    ErrorModel.addErrorCode("inconsistency_700-0003", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i9)).getLabel()).append("!!").append(((Resources)(object)arrResources.@get(i9)).getLinenumber()).ToString());
+                                if (!((Resources)arrResources.@get(i9)).getRole().Equals("http://www.xbrl.org/2008/role/label")) {
+                                    ErrorModel.addErrorCode("inconsistency_700-0003", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i9)).getLabel()).append("!!").append(((Resources)arrResources.@get(i9)).getLinenumber()).ToString());
                                 }
                             }
-                            List list = ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference();
+                            List list = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference();
                             if (!list.isEmpty()) {
                                 for (int i10 = 0; i10 < list.size(); i10++) {
-                                    if (!((Reference)(object)list.@get(i10)).getRole().Equals("http://www.xbrl.org/2008/role/reference")) {
-                                        ErrorModel.addErrorCode("inconsistency_700-0004", localErrorHash, new StringBuilder().append(((Reference)(object)list.@get(i10)).getLabel()).append("!!").append(((Reference)(object)list.@get(i10)).getLinenumber()).ToString());
+                                    if (!((Reference)list.@get(i10)).getRole().Equals("http://www.xbrl.org/2008/role/reference")) {
+                                        ErrorModel.addErrorCode("inconsistency_700-0004", localErrorHash, new StringBuilder().append(((Reference)list.@get(i10)).getLabel()).append("!!").append(((Reference)list.@get(i10)).getLinenumber()).ToString());
                                     }
                                 }
                             }
                         }
                         // The whole-link label checks run once per labelLink, before the
                         // per-locator and per-resource loops.
-                        if (((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("labelLink")) {
-                            resourcesValidator.chktotalLabeltextContain(((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)), localErrorHash);
+                        if (((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("labelLink")) {
+                            resourcesValidator.chktotalLabeltextContain(((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)), localErrorHash);
                             // Unused locators are checked in label, reference, definition,
                             // calculation and presentation links, but not in generic links.
                             for (int i11 = 0; i11 < arrLocators.size(); i11++) {
-                                if ((locatorValidator.chkunusedlocator((Locator)(object)arrLocators.@get(i11), arrArcs) == 1)) {
-                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i11)).getLabel()).append("!!").append(((Locator)(object)arrLocators.@get(i11)).getLinenumber()).ToString());
+                                if ((locatorValidator.chkunusedlocator((Locator)arrLocators.@get(i11), arrArcs) == 1)) {
+                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i11)).getLabel()).append("!!").append(((Locator)arrLocators.@get(i11)).getLinenumber()).ToString());
                                 }
-                                if ((resourcesValidator.chkMultiLanguageLabel(((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)), (Locator)(object)arrLocators.@get(i11), ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrResources()) == 1)) {
-                                    ErrorModel.addErrorCode("inconsistency_200-0022", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i11)).getHref()).append("!!").append(((Locator)(object)arrLocators.@get(i11)).getLinenumber()).ToString());
+                                if ((resourcesValidator.chkMultiLanguageLabel(((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)), (Locator)arrLocators.@get(i11), ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrResources()) == 1)) {
+                                    ErrorModel.addErrorCode("inconsistency_200-0022", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i11)).getHref()).append("!!").append(((Locator)arrLocators.@get(i11)).getLinenumber()).ToString());
                                 }
                                 // The element id is the text after the first '#' of the href.
                                 // "abc.xsd#abc_Revenue" gives "abc_Revenue". If there is no '#',
                                 // indexOf returns -1, so the whole href is used.
-                                string str3 = ((Locator)(object)arrLocators.@get(i11)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)(object)arrLocators.@get(i11)).getHref(), "#") + 1);
+                                string str3 = ((Locator)arrLocators.@get(i11)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)arrLocators.@get(i11)).getHref(), "#") + 1);
                                 // Only element ids ending in one of these suffixes get the
                                 // bracket-tag check, and the suffix match is case-sensitive.
                                 if (str3.EndsWith("Abstract") || str3.EndsWith("TextBlock") || str3.EndsWith("Table") || str3.EndsWith("Axis") || str3.EndsWith("LineItems") || str3.EndsWith("Member")) {
@@ -533,14 +533,14 @@ namespace com.brarozo.xbrl.validator.process {
                                             // matched. For example, element "abc_SegmentAxis" with
                                             // the label text "Segment [member]" passes, and
                                             // "Segment" alone is flagged.
-                                            if (((Resources)(object)arrResources.@get(i13)).getLabel().Equals(list3.@get(i12)) 
-                                                        && !((Resources)(object)arrResources.@get(i13)).getTextcontent().EndsWith("[abstract]") 
-                                                        && !((Resources)(object)arrResources.@get(i13)).getTextcontent().EndsWith("[text block]") 
-                                                        && !((Resources)(object)arrResources.@get(i13)).getTextcontent().EndsWith("[table]") 
-                                                        && !((Resources)(object)arrResources.@get(i13)).getTextcontent().EndsWith("[member]") 
-                                                        && !((Resources)(object)arrResources.@get(i13)).getTextcontent().EndsWith("[axis]") 
-                                                        && !((Resources)(object)arrResources.@get(i13)).getTextcontent().EndsWith("[line items]")) {
-                                                ErrorModel.addErrorCode("inconsistency_addition_8", localErrorHash, new StringBuilder().append(str3).append("!!").append(((Resources)(object)arrResources.@get(i13)).getLinenumber()).ToString());
+                                            if (((Resources)arrResources.@get(i13)).getLabel().Equals(list3.@get(i12)) 
+                                                        && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[abstract]") 
+                                                        && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[text block]") 
+                                                        && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[table]") 
+                                                        && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[member]") 
+                                                        && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[axis]") 
+                                                        && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[line items]")) {
+                                                ErrorModel.addErrorCode("inconsistency_addition_8", localErrorHash, new StringBuilder().append(str3).append("!!").append(((Resources)arrResources.@get(i13)).getLinenumber()).ToString());
                                             }
                                         }
                                     }
@@ -551,191 +551,191 @@ namespace com.brarozo.xbrl.validator.process {
                             resourcesValidator.condition2000025(arrLocators, arrResources, this.arrSchemaDocument, localErrorHash);
                             resourcesValidator.condition1000009(arrResources, arrLocators, this.arrSchemaDocument, localErrorHash);
                             for (int i14 = 0; i14 < arrResources.size(); i14++) {
-                                int num5 = resourcesValidator.chkConceptForLabel((Resources)(object)arrResources.@get(i14), arrArcs, arrLocators, this.arrSchemaDocument, localErrorHash);
+                                int num5 = resourcesValidator.chkConceptForLabel((Resources)arrResources.@get(i14), arrArcs, arrLocators, this.arrSchemaDocument, localErrorHash);
                                 if (num5 == 1) {
-                                    ErrorModel.addErrorCode("inconsistency_200-0018", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                    ErrorModel.addErrorCode("inconsistency_200-0018", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                 }
                                 // A net label must start with "Net", case-sensitive. The message
                                 // text is XML-escaped before it is stored.
-                                if ((((Resources)(object)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2009/role/netLabel") 
-                                            && !((Resources)(object)arrResources.@get(i14)).getTextcontent().StartsWith("Net"))) {
-                                    ErrorModel.addErrorCode("inconsistency_200-0002", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)(object)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                if ((((Resources)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2009/role/netLabel") 
+                                            && !((Resources)arrResources.@get(i14)).getTextcontent().StartsWith("Net"))) {
+                                    ErrorModel.addErrorCode("inconsistency_200-0002", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                 }
-                                if (((Resources)(object)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/terseLabel")) {
+                                if (((Resources)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/terseLabel")) {
                                     // The locator label is taken as the text after the first '_'
                                     // of the resource label. "lab_abc_Revenue" gives
                                     // "abc_Revenue", and a label with no '_' is used whole. The
                                     // presentation check runs only when a locator with that label
                                     // exists in this link.
-                                    string str4 = ((Resources)(object)arrResources.@get(i14)).getLabel().Substring(java.lang.String.instancehelper_indexOf(((Resources)(object)arrResources.@get(i14)).getLabel(), "_") + 1);
+                                    string str4 = ((Resources)arrResources.@get(i14)).getLabel().Substring(java.lang.String.instancehelper_indexOf(((Resources)arrResources.@get(i14)).getLabel(), "_") + 1);
                                     Locator locator2 = new Locator();
                                     locator2.setLabel(str4);
                                     // Only the label is set on this probe, so the contains and
                                     // indexOf lookups depend on how Locator compares by label.
                                     if (arrLocators.contains(locator2)) {
-                                        num5 = resourcesValidator.chkTerseLabelInPresentation((Locator)(object)arrLocators.@get(arrLocators.indexOf(locator2)), this.arrLinkBaseDocument);
+                                        num5 = resourcesValidator.chkTerseLabelInPresentation((Locator)arrLocators.@get(arrLocators.indexOf(locator2)), this.arrLinkBaseDocument);
                                         if (num5 == 1) {
-                                            ErrorModel.addErrorCode("inconsistency_900-0011b", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                            ErrorModel.addErrorCode("inconsistency_900-0011b", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                         }
                                     }
                                 }
                                 // Every label whose role is not the standard label role is checked
                                 // for use as a preferred label in presentation.
-                                if (!((Resources)(object)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label")) {
-                                    num5 = resourcesValidator.chkPrefferdLabelinPresentation(arrLocators, ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), (Resources)(object)arrResources.@get(i14), ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrLinkBaseDocument, localErrorHash);
+                                if (!((Resources)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label")) {
+                                    num5 = resourcesValidator.chkPrefferdLabelinPresentation(arrLocators, ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), (Resources)arrResources.@get(i14), ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrLinkBaseDocument, localErrorHash);
                                     if (num5 == 1) {
-                                        ErrorModel.addErrorCode("inconsistency_200-0023", localErrorHash, new StringBuilder().append(((Resources)(object)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                        ErrorModel.addErrorCode("inconsistency_200-0023", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                     }
                                 }
-                                resourcesValidator.chkEnglishStdlabel((Resources)(object)arrResources.@get(i14), localErrorHash);
-                                if (((Resources)(object)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label")) {
+                                resourcesValidator.chkEnglishStdlabel((Resources)arrResources.@get(i14), localErrorHash);
+                                if (((Resources)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label")) {
                                     // The standard label is trimmed before the article check, so
                                     // leading or trailing spaces do not affect it.
-                                    string obj = java.lang.String.instancehelper_trim(((Resources)(object)arrResources.@get(i14)).getTextcontent());
+                                    string obj = java.lang.String.instancehelper_trim(((Resources)arrResources.@get(i14)).getTextcontent());
                                     if (resourcesValidator.chkLabelArtical(obj, arrResources) == 1) {
-                                        ErrorModel.addErrorCode("inconsistency_200-0017", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)(object)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                        ErrorModel.addErrorCode("inconsistency_200-0017", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                     }
                                 }
-                                if ((((Resources)(object)arrResources.@get(i14)).getTextcontent().Contains("  ") 
-                                            || ((Resources)(object)arrResources.@get(i14)).getTextcontent().EndsWith(" "))) {
-                                    ErrorModel.addErrorCode("inconsistency_12", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)(object)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                if ((((Resources)arrResources.@get(i14)).getTextcontent().Contains("  ") 
+                                            || ((Resources)arrResources.@get(i14)).getTextcontent().EndsWith(" "))) {
+                                    ErrorModel.addErrorCode("inconsistency_12", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                 }
                                 // Only standard-role labels are barred from containing a hyphen.
-                                if ((((Resources)(object)arrResources.@get(i14)).getTextcontent().Contains("-") 
-                                            && ((Resources)(object)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label"))) {
-                                    ErrorModel.addErrorCode("inconsistency_200-0009", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)(object)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                if ((((Resources)arrResources.@get(i14)).getTextcontent().Contains("-") 
+                                            && ((Resources)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label"))) {
+                                    ErrorModel.addErrorCode("inconsistency_200-0009", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                 }
                                 // Empty text is skipped. A non-empty set returned by
                                 // isValidateASCII raises 200-0001.
-                                if (!((Resources)(object)arrResources.@get(i14)).getTextcontent().Equals("")) {
-                                    HashSet hashSet = CommonValidator.isValidateASCII(((Resources)(object)arrResources.@get(i14)).getTextcontent());
+                                if (!((Resources)arrResources.@get(i14)).getTextcontent().Equals("")) {
+                                    HashSet hashSet = CommonValidator.isValidateASCII(((Resources)arrResources.@get(i14)).getTextcontent());
                                     if (hashSet.size() > 0) {
-                                        ErrorModel.addErrorCode("inconsistency_200-0001", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)(object)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)(object)arrResources.@get(i14)).getLinenumber()).ToString());
+                                        ErrorModel.addErrorCode("inconsistency_200-0001", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                     }
                                 }
                             }
                         }
-                        if (((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("referenceLink")) {
+                        if (((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("referenceLink")) {
                             // For each locator, the references it links to are collected, one per
                             // reference label, and compared pairwise for duplicates.
                             for (int i15 = 0; i15 < arrLocators.size(); i15++) {
-                                string str5 = ((Locator)(object)arrLocators.@get(i15)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)(object)arrLocators.@get(i15)).getHref(), "#") + 1);
+                                string str5 = ((Locator)arrLocators.@get(i15)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)arrLocators.@get(i15)).getHref(), "#") + 1);
                                 List list4 = this.getLocatorByElement(str5, arrLocators);
                                 List list5 = this.getReferenceIds(list4, arrArcs);
                                 List list6 = this.getReference(list5, arrReference);
                                 chkIsEqualRef(list6, str5, localErrorHash);
                             }
                             for (int i16 = 0; i16 < arrReference.size(); i16++) {
-                                if ((referenceValidator.chkUnusedReference((Reference)(object)arrReference.@get(i16), arrArcs) == 1)) {
-                                    ErrorModel.addErrorCode("inconsistency_900-0011a", localErrorHash, new StringBuilder().append(((Reference)(object)arrReference.@get(i16)).getLabel()).append(" Id : ").append(((Reference)(object)arrReference.@get(i16)).getId()).append("!!").append(((Reference)(object)arrReference.@get(i16)).getLinenumber()).ToString());
+                                if ((referenceValidator.chkUnusedReference((Reference)arrReference.@get(i16), arrArcs) == 1)) {
+                                    ErrorModel.addErrorCode("inconsistency_900-0011a", localErrorHash, new StringBuilder().append(((Reference)arrReference.@get(i16)).getLabel()).append(" Id : ").append(((Reference)arrReference.@get(i16)).getId()).append("!!").append(((Reference)arrReference.@get(i16)).getLinenumber()).ToString());
                                 }
                                 // References must carry no id. Any non-empty id raises 300-0006.
-                                if (!java.lang.String.instancehelper_isEmpty(((Reference)(object)arrReference.@get(i16)).getId())) {
-                                    ErrorModel.addErrorCode("inconsistency_300-0006", localErrorHash, new StringBuilder().append(((Reference)(object)arrReference.@get(i16)).getLabel()).append(" Id : ").append(((Reference)(object)arrReference.@get(i16)).getId()).append("!!").append(((Reference)(object)arrReference.@get(i16)).getLinenumber()).ToString());
+                                if (!java.lang.String.instancehelper_isEmpty(((Reference)arrReference.@get(i16)).getId())) {
+                                    ErrorModel.addErrorCode("inconsistency_300-0006", localErrorHash, new StringBuilder().append(((Reference)arrReference.@get(i16)).getLabel()).append(" Id : ").append(((Reference)arrReference.@get(i16)).getId()).append("!!").append(((Reference)arrReference.@get(i16)).getLinenumber()).ToString());
                                 }
                             }
-                            referenceValidator.chkReferenceSequence((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
-                            referenceValidator.chkRefURI(((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference(), localErrorHash);
-                            resourcesValidator.chkrefConceptInPre((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
-                            resourcesValidator.chkrefConceptIndefination((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                            referenceValidator.chkReferenceSequence((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                            referenceValidator.chkRefURI(((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference(), localErrorHash);
+                            resourcesValidator.chkrefConceptInPre((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                            resourcesValidator.chkrefConceptIndefination((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
                             for (int i17 = 0; i17 < arrLocators.size(); i17++) {
-                                if ((locatorValidator.chkunusedlocator((Locator)(object)arrLocators.@get(i17), arrArcs) == 1)) {
-                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i17)).getLabel()).append("!!").append(((Locator)(object)arrLocators.@get(i17)).getLinenumber()).ToString());
+                                if ((locatorValidator.chkunusedlocator((Locator)arrLocators.@get(i17), arrArcs) == 1)) {
+                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i17)).getLabel()).append("!!").append(((Locator)arrLocators.@get(i17)).getLinenumber()).ToString());
                                 }
                             }
                         }
-                        if (((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("definitionLink")) {
+                        if (((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("definitionLink")) {
                             for (int i18 = 0; i18 < arrLocators.size(); i18++) {
-                                if ((locatorValidator.chkunusedlocator((Locator)(object)arrLocators.@get(i18), arrArcs) == 1)) {
-                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i18)).getLabel()).append("!!").append(((Locator)(object)arrLocators.@get(i18)).getLinenumber()).ToString());
+                                if ((locatorValidator.chkunusedlocator((Locator)arrLocators.@get(i18), arrArcs) == 1)) {
+                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i18)).getLabel()).append("!!").append(((Locator)arrLocators.@get(i18)).getLinenumber()).ToString());
                                 }
                             }
                             // These structural checks take whole arc lists or documents, so they
                             // run once per definition link.
                             resourcesValidator.chkDomainMember(arrArcs, arrLocators, this.arrSchemaDocument, localErrorHash);
                             resourcesValidator.chkHyperCubeChildern(arrArcs, this.arrLinkBaseDocument, localErrorHash);
-                            resourcesValidator.chkDefinitionLinkbaseWithPresentationLinkbase(this.arrLinkBaseDocument, (ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                            resourcesValidator.chkDefinitionLinkbaseWithPresentationLinkbase(this.arrLinkBaseDocument, (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
                             resourcesValidator.chkContextElement(arrArcs, localErrorHash);
-                            arcsValidator.chkarcroleAttrValue(((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), localErrorHash);
-                            arcsValidator.chkInconsistencyCycleInDefibition(arrArcs, (ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                            arcsValidator.chkarcroleAttrValue(((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), localErrorHash);
+                            arcsValidator.chkInconsistencyCycleInDefibition(arrArcs, (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
                             for (int i19 = 0; i19 < arrArcs.size(); i19++) {
                                 // The arcrole is trimmed before comparison, so surrounding
                                 // whitespace in the attribute does not hide a hypercube-dimension
                                 // arc.
-                                if (java.lang.String.instancehelper_trim(((Arcs)(object)arrArcs.@get(i19)).getArcRole()).Equals("http://xbrl.org/int/dim/arcrole/hypercube-dimension")) {
-                                    ((Locator)(object)locator).setLabel(((Arcs)(object)arrArcs.@get(i19)).getTo());
+                                if (java.lang.String.instancehelper_trim(((Arcs)arrArcs.@get(i19)).getArcRole()).Equals("http://xbrl.org/int/dim/arcrole/hypercube-dimension")) {
+                                    ((Locator)(object)locator).setLabel(((Arcs)arrArcs.@get(i19)).getTo());
                                     // The shared locator probe carries only the arc's "to" label,
                                     // so finding the dimension locator depends on how Locator
                                     // compares. Only untyped dimensions (chkTypedDomain returns 0)
                                     // go on to the dimension-default check.
-                                    if ((this.chkTypedDomain((Locator)(object)arrLocators.@get(arrLocators.indexOf(locator)), this.arrSchemaDocument) == 0 
-                                                && (arcsValidator.chkUSGAAPDimensionDefault((Locator)(object)arrLocators.@get(arrLocators.indexOf(locator)), (LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)) == 1))) {
-                                        ErrorModel.addErrorCode("inconsistency_600-0001", localErrorHash, new StringBuilder().append(((Arcs)(object)arrArcs.@get(i19)).getTo()).append("!!").append(((Arcs)(object)arrArcs.@get(i19)).getLinenumber()).ToString());
+                                    if ((this.chkTypedDomain((Locator)arrLocators.@get(arrLocators.indexOf(locator)), this.arrSchemaDocument) == 0 
+                                                && (arcsValidator.chkUSGAAPDimensionDefault((Locator)arrLocators.@get(arrLocators.indexOf(locator)), (LinkbaseDocument)this.arrLinkBaseDocument.@get(i)) == 1))) {
+                                        ErrorModel.addErrorCode("inconsistency_600-0001", localErrorHash, new StringBuilder().append(((Arcs)arrArcs.@get(i19)).getTo()).append("!!").append(((Arcs)arrArcs.@get(i19)).getLinenumber()).ToString());
                                     }
                                 }
-                                if ((java.lang.String.instancehelper_trim(((Arcs)(object)arrArcs.@get(i19)).getArcRole()).Equals("http://xbrl.org/int/dim/arcrole/notAll") 
-                                            || java.lang.String.instancehelper_trim(((Arcs)(object)arrArcs.@get(i19)).getArcRole()).Equals("http://xbrl.org/int/dim/arcrole/all"))) {
+                                if ((java.lang.String.instancehelper_trim(((Arcs)arrArcs.@get(i19)).getArcRole()).Equals("http://xbrl.org/int/dim/arcrole/notAll") 
+                                            || java.lang.String.instancehelper_trim(((Arcs)arrArcs.@get(i19)).getArcRole()).Equals("http://xbrl.org/int/dim/arcrole/all"))) {
                                     // Every all or notAll arc must carry xbrldt:closed. A null
                                     // value, an empty string and the literal text "NULL" all count
                                     // as missing.
-                                    if ((((((Arcs)(object)arrArcs.@get(i19)).getClosed() == null 
-                                                || ((string)(object)((Arcs)(object)arrArcs.@get(i19)).getClosed()).Equals("NULL")) 
-                                                || ((string)(object)((Arcs)(object)arrArcs.@get(i19)).getClosed()).Equals("")))) {
-                                        ErrorModel.addErrorCode("inconsistency_600-0006", localErrorHash, new StringBuilder().append(((Arcs)(object)arrArcs.@get(i19)).getTo()).append("!!").append(((Arcs)(object)arrArcs.@get(i19)).getLinenumber()).ToString());
+                                    if ((((((Arcs)arrArcs.@get(i19)).getClosed() == null 
+                                                || ((string)(object)((Arcs)arrArcs.@get(i19)).getClosed()).Equals("NULL")) 
+                                                || ((string)(object)((Arcs)arrArcs.@get(i19)).getClosed()).Equals("")))) {
+                                        ErrorModel.addErrorCode("inconsistency_600-0006", localErrorHash, new StringBuilder().append(((Arcs)arrArcs.@get(i19)).getTo()).append("!!").append(((Arcs)arrArcs.@get(i19)).getLinenumber()).ToString());
                                     }
                                 }
                                 // Each dimension-domain arc is checked for cycles against the
                                 // extended link that holds it.
-                                if (((Arcs)(object)arrArcs.@get(i19)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/dimension-domain")) {
-                                    arcsValidator.chkInconsistencyUSGAAPCyclesAllowed((Arcs)(object)arrArcs.@get(i19), (ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                                if (((Arcs)arrArcs.@get(i19)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/dimension-domain")) {
+                                    arcsValidator.chkInconsistencyUSGAAPCyclesAllowed((Arcs)arrArcs.@get(i19), (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
                                 }
                             }
                         }
-                        if (((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("calculationLink")) {
+                        if (((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("calculationLink")) {
                             for (int i20 = 0; i20 < arrLocators.size(); i20++) {
-                                if ((locatorValidator.chkunusedlocator((Locator)(object)arrLocators.@get(i20), arrArcs) == 1)) {
-                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i20)).getLabel()).append("!!").append(((Locator)(object)arrLocators.@get(i20)).getLinenumber()).ToString());
+                                if ((locatorValidator.chkunusedlocator((Locator)arrLocators.@get(i20), arrArcs) == 1)) {
+                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i20)).getLabel()).append("!!").append(((Locator)arrLocators.@get(i20)).getLinenumber()).ToString());
                                 }
                             }
                             for (int i21 = 0; i21 < arrArcs.size(); i21++) {
-                                string str6 = ((Arcs)(object)arrArcs.@get(i21)).getWeight();
+                                string str6 = ((Arcs)arrArcs.@get(i21)).getWeight();
                                 // The weight must be one of "1.0", "-1.0", "1" or "-1", or empty.
                                 // The comparison is textual, so "1.00" or "+1" is flagged as
                                 // 500-0002.
                                 if (!str6.Equals("1.0") && !str6.Equals("-1.0") && !str6.Equals("1") && !str6.Equals("-1") && !str6.Equals("")) {
-                                    ErrorModel.addErrorCode("inconsistency_500-0002", localErrorHash, new StringBuilder().append(((Arcs)(object)arrArcs.@get(i21)).getArcRole()).append("!!").append(((Arcs)(object)arrArcs.@get(i21)).getLinenumber()).ToString());
+                                    ErrorModel.addErrorCode("inconsistency_500-0002", localErrorHash, new StringBuilder().append(((Arcs)arrArcs.@get(i21)).getArcRole()).append("!!").append(((Arcs)arrArcs.@get(i21)).getLinenumber()).ToString());
                                 }
-                                if (arcsValidator.USGAAPchkPeriodTypeforArc((Arcs)(object)arrArcs.@get(i21), (LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)) == 1) {
-                                    ErrorModel.addErrorCode("inconsistency_500-0006", localErrorHash, new StringBuilder().append(((Arcs)(object)arrArcs.@get(i21)).getTo()).append("!!").append(((Arcs)(object)arrArcs.@get(i21)).getLinenumber()).ToString());
+                                if (arcsValidator.USGAAPchkPeriodTypeforArc((Arcs)arrArcs.@get(i21), (LinkbaseDocument)this.arrLinkBaseDocument.@get(i)) == 1) {
+                                    ErrorModel.addErrorCode("inconsistency_500-0006", localErrorHash, new StringBuilder().append(((Arcs)arrArcs.@get(i21)).getTo()).append("!!").append(((Arcs)arrArcs.@get(i21)).getLinenumber()).ToString());
                                 }
                                 // Duplicate calculation relationships are checked against this
                                 // link's full arc list.
-                                arcsValidator.chkInconsistencyDuplicateCalculationRelationShip(arrArcs, (ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                                arcsValidator.chkInconsistencyDuplicateCalculationRelationShip(arrArcs, (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
                             }
                             // Calculation arcs are compared with presentation links across all
                             // linkbases, once per calculation link.
-                            resourcesValidator.chkCalPresArcs(this.arrLinkBaseDocument, (ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                            resourcesValidator.chkCalPresArcs(this.arrLinkBaseDocument, (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
                         }
-                        if (((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("presentationLink")) {
+                        if (((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("presentationLink")) {
                             for (int i22 = 0; i22 < arrLocators.size(); i22++) {
-                                if ((locatorValidator.chkunusedlocator((Locator)(object)arrLocators.@get(i22), arrArcs) == 1)) {
-                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)(object)arrLocators.@get(i22)).getLabel()).append("!!").append(((Locator)(object)arrLocators.@get(i22)).getLinenumber()).ToString());
+                                if ((locatorValidator.chkunusedlocator((Locator)arrLocators.@get(i22), arrArcs) == 1)) {
+                                    ErrorModel.addErrorCode("inconsistency_900-0010", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i22)).getLabel()).append("!!").append(((Locator)arrLocators.@get(i22)).getLinenumber()).ToString());
                                 }
                             }
                             // Duplicate preferred labels are first checked in this class, then
                             // again through the element validator's own rule.
                             this.chkInconsistencyPrefferedLabel(arrLocators, arrArcs, localErrorHash);
-                            xsdElementValidator.chkpreffered_label((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
+                            xsdElementValidator.chkpreffered_label((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4), localErrorHash);
                             for (int i23 = 0; i23 < arrArcs.size(); i23++) {
                                 // Only the three negated preferred-label roles trigger the weight
                                 // check. That check receives the type-level error detail instead
                                 // of this file's map, and arcs without a resolved "to" locator are
                                 // skipped.
-                                if ((((((Arcs)(object)arrArcs.@get(i23)).getPreferedLabel().Equals("http://www.xbrl.org/2009/role/negatedLabel") 
-                                            || ((Arcs)(object)arrArcs.@get(i23)).getPreferedLabel().Equals("http://www.xbrl.org/2009/role/negatedTerseLabel")) 
-                                            || ((Arcs)(object)arrArcs.@get(i23)).getPreferedLabel().Equals("http://www.xbrl.org/2009/role/negatedTotalLabel")))) {
-                                    if (((Arcs)(object)arrArcs.@get(i23)).getToLocator() != null) {
-                                        arcsValidator.chkInconsistencyWeight(((Arcs)(object)arrArcs.@get(i23)).getToLocator().getHref(), ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrLinkBaseDocument, this.localErrorDetail);
+                                if ((((((Arcs)arrArcs.@get(i23)).getPreferedLabel().Equals("http://www.xbrl.org/2009/role/negatedLabel") 
+                                            || ((Arcs)arrArcs.@get(i23)).getPreferedLabel().Equals("http://www.xbrl.org/2009/role/negatedTerseLabel")) 
+                                            || ((Arcs)arrArcs.@get(i23)).getPreferedLabel().Equals("http://www.xbrl.org/2009/role/negatedTotalLabel")))) {
+                                    if (((Arcs)arrArcs.@get(i23)).getToLocator() != null) {
+                                        arcsValidator.chkInconsistencyWeight(((Arcs)arrArcs.@get(i23)).getToLocator().getHref(), ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrLinkBaseDocument, this.localErrorDetail);
                                     }
                                 }
                             }
@@ -745,7 +745,7 @@ namespace com.brarozo.xbrl.validator.process {
                             // give entries "1 Arc From :: ...", "2 ..." and "3 ...".
                             if ((!list7.isEmpty() && (list7.size() > 1))) {
                                 for (int i24 = 0; i24 < list7.size(); i24++) {
-                                    ErrorModel.addErrorCode("inconsistency_400-0007", localErrorHash, new StringBuilder().append(i24 + 1).append(" Arc From :: ").append(((Arcs)(object)list7.@get(i24)).getFrom()).append("!!").append(((Arcs)(object)list7.@get(i24)).getLinenumber()).ToString());
+                                    ErrorModel.addErrorCode("inconsistency_400-0007", localErrorHash, new StringBuilder().append(i24 + 1).append(" Arc From :: ").append(((Arcs)list7.@get(i24)).getFrom()).append("!!").append(((Arcs)list7.@get(i24)).getLinenumber()).ToString());
                                 }
                             }
                         }
@@ -774,8 +774,8 @@ namespace com.brarozo.xbrl.validator.process {
         public virtual List getLocatorByElement(string element, List locatorList) {
             ArrayList list = new ArrayList();
             for (int i = 0; i < locatorList.size(); i++) {
-                if (((Locator)(object)locatorList.@get(i)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)(object)locatorList.@get(i)).getHref(), "#") + 1).Equals(element)) {
-                    list.add(((Locator)(object)locatorList.@get(i)).getLabel());
+                if (((Locator)locatorList.@get(i)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)locatorList.@get(i)).getHref(), "#") + 1).Equals(element)) {
+                    list.add(((Locator)locatorList.@get(i)).getLabel());
                 }
             }
             return list;
@@ -791,9 +791,9 @@ namespace com.brarozo.xbrl.validator.process {
             ArrayList list = new ArrayList();
             for (int i = 0; i < arcsList.size(); i++) {
                 for (int j = 0; j < labelList.size(); j++) {
-                    if (((Arcs)(object)arcsList.@get(i)).getFrom().Equals(labelList.@get(j)) 
-                                && !list.contains((string)(object)((Arcs)(object)arcsList.@get(i)).getTo())) {
-                        list.add((string)(object)((Arcs)(object)arcsList.@get(i)).getTo());
+                    if (((Arcs)arcsList.@get(i)).getFrom().Equals(labelList.@get(j)) 
+                                && !list.contains((string)(object)((Arcs)arcsList.@get(i)).getTo())) {
+                        list.add((string)(object)((Arcs)arcsList.@get(i)).getTo());
                     }
                 }
             }
@@ -811,10 +811,10 @@ namespace com.brarozo.xbrl.validator.process {
             ArrayList list2 = new ArrayList();
             for (int i = 0; i < refList.size(); i++) {
                 for (int j = 0; j < refNames.size(); j++) {
-                    if (((Reference)(object)refList.@get(i)).getLabel().Equals(refNames.@get(j)) 
-                                && !list2.contains((string)(object)refNames.@get(j))) {
-                        list.add((Reference)(object)refList.@get(i));
-                        list2.add((string)(object)refNames.@get(j));
+                    if (((Reference)refList.@get(i)).getLabel().Equals(refNames.@get(j)) 
+                                && !list2.contains((string)refNames.@get(j))) {
+                        list.add((Reference)refList.@get(i));
+                        list2.add((string)refNames.@get(j));
                     }
                 }
             }
@@ -832,12 +832,12 @@ namespace com.brarozo.xbrl.validator.process {
         public virtual void chkIsEqualRef(List listReference, string element, TreeMap localErrorHash) {
             for (int i = 0; i < listReference.size(); i++) {
                 for (int j = i + 1; j < listReference.size(); j++) {
-                    if (((Reference)(object)listReference.@get(i)).equals(listReference.@get(j))) {
-                        if (((Reference)(object)listReference.@get(i)).getRole().Equals(((Reference)(object)listReference.@get(j)).getRole())) {
-                            ErrorModel.addErrorCode("inconsistency_300-0003a", localErrorHash, new StringBuilder().append("Element : ").append(element).append(" ( ").append(((Reference)(object)listReference.@get(i)).getLabel()).append(" is same as ").append(((Reference)(object)listReference.@get(j)).getLabel()).append(" Reference line number : ").append(((Reference)(object)listReference.@get(j)).getLinenumber()).append(" ) !!").append(((Reference)(object)listReference.@get(i)).getLinenumber()).ToString());
+                    if (((Reference)listReference.@get(i)).equals(listReference.@get(j))) {
+                        if (((Reference)listReference.@get(i)).getRole().Equals(((Reference)listReference.@get(j)).getRole())) {
+                            ErrorModel.addErrorCode("inconsistency_300-0003a", localErrorHash, new StringBuilder().append("Element : ").append(element).append(" ( ").append(((Reference)listReference.@get(i)).getLabel()).append(" is same as ").append(((Reference)listReference.@get(j)).getLabel()).append(" Reference line number : ").append(((Reference)listReference.@get(j)).getLinenumber()).append(" ) !!").append(((Reference)listReference.@get(i)).getLinenumber()).ToString());
                         }
                         else {
-                            ErrorModel.addErrorCode("inconsistency_300-0003b", localErrorHash, new StringBuilder().append("Element : ").append(element).append(" ( ").append(((Reference)(object)listReference.@get(i)).getLabel()).append(" is same as ").append(((Reference)(object)listReference.@get(j)).getLabel()).append(" Reference line number : ").append(((Reference)(object)listReference.@get(j)).getLinenumber()).append(" ) !!").append(((Reference)(object)listReference.@get(i)).getLinenumber()).ToString());
+                            ErrorModel.addErrorCode("inconsistency_300-0003b", localErrorHash, new StringBuilder().append("Element : ").append(element).append(" ( ").append(((Reference)listReference.@get(i)).getLabel()).append(" is same as ").append(((Reference)listReference.@get(j)).getLabel()).append(" Reference line number : ").append(((Reference)listReference.@get(j)).getLinenumber()).append(" ) !!").append(((Reference)listReference.@get(i)).getLinenumber()).ToString());
                         }
                     }
                 }
@@ -864,10 +864,10 @@ namespace com.brarozo.xbrl.validator.process {
                 // depend on how XsdElement compares by id.
                 element.setId(id);
                 for (int i = 0; i < listSchemaDoc.size(); i++) {
-                    if (text.Equals(((SchemaDocument)(object)listSchemaDoc.@get(i)).getFileName()) 
-                                && ((SchemaDocument)(object)listSchemaDoc.@get(i)).getArrXsdElement().contains(element)) {
-                        int index = ((SchemaDocument)(object)listSchemaDoc.@get(i)).getArrXsdElement().indexOf(element);
-                        element = (XsdElement)(object)((SchemaDocument)(object)listSchemaDoc.@get(i)).getArrXsdElement().@get(index);
+                    if (text.Equals(((SchemaDocument)listSchemaDoc.@get(i)).getFileName()) 
+                                && ((SchemaDocument)listSchemaDoc.@get(i)).getArrXsdElement().contains(element)) {
+                        int index = ((SchemaDocument)listSchemaDoc.@get(i)).getArrXsdElement().indexOf(element);
+                        element = (XsdElement)((SchemaDocument)listSchemaDoc.@get(i)).getArrXsdElement().@get(index);
                         if (element.getTypedDomainRef() == null 
                                     || java.lang.String.instancehelper_isEmpty(element.getTypedDomainRef())) {
                             return 0;
@@ -900,10 +900,10 @@ namespace com.brarozo.xbrl.validator.process {
         public virtual void chkInconsistencyPrefferedLabel(List locatorList, List arrarcs, TreeMap localErrorHash) {
             for (int i = 0; i < locatorList.size(); i++) {
                 HashSet set = new HashSet();
-                string str = ((Locator)(object)locatorList.@get(i)).getHref();
+                string str = ((Locator)locatorList.@get(i)).getHref();
                 for (int j = 0; j < locatorList.size(); j++) {
-                    if (str.Equals(((Locator)(object)locatorList.@get(j)).getHref())) {
-                        set.add(((Locator)(object)locatorList.@get(j)).getLabel());
+                    if (str.Equals(((Locator)locatorList.@get(j)).getHref())) {
+                        set.add(((Locator)locatorList.@get(j)).getLabel());
                     }
                 }
                 ArrayList list = new ArrayList();
@@ -912,27 +912,27 @@ namespace com.brarozo.xbrl.validator.process {
                 // concept from any other parent are ignored, so a repeated preferred label under
                 // two different parents is not counted.
                 for (int k = 0; k < arrarcs.size(); k++) {
-                    if (set.contains(((Arcs)(object)arrarcs.@get(k)).getTo())) {
+                    if (set.contains(((Arcs)arrarcs.@get(k)).getTo())) {
                         if (list.size() == 0) {
-                            list.add(((Arcs)(object)arrarcs.@get(k)).getFrom());
-                            list2.add(((Arcs)(object)arrarcs.@get(k)).getPreferedLabel());
+                            list.add(((Arcs)arrarcs.@get(k)).getFrom());
+                            list2.add(((Arcs)arrarcs.@get(k)).getPreferedLabel());
                         }
-                        else if (list.contains(((Arcs)(object)arrarcs.@get(k)).getFrom())) {
-                            list2.add(((Arcs)(object)arrarcs.@get(k)).getPreferedLabel());
+                        else if (list.contains(((Arcs)arrarcs.@get(k)).getFrom())) {
+                            list2.add(((Arcs)arrarcs.@get(k)).getPreferedLabel());
                         }
                     }
                 }
                 for (int l = 0; l < list2.size(); l++) {
                     int num3 = 0;
                     for (int m = 0; m < list2.size(); m++) {
-                        if (((string)(object)list2.@get(m)).Equals(list2.@get(l))) {
+                        if (((string)list2.@get(m)).Equals(list2.@get(l))) {
                             num3++;
                         }
                     }
                     // The finding is raised once per duplicated entry. A label that appears twice
                     // produces the same message twice, once for each position l.
                     if (num3 > 1) {
-                        ErrorModel.addErrorCode("inconsistency_400-0003", localErrorHash, new StringBuilder().append(java.lang.String.instancehelper_substring(((Locator)(object)locatorList.@get(i)).getHref(), java.lang.String.instancehelper_indexOf(((Locator)(object)locatorList.@get(i)).getHref(), "#") + 1, ((Locator)(object)locatorList.@get(i)).getHref().Length)).append("!!").append(((Locator)(object)locatorList.@get(i)).getLinenumber()).ToString());
+                        ErrorModel.addErrorCode("inconsistency_400-0003", localErrorHash, new StringBuilder().append(java.lang.String.instancehelper_substring(((Locator)locatorList.@get(i)).getHref(), java.lang.String.instancehelper_indexOf(((Locator)locatorList.@get(i)).getHref(), "#") + 1, ((Locator)locatorList.@get(i)).getHref().Length)).append("!!").append(((Locator)locatorList.@get(i)).getLinenumber()).ToString());
                     }
                 }
             }
@@ -979,9 +979,9 @@ namespace com.brarozo.xbrl.validator.process {
         private void validateArcs() {
             new ArcsValidator(this.localDAO);
             for (int i = 0; i < this.arrLinkBaseDocument.size(); i++) {
-                for (int j = 0; j < ((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().size(); j++) {
-                    ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getFileName()), this.localErrorDetail);
-                    string localName = ((ExtendedLink)(object)((LinkbaseDocument)(object)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(j)).getLocalName();
+                for (int j = 0; j < ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().size(); j++) {
+                    ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getFileName()), this.localErrorDetail);
+                    string localName = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(j)).getLocalName();
                     localName.Contains("definitionLink");
                 }
             }

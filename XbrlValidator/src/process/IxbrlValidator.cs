@@ -152,7 +152,7 @@ namespace com
                         [MethodImpl(MethodImplOptions.NoInlining)]
                         public virtual void insElementValidation()
                         {
-                            logger.log(Level.INFO, (object)"Entering insElementValidation method ");
+                            logger.log(Level.INFO, "Entering insElementValidation method ");
                             InsElementValidator insElementValidator;
                             java.util.List arrElement;
                             java.util.List arrContext;
@@ -323,7 +323,7 @@ namespace com
                                 java.lang.Exception error2 = ex;
                                 error2.printStackTrace();
                             }
-                            logger.log(Level.INFO, (object)"Exiting insElementValidation method ");
+                            logger.log(Level.INFO, "Exiting insElementValidation method ");
                         }
                         public virtual java.util.HashMap getLocalErrorDetailFRIS()
                         {

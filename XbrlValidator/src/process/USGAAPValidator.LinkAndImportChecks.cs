@@ -41,9 +41,9 @@ namespace com.brarozo.xbrl.validator.process
                             // An href without '#' makes IndexOf return -1, so such an href is
                             // not added here. The kept part is the
                             // document name, e.g. "a.xsd#b" gives "a.xsd".
-                            if (((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#') >= 0)
+                            if (((Locator)arrLocators.get(k)).getHref().IndexOf('#') >= 0)
                             {
-                                hashSet.add(((string)((Locator)arrLocators.get(k)).getHref()).Substring(0, ((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#')));
+                                hashSet.add(((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
                             }
                             int num = chkUSGAAPhref(((Locator)arrLocators.get(k)).getHref());
                             if (num == 1)
@@ -56,15 +56,15 @@ namespace com.brarozo.xbrl.validator.process
                             // the error is swallowed and the loop moves on to the next locator.
                             try
                             {
-                                string text = ((string)((Locator)arrLocators.get(k)).getHref()).Substring(0, ((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#'));
+                                string text = ((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#'));
                                 // An href containing "http" is treated as absolute, and its
                                 // document part must match an entry of the shared href list
                                 // exactly.
-                                if (((string)((Locator)arrLocators.get(k)).getHref()).Contains("http"))
+                                if (((Locator)arrLocators.get(k)).getHref().Contains("http"))
                                 {
-                                    if (!SharedDAO.getHrefList().contains(((string)((Locator)arrLocators.get(k)).getHref()).Substring(0, ((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#'))))
+                                    if (!SharedDAO.getHrefList().contains(((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#'))))
                                     {
-                                        ErrorModel.addErrorCode("60309", treeMap, ((string)((Locator)arrLocators.get(k)).getHref()).Substring(0, ((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#')));
+                                        ErrorModel.addErrorCode("60309", treeMap, ((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
                                     }
                                 }
                                 else if (text.EndsWith(".xml", StringComparison.Ordinal))
@@ -80,7 +80,7 @@ namespace com.brarozo.xbrl.validator.process
                                     }
                                     if (num2 == 0)
                                     {
-                                        ErrorModel.addErrorCode("60309", treeMap, ((string)((Locator)arrLocators.get(k)).getHref()).Substring(0, ((string)((Locator)arrLocators.get(k)).getHref()).IndexOf('#')));
+                                        ErrorModel.addErrorCode("60309", treeMap, ((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
                                     }
                                 }
                             }
@@ -110,7 +110,7 @@ namespace com.brarozo.xbrl.validator.process
             new LinkBaseRefValidator();
             // This is the instance file name up to its first '-', e.g. "abc-x.xml" gives "abc". A
             // name without '-' throws here, before the try, so the exception reaches the caller.
-            string text = ((string)localDAO.getInstanceDocument().getFileName()).Substring(0, ((string)localDAO.getInstanceDocument().getFileName()).IndexOf('-'));
+            string text = localDAO.getInstanceDocument().getFileName().Substring(0, localDAO.getInstanceDocument().getFileName().IndexOf('-'));
             try
             {
                 for (int i = 0; i < schemaDoc.size(); i++)
@@ -130,19 +130,19 @@ namespace com.brarozo.xbrl.validator.process
                         // Each role is tested with its own Contains, so a role holding several of
                         // these words is checked against several suffixes. A return of 1 from
                         // chkfileName is what raises 60303.
-                        if (((string)((LinkBaseRef)arrlinkBaseRef.get(j)).getRole()).Contains("presentation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "pre", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("presentation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "pre", text) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
-                        if (((string)((LinkBaseRef)arrlinkBaseRef.get(j)).getRole()).Contains("calculation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "cal", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("calculation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "cal", text) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
-                        if (((string)((LinkBaseRef)arrlinkBaseRef.get(j)).getRole()).Contains("definition") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "def", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("definition") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "def", text) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
-                        if (((string)((LinkBaseRef)arrlinkBaseRef.get(j)).getRole()).Contains("label") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "lab", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("label") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "lab", text) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
@@ -211,7 +211,7 @@ namespace com.brarozo.xbrl.validator.process
                         }
                         // An empty definition skips the ASCII check. A null definition throws here
                         // and ends the whole pass through the outer catch.
-                        if (!((string)((RoleType)arrRoleType.get(j)).getDefinition()).Equals(""))
+                        if (!((RoleType)arrRoleType.get(j)).getDefinition().Equals(""))
                         {
                             HashSet hashSet = CommonValidator.isValidateASCII(((RoleType)arrRoleType.get(j)).getDefinition());
                             if (hashSet.size() > 0)
@@ -221,7 +221,7 @@ namespace com.brarozo.xbrl.validator.process
                         }
                         // A roleURI of 255 characters is accepted, and one of 256 characters is
                         // reported.
-                        if (((string)((RoleType)arrRoleType.get(j)).getRoleURI()).Length > 255)
+                        if (((RoleType)arrRoleType.get(j)).getRoleURI().Length > 255)
                         {
                             ErrorModel.addErrorCode("607030", treeMap, new java.lang.StringBuilder().append((object)((RoleType)arrRoleType.get(j)).getDefinition()).append((object)"!!").append((object)((RoleType)arrRoleType.get(j)).getLinenumber()).toString());
                         }

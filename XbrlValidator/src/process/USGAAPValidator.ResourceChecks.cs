@@ -39,15 +39,15 @@ namespace com.brarozo.xbrl.validator.process
 						// check after this runs on every extended link.
 						if (localName.Contains("labelLink"))
 						{
-							arrResources.addAll((java.util.Collection)extendedLink.getArrResources());
-							arrLocators.addAll((java.util.Collection)extendedLink.getArrLocators());
-							arrArcs.addAll((java.util.Collection)extendedLink.getArrArcs());
+							arrResources.addAll(extendedLink.getArrResources());
+							arrLocators.addAll(extendedLink.getArrLocators());
+							arrArcs.addAll(extendedLink.getArrArcs());
 						}
 						string role = extendedLink.getRole();
 						if (eLinkvalidator.chkEDGAARextendedlinkrole(role) == 1)
 						{
 							// Each error detail is "name!!line".
-							ErrorModel.addErrorCode("60904", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)extendedLink.getLocalName())).append("!!").append(extendedLink.getLinenumber()).toString());
+							ErrorModel.addErrorCode("60904", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(extendedLink.getLocalName())).append("!!").append(extendedLink.getLinenumber()).toString());
 						}
 					}
 					if (arrResources.size() > 0)
@@ -58,7 +58,7 @@ namespace com.brarozo.xbrl.validator.process
 							string role2 = resource.getRole();
 							if (eLinkvalidator.chkEDGAARextendedlinkrole(role2) == 1)
 							{
-								ErrorModel.addErrorCode("60904", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)resource.getId())).append("!!").append(resource.getLinenumber()).toString());
+								ErrorModel.addErrorCode("60904", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(resource.getId())).append("!!").append(resource.getLinenumber()).toString());
 							}
 							// Empty text is exempt from the ASCII check.
 							if (!resource.getTextcontent().Equals(""))
@@ -66,27 +66,27 @@ namespace com.brarozo.xbrl.validator.process
 								java.util.HashSet errorLabelContent = CommonValidator.isValidateASCII(resource.getTextcontent());
 								if (errorLabelContent.size() > 0)
 								{
-									ErrorModel.addErrorCode("5020101", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
+									ErrorModel.addErrorCode("5020101", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
 								}
 							}
 							if (resourcesValidator.chkUSGAAPError(resource) == 1)
 							{
-								ErrorModel.addErrorCode("60304", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
+								ErrorModel.addErrorCode("60304", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
 							}
 							string localName2 = resource.getLocalName();
 							if (localName2.Contains("label") && resourcesValidator.chkEGDAARwhitespaces(resource) == 1)
 							{
-								ErrorModel.addErrorCode("61008", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
+								ErrorModel.addErrorCode("61008", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
 							}
 							// 60905 is raised only when the role fits neither the US GAAP nor the
 							// FRTA role set.
 							if (resourcesValidator.chkUSGAAPRole(resource) != 0 && resourcesValidator.chkFRTARole(resource) != 0)
 							{
-								ErrorModel.addErrorCode("60905", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
+								ErrorModel.addErrorCode("60905", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
 							}
 							if (resourcesValidator.chkUSGAAPnormalizedstring(resource) == 1)
 							{
-								ErrorModel.addErrorCode("61006", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
+								ErrorModel.addErrorCode("61006", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
 							}
 							// Only standard-role labels go to the duplicate check, which records
 							// its own errors.
@@ -96,7 +96,7 @@ namespace com.brarozo.xbrl.validator.process
 							}
 							if (resource.getRole().Equals("http://www.xbrl.org/2003/role/documentation") && resourcesValidator.chkDefinitionforStanderdTaxonomyElement(resource, document) == 1)
 							{
-								ErrorModel.addErrorCode("61005", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf((object)resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
+								ErrorModel.addErrorCode("61005", linkbaseModuleLevelErrorDetail, new java.lang.StringBuilder(java.lang.String.valueOf(resource.getLabel())).append("!!").append(resource.getLinenumber()).toString());
 							}
 						}
 					}

@@ -11,7 +11,7 @@ namespace com.brarozo.xbrl.validator.process
         /// </summary>
         public virtual void xsdElementValidation()
         {
-            logger.log((global::org.apache.log4j.Priority) global::org.apache.log4j.Level.INFO, (object) "Entering xsdElementValidation method ");
+            logger.log(org.apache.log4j.Level.INFO, "Entering xsdElementValidation method ");
             global::com.brarozo.xbrl.validator.ElementValidators.XsdElementValidator.sm();
             global::com.brarozo.xbrl.validator.ElementValidators.XsdElementValidator ele = new global::com.brarozo.xbrl.validator.ElementValidators.XsdElementValidator(localDAO);
             global::com.brarozo.xbrl.validator.ElementValidators.SchemaDocumentValidator SchemaVal = new global::com.brarozo.xbrl.validator.ElementValidators.SchemaDocumentValidator(localDAO);
@@ -38,7 +38,7 @@ namespace com.brarozo.xbrl.validator.process
                                 // duplicates kept.
                                 if (link_localnameObj.Contains(temp_Objj))
                                 {
-                                    presentationLink_list.addAll((global::java.util.Collection) ((global::com.brarozo.xbrl.validator.dao.ExtendedLink) ((global::com.brarozo.xbrl.validator.dao.LinkbaseDocument) localDAO.getArrLinkbaseDocument().get(i)).getArrExtendedLink().get(j)).getArrLocators());
+                                    presentationLink_list.addAll(((global::com.brarozo.xbrl.validator.dao.ExtendedLink)((global::com.brarozo.xbrl.validator.dao.LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(i)).getArrExtendedLink().get(j)).getArrLocators());
                                 }
                             }
                         }
@@ -254,7 +254,7 @@ namespace com.brarozo.xbrl.validator.process
                     global::java.lang.Throwable.instancehelper_printStackTrace(e);
                 }
             }
-            logger.log((global::org.apache.log4j.Priority) global::org.apache.log4j.Level.INFO, (object) "Exiting xsdElementValidation method ");
+            logger.log(org.apache.log4j.Level.INFO, "Exiting xsdElementValidation method ");
         }
         
         /// <summary>
@@ -264,7 +264,7 @@ namespace com.brarozo.xbrl.validator.process
         /// </summary>
         public virtual void rootElementValidation()
         {
-            logger.log((global::org.apache.log4j.Priority) global::org.apache.log4j.Level.INFO, (object) "Entering rootElementValidation method ");
+            logger.log(org.apache.log4j.Level.INFO, "Entering rootElementValidation method ");
             global::com.brarozo.xbrl.validator.ElementValidators.RootXsdValidator.vf();
             global::com.brarozo.xbrl.validator.ElementValidators.RootXsdValidator taxev = new global::com.brarozo.xbrl.validator.ElementValidators.RootXsdValidator(localDAO);
             try
@@ -292,7 +292,7 @@ namespace com.brarozo.xbrl.validator.process
                     global::java.lang.Throwable.instancehelper_printStackTrace(e);
                 }
             }
-            logger.log((global::org.apache.log4j.Priority) global::org.apache.log4j.Level.INFO, (object) "Exiting rootElementValidation method ");
+            logger.log(org.apache.log4j.Level.INFO, "Exiting rootElementValidation method ");
         }
     }
 }

@@ -34,40 +34,40 @@ namespace com.brarozo.xbrl.validator.process
 							int result = locatorValidator.chkType(locator);
 							if (result == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_locator_1", fileErrors, new StringBuilder(String.valueOf((object)locator.getLabel())).append("!!").append(locator.getLinenumber())
+								ErrorModel.addErrorCode("xbrl_locator_1", fileErrors, new StringBuilder(String.valueOf(locator.getLabel())).append("!!").append(locator.getLinenumber())
 									.toString());
 							}
 							else if (result == 2)
 							{
-								ErrorModel.addErrorCode("xbrl_locator_2", fileErrors, new StringBuilder(String.valueOf((object)locator.getLabel())).append("!!").append(locator.getLinenumber())
+								ErrorModel.addErrorCode("xbrl_locator_2", fileErrors, new StringBuilder(String.valueOf(locator.getLabel())).append("!!").append(locator.getLinenumber())
 									.toString());
 							}
 							result = locatorValidator.chkLabel(locator);
 							if (result == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_locator_3", fileErrors, new StringBuilder(String.valueOf((object)locator.getLabel())).append("!!").append(locator.getLinenumber())
+								ErrorModel.addErrorCode("xbrl_locator_3", fileErrors, new StringBuilder(String.valueOf(locator.getLabel())).append("!!").append(locator.getLinenumber())
 									.toString());
 							}
 							else if (result == 2)
 							{
 								// This code carries the href, not the label, as its detail.
-								ErrorModel.addErrorCode("xbrl_locator_4", fileErrors, new StringBuilder(String.valueOf((object)locator.getHref())).append("!!").append(locator.getLinenumber())
+								ErrorModel.addErrorCode("xbrl_locator_4", fileErrors, new StringBuilder(String.valueOf(locator.getHref())).append("!!").append(locator.getLinenumber())
 									.toString());
 							}
 							result = locatorValidator.chkHref(locator);
 							if (result == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_locator_5", fileErrors, new StringBuilder(String.valueOf((object)locator.getLabel())).append("!!").append(locator.getLinenumber())
+								ErrorModel.addErrorCode("xbrl_locator_5", fileErrors, new StringBuilder(String.valueOf(locator.getLabel())).append("!!").append(locator.getLinenumber())
 									.toString());
 							}
 							else if (result == 2)
 							{
-								ErrorModel.addErrorCode("xbrl_locator_6", fileErrors, new StringBuilder(String.valueOf((object)locator.getLabel())).append("!!").append(locator.getLinenumber())
+								ErrorModel.addErrorCode("xbrl_locator_6", fileErrors, new StringBuilder(String.valueOf(locator.getLabel())).append("!!").append(locator.getLinenumber())
 									.toString());
 							}
 							else if (locatorValidator.chkHrefURI(locator) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_locator_7", fileErrors, new StringBuilder(String.valueOf((object)locator.getLabel())).append("!!").append(locator.getLinenumber())
+								ErrorModel.addErrorCode("xbrl_locator_7", fileErrors, new StringBuilder(String.valueOf(locator.getLabel())).append("!!").append(locator.getLinenumber())
 									.toString());
 							}
 						}
@@ -248,7 +248,7 @@ namespace com.brarozo.xbrl.validator.process
 		{
 			ArrayList instanceElements = new ArrayList();
 			// Works on a copy of the instance's element list.
-			instanceElements.addAll((Collection)instanceDocument.getArrElement());
+			instanceElements.addAll(instanceDocument.getArrElement());
 			TreeMap fileErrors = ErrorModel.addFile(StringEscapeUtils.escapeHtml(instanceDocument.getFileName()), localErrorDetail);
 			List tupleElements = instanceDocument.getTupleElement();
 			List linkbaseDocuments = localDAO.getArrLinkbaseDocument();

@@ -61,10 +61,10 @@ namespace com.brarozo.xbrl.validator.process
 			this.arrSchemaDocument = localDAO.getArrSchemaDocument();
 			// All three error categories are built from the same DAO error detail. Each check
 			// writes into the category map it needs: general, MCA or USGAAP.
-			this.localErrorDetail = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorType((string)"XBRL", localDAO.getErrorDetail());
-			this.localErrorDetailMCA = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorType((string)"MCA", localDAO.getErrorDetail());
-			this.localErrorDetailUSGGAP = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorType((string)"USGAAP", localDAO.getErrorDetail());
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Exiting Constructor method of XBRLValidator");
+			this.localErrorDetail = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorType("XBRL", localDAO.getErrorDetail());
+			this.localErrorDetailMCA = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorType("MCA", localDAO.getErrorDetail());
+			this.localErrorDetailUSGGAP = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorType("USGAAP", localDAO.getErrorDetail());
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting Constructor method of XBRLValidator");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -74,14 +74,14 @@ namespace com.brarozo.xbrl.validator.process
 		{
 			// Start and end times are printed in whole seconds (currentTimeMillis / 1000), so a
 			// run shorter than a second can show the same value twice.
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Entering run method of XBRLValidator");
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering run method of XBRLValidator");
 			global::java.lang.System.@out.println(new global::java.lang.StringBuilder("XBRL Validation start: ").append(global::java.lang.System.currentTimeMillis() / 1000L).toString());
 			this.startValidation();
 			// The flag is set only after startValidation returns. If it throws, the flag stays
 			// unset.
 			this.localDAO.setXbrl(true);
 			global::java.lang.System.@out.println(new global::java.lang.StringBuilder("XBRL Validation end: ").append(global::java.lang.System.currentTimeMillis() / 1000L).toString());
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Exiting run method of XBRLValidator");
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting run method of XBRLValidator");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -90,7 +90,7 @@ namespace com.brarozo.xbrl.validator.process
 		public virtual void startValidation()
 		
 		{
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Entering startValidation method of XBRLValidator");
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering startValidation method of XBRLValidator");
 			// In instance mode only the instance checks run. Otherwise they run only when an
 			// instance document is present. The taxonomy checks are skipped for inline XBRL.
 			if (this.localDAO.isInstance())
@@ -134,7 +134,7 @@ namespace com.brarozo.xbrl.validator.process
 					this.validateSchemaLinkbaseRef();
 				}
 			}
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Exiting startValidation method of XBRLValidator");
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting startValidation method of XBRLValidator");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -145,7 +145,7 @@ namespace com.brarozo.xbrl.validator.process
 			// The HTML-escaped file name is the key for this file's errors. Every method must
 			// escape it the same way, or its errors land under a separate entry. Calling addFile
 			// outside the try means a null instance document or file name escapes to the caller.
-			global::java.util.TreeMap local = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(global::org.apache.commons.lang.StringEscapeUtils.escapeHtml((string)this.instanceDocument.getFileName()), (global::java.util.HashMap)this.localErrorDetail);
+			global::java.util.TreeMap local = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(global::org.apache.commons.lang.StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), localErrorDetail);
 			// Root checks run only when at least one schemaRef exists. With none,
 			// validateSchemaRef reports xbrl_primary_1 instead.
 			if (this.instanceDocument.getArrSchemaRef() != null && this.instanceDocument.getArrSchemaRef().size() != 0)
@@ -167,12 +167,12 @@ namespace com.brarozo.xbrl.validator.process
 					// Java exceptions, including .NET exceptions mapped to Java ones, are printed
 					// and swallowed so the remaining validation steps still run. Anything else is
 					// rethrown with its original stack.
-					if ((object)((ex = (global::System.Exception)(e is global::java.lang.Exception ? e : (object)global::ikvm.runtime.Util.mapException((global::System.Exception)e))) as global::java.lang.Exception) == null)
+					if ((ex = (global::System.Exception)(e is global::java.lang.Exception ? e : (object)global::ikvm.runtime.Util.mapException(e))) as global::java.lang.Exception == null)
 					{
 						throw;
 					}
 					global::System.Exception ex2 = ex;
-					global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)ex2);
+					global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
 				}
 			}
 		}
@@ -183,13 +183,13 @@ namespace com.brarozo.xbrl.validator.process
 		public virtual void validateSchemaRef()
 		
 		{
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Entering validateSchemaRef method of XBRLValidator...");
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering validateSchemaRef method of XBRLValidator...");
 			global::com.brarozo.xbrl.validator.ElementValidators.SchemaRefValidator schemaRefValidator = new global::com.brarozo.xbrl.validator.ElementValidators.SchemaRefValidator(this.localDAO);
 			// One SchemaDocument is shared by every chkFileType call in the loop, so whatever it
 			// gathers carries over from one schemaRef to the next.
 			global::com.brarozo.xbrl.validator.dao.SchemaDocument schemaDocument = new global::com.brarozo.xbrl.validator.dao.SchemaDocument();
 			global::java.util.List xbrlArrSchemaRef = this.instanceDocument.getArrSchemaRef();
-			global::java.util.TreeMap local = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(global::org.apache.commons.lang.StringEscapeUtils.escapeHtml((string)this.instanceDocument.getFileName()), (global::java.util.HashMap)this.localErrorDetail);
+			global::java.util.TreeMap local = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(global::org.apache.commons.lang.StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), localErrorDetail);
 			try
 			{
 				// A null list and an empty list are treated alike: both yield xbrl_primary_1.
@@ -233,14 +233,14 @@ namespace com.brarozo.xbrl.validator.process
 				global::System.Exception ex;
 				// An exception here ends the loop, so schemaRefs after the failing one are not
 				// checked.
-				if ((object)((ex = (global::System.Exception)(e is global::java.lang.Exception ? e : (object)global::ikvm.runtime.Util.mapException((global::System.Exception)e))) as global::java.lang.Exception) == null)
+				if ((ex = (global::System.Exception)(e is global::java.lang.Exception ? e : (object)global::ikvm.runtime.Util.mapException(e))) as global::java.lang.Exception == null)
 				{
 					throw;
 				}
 				global::System.Exception ex2 = ex;
-				global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)ex2);
+				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
 			}
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Exiting validateSchemaRef method of XBRLValidator.");
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting validateSchemaRef method of XBRLValidator.");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -249,10 +249,10 @@ namespace com.brarozo.xbrl.validator.process
 		public virtual void validateInstanceLinkbaseRef()
 		
 		{
-			XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Entering validateInstanceLinkbaseRef method of XBRLValidator...");
+			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering validateInstanceLinkbaseRef method of XBRLValidator...");
 			global::com.brarozo.xbrl.validator.ElementValidators.InstLinkBaseRefValidator linkBaseRefValidator = new global::com.brarozo.xbrl.validator.ElementValidators.InstLinkBaseRefValidator();
 			global::java.util.List xbrlArrLinkBaseRef = this.instanceDocument.getArrLinkBaseRef();
-			global::java.util.TreeMap local = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(global::org.apache.commons.lang.StringEscapeUtils.escapeHtml((string)this.instanceDocument.getFileName()), (global::java.util.HashMap)this.localErrorDetail);
+			global::java.util.TreeMap local = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(global::org.apache.commons.lang.StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), localErrorDetail);
 			try
 			{
 				// A null list is skipped without any error, unlike schemaRef, where a missing
@@ -279,18 +279,18 @@ namespace com.brarozo.xbrl.validator.process
 							global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xbrl_linkbaseref_5", local, new global::java.lang.StringBuilder("linkbaseRef!!").append(((global::com.brarozo.xbrl.validator.dao.LinkBaseRef)xbrlArrLinkBaseRef.@get(i)).getLinenumber()).toString());
 						}
 					}
-					XBRLValidator.XbrlValidatorLogger.log((global::org.apache.log4j.Priority)global::org.apache.log4j.Level.INFO, "Exiting validateInstanceLinkbaseRef method of XBRLValidator.");
+					XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting validateInstanceLinkbaseRef method of XBRLValidator.");
 				}
 			}
 			catch (global::System.Exception e)
 			{
 				global::System.Exception ex;
-				if ((object)((ex = (global::System.Exception)(e is global::java.lang.Exception ? e : (object)global::ikvm.runtime.Util.mapException((global::System.Exception)e))) as global::java.lang.Exception) == null)
+				if ((ex = (global::System.Exception)(e is global::java.lang.Exception ? e : (object)global::ikvm.runtime.Util.mapException(e))) as global::java.lang.Exception == null)
 				{
 					throw;
 				}
 				global::System.Exception ex2 = ex;
-				global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)ex2);
+				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
 			}
 		}
 	}

@@ -8,7 +8,7 @@ namespace com.brarozo.xbrl.validator.process {
     public partial class XBRLValidator {
 
         public virtual void validateTuple() {
-            XbrlValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering validateTuple method of XBRLValidator...");
+            XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering validateTuple method of XBRLValidator...");
             TupleValidator.vi();
             TupleValidator validator = new TupleValidator();
             // The file name is HTML-escaped before it becomes the key for this file's errors.
@@ -29,15 +29,15 @@ namespace com.brarozo.xbrl.validator.process {
                 }
                 // Only 1 and 2 are reported. Any other value adds no error.
                 if (result == 1) {
-                    ErrorModel.addErrorCode("xbrl_2.1_4.6a", fileErrors, new java.lang.StringBuilder(java.lang.String.valueOf((object)tuple.getLocalName())).append("!!").append(tuple.getLinenumber()).toString());
+                    ErrorModel.addErrorCode("xbrl_2.1_4.6a", fileErrors, new java.lang.StringBuilder(java.lang.String.valueOf(tuple.getLocalName())).append("!!").append(tuple.getLinenumber()).toString());
                 } else if (result == 2) {
-                    ErrorModel.addErrorCode("xbrl_2.1_4.6b", fileErrors, new java.lang.StringBuilder(java.lang.String.valueOf((object)tuple.getLocalName())).append("!!").append(tuple.getLinenumber()).toString());
+                    ErrorModel.addErrorCode("xbrl_2.1_4.6b", fileErrors, new java.lang.StringBuilder(java.lang.String.valueOf(tuple.getLocalName())).append("!!").append(tuple.getLinenumber()).toString());
                 }
             }
         }
 
         public virtual void validateArcRoleType() {
-            XbrlValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering validateArcRoleType method of XBRLValidator...");
+            XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering validateArcRoleType method of XBRLValidator...");
             ArcRoleTypeValidator.ru();
             ArcRoleTypeValidator validator = new ArcRoleTypeValidator();
             try {
@@ -54,7 +54,7 @@ namespace com.brarozo.xbrl.validator.process {
                     TreeMap fileErrors = ErrorModel.addFile(StringEscapeUtils.escapeHtml(schema.getFileName()), localErrorDetail);
                     for (int index = 0; index < arcRoleTypes.size(); index++) {
                         ArcRoleType arcRoleType = (ArcRoleType)arcRoleTypes.get(index);
-                        string detail = new java.lang.StringBuilder(java.lang.String.valueOf((object)arcRoleType.getId())).append("!!").append(arcRoleType.getLinenumber()).toString();
+                        string detail = new java.lang.StringBuilder(java.lang.String.valueOf(arcRoleType.getId())).append("!!").append(arcRoleType.getLinenumber()).toString();
                         // The four checks are independent, so one arc role type can add several
                         // codes. The duplicate check is given every schema document, not just the
                         // current one.
@@ -82,11 +82,11 @@ namespace com.brarozo.xbrl.validator.process {
                 // The stack trace is printed, and no error code is added for the item that failed.
                 java.lang.Throwable.instancehelper_printStackTrace(mapped);
             }
-            XbrlValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting validateArcRoleType method of XBRLValidator.");
+            XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting validateArcRoleType method of XBRLValidator.");
         }
 
         public virtual void validatearcRoleRef() {
-            XbrlValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering validatearcRoleRef method of XBRLValidator...");
+            XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering validatearcRoleRef method of XBRLValidator...");
             ArcroleRefValidator.sg();
             ArcroleRefValidator validator = new ArcroleRefValidator(localDAO);
             try {
@@ -102,7 +102,7 @@ namespace com.brarozo.xbrl.validator.process {
                     for (int index = 0; index < arcRoleRefs.size(); index++) {
                         ArcRoleRef arcRoleRef = (ArcRoleRef)arcRoleRefs.get(index);
                         if (validator.chkXBRLArcrole(arcRoleRef, linkbase.getFileName()) == 1) {
-                            ErrorModel.addErrorCode("xbrl_arcroleref_1", fileErrors, new java.lang.StringBuilder(java.lang.String.valueOf((object)arcRoleRef.getArcroleURI())).append("!!").append(arcRoleRef.getLinenumber()).toString());
+                            ErrorModel.addErrorCode("xbrl_arcroleref_1", fileErrors, new java.lang.StringBuilder(java.lang.String.valueOf(arcRoleRef.getArcroleURI())).append("!!").append(arcRoleRef.getLinenumber()).toString());
                         }
                     }
                 }
@@ -113,11 +113,11 @@ namespace com.brarozo.xbrl.validator.process {
                     throw;
                 }
             }
-            XbrlValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exit validatearcRoleRef method of XBRLValidator...");
+            XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exit validatearcRoleRef method of XBRLValidator...");
         }
 
         public virtual void validateRoleType() {
-            XbrlValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering validateRoleType method of XBRLValidator ...");
+            XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering validateRoleType method of XBRLValidator ...");
             RoleTypeValidator.ve();
             RoleTypeValidator validator = new RoleTypeValidator(localDAO);
             try {
@@ -130,7 +130,7 @@ namespace com.brarozo.xbrl.validator.process {
                     TreeMap fileErrors = ErrorModel.addFile(StringEscapeUtils.escapeHtml(schema.getFileName()), localErrorDetail);
                     for (int index = 0; index < roleTypes.size(); index++) {
                         RoleType roleType = (RoleType)roleTypes.get(index);
-                        string detail = new java.lang.StringBuilder(java.lang.String.valueOf((object)roleType.getId())).append("!!").append(roleType.getLinenumber()).toString();
+                        string detail = new java.lang.StringBuilder(java.lang.String.valueOf(roleType.getId())).append("!!").append(roleType.getLinenumber()).toString();
                         // Unlike the arc role duplicate check, this one is given only the current
                         // schema.
                         if (validator.chkXBRLRoleType(roleType, schema) == 1) {
@@ -156,7 +156,7 @@ namespace com.brarozo.xbrl.validator.process {
                 }
                 java.lang.Throwable.instancehelper_printStackTrace(mapped);
             }
-            XbrlValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting validateRoleType method of XBRLValidator.");
+            XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting validateRoleType method of XBRLValidator.");
         }
     }
 }

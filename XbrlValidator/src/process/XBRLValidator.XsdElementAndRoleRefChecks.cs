@@ -39,26 +39,26 @@ namespace com.brarozo.xbrl.validator.process
 						{
 							if (((XsdElement)arrXsdElem.get(j)).isSpace())
 							{
-								ErrorModel.addErrorCode("xbrl_type_space", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + "!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber());
+								ErrorModel.addErrorCode("xbrl_type_space", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + "!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber());
 							}
 							// Results 1, 2 and 3 each map to one code, and other results add
 							// nothing. At most one period-type error is recorded per element.
 							num = xsdElementValidator.chkPeriodType((XsdElement)arrXsdElem.get(j));
 							if (num == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_xsd_element_1", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_xsd_element_1", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 							}
 							else
 							{
 								if (num == 2)
 								{
-									ErrorModel.addErrorCode("xbrl_xsd_element_2", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+									ErrorModel.addErrorCode("xbrl_xsd_element_2", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 								}
 								else
 								{
 									if (num == 3)
 									{
-										ErrorModel.addErrorCode("xbrl_tuple_invalidPeriodType", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+										ErrorModel.addErrorCode("xbrl_tuple_invalidPeriodType", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 									}
 								}
 							}
@@ -67,12 +67,12 @@ namespace com.brarozo.xbrl.validator.process
 							num = xsdElementValidator.chkBalance((XsdElement)arrXsdElem.get(j));
 							if (num == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_xsd_element_3", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_xsd_element_3", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 							}
 							num = xsdElementValidator.chkBalance((XsdElement)arrXsdElem.get(j));
 							if (num == 2)
 							{
-								ErrorModel.addErrorCode("xbrl_xsd_element_4", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_xsd_element_4", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 							}
 							string text = ((XsdElement)arrXsdElem.get(j)).getSubstitutionGroup();
 							// Arc and extended-link declarations whose type matches their
@@ -88,7 +88,7 @@ namespace com.brarozo.xbrl.validator.process
 								{
 									if (xsdElementValidator.chkItemType((XsdElement)arrXsdElem.get(j)) == 1)
 									{
-										ErrorModel.addErrorCode("xbrl_xsd_element_5", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+										ErrorModel.addErrorCode("xbrl_xsd_element_5", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 									}
 								}
 								else
@@ -97,7 +97,7 @@ namespace com.brarozo.xbrl.validator.process
 									{
 										if (xsdElementValidator.chkItemType(xsdElementValidator.getBaseSubstitutiongroup(text)) == 1)
 										{
-											ErrorModel.addErrorCode("xbrl_xsd_element_5", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+											ErrorModel.addErrorCode("xbrl_xsd_element_5", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 										}
 									}
 									catch (Exception innerEx)
@@ -122,19 +122,19 @@ namespace com.brarozo.xbrl.validator.process
 							{
 								if (((XsdElement)arrXsdElem.get(j)).isRefAttrIdFlag())
 								{
-									ErrorModel.addErrorCode("xbrl_xsd_element_6", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+									ErrorModel.addErrorCode("xbrl_xsd_element_6", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 								}
 								else
 								{
 									if (this.chkComplexAttr((XsdElement)arrXsdElem.get(j)) == 1)
 									{
-										ErrorModel.addErrorCode("xbrl_xsd_element_6", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+										ErrorModel.addErrorCode("xbrl_xsd_element_6", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 									}
 									else
 									{
 										if (this.chkComplexAttr((XsdElement)arrXsdElem.get(j)) == 2)
 										{
-											ErrorModel.addErrorCode("xbrl_tuple_invalidMixedAttribute", serr, java.lang.String.valueOf((object)((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
+											ErrorModel.addErrorCode("xbrl_tuple_invalidMixedAttribute", serr, java.lang.String.valueOf(((XsdElement)arrXsdElem.get(j)).getId()) + ("!!" + ((XsdElement)arrXsdElem.get(j)).getLinenumber()));
 										}
 									}
 								}
@@ -217,37 +217,37 @@ namespace com.brarozo.xbrl.validator.process
 						{
 							if (roleRefValidator.chkType((RoleRef)arrRoleRef.get(j)) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_roleref_1", serr, java.lang.String.valueOf((object)((RoleRef)arrRoleRef.get(j)).getLocalName()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_roleref_1", serr, java.lang.String.valueOf(((RoleRef)arrRoleRef.get(j)).getLocalName()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
 							}
 							if (roleRefValidator.chkHref((RoleRef)arrRoleRef.get(j)) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_roleref_2", serr, java.lang.String.valueOf((object)((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_roleref_2", serr, java.lang.String.valueOf(((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
 							}
 							// xbrl_roleref_5 is checked only when the href check passed, so a
 							// roleRef never gets both codes 2 and 5.
 							if (roleRefValidator.chkHref((RoleRef)arrRoleRef.get(j)) != 1 && roleRefValidator.chkHrefURI((RoleRef)arrRoleRef.get(j)) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_roleref_5", serr, java.lang.String.valueOf((object)((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_roleref_5", serr, java.lang.String.valueOf(((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
 							}
 							if (roleRefValidator.chkRole((RoleRef)arrRoleRef.get(j)) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_roleref_3", serr, java.lang.String.valueOf((object)((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_roleref_3", serr, java.lang.String.valueOf(((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
 							}
 							if (roleRefValidator.chkRoleURIPrimary((RoleRef)arrRoleRef.get(j)) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_roleref_4", serr, java.lang.String.valueOf((object)((RoleRef)arrRoleRef.get(j)).getHref()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_roleref_4", serr, java.lang.String.valueOf(((RoleRef)arrRoleRef.get(j)).getHref()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
 							}
 							// xbrl_roleref_6 is likewise reported only when the primary roleURI
 							// check passed.
 							if (roleRefValidator.chkRoleURIPrimary((RoleRef)arrRoleRef.get(j)) != 1 && roleRefValidator.chkRoleURI((RoleRef)arrRoleRef.get(j)) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_roleref_6", serr, java.lang.String.valueOf((object)((RoleRef)arrRoleRef.get(j)).getHref()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_roleref_6", serr, java.lang.String.valueOf(((RoleRef)arrRoleRef.get(j)).getHref()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
 							}
 							// The linkbase file name is passed so the check can depend on which
 							// file holds the roleRef.
 							if (roleRefValidator.chkXBRLroleRef((RoleRef)arrRoleRef.get(j), ((LinkbaseDocument)this.arrLinkbaseDocument.get(i)).getFileName()) == 1)
 							{
-								ErrorModel.addErrorCode("xbrl_roleref_invalid", serr, java.lang.String.valueOf((object)((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
+								ErrorModel.addErrorCode("xbrl_roleref_invalid", serr, java.lang.String.valueOf(((RoleRef)arrRoleRef.get(j)).getRoleURI()) + ("!!" + ((RoleRef)arrRoleRef.get(j)).getLinenumber()));
 							}
 						}
 					}

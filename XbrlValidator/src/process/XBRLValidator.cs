@@ -16,8 +16,8 @@ namespace com.brarozo.xbrl.validator.process {
         /// under the escaped file name. One context can collect several codes.
         /// </summary>
         public virtual void validateContext() {
-            XBRLValidator.XbrlValidatorLogger.log(((org.apache.log4j.Priority)org.apache.log4j.Level.INFO), 
-                                                  ((object)"Entering validateContext method of XBRLValidator ..."));
+            XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO,
+                                                  "Entering validateContext method of XBRLValidator ...");
             com.brarozo.xbrl.validator.ElementValidators.ContextValidator contextValidator = new com.brarozo.xbrl.validator.ElementValidators.ContextValidator();
             com.brarozo.xbrl.validator.ElementValidators.SegmentValidator segmentValidator = new com.brarozo.xbrl.validator.ElementValidators.SegmentValidator(this.localDAO);
             java.util.List contexts = this.instanceDocument.getArrContext();
@@ -142,8 +142,8 @@ namespace com.brarozo.xbrl.validator.process {
             } catch(ms::Exception ex) {
                 java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
-            XBRLValidator.XbrlValidatorLogger.log(((org.apache.log4j.Priority)org.apache.log4j.Level.INFO), 
-                                                  ((object)"Exiting validateContext method of XBRLValidator."));
+            XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO,
+                                                  "Exiting validateContext method of XBRLValidator.");
         }
 
         /// <summary>
@@ -151,8 +151,8 @@ namespace com.brarozo.xbrl.validator.process {
         /// any result not listed adds nothing.
         /// </summary>
         public virtual void validateUnit() {
-            XBRLValidator.XbrlValidatorLogger.log(((org.apache.log4j.Priority)org.apache.log4j.Level.INFO), 
-                                                  ((object)"Entering validateUnit method of XBRLValidator..."));
+            XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO,
+                                                  "Entering validateUnit method of XBRLValidator...");
             com.brarozo.xbrl.validator.ElementValidators.UnitValidator unitValidator = new com.brarozo.xbrl.validator.ElementValidators.UnitValidator();
             java.util.List units = this.instanceDocument.getArrUnit();
             java.util.TreeMap fileErrors = com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(org.apache.commons.lang.StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), 
@@ -204,8 +204,8 @@ namespace com.brarozo.xbrl.validator.process {
                 // An exception stops the remaining units, and the entries added before it remain.
                 java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
-            XBRLValidator.XbrlValidatorLogger.log(((org.apache.log4j.Priority)org.apache.log4j.Level.INFO), 
-                                                  ((object)"Exiting validateUnit method of XBRLValidator."));
+            XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO,
+                                                  "Exiting validateUnit method of XBRLValidator.");
         }
 
         /// <summary>
@@ -213,8 +213,8 @@ namespace com.brarozo.xbrl.validator.process {
         /// the href, type, label, or the arc's from or to value rather than an id.
         /// </summary>
         public virtual void validateFootNoteLink() {
-            XBRLValidator.XbrlValidatorLogger.log(((org.apache.log4j.Priority)org.apache.log4j.Level.INFO), 
-                                                  ((object)"Entering validateFootNoteLink method of XBRLValidator..."));
+            XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO,
+                                                  "Entering validateFootNoteLink method of XBRLValidator...");
             com.brarozo.xbrl.validator.ElementValidators.FootNoteLinkValidator footNoteLinkValidator = new com.brarozo.xbrl.validator.ElementValidators.FootNoteLinkValidator();
             com.brarozo.xbrl.validator.ElementValidators.FootNoteValidator footNoteValidator = new com.brarozo.xbrl.validator.ElementValidators.FootNoteValidator(this.localDAO);
             java.util.List footNoteLinks = this.instanceDocument.getArrFootNoteLink();
@@ -297,8 +297,8 @@ namespace com.brarozo.xbrl.validator.process {
                 // arcs, and the entries added before it remain.
                 java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
-            XBRLValidator.XbrlValidatorLogger.log(((org.apache.log4j.Priority)org.apache.log4j.Level.INFO), 
-                                                  ((object)"Exiting ValidateFootnoteLink method of XBRLValidator."));
+            XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO,
+                                                  "Exiting ValidateFootnoteLink method of XBRLValidator.");
         }
     }
 }
