@@ -23,8 +23,7 @@ namespace com.brarozo.xbrl.validator.Validate
  XBRLfile, string FRTA, string XBRL, string Dimension, string EDGAAR, string FRIS, string IXBRL)
 		{
 			int num = 0;
-			string text = XBRLfile;
-			java.lang.System.@out.println("file : " + text);
+			java.lang.System.@out.println("file : " + XBRLfile);
 			Validator.uq();
 			Validator validator = new Validator();
 			try
@@ -32,7 +31,7 @@ namespace com.brarozo.xbrl.validator.Validate
 				java.lang.System.gc();
 				string[] array = new string[6];
 				Validator.getMemory();
-				LocalDAO localDAO = validator.loadModel(text);
+				LocalDAO localDAO = validator.loadModel(XBRLfile);
 				if (FRTA.Equals("null"))
 				{
 					localDAO.setFrta(true);
@@ -99,8 +98,7 @@ namespace com.brarozo.xbrl.validator.Validate
 					throw;
 				}
 
-				java.lang.Exception ex2 = ex;
-				java.lang.System.@out.println(ex2.getMessage());
+				java.lang.System.@out.println(ex.getMessage());
 			}
 		}
 	}

@@ -233,10 +233,8 @@ namespace com.brarozo.xbrl.validator.process {
                     // around it pass.
                     if (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true")) {
                         string obj = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType();
-                        string obj2 = obj;
-                        if (!obj2.Contains("xbrli:stringItemType")) {
-                            string obj3 = obj;
-                            if (!obj3.Contains("nonnum:domainItemType")) {
+                        if (!obj.Contains("xbrli:stringItemType")) {
+                            if (!obj.Contains("nonnum:domainItemType")) {
                                 ErrorModel.addErrorCode("inconsistency_100-0001", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                             }
                         }

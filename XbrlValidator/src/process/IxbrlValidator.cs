@@ -100,8 +100,7 @@ namespace com
                                 {
                                     throw;
                                 }
-                                java.lang.Exception error2 = ex;
-                                error2.printStackTrace();
+                                ex.printStackTrace();
                             }
                         }
                         [LineNumberTable(new byte[] { 68, 232, 5, 235, 124, 103, 108, 108, 108, 118, 150 })]
@@ -320,8 +319,7 @@ namespace com
                                 {
                                     throw;
                                 }
-                                java.lang.Exception error2 = ex;
-                                error2.printStackTrace();
+                                ex.printStackTrace();
                             }
                             logger.log(Level.INFO, "Exiting insElementValidation method ");
                         }

@@ -72,13 +72,7 @@ namespace com.brarozo.xbrl.validator.process
 							}
 							else
 							{
-								string errorCode = "60534";
-								TreeMap errorDataValue = treeMap;
-								StringBuilder stringBuilder = new StringBuilder().append(((FootNote)arrFootNote.get(k)).getLabel()).append(" - ");
-								string str = role;
-								CharSequence target = CharSequence.Cast(">");
-								CharSequence replacement = CharSequence.Cast("/>");
-								ErrorModel.addErrorCode(errorCode, errorDataValue, stringBuilder.append(String.instancehelper_replace(str, target, replacement)).append("!!").append(((FootNote)arrFootNote.get(k)).getLinenumber()).toString());
+								ErrorModel.addErrorCode("60534", treeMap, new StringBuilder().append(((FootNote)arrFootNote.get(k)).getLabel()).append(" - ").append(String.instancehelper_replace(role, CharSequence.Cast(">"), CharSequence.Cast("/>"))).append("!!").append(((FootNote)arrFootNote.get(k)).getLinenumber()).toString());
 							}
 						}
 						HashSet hashSet = CommonValidator.isValidateASCII(((FootNote)arrFootNote.get(k)).getTextcontent());

@@ -90,10 +90,9 @@ namespace com.brarozo.xbrl.validator.process
 				{
 					href = href.Substring(href.IndexOf("http:"));
 					HttpURLConnection.setFollowRedirects(false);
-					string urlAddress = href;
 					try
 					{
-						URL url = new URL(urlAddress);
+						URL url = new URL(href);
 						URLConnection urlConnection = url.openConnection();
 						if (urlConnection is HttpURLConnection)
 						{

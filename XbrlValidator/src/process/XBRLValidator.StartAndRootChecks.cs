@@ -171,8 +171,7 @@ namespace com.brarozo.xbrl.validator.process
 					{
 						throw;
 					}
-					global::System.Exception ex2 = ex;
-					global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+					global::java.lang.Throwable.instancehelper_printStackTrace(ex);
 				}
 			}
 		}
@@ -237,8 +236,7 @@ namespace com.brarozo.xbrl.validator.process
 				{
 					throw;
 				}
-				global::System.Exception ex2 = ex;
-				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+				global::java.lang.Throwable.instancehelper_printStackTrace(ex);
 			}
 			XBRLValidator.XbrlValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting validateSchemaRef method of XBRLValidator.");
 		}
@@ -289,8 +287,7 @@ namespace com.brarozo.xbrl.validator.process
 				{
 					throw;
 				}
-				global::System.Exception ex2 = ex;
-				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+				global::java.lang.Throwable.instancehelper_printStackTrace(ex);
 			}
 		}
 	}
