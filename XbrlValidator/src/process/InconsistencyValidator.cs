@@ -402,8 +402,7 @@ namespace com.brarozo.xbrl.validator.process {
                         List arrReference = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference();
                         for (int i5 = 0; i5 < arrLocators.size(); i5++) {
                             // A locator href repeated within the same extended link is flagged.
-                            int num3 = locatorValidator.chkDuplicateLocHref(((Locator)arrLocators.@get(i5)).getHref(), (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4));
-                            if (num3 == 1) {
+                            if (locatorValidator.chkDuplicateLocHref(((Locator)arrLocators.@get(i5)).getHref(), (ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)) == 1) {
                                 ErrorModel.addErrorCode("inconsistency_900-0018", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i5)).getHref()).append("!!").append(((Locator)arrLocators.@get(i5)).getLinenumber()).ToString());
                             }
                             // 900-0037 is shared by titles on the root, locators, arcs and
@@ -464,8 +463,7 @@ namespace com.brarozo.xbrl.validator.process {
                                     ErrorModel.addErrorCode("inconsistency_200-0015", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i7)).getLocalName()).append(" id : ").append(((Resources)arrResources.@get(i7)).getId()).append("!!").append(((Resources)arrResources.@get(i7)).getLinenumber()).ToString());
                                 }
                             }
-                            int num4 = resourcesValidator.chkInconsistencyDuplicateLabel((Resources)arrResources.@get(i7), arrLocators, arrResources, arrArcs);
-                            if (num4 == 1) {
+                            if (resourcesValidator.chkInconsistencyDuplicateLabel((Resources)arrResources.@get(i7), arrLocators, arrResources, arrArcs) == 1) {
                                 ErrorModel.addErrorCode("inconsistency_200-0005", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i7)).getLabel()).append("!!").append(((Resources)arrResources.@get(i7)).getLinenumber()).ToString());
                             }
                         }
@@ -565,9 +563,8 @@ namespace com.brarozo.xbrl.validator.process {
                                     // "abc_Revenue", and a label with no '_' is used whole. The
                                     // presentation check runs only when a locator with that label
                                     // exists in this link.
-                                    string str4 = ((Resources)arrResources.@get(i14)).getLabel().Substring(java.lang.String.instancehelper_indexOf(((Resources)arrResources.@get(i14)).getLabel(), "_") + 1);
                                     Locator locator2 = new Locator();
-                                    locator2.setLabel(str4);
+                                    locator2.setLabel(((Resources)arrResources.@get(i14)).getLabel().Substring(java.lang.String.instancehelper_indexOf(((Resources)arrResources.@get(i14)).getLabel(), "_") + 1));
                                     // Only the label is set on this probe, so the contains and
                                     // indexOf lookups depend on how Locator compares by label.
                                     if (arrLocators.contains(locator2)) {
@@ -589,8 +586,7 @@ namespace com.brarozo.xbrl.validator.process {
                                 if (((Resources)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label")) {
                                     // The standard label is trimmed before the article check, so
                                     // leading or trailing spaces do not affect it.
-                                    string obj = java.lang.String.instancehelper_trim(((Resources)arrResources.@get(i14)).getTextcontent());
-                                    if (resourcesValidator.chkLabelArtical(obj, arrResources) == 1) {
+                                    if (resourcesValidator.chkLabelArtical(java.lang.String.instancehelper_trim(((Resources)arrResources.@get(i14)).getTextcontent()), arrResources) == 1) {
                                         ErrorModel.addErrorCode("inconsistency_200-0017", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                     }
                                 }

@@ -82,8 +82,7 @@ namespace com
                             // for ".xhtml", HTML-escaped. For example, "acc.xml" becomes
                             // "acc.xhtml". Replace swaps every occurrence, so "a.xml.xml" becomes
                             // "a.xhtml.xhtml".
-                            string text = StringEscapeUtils.escapeHtml(fileName.Replace(".xml", ".xhtml"));
-                            java.util.TreeMap error = ErrorModel.addFile(text, localErrorDetail);
+                            java.util.TreeMap error = ErrorModel.addFile(StringEscapeUtils.escapeHtml(fileName.Replace(".xml", ".xhtml")), localErrorDetail);
                             // The FRIS entry keys on the raw instance file name, unescaped and
                             // still ending in ".xml".
                             java.util.TreeMap errorFRIS = ErrorModel.addFile(instanceDocument.getFileName(), localErrorDetailFRIS);

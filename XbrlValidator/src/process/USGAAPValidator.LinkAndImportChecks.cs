@@ -45,8 +45,7 @@ namespace com.brarozo.xbrl.validator.process
                             {
                                 hashSet.add(((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
                             }
-                            int num = chkUSGAAPhref(((Locator)arrLocators.get(k)).getHref());
-                            if (num == 1)
+                            if (chkUSGAAPhref(((Locator)arrLocators.get(k)).getHref()) == 1)
                             {
                                 // The detail is the href and its line number joined by "!!". The
                                 // same layout is used for the other codes in this class.

@@ -186,8 +186,7 @@ namespace com.brarozo.xbrl.validator.process
 					}
 					if (contextValidator.chkEDGAARRuleIdentifierSchemeValue(context) == 1)
 					{
-						string text = context.getId() + " - " + context.getEntity().getIdentifier().getValue();
-						ErrorModel.addErrorCode("60502", treeMap, text + "!!" + context.getLinenumber());
+						ErrorModel.addErrorCode("60502", treeMap, context.getId() + " - " + context.getEntity().getIdentifier().getValue() + "!!" + context.getLinenumber());
 					}
 				}
 				if (hashSet.size() > 1)
