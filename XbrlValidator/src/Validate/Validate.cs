@@ -22,14 +22,14 @@ namespace com.brarozo.xbrl.validator.Validate
 
  XBRLfile, string FRTA, string XBRL, string Dimension, string EDGAAR, string FRIS, string IXBRL)
 		{
-			int num = 0;
+			int flagCount = 0;
 			java.lang.System.@out.println("file : " + XBRLfile);
 			Validator.uq();
 			Validator validator = new Validator();
 			try
 			{
 				java.lang.System.gc();
-				string[] array = new string[6];
+				string[] flags = new string[6];
 				Validator.getMemory();
 				LocalDAO localDAO = validator.loadModel(XBRLfile);
 				if (FRTA.Equals("null"))
@@ -38,7 +38,7 @@ namespace com.brarozo.xbrl.validator.Validate
 				}
 				else
 				{
-					array[num++] = "-frta";
+					flags[flagCount++] = "-frta";
 				}
 				if (XBRL.Equals("null"))
 				{
@@ -46,7 +46,7 @@ namespace com.brarozo.xbrl.validator.Validate
 				}
 				else
 				{
-					array[num++] = "-xbrl";
+					flags[flagCount++] = "-xbrl";
 				}
 				if (Dimension.Equals("null"))
 				{
@@ -54,7 +54,7 @@ namespace com.brarozo.xbrl.validator.Validate
 				}
 				else
 				{
-					array[num++] = "-dimension";
+					flags[flagCount++] = "-dimension";
 				}
 				if (EDGAAR.Equals("null"))
 				{
@@ -62,7 +62,7 @@ namespace com.brarozo.xbrl.validator.Validate
 				}
 				else
 				{
-					array[num++] = "-usgaap";
+					flags[flagCount++] = "-usgaap";
 				}
 				if (FRIS.Equals("null"))
 				{
@@ -70,7 +70,7 @@ namespace com.brarozo.xbrl.validator.Validate
 				}
 				else
 				{
-					array[num++] = "-fris";
+					flags[flagCount++] = "-fris";
 				}
 				if (IXBRL.Equals("null"))
 				{
@@ -78,10 +78,10 @@ namespace com.brarozo.xbrl.validator.Validate
 				}
 				else
 				{
-					array[num++] = "-ixbrl";
+					flags[flagCount++] = "-ixbrl";
 				}
 				java.lang.System.gc();
-				Validator.setFlag(array, localDAO);
+				Validator.setFlag(flags, localDAO);
 				validator.startValidation(localDAO);
 				validator.prepareErrorFile(localDAO);
 				localDAO.clearDocs();

@@ -613,11 +613,11 @@ namespace com.brarozo.xbrl.validator.process {
                             // For each locator, the references it links to are collected, one per
                             // reference label, and compared pairwise for duplicates.
                             for (int i15 = 0; i15 < arrLocators.size(); i15++) {
-                                string str5 = ((Locator)arrLocators.@get(i15)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)arrLocators.@get(i15)).getHref(), "#") + 1);
-                                List list4 = this.getLocatorByElement(str5, arrLocators);
-                                List list5 = this.getReferenceIds(list4, arrArcs);
-                                List list6 = this.getReference(list5, arrReference);
-                                chkIsEqualRef(list6, str5, localErrorHash);
+                                string elementId = ((Locator)arrLocators.@get(i15)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)arrLocators.@get(i15)).getHref(), "#") + 1);
+                                List locatorLabels = this.getLocatorByElement(elementId, arrLocators);
+                                List referenceLabels = this.getReferenceIds(locatorLabels, arrArcs);
+                                List references = this.getReference(referenceLabels, arrReference);
+                                chkIsEqualRef(references, elementId, localErrorHash);
                             }
                             for (int i16 = 0; i16 < arrReference.size(); i16++) {
                                 if ((referenceValidator.chkUnusedReference((Reference)arrReference.@get(i16), arrArcs) == 1)) {
@@ -794,7 +794,7 @@ namespace com.brarozo.xbrl.validator.process {
             return list;
         }
         
-        // Picks at most one Reference per name, the first in refList order. list2 records the
+        // Picks at most one Reference per name, the first in refList order. matchedNames records the
         // names already matched, so a later reference sharing a label is skipped. Names with no
         // matching reference contribute nothing, and the result may be empty.
         [Signature("(Ljava/util/List<Ljava/lang/String;>;Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/Reference;>;)Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/Reference;>;")]
@@ -802,13 +802,13 @@ namespace com.brarozo.xbrl.validator.process {
                 164, 155, 102, 102, 103, 103, 127, 21, 115, 243, 61, 45, 237, 74})]
         public virtual List getReference(List refNames, List refList) {
             ArrayList list = new ArrayList();
-            ArrayList list2 = new ArrayList();
+            ArrayList matchedNames = new ArrayList();
             for (int i = 0; i < refList.size(); i++) {
                 for (int j = 0; j < refNames.size(); j++) {
                     if (((Reference)refList.@get(i)).getLabel().Equals(refNames.@get(j)) 
-                                && !list2.contains((string)refNames.@get(j))) {
+                                && !matchedNames.contains((string)refNames.@get(j))) {
                         list.add((Reference)refList.@get(i));
-                        list2.add((string)refNames.@get(j));
+                        matchedNames.add((string)refNames.@get(j));
                     }
                 }
             }
