@@ -71,9 +71,9 @@ namespace WebiDEAL.Tests
             new ClsReturn { PropPubIntId = 1001, PropPubLstPreLnkBase = new[] { new ClsPreLnkBase { PropPubIntId = 1, PropPubStrName = "Balance table", PropPubStrRoleURI = TemplateTests.Role, PropPubLstDimDoms = new List<ClsDimDoms>() } } }.FunPubSavePreLnkBases();
             var returns = Controller<ReturnController>("admin");
 
-            Assert.Equal(true, ((List<object>)((JsonResult)returns.FunPubCopyPreLnkBase(1001, TemplateTests.Role, "Balance copy")).Data)[0]);
-            Assert.Equal(false, ((List<object>)((JsonResult)returns.FunPubCopyPreLnkBase(1001, TemplateTests.Role, "Balance copy")).Data)[0]);
-            Assert.Equal(true, ((List<object>)((JsonResult)returns.FunPubRenamePreLnkBase(1001, TemplateTests.Role, "Balance sheet")).Data)[0]);
+            Assert.Equal(true, ((List<object>)returns.FunPubCopyPreLnkBase(1001, TemplateTests.Role, "Balance copy").Data)[0]);
+            Assert.Equal(false, ((List<object>)returns.FunPubCopyPreLnkBase(1001, TemplateTests.Role, "Balance copy").Data)[0]);
+            Assert.Equal(true, ((List<object>)returns.FunPubRenamePreLnkBase(1001, TemplateTests.Role, "Balance sheet").Data)[0]);
 
             var split = (ClsPreLnkBase)((ViewResult)returns.Split(1001, TemplateTests.Role)).Model;
             split.PropPubStrSplitName = "Balance part";
@@ -94,7 +94,7 @@ namespace WebiDEAL.Tests
             var returns = Controller<ReturnController>("operator", "Edit");
 
             Assert.Equal("NoAccess", ((RedirectToRouteResult)returns.Edit(new ClsReturn { PropPubIntId = 1001, PropPubStrName = "Renamed", PropPubStrPostBackMode = "SAVE" })).RouteValues["controller"]);
-            Assert.Equal(false, ((List<object>)((JsonResult)returns.FunPubCopyPreLnkBase(1001, TemplateTests.Role, "Balance copy")).Data)[0]);
+            Assert.Equal(false, ((List<object>)returns.FunPubCopyPreLnkBase(1001, TemplateTests.Role, "Balance copy").Data)[0]);
             Assert.DoesNotContain(new ClsReturn().FunPubSelectAll(), Ret => Ret.PropPubStrName == "Renamed");
             Assert.Equal(new[] { "Balance table" }, new ClsPreLnkBase().FunPubSelectByReturnId(1001).Select(Plb => Plb.PropPubStrName));
         }

@@ -47,9 +47,9 @@ namespace WebiDEAL.Tests
             builder.Index(new FormCollection(), new ClsContentBuilder { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role, PropPubStrPostMode = "SAVE", PropPubIsPriEleVert = true });
             Assert.True(new ClsPreLnkBase().FunPubSelect(1001, Role).PropPubBoolIsPriEleVert);
 
-            Assert.Equal(1, ((List<object>)((JsonResult)builder.FunPubCreateCustEle(1001, Role, "Other assets")).Data)[0]);
-            Assert.Equal(2, ((List<object>)((JsonResult)builder.FunPubCreateCustEle(1001, Role, "Other assets")).Data)[0]);
-            Assert.Equal(1, ((List<object>)((JsonResult)builder.FunPubRenameCustEle(1001, Role, "Other assets", "Sundry assets")).Data)[0]);
+            Assert.Equal(1, ((List<object>)builder.FunPubCreateCustEle(1001, Role, "Other assets").Data)[0]);
+            Assert.Equal(2, ((List<object>)builder.FunPubCreateCustEle(1001, Role, "Other assets").Data)[0]);
+            Assert.Equal(1, ((List<object>)builder.FunPubRenameCustEle(1001, Role, "Other assets", "Sundry assets").Data)[0]);
             var model = (ClsContentBuilder)((ViewResult)builder.Index(new FormCollection(), new ClsContentBuilder { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role, PropPubStrPostMode = "SELPRELNK" })).Model;
             Assert.Equal(new[] { "Sundry assets" }, model.PropPubCustEles);
             builder.FunPubDeleteCustEle(1001, Role, "Sundry assets", "1");
@@ -62,12 +62,12 @@ namespace WebiDEAL.Tests
             SavePreLnkBases();
             var mapping = Controller<MappingController>("admin");
             var cell = new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCell = "2~1", PropPubStrCode = "C100", PropPubPriEle = "tst:Cash", PropPubStrPeriodType = "instant", PropPubStrDataType = "monetary" };
-            Assert.Equal(true, ((List<object>)((JsonResult)mapping.FunPubApplyMapping(cell)).Data)[0]);
+            Assert.Equal(true, ((List<object>)mapping.FunPubApplyMapping(cell).Data)[0]);
             cell.PropPubStrUnitId = "INR";
             cell.PropPubIntMultiplier = "3";
-            Assert.Equal(true, ((List<object>)((JsonResult)mapping.FunPubSaveProperties(cell)).Data)[0]);
+            Assert.Equal(true, ((List<object>)mapping.FunPubSaveProperties(cell).Data)[0]);
 
-            var read = (ClsMappingEle)((List<object>)((JsonResult)mapping.FunPubGetProperties(new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCellId = "2~1" })).Data)[1];
+            var read = (ClsMappingEle)((List<object>)mapping.FunPubGetProperties(new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCellId = "2~1" }).Data)[1];
             Assert.Equal("C100", read.PropPubStrCode);
             Assert.Equal("INR", read.PropPubStrUnitId);
             Assert.Equal("3", read.PropPubIntMultiplier);
@@ -90,14 +90,14 @@ namespace WebiDEAL.Tests
 
             // the page asks for the return's templates, then shows the chosen one
             var extract = Controller<ExtractController>("admin");
-            Assert.Equal("1", ((List<SelectListItem>)((JsonResult)extract.GetTemplatesByForm(new ClsReturnPreLnkBase { PropPubIntId = 1001 })).Data).Single().Value);
+            Assert.Equal("1", ((List<SelectListItem>)extract.GetTemplatesByForm(new ClsReturnPreLnkBase { PropPubIntId = 1001 }).Data).Single().Value);
             Assert.True(((ClsReturnPreLnkBase)((ViewResult)extract.Index(1001, 1)).Model).PropPubBoolIsBack);
             var create = (ClsExtractModel)((ViewResult)extract.Create(1001, 1)).Model;
             Assert.Equal(new[] { "Code", "CodeDescription", "ReportingDate", "Value" }, create.PropPubEnMTDestColmns.Select(Map => Map.DestColmnName));
             var back = (RedirectToRouteResult)extract.Create("1001", "1", form, new ClsExtractModel { PropPubStrQueryName = "Deposits", PropPubStrQuery = "SELECT Code, Amount FROM Deposits", PropPubStrSourceProviderId = provider, PropPubIntReturnId = 1001, PropPubIntTemplateId = 1, PropPubStrRptDtClmnName = "", PropPubBoolIsActive = true });
             Assert.Equal(1001, back.RouteValues["FormId"]);
 
-            var query = ((IEnumerable<ClsExtractModel>)((JsonResult)extract.GetQuerriesByTemplate(new ClsReturnPreLnkBase { PropPubIntId = 1001, PropPubIntPreLnkBaseId = 1 })).Data).Single();
+            var query = ((IEnumerable<ClsExtractModel>)extract.GetQuerriesByTemplate(new ClsReturnPreLnkBase { PropPubIntId = 1001, PropPubIntPreLnkBaseId = 1 }).Data).Single();
             Assert.Equal("Code~Code|Value~Amount", query.PropPubStrMappedFields);
             Assert.Equal("Staging (SQL Server)", query.PropPubStrSourceProviderName);
 
@@ -144,8 +144,8 @@ namespace WebiDEAL.Tests
             var mapping = Controller<MappingController>("admin");
             // a custom element's cell posts no element, period or data type: the binder makes them null
             var cell = new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCell = "4~1", PropPubIsCustom = true, PropPubStrFormula = "C100+C200" };
-            Assert.Equal(true, ((List<object>)((JsonResult)mapping.FunPubSaveProperties(cell)).Data)[0]);
-            var read = (ClsMappingEle)((List<object>)((JsonResult)mapping.FunPubGetProperties(new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCellId = "4~1" })).Data)[1];
+            Assert.Equal(true, ((List<object>)mapping.FunPubSaveProperties(cell).Data)[0]);
+            var read = (ClsMappingEle)((List<object>)mapping.FunPubGetProperties(new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCellId = "4~1" }).Data)[1];
             Assert.Equal("C100+C200", read.PropPubStrFormula);
         }
     }
