@@ -94,51 +94,51 @@ namespace java.lang
         public static string valueOf(float f) { return Float.toString(f); }
         public static string valueOf(char[] chars) { return new string(chars); }
 
-        public static bool instancehelper_equals(string s, object o) { nn(s); return o is string && string.Equals(s, (string)o); }
-        public static bool instancehelper_equalsIgnoreCase(string s, string o) { nn(s); return o != null && string.Equals(s, o, StringComparison.OrdinalIgnoreCase); }
-        public static int instancehelper_compareToIgnoreCase(string s, string o) { nn(s); return string.Compare(s.ToUpperInvariant().ToLowerInvariant(), o.ToUpperInvariant().ToLowerInvariant(), StringComparison.Ordinal); }
-        public static int instancehelper_indexOf(string s, int ch) { nn(s); return s.IndexOf((char)ch); }
-        public static int instancehelper_indexOf(string s, string str) { nn(s); return s.IndexOf(str, StringComparison.Ordinal); }
-        public static int instancehelper_indexOf(string s, int ch, int from) { nn(s); return from >= s.Length ? -1 : s.IndexOf((char)ch, global::System.Math.Max(from, 0)); }
-        public static int instancehelper_indexOf(string s, string str, int from) { nn(s); return from > s.Length ? (str.Length == 0 ? s.Length : -1) : s.IndexOf(str, global::System.Math.Max(from, 0), StringComparison.Ordinal); }
-        public static int instancehelper_lastIndexOf(string s, int ch) { nn(s); return s.LastIndexOf((char)ch); }
-        public static int instancehelper_lastIndexOf(string s, string str) { nn(s); return str.Length == 0 ? s.Length : s.LastIndexOf(str, StringComparison.Ordinal); }
-        public static bool instancehelper_contains(string s, CharSequence cs) { nn(s); return s.IndexOf(cs.ToString(), StringComparison.Ordinal) >= 0; }
-        public static string instancehelper_substring(string s, int begin) { nn(s); checkRange(s, begin, s.Length); return s.Substring(begin); }
-        public static string instancehelper_substring(string s, int begin, int end) { nn(s); checkRange(s, begin, end); return s.Substring(begin, end - begin); }
+        public static bool instancehelper_equals(string s, object o) { requireNonNull(s); return o is string && string.Equals(s, (string)o); }
+        public static bool instancehelper_equalsIgnoreCase(string s, string o) { requireNonNull(s); return o != null && string.Equals(s, o, StringComparison.OrdinalIgnoreCase); }
+        public static int instancehelper_compareToIgnoreCase(string s, string o) { requireNonNull(s); return string.Compare(s.ToUpperInvariant().ToLowerInvariant(), o.ToUpperInvariant().ToLowerInvariant(), StringComparison.Ordinal); }
+        public static int instancehelper_indexOf(string s, int ch) { requireNonNull(s); return s.IndexOf((char)ch); }
+        public static int instancehelper_indexOf(string s, string str) { requireNonNull(s); return s.IndexOf(str, StringComparison.Ordinal); }
+        public static int instancehelper_indexOf(string s, int ch, int from) { requireNonNull(s); return from >= s.Length ? -1 : s.IndexOf((char)ch, global::System.Math.Max(from, 0)); }
+        public static int instancehelper_indexOf(string s, string str, int from) { requireNonNull(s); return from > s.Length ? (str.Length == 0 ? s.Length : -1) : s.IndexOf(str, global::System.Math.Max(from, 0), StringComparison.Ordinal); }
+        public static int instancehelper_lastIndexOf(string s, int ch) { requireNonNull(s); return s.LastIndexOf((char)ch); }
+        public static int instancehelper_lastIndexOf(string s, string str) { requireNonNull(s); return str.Length == 0 ? s.Length : s.LastIndexOf(str, StringComparison.Ordinal); }
+        public static bool instancehelper_contains(string s, CharSequence cs) { requireNonNull(s); return s.IndexOf(cs.ToString(), StringComparison.Ordinal) >= 0; }
+        public static string instancehelper_substring(string s, int begin) { requireNonNull(s); checkRange(s, begin, s.Length); return s.Substring(begin); }
+        public static string instancehelper_substring(string s, int begin, int end) { requireNonNull(s); checkRange(s, begin, end); return s.Substring(begin, end - begin); }
         public static string instancehelper_trim(string s)
         {
-            nn(s);
+            requireNonNull(s);
             int start = 0, end = s.Length;
             while (start < end && s[start] <= ' ') start++;
             while (end > start && s[end - 1] <= ' ') end--;
             return s.Substring(start, end - start);
         }
-        public static bool instancehelper_endsWith(string s, string suffix) { nn(s); return s.EndsWith(suffix, StringComparison.Ordinal); }
-        public static bool instancehelper_startsWith(string s, string prefix) { nn(s); return s.StartsWith(prefix, StringComparison.Ordinal); }
-        public static int instancehelper_length(string s) { nn(s); return s.Length; }
-        public static bool instancehelper_isEmpty(string s) { nn(s); return s.Length == 0; }
-        public static string instancehelper_toString(string s) { nn(s); return s; }
-        public static char instancehelper_charAt(string s, int index) { nn(s); if (index < 0 || index >= s.Length) throw new StringIndexOutOfBoundsException(index); return s[index]; }
-        public static char[] instancehelper_toCharArray(string s) { nn(s); return s.ToCharArray(); }
-        public static string instancehelper_toUpperCase(string s) { nn(s); return s.ToUpperInvariant(); }
-        public static byte[] instancehelper_getBytes(string s) { nn(s); return new global::System.Text.UTF8Encoding(false).GetBytes(s); }
-        public static string instancehelper_replace(string s, char oldChar, char newChar) { nn(s); return s.Replace(oldChar, newChar); }
+        public static bool instancehelper_endsWith(string s, string suffix) { requireNonNull(s); return s.EndsWith(suffix, StringComparison.Ordinal); }
+        public static bool instancehelper_startsWith(string s, string prefix) { requireNonNull(s); return s.StartsWith(prefix, StringComparison.Ordinal); }
+        public static int instancehelper_length(string s) { requireNonNull(s); return s.Length; }
+        public static bool instancehelper_isEmpty(string s) { requireNonNull(s); return s.Length == 0; }
+        public static string instancehelper_toString(string s) { requireNonNull(s); return s; }
+        public static char instancehelper_charAt(string s, int index) { requireNonNull(s); if (index < 0 || index >= s.Length) throw new StringIndexOutOfBoundsException(index); return s[index]; }
+        public static char[] instancehelper_toCharArray(string s) { requireNonNull(s); return s.ToCharArray(); }
+        public static string instancehelper_toUpperCase(string s) { requireNonNull(s); return s.ToUpperInvariant(); }
+        public static byte[] instancehelper_getBytes(string s) { requireNonNull(s); return new global::System.Text.UTF8Encoding(false).GetBytes(s); }
+        public static string instancehelper_replace(string s, char oldChar, char newChar) { requireNonNull(s); return s.Replace(oldChar, newChar); }
         public static string instancehelper_replace(string s, CharSequence target, CharSequence replacement)
         {
-            nn(s);
+            requireNonNull(s);
             string t = target.ToString(), r = replacement.ToString();
             if (t.Length == 0) return Regex.Replace(s, "", r.Replace("$", "$$"));
             return s.Replace(t, r);
         }
-        public static string instancehelper_replaceFirst(string s, string regex, string replacement) { nn(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement), 1); }
-        public static string instancehelper_replaceAll(string s, string regex, string replacement) { nn(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement)); }
-        public static bool instancehelper_matches(string s, string regex) { nn(s); return compile("\\A(?:" + regex + ")\\z", RegexOptions.None).IsMatch(s); }
+        public static string instancehelper_replaceFirst(string s, string regex, string replacement) { requireNonNull(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement), 1); }
+        public static string instancehelper_replaceAll(string s, string regex, string replacement) { requireNonNull(s); return compile(regex, RegexOptions.None).Replace(s, javaReplacement(replacement)); }
+        public static bool instancehelper_matches(string s, string regex) { requireNonNull(s); return compile("\\A(?:" + regex + ")\\z", RegexOptions.None).IsMatch(s); }
 
         /// <summary>Java's split: regex separators, trailing empty strings removed.</summary>
         public static string[] instancehelper_split(string s, string regex)
         {
-            nn(s);
+            requireNonNull(s);
             Regex separator = compile(regex, RegexOptions.ExplicitCapture);
             string[] parts = s.Length == 0 ? new[] { "" } : separator.Split(s);
             // a zero-width match at the start gives no leading empty string in Java
@@ -152,7 +152,7 @@ namespace java.lang
 
         public static int instancehelper_hashCode(string s)
         {
-            nn(s);
+            requireNonNull(s);
             int h = 0;
             foreach (char c in s) h = unchecked(31 * h + c);
             return h;
@@ -166,7 +166,7 @@ namespace java.lang
             catch (ArgumentException e) { throw new java.util.regex.PatternSyntaxException(e.Message); }
         }
 
-        private static void nn(string s)
+        private static void requireNonNull(string s)
         {
             if (s == null) throw new NullPointerException();
         }
