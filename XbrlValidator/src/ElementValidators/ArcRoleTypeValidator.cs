@@ -19,14 +19,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
         /// </summary>
         public virtual int chkArcRoleURI(global::com.brarozo.xbrl.validator.dao.ArcRoleType rt)
         {
-            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Entering chkArcRoleURI, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
+            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Entering chkArcRoleURI, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
             if ((global::System.String.Equals(rt.getArcRoleURI(), "NULL") || global::System.String.Equals(rt.getArcRoleURI(), "")))
             {
                 {
 
                     {
                         {
-                            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkArcRoleURI, with an ArcRoleType parameter, from if condition of ArcRoleTypeValidator.");
+                            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkArcRoleURI, with an ArcRoleType parameter, from if condition of ArcRoleTypeValidator.");
                             return 1;
                         }
                     }
@@ -34,7 +34,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             }
 
             {
-                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkArcRoleURI, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
+                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkArcRoleURI, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
                 return 0;
             }
         }
@@ -45,7 +45,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
         /// </summary>
         public virtual int chkArcRoleType(com.brarozo.xbrl.validator.dao.ArcRoleType rt, global::java.util.List xsdobj)
         {
-            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Entering chkArcRoleType, with an ArcRoleType and arraylist of SchemaDocument as parameters, of ArcRoleTypeValidator.");
+            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Entering chkArcRoleType, with an ArcRoleType and arraylist of SchemaDocument as parameters, of ArcRoleTypeValidator.");
             int cntRoleType = 0;
             for (int i = 0; i < xsdobj.size(); i++)
             {
@@ -71,7 +71,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
 
                     {
                         {
-                            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkArcRoleType, with an ArcRoleType and arraylist of SchemaDocument as parameters, from if condition of ArcRoleTypeValidator.");
+                            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkArcRoleType, with an ArcRoleType and arraylist of SchemaDocument as parameters, from if condition of ArcRoleTypeValidator.");
                             return 1;
                         }
                     }
@@ -79,7 +79,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             }
 
             {
-                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkArcRoleType, with an ArcRoleType and arraylist of SchemaDocument as parameters, of ArcRoleTypeValidator.");
+                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkArcRoleType, with an ArcRoleType and arraylist of SchemaDocument as parameters, of ArcRoleTypeValidator.");
                 return 0;
             }
         }
@@ -91,7 +91,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
         /// </summary>
         public virtual int chkUsedOn(com.brarozo.xbrl.validator.dao.ArcRoleType rt, com.brarozo.xbrl.validator.dao.SchemaDocument schemaDocument)
         {
-            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Entering chkUsedOn, with an ArcRoleType and SchemaDocument as parameters, of ArcRoleTypeValidator.");
+            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Entering chkUsedOn, with an ArcRoleType and SchemaDocument as parameters, of ArcRoleTypeValidator.");
             int cntAtble = 0;
             for (int i = 0; i < schemaDocument.getArrArcRoleType().size(); i++)
             {
@@ -114,7 +114,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
 
                     {
                         {
-                            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkUsedOn, with an ArcRoleType and SchemaDocument as parameters, from if condition of ArcRoleTypeValidator.");
+                            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkUsedOn, with an ArcRoleType and SchemaDocument as parameters, from if condition of ArcRoleTypeValidator.");
                             return 1;
                         }
                     }
@@ -122,7 +122,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             }
 
             {
-                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkUsedOn, with an ArcRoleType and SchemaDocument as parameters, of ArcRoleTypeValidator.");
+                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkUsedOn, with an ArcRoleType and SchemaDocument as parameters, of ArcRoleTypeValidator.");
                 return 0;
             }
         }
@@ -134,7 +134,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
         /// </summary>
         public virtual int chkDefinition(com.brarozo.xbrl.validator.dao.ArcRoleType rt)
         {
-            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Entering chkDefinition, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
+            global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Entering chkDefinition, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
             for (int i = 0; i < rt.getDefinition().size(); i++)
             {
                 if ((!global::System.String.Equals((string)rt.getDefinition().get(i), "")))
@@ -146,7 +146,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
                             {
                                 {
                                     global::java.lang.Integer.parseInt((string)rt.getDefinition().get(i));
-                                    global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkDefinition, with an ArcRoleType parameter, from try block of ArcRoleTypeValidator.");
+                                    global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkDefinition, with an ArcRoleType parameter, from try block of ArcRoleTypeValidator.");
                                     return 1;
                                 }
                             }
@@ -195,7 +195,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             }
 
             {
-                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, (object)"Exiting chkDefinition, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
+                global::com.brarozo.xbrl.validator.ElementValidators.ArcRoleTypeValidator.ArcRoleTypeValidatorLogger.log((global::org.apache.log4j.Priority)(object)global::org.apache.log4j.Level.INFO, "Exiting chkDefinition, with an ArcRoleType parameter, of ArcRoleTypeValidator.");
                 return 0;
             }
         }
@@ -210,7 +210,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             global::java.util.ArrayList attributeName = sobj.getRootObj().getArrAttributeName();
             // Attribute names and values are read as parallel lists by index. Without a
             // targetNamespace attribute, indexOf gives -1 and the check fails.
-            int tnamespaceIndx = ((global::java.util.List)attributeName).indexOf((object)"targetNamespace");
+            int tnamespaceIndx = ((global::java.util.List)attributeName).indexOf("targetNamespace");
             if (tnamespaceIndx < 0)
             {
                 return 1;
@@ -285,7 +285,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
             {
                 // Uses rt.equals(...) within a single schema. Entries with a null URI are skipped
                 // before the comparison.
-                if (((global::com.brarozo.xbrl.validator.dao.ArcRoleType)xdobj.getArrArcRoleType().get(i)).getArcRoleURI() != null && rt.equals((object)xdobj.getArrArcRoleType().get(i)))
+                if (((global::com.brarozo.xbrl.validator.dao.ArcRoleType)xdobj.getArrArcRoleType().get(i)).getArcRoleURI() != null && rt.equals(xdobj.getArrArcRoleType().get(i)))
                 {
                     {
 

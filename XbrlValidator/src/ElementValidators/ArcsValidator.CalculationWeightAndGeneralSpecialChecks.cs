@@ -165,7 +165,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     {
                         if (((ExtendedLink)tempExtList.get(i)).getRole().Equals(extendedlink.getRole()) && ((ExtendedLink)tempExtList.get(i)).getLocalName().Equals(extendedlink.getLocalName()))
                         {
-                            allArc.addAll((Collection)((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(j)).getArrExtendedLink().get(i)).getArrArcs());
+                            allArc.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(j)).getArrExtendedLink().get(i)).getArrArcs());
                         }
                     }
                 }
@@ -314,7 +314,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // across links, not only within the arc's own link.
             for (int i = 0; i < taxobj.getArrExtendedLink().size(); i++)
             {
-                locatorList.addAll((Collection)((ExtendedLink)taxobj.getArrExtendedLink().get(i)).getArrLocators());
+                locatorList.addAll(((ExtendedLink)taxobj.getArrExtendedLink().get(i)).getArrLocators());
             }
             for (int i = 0; i < locatorList.size(); i++)
             {

@@ -353,7 +353,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </returns>
 		public virtual int chkDimensionItemType(XsdElement concept, string prefix, string itemType)
 		{
-			ArcsValidatorLogger.log((Priority)Level.INFO, "Entering chkDimensionItemType, with three String parameters, of ArcsValidator.");
+			ArcsValidatorLogger.log(Level.INFO, "Entering chkDimensionItemType, with three String parameters, of ArcsValidator.");
 
 			XsdElementValidator xsdelement_validator = new XsdElementValidator(localDAO);
 
@@ -407,12 +407,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			if (result == 0)
 			{
-				ArcsValidatorLogger.log((Priority)Level.INFO, "Exiting chkDimensionItemType, with three String parameters, from if condition of ArcsValidator.");
+				ArcsValidatorLogger.log(Level.INFO, "Exiting chkDimensionItemType, with three String parameters, from if condition of ArcsValidator.");
 
 				return 1;
 			}
 
-			ArcsValidatorLogger.log((Priority)Level.INFO, "Exiting chkDimensionItemType, with three String parameters, of ArcsValidator.");
+			ArcsValidatorLogger.log(Level.INFO, "Exiting chkDimensionItemType, with three String parameters, of ArcsValidator.");
 
 			return 0;
 		}
@@ -424,7 +424,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </returns>
 		public virtual int chkDimensionSourceItemType(XsdElement concept, string prefix, string itemType)
 		{
-			ArcsValidatorLogger.log((Priority)Level.INFO, "Entering chkDimensionItemType, with three String parameters, of ArcsValidator.");
+			ArcsValidatorLogger.log(Level.INFO, "Entering chkDimensionItemType, with three String parameters, of ArcsValidator.");
 
 			XsdElementValidator xsdelement_validator = new XsdElementValidator(localDAO);
 
@@ -480,12 +480,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			if (result == 0)
 			{
-				ArcsValidatorLogger.log((Priority)Level.INFO, "Exiting chkDimensionItemType, with three String parameters, from if condition of ArcsValidator.");
+				ArcsValidatorLogger.log(Level.INFO, "Exiting chkDimensionItemType, with three String parameters, from if condition of ArcsValidator.");
 
 				return 1;
 			}
 
-			ArcsValidatorLogger.log((Priority)Level.INFO, "Exiting chkDimensionItemType, with three String parameters, of ArcsValidator.");
+			ArcsValidatorLogger.log(Level.INFO, "Exiting chkDimensionItemType, with three String parameters, of ArcsValidator.");
 
 			return 0;
 		}
@@ -493,11 +493,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public ArcsValidator(LocalDAO localDAO)
 		{
-			ArcsValidatorLogger.log((Priority)Level.INFO, "Entering Constructor, with no parameters, of ArcsValidator.");
+			ArcsValidatorLogger.log(Level.INFO, "Entering Constructor, with no parameters, of ArcsValidator.");
 
 			this.localDAO = localDAO;
 
-			ArcsValidatorLogger.log((Priority)Level.INFO, "Exiting Constructor, with no parameters, of ArcsValidator.");
+			ArcsValidatorLogger.log(Level.INFO, "Exiting Constructor, with no parameters, of ArcsValidator.");
 		}
 
 

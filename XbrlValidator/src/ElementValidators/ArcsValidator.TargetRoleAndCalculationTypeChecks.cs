@@ -17,7 +17,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         
         public virtual int chkTargetRole(Arcs ar, LinkbaseDocument taxobj)
         {
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering chkTargetRole, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(Level.INFO, "Entering chkTargetRole, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             int flag = 0;
             string role = ar.getTargetRole();
             // An empty target role is accepted without checks and returns 0.
@@ -26,7 +26,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // A role without "http:" is rejected with 1 before any roleRef lookup.
                 if (!role.Contains("http:"))
                 {
-                    ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting chkTargetRole, with arcs and LinkBaseDocument parameters, from first if of ArcsValidator.");
+                    ArcsValidatorLogger.log(Level.INFO, "Exiting chkTargetRole, with arcs and LinkBaseDocument parameters, from first if of ArcsValidator.");
                     return 1;
                 }
                 // The standard link role needs no roleRef declaration.
@@ -40,18 +40,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     // A roleRef matches when its roleURI contains the target role anywhere in it,
                     // not only when the two are equal; the declaration check below uses exact
                     // equality.
-                    if (((RoleRef)(object)arrRoleref.get(i)).getRoleURI().Contains(role))
+                    if (((RoleRef)arrRoleref.get(i)).getRoleURI().Contains(role))
                     {
                         com.brarozo.xbrl.validator.ElementValidators.RoleRefValidator roleRefValidator = new RoleRefValidator(localDAO);
-                        int retVal = roleRefValidator.chkHref((RoleRef)(object)arrRoleref.get(i));
+                        int retVal = roleRefValidator.chkHref((RoleRef)arrRoleref.get(i));
                         if (retVal == 0)
                         {
 
                             // The href is split at its first '#'. For example, "dir/abc.xsd#r1"
                             // yields document "abc.xsd" and id "r1".
-                            int indexOf = ((RoleRef)(object)arrRoleref.get(i)).getHref().IndexOf('#');
+                            int indexOf = ((RoleRef)arrRoleref.get(i)).getHref().IndexOf('#');
 
-                            string hrefwithoutID = ((RoleRef)(object)arrRoleref.get(i)).getHref().Substring(0, indexOf);
+                            string hrefwithoutID = ((RoleRef)arrRoleref.get(i)).getHref().Substring(0, indexOf);
 
                             string schemaDocNameWithPath = hrefwithoutID;  //Something path/filename
 
@@ -61,7 +61,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                 schemaDocNameWithPath = schemaDocNameWithPath.Substring(pathIndex + 1);
                             }
 
-                            string id = ((RoleRef)(object)arrRoleref.get(i)).getHref().Substring(indexOf + 1);
+                            string id = ((RoleRef)arrRoleref.get(i)).getHref().Substring(indexOf + 1);
 
                             int taxObjIndex = -1;
 
@@ -73,17 +73,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                 // The loop has no break, so when several schema documents share
                                 // this file name the last one in the list is used.
                                 for (int l = 0; l < localDAO.getArrSchemaDocument().size(); l += 1)
-                                    if (((SchemaDocument)(object)localDAO.getArrSchemaDocument().get(l)).ToString().Equals(schemaDocNameWithPath))
+                                    if (((SchemaDocument)localDAO.getArrSchemaDocument().get(l)).ToString().Equals(schemaDocNameWithPath))
                                     {
                                         taxObjIndex = l;
                                     }
 
                                 if (taxObjIndex != -1)
                                 {
-                                    java.util.List arrSchemaDocRolTypeList = ((SchemaDocument)(object)localDAO.getArrSchemaDocument().get(taxObjIndex)).getArrRoleType();
+                                    java.util.List arrSchemaDocRolTypeList = ((SchemaDocument)localDAO.getArrSchemaDocument().get(taxObjIndex)).getArrRoleType();
                                     for (int j = 0; j < arrSchemaDocRolTypeList.size(); j++)
                                     {
-                                        if (role.Equals(((RoleType)(object)arrSchemaDocRolTypeList.get(j)).getRoleURI()))
+                                        if (role.Equals(((RoleType)arrSchemaDocRolTypeList.get(j)).getRoleURI()))
                                         {
                                             flag = 1;
                                             break;
@@ -94,22 +94,22 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             else if (schemaDocNameWithPath.Contains(".xml"))
                             {
                                 for (int l = 0; l < localDAO.getArrLinkbaseDocument().size(); l += 1)
-                                    if (((LinkbaseDocument)(object)localDAO.getArrLinkbaseDocument().get(l)).ToString().Equals(schemaDocNameWithPath))
+                                    if (((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(l)).ToString().Equals(schemaDocNameWithPath))
                                     {
                                         taxObjIndex = l;
                                     }
 
                                 if (taxObjIndex != -1)
                                 {
-                                    ArrayList arrExtendedLink = ((LinkbaseDocument)(object)localDAO.getArrLinkbaseDocument().get(taxObjIndex)).getArrExtendedLink();
+                                    ArrayList arrExtendedLink = ((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(taxObjIndex)).getArrExtendedLink();
                                     ArrayList allResources = new ArrayList();
                                     for (int k = 0; k < arrExtendedLink.size(); k += 1)
-                                        allResources.addAll(((ExtendedLink)(object)arrExtendedLink.get(k)).getArrResources());
+                                        allResources.addAll(((ExtendedLink)arrExtendedLink.get(k)).getArrResources());
 
                                     // The id may belong to a resource in any extended link of the
                                     // matched linkbase.
                                     for (int k = 0; k < allResources.size(); k += 1)
-                                        if (id.Equals(((Resources)(object)allResources.get(k)).getId()))
+                                        if (id.Equals(((Resources)allResources.get(k)).getId()))
                                         {
                                             flag = 1;
                                             break;
@@ -124,11 +124,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // others fail.
                 if (flag == 0)
                 {
-                    ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting chkTargetRole, with arcs and LinkBaseDocument parameters, from second if of ArcsValidator.");
+                    ArcsValidatorLogger.log(Level.INFO, "Exiting chkTargetRole, with arcs and LinkBaseDocument parameters, from second if of ArcsValidator.");
                     return 2;
                 }
             }
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting chkTargetRole, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(Level.INFO, "Exiting chkTargetRole, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             return 0;
         }
         /*
@@ -163,7 +163,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         schemaDocToBeMatched.setFileName(elementId[0]);
 
                     if (taxObjArrList.contains(schemaDocToBeMatched))
-                        xsdTaxObj = (SchemaDocument)(object)taxObjArrList.get(taxObjArrList.indexOf(schemaDocToBeMatched));
+                        xsdTaxObj = (SchemaDocument)taxObjArrList.get(taxObjArrList.indexOf(schemaDocToBeMatched));
 
                     XsdElement elemToBeMatched = new XsdElement();
                     elemToBeMatched.setId(elementId[1]);
@@ -173,10 +173,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         string tempStr;
                         // A type without the "xbrli:" prefix is passed through chkType, and its
                         // result is what is compared.
-                        if (!((XsdElement)(object)xsdTaxObj.getArrXsdElement().get(xsdTaxObj.getArrXsdElement().indexOf(elemToBeMatched))).getType().Contains("xbrli:"))
-                            tempStr = CommonElementValidator.chkType(((XsdElement)(object)xsdTaxObj.getArrXsdElement().get(xsdTaxObj.getArrXsdElement().indexOf(elemToBeMatched))).getType(), localDAO);
+                        if (!((XsdElement)xsdTaxObj.getArrXsdElement().get(xsdTaxObj.getArrXsdElement().indexOf(elemToBeMatched))).getType().Contains("xbrli:"))
+                            tempStr = CommonElementValidator.chkType(((XsdElement)xsdTaxObj.getArrXsdElement().get(xsdTaxObj.getArrXsdElement().indexOf(elemToBeMatched))).getType(), localDAO);
                         else
-                            tempStr = ((XsdElement)(object)xsdTaxObj.getArrXsdElement().get(xsdTaxObj.getArrXsdElement().indexOf(elemToBeMatched))).getType();
+                            tempStr = ((XsdElement)xsdTaxObj.getArrXsdElement().get(xsdTaxObj.getArrXsdElement().indexOf(elemToBeMatched))).getType();
 
                         if (tempStr.Equals("xbrli:monetaryItemType") || tempStr.Equals("xbrli:sharesItemType") ||
                             tempStr.Equals("xbrli:decimalItemType") || tempStr.Equals("xbrli:doubleItemType")
@@ -222,13 +222,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 for (int i = 0; i < definitionLinkbaseList.size(); i++)
                 {
-                    ArrayList extendLinkList = ((LinkbaseDocument)(object)definitionLinkbaseList.get(i)).getArrExtendedLink();
+                    ArrayList extendLinkList = ((LinkbaseDocument)definitionLinkbaseList.get(i)).getArrExtendedLink();
                     for (int j = 0; j < extendLinkList.size(); j++)
                     {
-                        if (extendedLink.getRole().Equals(((ExtendedLink)(object)extendLinkList.get(j)).getRole(), StringComparison.OrdinalIgnoreCase) || ((ExtendedLink)(object)extendLinkList.get(j)).getRole().Equals(ar.getTargetRole()))
+                        if (extendedLink.getRole().Equals(((ExtendedLink)extendLinkList.get(j)).getRole(), StringComparison.OrdinalIgnoreCase) || ((ExtendedLink)extendLinkList.get(j)).getRole().Equals(ar.getTargetRole()))
                         {
-                            allArcss.addAll(((ExtendedLink)(object)extendLinkList.get(j)).getArrArcs());
-                            allLocators.addAll(((ExtendedLink)(object)extendLinkList.get(j)).getArrLocators());
+                            allArcss.addAll(((ExtendedLink)extendLinkList.get(j)).getArrArcs());
+                            allLocators.addAll(((ExtendedLink)extendLinkList.get(j)).getArrLocators());
                         }
                     }
                 }
@@ -241,9 +241,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 // Only domain-member arcs whose source fragment equals this arc's source are kept.
                 // The comparison ignores case, and the targets are stored lower-cased.
-                if (((Arcs)(object)allArcss.get(i)).getFromLocator().getHref().Split('#')[1].Equals(dimDominHREf, StringComparison.OrdinalIgnoreCase) && ((Arcs)(object)allArcss.get(i)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/domain-member"))
+                if (((Arcs)allArcss.get(i)).getFromLocator().getHref().Split('#')[1].Equals(dimDominHREf, StringComparison.OrdinalIgnoreCase) && ((Arcs)allArcss.get(i)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/domain-member"))
                 {
-                    fromToDomain.add(((Arcs)(object)allArcss.get(i)).getToLocator().getHref().Split('#')[1].ToLower());
+                    fromToDomain.add(((Arcs)allArcss.get(i)).getToLocator().getHref().Split('#')[1].ToLower());
                 }
             }
 
@@ -311,7 +311,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         xsdTaxObj.setFileName(elementId[0]);
 
                     if (taxObjArrList.contains(xsdTaxObj))
-                        schemaDocToBeMatched = (SchemaDocument)(object)taxObjArrList.get(taxObjArrList.indexOf(xsdTaxObj));
+                        schemaDocToBeMatched = (SchemaDocument)taxObjArrList.get(taxObjArrList.indexOf(xsdTaxObj));
 
                     if (((Locator)locatorList.get(i)).getLabel().Equals(from))
                     {
@@ -346,13 +346,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // Each element is looked up in the schema document recorded for its own locator
                 // in the scan above. If an id, the document or a balance lookup fails, the exception is
                 // swallowed and the method returns 0.
-                string fromBalance = ((XsdElement)(object)fromSchemaDoc.getArrXsdElement().get(fromSchemaDoc.getArrXsdElement().indexOf(fromElem))).getBalance();
-                string toBalance = ((XsdElement)(object)toSchemaDoc.getArrXsdElement().get(toSchemaDoc.getArrXsdElement().indexOf(toElem))).getBalance();
+                string fromBalance = ((XsdElement)fromSchemaDoc.getArrXsdElement().get(fromSchemaDoc.getArrXsdElement().indexOf(fromElem))).getBalance();
+                string toBalance = ((XsdElement)toSchemaDoc.getArrXsdElement().get(toSchemaDoc.getArrXsdElement().indexOf(toElem))).getBalance();
                 // The type check applies only when both elements carry a non-empty balance.
                 if (fromBalance != null && toBalance != null && !fromBalance.Equals("") && !toBalance.Equals(""))
                 {
-                    string tempfromitemType = ((XsdElement)(object)fromSchemaDoc.getArrXsdElement().get(fromSchemaDoc.getArrXsdElement().indexOf(fromElem))).getType();
-                    string temptoitemType = ((XsdElement)(object)toSchemaDoc.getArrXsdElement().get(toSchemaDoc.getArrXsdElement().indexOf(toElem))).getType();
+                    string tempfromitemType = ((XsdElement)fromSchemaDoc.getArrXsdElement().get(fromSchemaDoc.getArrXsdElement().indexOf(fromElem))).getType();
+                    string temptoitemType = ((XsdElement)toSchemaDoc.getArrXsdElement().get(toSchemaDoc.getArrXsdElement().indexOf(toElem))).getType();
 
                     // Here the test is for "xbrli" without the colon, unlike the type check for
                     // calculation arcs.

@@ -15,7 +15,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public int checkSimilarTuplesArcs(Arcs ar, LinkbaseDocument taxobj)
         {
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Entering checkSimilarTuplesArcs, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering checkSimilarTuplesArcs, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             int fromElemIsTuple = 0;
             int toElemIsTuple = 0;
             // Locators from every extended link in the document are pooled, so an arc label
@@ -23,7 +23,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             java.util.ArrayList lctr = new java.util.ArrayList();
             for (int i = 0; i < taxobj.getArrExtendedLink().size(); i++)
             {
-                lctr.addAll((java.util.Collection)((ExtendedLink)(taxobj.getArrExtendedLink().get(i))).getArrLocators());
+                lctr.addAll(((ExtendedLink)(taxobj.getArrExtendedLink().get(i))).getArrLocators());
             }
             java.util.List sc1 = localDAO.getArrSchemaDocument();
             for (int i = 0; i < lctr.size(); i++)
@@ -80,16 +80,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // Fails only when neither end is a tuple. A tuple on either side passes.
             if (fromElemIsTuple == 0 && toElemIsTuple == 0)
             {
-                ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting checkSimilarTuplesArcs, with arcs and LinkBaseDocument parameters, from first if of ArcsValidator.");
+                ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting checkSimilarTuplesArcs, with arcs and LinkBaseDocument parameters, from first if of ArcsValidator.");
                 return 1;
             }
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting checkSimilarTuplesArcs, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting checkSimilarTuplesArcs, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             return 0;
         }
 
         public int checkRequiresElementArcs(Arcs ar, LinkbaseDocument taxobj)
         {
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Entering checkRequiresElementArcss, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering checkRequiresElementArcss, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             int fromElemIsTuple = 0;
             int toElemIsTuple = 0;
 
@@ -98,7 +98,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             java.util.ArrayList lctr = new java.util.ArrayList();
             for (int i = 0; i < taxobj.getArrExtendedLink().size(); i++)
             {
-                lctr.addAll((java.util.Collection)((ExtendedLink)(taxobj.getArrExtendedLink().get(i))).getArrLocators());
+                lctr.addAll(((ExtendedLink)(taxobj.getArrExtendedLink().get(i))).getArrLocators());
             }
 
             for (int i = 0; i < lctr.size(); i++)
@@ -117,11 +117,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         {
                             for (int k = 0; k < ((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().size(); k++)
                             {
-                                if (id.Equals(((XsdElement)(object)(((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k))).getId()))
+                                if (id.Equals(((XsdElement)((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k)).getId()))
                                 {
                                     // The source end may be an item or a tuple, while the target
                                     // end below must be an item.
-                                    if (((XsdElement)(object)(((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k))).getSubstitutionGroup().Equals("xbrli:item") || ((XsdElement)(object)(((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k))).getSubstitutionGroup().Equals("xbrli:tuple"))
+                                    if (((XsdElement)((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k)).getSubstitutionGroup().Equals("xbrli:item") || ((XsdElement)((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k)).getSubstitutionGroup().Equals("xbrli:tuple"))
                                     {
                                         fromElemIsTuple = 1;
                                         break;
@@ -143,9 +143,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         {
                             for (int k = 0; k < ((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().size(); k++)
                             {
-                                if (id.Equals(((XsdElement)(object)(((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k))).getId()))
+                                if (id.Equals(((XsdElement)((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k)).getId()))
                                 {
-                                    if (((XsdElement)(object)(((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k))).getSubstitutionGroup().Equals("xbrli:item"))
+                                    if (((XsdElement)((SchemaDocument)schemaDocList.get(j)).getArrXsdElement().get(k)).getSubstitutionGroup().Equals("xbrli:item"))
                                     {
                                         toElemIsTuple = 1;
                                         break;
@@ -160,16 +160,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // is enough to pass.
             if (fromElemIsTuple == 0 && toElemIsTuple == 0)
             {
-                ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting checkRequiresElementArcss, with arcs and LinkBaseDocument parameters, from first if of ArcsValidator.");
+                ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting checkRequiresElementArcss, with arcs and LinkBaseDocument parameters, from first if of ArcsValidator.");
                 return 1;
             }
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting checkRequiresElementArcss, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting checkRequiresElementArcss, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             return 0;
         }
 
         public int chkPeriodType(Arcs arc, LinkbaseDocument linkBaseDocument)
         {
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Entering chkPeriodType, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering chkPeriodType, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             string fromElementLabel = arc.getFrom();
             string toElementLabel = arc.getTo();
             string fromPeriodType = "";
@@ -179,7 +179,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             java.util.ArrayList lctr = new java.util.ArrayList();
             for (int i = 0; i < linkBaseDocument.getArrExtendedLink().size(); i++)
             {
-                lctr.addAll((java.util.Collection)((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrLocators());
+                lctr.addAll(((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrLocators());
             }
 
             // Contains matches any arcrole with "summation-item" in it. Every other arcrole
@@ -230,7 +230,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     return 1;
                 }
             }
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting chkPeriodType, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting chkPeriodType, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             return 0;
         }
 
@@ -240,7 +240,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public int chkLocatorforElement(Arcs ar, string str, LinkbaseDocument linkBaseDocument)
         {
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Entering chkLocatorforElement, with arcs,String and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering chkLocatorforElement, with arcs,String and LinkBaseDocument parameters, of ArcsValidator.");
             int q1 = 0;
             int q2 = 0;
 
@@ -249,8 +249,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             java.util.ArrayList rs = new java.util.ArrayList();
             for (int i = 0; i < linkBaseDocument.getArrExtendedLink().size(); i++)
             {
-                lctr.addAll((java.util.Collection)((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrLocators());
-                rl.addAll((java.util.Collection)((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrReference());
+                lctr.addAll(((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrLocators());
+                rl.addAll(((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrReference());
             }
 
             // Local names containing "referenceArc" may point at a reference resource. Locators
@@ -308,10 +308,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // labels searched.
             if (q1 == 0 && q2 == 0)
             {
-                ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting chkLocatorforElement, with arcs,String and LinkBaseDocument parameters, from first if of ArcsValidator.");
+                ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting chkLocatorforElement, with arcs,String and LinkBaseDocument parameters, from first if of ArcsValidator.");
                 return 1;
             }
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting chkLocatorforElement, with arcs,String and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting chkLocatorforElement, with arcs,String and LinkBaseDocument parameters, of ArcsValidator.");
             return 0;
         }
 
@@ -321,7 +321,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public int USGAAPchkPeriodTypeforArc(Arcs ar, LinkbaseDocument linkBaseDocument)
         {
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Entering USGAAPchkPeriodTypeforArc, with arcs,Arcs and LinkBaseDocument parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering USGAAPchkPeriodTypeforArc, with arcs,Arcs and LinkBaseDocument parameters, of ArcsValidator.");
             string fromLabel = ar.getFrom();
             string toLabel = ar.getTo();
             string fromElementId = CommonElementValidator.getElementId(linkBaseDocument.getArrExtendedLink(), fromLabel);
@@ -335,7 +335,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 if (!fromElementPeriodType.Equals(toElementPeriodType))
                 {
-                    ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting USGAAPchkPeriodTypeforArc, with arcs,Arcs and LinkBaseDocument parameters, from first if of ArcsValidator,return 1");
+                    ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting USGAAPchkPeriodTypeforArc, with arcs,Arcs and LinkBaseDocument parameters, from first if of ArcsValidator,return 1");
                     return 1;
                 }
             }
@@ -344,7 +344,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 return 1;
             }
 
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting USGAAPchkPeriodTypeforArc, with arcs,Arcs and LinkBaseDocument parameters, of ArcsValidator, return 0");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting USGAAPchkPeriodTypeforArc, with arcs,Arcs and LinkBaseDocument parameters, of ArcsValidator, return 0");
             return 0;
         }
 
@@ -353,15 +353,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public int USGAAPchkweight(Arcs ar)
         {
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Entering USGAAPchkweight, with arcs,Arcs parameters, of ArcsValidator.");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Entering USGAAPchkweight, with arcs,Arcs parameters, of ArcsValidator.");
             // Parsing uses the invariant culture, so "1", "1.0" and "-1.00" pass and "0.5" fails.
             // A null weight or non-numeric text throws out of this method rather than returning 1.
             if (Double.Parse(ar.getWeight(), System.Globalization.CultureInfo.InvariantCulture) == 1 || Double.Parse(ar.getWeight(), System.Globalization.CultureInfo.InvariantCulture) == -1)
             {
-                ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting USGAAPchkweight, with arcs,Arcs parameters, of ArcsValidator, return 0");
+                ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting USGAAPchkweight, with arcs,Arcs parameters, of ArcsValidator, return 0");
                 return 0;
             }
-            ArcsValidatorLogger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, "Exiting USGAAPchkweight, with arcs,Arcs parameters, from first of ArcsValidator, return 1");
+            ArcsValidatorLogger.log(org.apache.log4j.Level.INFO, "Exiting USGAAPchkweight, with arcs,Arcs parameters, from first of ArcsValidator, return 1");
             return 1;
 
         }

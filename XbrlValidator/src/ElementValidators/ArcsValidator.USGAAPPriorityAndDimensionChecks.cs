@@ -75,7 +75,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					continue;
 				}
-				((List)extendedLinks).addAll((Collection)document.getArrExtendedLink());
+				((List)extendedLinks).addAll(document.getArrExtendedLink());
 			}
 			for (int i = 0; i < ((List)extendedLinks).size(); i++)
 			{
@@ -232,8 +232,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					// link's local name and that has the same role.
 					if (localName.Contains(extendedLink.getLocalName()) && extendedLink.getRole().Equals(candidate.getRole()))
 					{
-						((List)allLocators).addAll((Collection)candidate.getArrLocators());
-						((List)allArcs).addAll((Collection)candidate.getArrArcs());
+						((List)allLocators).addAll(candidate.getArrLocators());
+						((List)allArcs).addAll(candidate.getArrArcs());
 					}
 				}
 			}
@@ -324,8 +324,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					// Unlike chkIneffectualRelationship, local names must match exactly here.
 					if (extendedLink.getLocalName().Equals(candidate.getLocalName()) && extendedLink.getRole().Equals(candidate.getRole()))
 					{
-						((List)locators).addAll((Collection)candidate.getArrLocators());
-						((List)arcs).addAll((Collection)candidate.getArrArcs());
+						((List)locators).addAll(candidate.getArrLocators());
+						((List)arcs).addAll(candidate.getArrArcs());
 					}
 				}
 			}
@@ -376,7 +376,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				// Roles is a set, so duplicates within one role list that role once. The line
 				// number follows the "!!" marker.
-				ErrorModel.addErrorCode("61504", localErrorHash, new StringBuilder("from: ").append(frmlocator.getLabel()).append(" to: ").append(tolocator.getLabel()).append(" extendedLink : ").append((object)roles).append("!!").append(tolocator.getLinenumber()).toString());
+				ErrorModel.addErrorCode("61504", localErrorHash, new StringBuilder("from: ").append(frmlocator.getLabel()).append(" to: ").append(tolocator.getLabel()).append(" extendedLink : ").append(roles).append("!!").append(tolocator.getLinenumber()).toString());
 			}
 		}
 	}

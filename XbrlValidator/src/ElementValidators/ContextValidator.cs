@@ -226,9 +226,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			ContextValidatorLogger.log(Level.INFO, "Entering chkContextSEqual, with Context and InstanceDocument parameters, of ContextValidator.");
 			if (!String.instancehelper_equals(contextRef1, contextRef2))
 			{
-				if (!inobj.getSequal_list().contains((object)new StringBuilder().append(contextRef1).append(" $ ").append(contextRef2).toString()))
+				if (!inobj.getSequal_list().contains(new StringBuilder().append(contextRef1).append(" $ ").append(contextRef2).toString()))
 				{
-					if (!inobj.getSequal_list().contains((object)new StringBuilder().append(contextRef2).append(" $ ").append(contextRef1).toString()))
+					if (!inobj.getSequal_list().contains(new StringBuilder().append(contextRef2).append(" $ ").append(contextRef1).toString()))
 					{
 						return false;
 					}

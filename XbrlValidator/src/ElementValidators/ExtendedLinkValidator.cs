@@ -276,7 +276,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				if (String.instancehelper_equals(((ExtendedLink)linkbaseDocument.getArrExtendedLink().get(i)).getRole(), el.getRole()))
 				{
-					((List)arr).addAll((Collection)((ExtendedLink)linkbaseDocument.getArrExtendedLink().get(i)).getArrArcs());
+					((List)arr).addAll(((ExtendedLink)linkbaseDocument.getArrExtendedLink().get(i)).getArrArcs());
 				}
 			}
 			for (int j = 0; j < ((List)arr).size(); j++)
@@ -330,8 +330,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				if (String.instancehelper_equals(((ExtendedLink)extendedLinks.get(i)).getRole(), el.getRole()))
 				{
-					arrayList.addAll((Collection)((ExtendedLink)extendedLinks.get(i)).getArrArcs());
-					arrayList2.addAll((Collection)((ExtendedLink)extendedLinks.get(i)).getArrLocators());
+					arrayList.addAll(((ExtendedLink)extendedLinks.get(i)).getArrArcs());
+					arrayList2.addAll(((ExtendedLink)extendedLinks.get(i)).getArrLocators());
 				}
 			}
 			string text = el.getLocalName();
@@ -555,7 +555,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			ArrayList arrLocators = extendedLink.getArrLocators();
 			for (int i = 0; i < arrLocators.size(); i++)
 			{
-				if (chkLabelDuplicate(((Locator)arrLocators.get(i)).getLabel(), (List)arrResources, (List)arrLocators))
+				if (chkLabelDuplicate(((Locator)arrLocators.get(i)).getLabel(), arrResources, arrLocators))
 				{
 					return 1;
 				}

@@ -34,10 +34,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             this.arl_fn = new java.util.ArrayList();
             this.arl_loc = new java.util.ArrayList();
             this.arl_ar = new java.util.ArrayList();
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering Constructor, with no parameters, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering Constructor, with no parameters, of FootNoteLinkValidator.");
             this.type = "";
             this.role = "";
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering Constructor, with no parameters, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering Constructor, with no parameters, of FootNoteLinkValidator.");
         }
         
         /// <summary>
@@ -57,16 +57,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual int checkorder(com.brarozo.xbrl.validator.dao.FootNoteLink fl, java.util.TreeMap localErrorHash) {
             int n = 0;
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
             for (n = 0; n < fl.getArrFootNoteArcs().size(); ++n) {
                 for (int n2 = n + 1; n2 < fl.getArrFootNoteArcs().size(); ++n2) {
                     if (((Arcs)fl.getArrFootNoteArcs().get(n)).getFrom().equals(((Arcs)fl.getArrFootNoteArcs().get(n2)).getFrom()) && ((Arcs)fl.getArrFootNoteArcs().get(n)).getOrder().equals(((Arcs)fl.getArrFootNoteArcs().get(n2)).getOrder())) {
-                        FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting checkorder, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
+                        FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting checkorder, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
                         ErrorModel.addErrorCode("fris_2.9.8", localErrorHash, ((Arcs)fl.getArrFootNoteArcs().get(n)).getTo() + "!!" + ((Arcs)fl.getArrFootNoteArcs().get(n)).getLinenumber());
                     }
                 }
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
             return 0;
         }
         
@@ -75,21 +75,21 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// 1. With no arcs, or with every order set, it returns 0.
         /// </summary>
         public virtual int chkorder(com.brarozo.xbrl.validator.dao.FootNoteLink rl, java.util.TreeMap localErrorHash) {
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
             int n = 0;
             for (int i = 0; i < rl.getArrFootNoteArcs().size(); ++i) {
-                if (((Arcs)rl.getArrFootNoteArcs().get(i)).getOrder().equals((object)"")) {
+                if (((Arcs)rl.getArrFootNoteArcs().get(i)).getOrder().equals("")) {
                     ++n;
                 }
                 // n first rises above 0 on the current arc and the method returns at once, so this
                 // branch runs only for the first arc with an empty order.
                 if (n > 0) {
-                    FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting checkorder, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
+                    FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting checkorder, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
                     ErrorModel.addErrorCode("fris_2.9.7", localErrorHash, "To = " + ((Arcs)rl.getArrFootNoteArcs().get(i)).getTo() + "!!" + ((Arcs)rl.getArrFootNoteArcs().get(i)).getLinenumber());
                     return 1;
                 }
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting checkorder, with FootNoteLink parameter, of FootNoteLinkValidator.");
             return 0;
         }
         
@@ -99,14 +99,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual int chkarcrole(com.brarozo.xbrl.validator.dao.FootNoteLink fl) {
             int n = 0;
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkarcrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering chkarcrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
             for (n = 1; n < fl.getArrFootNoteArcs().size(); ++n) {
                 if (!((Arcs)fl.getArrFootNoteArcs().get(0)).getArcRole().equals(((Arcs)fl.getArrFootNoteArcs().get(n)).getArcRole())) {
-                    FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkarcrole, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
+                    FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkarcrole, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
                     return 1;
                 }
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkarcrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkarcrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
             return 0;
         }
         
@@ -115,15 +115,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// otherwise. The empty test comes first so the two failures get distinct codes.
         /// </summary>
         public virtual int chkrole(com.brarozo.xbrl.validator.dao.FootNoteLink rl) {
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
-            if (rl.getRole().equals((object)"")) {
-                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkrole, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            if (rl.getRole().equals("")) {
+                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkrole, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
                 return 1;
             }
             if (!rl.getRole().equals("http://www.xbrl.org/2003/role/link")) {
                 return 2;
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
             return 0;
         }
 
@@ -133,7 +133,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual int chkFootNoteLinkLocator(com.brarozo.xbrl.validator.dao.Locator l, java.util.List arr_ele) {
             int n = 0;
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
             // indexOf gives -1 when there is no '#', so the whole href is then used. For example,
             // "#f1", "f1" and "doc.xml#f1" all give "f1".
             string fragment = l.getHref().substring(l.getHref().indexOf('#') + 1);
@@ -145,10 +145,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 break;
             }
             if (n == 0) {
-                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkrole, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
+                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkrole, with FootNoteLink parameter, from if condition of FootNoteLinkValidator.");
                 return 1;
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkrole, with FootNoteLink parameter, of FootNoteLinkValidator.");
             return 0;
         }
 
@@ -157,16 +157,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// fact-explanatoryFact, and 0 otherwise.
         /// </summary>
         public virtual int chkFootNoteLinkArcRole (Arcs ar) {
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkFootNoteLinkArcRole, with Arcs parameter, of FootNoteLinkValidator.");
-            if (ar.getArcRole().equals((object)"")) {
-                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkFootNoteLinkArcRole, with Arcs parameter, from first if of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering chkFootNoteLinkArcRole, with Arcs parameter, of FootNoteLinkValidator.");
+            if (ar.getArcRole().equals("")) {
+                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkFootNoteLinkArcRole, with Arcs parameter, from first if of FootNoteLinkValidator.");
                 return 1;
             }
             if (!ar.getArcRole().equals("http://www.xbrl.org/2003/arcrole/fact-footnote") && !ar.getArcRole().equals("http://www.xbrl.org/2009/arcrole/fact-explanatoryFact")) {
-                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkFootNoteLinkArcRole, with Arcs parameter, from second if of FootNoteLinkValidator.");
+                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkFootNoteLinkArcRole, with Arcs parameter, from second if of FootNoteLinkValidator.");
                 return 2;
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkFootNoteLinkArcRole, with Arcs parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkFootNoteLinkArcRole, with Arcs parameter, of FootNoteLinkValidator.");
             return 0;
         }
 
@@ -174,11 +174,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// An arc whose xlink:type is "resource" returns 1; any other type returns 0.
         /// </summary>
         public virtual int chkFootNoteLinkLocalNameArcs (Arcs ar) {
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkFootNoteLinkLocalNameArcs, with Arcs parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering chkFootNoteLinkLocalNameArcs, with Arcs parameter, of FootNoteLinkValidator.");
             if (ar.getType().equals("resource")) {
                 return 1;
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkFootNoteLinkLocalNameArcs, with Arcs parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkFootNoteLinkLocalNameArcs, with Arcs parameter, of FootNoteLinkValidator.");
             return 0;
         }
 
@@ -186,12 +186,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// Applies the same test to a locator: type "resource" returns 1.
         /// </summary>
         public virtual int chkFootNoteLinkLocalNameLocator(com.brarozo.xbrl.validator.dao.Locator l) {
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkFootNoteLinkLocalNameLocator, with Locator parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Entering chkFootNoteLinkLocalNameLocator, with Locator parameter, of FootNoteLinkValidator.");
             if (l.getType().equals("resource")) {
-                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkFootNoteLinkLocalNameLocator, with Locator parameter, from if condition of FootNoteLinkValidator.");
+                FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkFootNoteLinkLocalNameLocator, with Locator parameter, from if condition of FootNoteLinkValidator.");
                 return 1;
             }
-            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkFootNoteLinkLocalNameLocator, with Locator parameter, of FootNoteLinkValidator.");
+            FootNoteLinkValidator.FootNoteLinkValidatorLogger.log(Level.INFO, "Exiting chkFootNoteLinkLocalNameLocator, with Locator parameter, of FootNoteLinkValidator.");
             return 0;
         }
 

@@ -10,7 +10,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;Ljava/lang/String;Ljava/lang/String;DLcom/brarozo/xbrl/validator/dao/InsElement;Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/SchemaDocument;>;Ljava/lang/String;)V")]
         public virtual void getChildElement(java.util.TreeMap localErrorHash, java.util.TreeMap localErrorHashMCA, string element, string contextRef, double reportValue, com.brarozo.xbrl.validator.dao.InsElement insElement, java.util.List arrSchemaDocument, string ele_type)
         {
-            InsElementValidator.logger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering getChildElement method which takes ywo String  & double as parameter,of " +
+            InsElementValidator.logger.log(org.apache.log4j.Level.INFO, (object)"Entering getChildElement method which takes ywo String  & double as parameter,of " +
                     "InsElementValidator");
             java.util.List linkbaseDocument = this.localDAO.getArrLinkbaseDocument();
             
@@ -46,7 +46,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     }
                 }
             }
-            InsElementValidator.logger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting getChildElement method which returns String childelement,of InsElementVa" +
+            InsElementValidator.logger.log(org.apache.log4j.Level.INFO, (object)"Exiting getChildElement method which returns String childelement,of InsElementVa" +
                     "lidator");
         }
         
@@ -57,7 +57,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual int USGAAPchkPresentation(string id)
         {
-            InsElementValidator.logger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering USGAAPchkPresentation method which takes String  as parameter,of Ins" +
+            InsElementValidator.logger.log(org.apache.log4j.Level.INFO, (object)"Entering USGAAPchkPresentation method which takes String  as parameter,of Ins" +
                     "ElementValidator");
             java.util.List linkbaseDocumentHandlerContext = this.localDAO.getArrLinkbaseDocument();
             java.util.ArrayList elementList = new java.util.ArrayList();
@@ -83,7 +83,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                     ((com.brarozo.xbrl.validator.dao.Locator)locatorList.@get(k)).getHref().IndexOf('#') + 1);
                             if (id.Equals(tempHrefId))
                             {
-                                elementList.@add((object)((com.brarozo.xbrl.validator.dao.Locator)locatorList.@get(k)).
+                                elementList.@add(((com.brarozo.xbrl.validator.dao.Locator)locatorList.@get(k)).
                                         getLabel());
                             }
                         }
@@ -98,8 +98,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                 {   
                                     // An arc counts if either its from or its to end is one of the
                                     // collected locator labels.
-                                    if (elementList.contains((object)((com.brarozo.xbrl.validator.dao.Arcs)arcsList.@get(k)).getTo()) ||
-                                            elementList.contains((object)((com.brarozo.xbrl.validator.dao.Arcs)arcsList.@get(k)).getFrom()))
+                                    if (elementList.contains(((com.brarozo.xbrl.validator.dao.Arcs)arcsList.@get(k)).getTo()) ||
+                                            elementList.contains(((com.brarozo.xbrl.validator.dao.Arcs)arcsList.@get(k)).getFrom()))
                                     {
                                         return 0;
                                     }
@@ -109,7 +109,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     }
                 }
             }
-            InsElementValidator.logger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exitntering USGAAPchkPresentation method which takes String  as parameter,of " +
+            InsElementValidator.logger.log(org.apache.log4j.Level.INFO, (object)"Exitntering USGAAPchkPresentation method which takes String  as parameter,of " +
                     "InsElementValidator, return 1");
             return 1;
         }
@@ -127,7 +127,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 if (((com.brarozo.xbrl.validator.dao.InsElement)insElements.@get(i)).getLocalName().Equals(
                         "dei:EntityCommonStockSharesOutstanding"))
                 {
-                    deiList.@add((object)(com.brarozo.xbrl.validator.dao.InsElement)insElements.@get(i));
+                    deiList.@add((com.brarozo.xbrl.validator.dao.InsElement)insElements.@get(i));
                 }
             }
             if (deiList.size() > 0)
@@ -140,10 +140,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         // A context pair listed in the instance's sequal list, as "a $ b" or "b $
                         // a", flags error 60526. Such a context is then not added to mclist.
                         if (localDAO.getInstanceDocument().getSequal_list().contains(
-                                    (object)(contextRef + " $ " + ((com.brarozo.xbrl.validator.dao.Context)
-                                        contexts.@get(j)).getId())) || localDAO.getInstanceDocument().getSequal_list(
-                                    ).contains((object)(((com.brarozo.xbrl.validator.dao.Context)contexts.@get(j)).getId() + 
-                                    " $ " + contextRef)))
+                                    contextRef + " $ " + ((com.brarozo.xbrl.validator.dao.Context)
+                                        contexts.@get(j)).getId()) || localDAO.getInstanceDocument().getSequal_list(
+                                    ).contains(((com.brarozo.xbrl.validator.dao.Context)contexts.@get(j)).getId() +
+                                    " $ " + contextRef))
                         {
                             // The message names the first shares fact, whichever fact matched.
                             com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60526",
@@ -154,7 +154,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         }
                         else if (contextRef.Equals(((com.brarozo.xbrl.validator.dao.Context)contexts.@get(j)).getId()))
                         {
-                            mclist.@add((object)(com.brarozo.xbrl.validator.dao.Context)contexts.@get(j));
+                            mclist.@add((com.brarozo.xbrl.validator.dao.Context)contexts.@get(j));
                         }
                     }
                 }
@@ -405,12 +405,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 if (((com.brarozo.xbrl.validator.dao.Arcs) hyperCubes.getSelfArcList().@get(i)).getArcRole().Equals(arcRole))
                 {
-                    hypercubeList.@add((object)(com.brarozo.xbrl.validator.dao.Arcs) hyperCubes.getSelfArcList().@get(i));
+                    hypercubeList.@add((com.brarozo.xbrl.validator.dao.Arcs)hyperCubes.getSelfArcList().@get(i));
                 }
             }
-            if (hyperCubes.getArcrole().contains((object)"http://xbrl.org/int/dim/arcrole/hypercube-dimension"))
+            if (hyperCubes.getArcrole().contains("http://xbrl.org/int/dim/arcrole/hypercube-dimension"))
             {
-                hypercubeSet.@add((object)hyperCubes);
+                hypercubeSet.@add(hyperCubes);
             }
             java.util.Iterator it = hyperCubes.getChild().iterator();
             while (it.hasNext())
@@ -429,9 +429,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 com.brarozo.xbrl.validator.common.HyperCube cube = (com.brarozo.xbrl.validator.common.HyperCube) it.next();
                 // Skipping an unusable node also skips its whole subtree. The start node's own
                 // value is never added.
-                if (unusableList.contains((object)cube.getValue()))
+                if (unusableList.contains(cube.getValue()))
                     continue;
-                domainSet.@add((object)cube.getValue());
+                domainSet.@add(cube.getValue());
                 getDomainSet(cube, domainSet, unusableList);
             }
         }
@@ -460,7 +460,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         .getArrArcs();
                     for (int k = 0; k < arcsList.size(); k++)
                     {   
-                        if (labelList.contains((object)((com.brarozo.xbrl.validator.dao.Arcs)arcsList.@get(k)).getFrom()) && ((com.brarozo.xbrl.validator.dao.Arcs)
+                        if (labelList.contains(((com.brarozo.xbrl.validator.dao.Arcs)arcsList.@get(k)).getFrom()) && ((com.brarozo.xbrl.validator.dao.Arcs)
                             arcsList.@get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/dimension-default"))
                         {
                             return true;
@@ -475,7 +475,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/HashSet<Ljava/lang/String;>;Ljava/lang/String;)Z")]
         public virtual bool chkDimension(java.util.HashSet dimension, string dim)
         {
-            InsElementValidator.logger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Entering chkDimension method whch takes ArrayList and String as parameters,of" +
+            InsElementValidator.logger.log(org.apache.log4j.Level.INFO, (object)"Entering chkDimension method whch takes ArrayList and String as parameters,of" +
                     " InsElementValidator");
             string tempDim;
             // Replacing ':' with '_' lets a QName such as "us-gaap:Foo" match set entries ending
@@ -496,12 +496,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // counts.
                 if (((string) it.next()).EndsWith(tempDim, System.StringComparison.Ordinal))
                 {
-                    InsElementValidator.logger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting chkDimension which returns true,of InsElementValidator");
+                    InsElementValidator.logger.log(org.apache.log4j.Level.INFO, "Exiting chkDimension which returns true,of InsElementValidator");
                     return true;
                 }
             }
             
-            InsElementValidator.logger.log((org.apache.log4j.Priority)org.apache.log4j.Level.INFO, (object)"Exiting chkDimension method which returns false,of InsElementValidator");
+            InsElementValidator.logger.log(org.apache.log4j.Level.INFO, "Exiting chkDimension method which returns false,of InsElementValidator");
             return false;
         }
     }

@@ -110,7 +110,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				catch (System.Exception e)
 				{
-					System.Exception b = (System.Exception) e;
+					System.Exception b = e;
 					{
 						java.lang.Throwable.instancehelper_printStackTrace(b);
 					}

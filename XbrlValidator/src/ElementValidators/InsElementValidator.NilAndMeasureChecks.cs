@@ -28,16 +28,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				arrayList.addAll(((FootNoteLink) arrFootNoteLink.get(i)).getArrLocator());
 			}
 			if (String.instancehelper_equalsIgnoreCase(insElement.getReportValue(), "Nil") ||
-			    String.instancehelper_equals(insElement.getXsiNil(), (object) "true"))
+			    String.instancehelper_equals(insElement.getXsiNil(), "true"))
 			{
 				if (insElement.getId() != null &&
-				    !String.instancehelper_equals(insElement.getId(), (object) ""))
+				    !String.instancehelper_equals(insElement.getId(), ""))
 				{
 					// Footnote locators point at a fact as "#" plus its id, e.g. id "f1" gives
 					// "#f1".
 					locator.setHref(new StringBuilder().append("#").append(insElement.getId())
 						.toString());
-					return !arrayList.contains((object) locator) ? 1 : 0;
+					return !arrayList.contains(locator) ? 1 : 0;
 				}
 				return 1;
 			}
@@ -63,7 +63,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					locator.setHref(String.instancehelper_replace(element.getLocalName(), ':', '_'));
 					for (int index = 0; index < arrExtendedLink.size(); ++index)
 					{
-						if (((ExtendedLink) arrExtendedLink.get(index)).getArrLocators().contains((object) locator))
+						if (((ExtendedLink) arrExtendedLink.get(index)).getArrLocators().contains(locator))
 							return 0;
 					}
 					return 1;
@@ -86,18 +86,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// && binds tighter than ||, so a null decimals value returns 1 whatever the precision
 			// flag.
 			if (!insElement.isPrecisionflag() &&
-			    String.instancehelper_equals(insElement.getDecimals(), (object) "") ||
+			    String.instancehelper_equals(insElement.getDecimals(), "") ||
 			    insElement.getDecimals() == null)
 				return 1;
 			if (!insElement.isPrecisionflag() &&
-			    !String.instancehelper_equals(insElement.getDecimals(), (object) "") &&
+			    !String.instancehelper_equals(insElement.getDecimals(), "") &&
 			    insElement.getDecimals() != null)
 				return 4;
-			if (!String.instancehelper_equals(insElement.getXsiNil(), (object) "true") ||
-			    String.instancehelper_equals(insElement.getDecimals(), (object) "") ||
+			if (!String.instancehelper_equals(insElement.getXsiNil(), "true") ||
+			    String.instancehelper_equals(insElement.getDecimals(), "") ||
 			    insElement.getDecimals() == null)
 				return 0;
-			return !String.instancehelper_equals(insElement.getDecimalsAttributeName(), (object) "decimals")
+			return !String.instancehelper_equals(insElement.getDecimalsAttributeName(), "decimals")
 				? 2
 				: 3;
 		}
@@ -115,7 +115,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			while (iterator.hasNext())
 			{
 				string key = (string) iterator.next();
-				string nameSpace = (string) inobj.getNameSpaceMap().get((object) key);
+				string nameSpace = (string) inobj.getNameSpaceMap().get(key);
 				string prefix = String.instancehelper_substring(ins_element.getReportValue(), 0,
 					String.instancehelper_indexOf(ins_element.getReportValue(), ":"));
 				if (nameSpace.Contains(prefix))
@@ -136,16 +136,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			Locator locator = new Locator();
 			locator.setHref(String.instancehelper_replace(insElement.getLocalName(), ':', '_'));
-			Locator foundLocator = (Locator) null;
-			InsElement matchingElement = (InsElement) null;
+			Locator foundLocator = null;
+			InsElement matchingElement = null;
 			List arrElement = instanceDocument.getArrElement();
 			// The last fact with an equal value and a different name wins.
 			for (int index = 0; index < arrElement.size(); ++index)
 			{
 				if (String.instancehelper_equals(insElement.getReportValue(),
-					    (object) ((InsElement) arrElement.get(index)).getReportValue()) &&
+                         ((InsElement)arrElement.get(index)).getReportValue()) &&
 				    !String.instancehelper_equals(insElement.getLocalName(),
-					    (object) ((InsElement) arrElement.get(index)).getLocalName()))
+                         ((InsElement)arrElement.get(index)).getLocalName()))
 					matchingElement = (InsElement) arrElement.get(index);
 			}
 			for (int index1 = 0; index1 < arrDefinitionLinkbase.size(); ++index1)
@@ -157,9 +157,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					if (extendedLink.getLocalName().Contains("definitionLink"))
 					{
 						ArrayList arrLocators = extendedLink.getArrLocators();
-						if (arrLocators.contains((object) locator))
+						if (arrLocators.contains(locator))
 						{
-							foundLocator = (Locator) arrLocators.get(arrLocators.indexOf((object) locator));
+							foundLocator = (Locator) arrLocators.get(arrLocators.indexOf(locator));
 						}
 						else
 						{
@@ -169,8 +169,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							Locator bareLocator = new Locator();
 							bareLocator.setHref(String.instancehelper_substring(insElement.getLocalName(),
 								String.instancehelper_indexOf(insElement.getLocalName(), ":") + 1));
-							if (arrLocators.contains((object) bareLocator))
-								foundLocator = (Locator) arrLocators.get(arrLocators.indexOf((object) bareLocator));
+							if (arrLocators.contains(bareLocator))
+								foundLocator = (Locator) arrLocators.get(arrLocators.indexOf(bareLocator));
 						}
 						if (foundLocator != null)
 						{
@@ -179,10 +179,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								++index2)
 							{
 								string from = ((Arcs) extendedLink.getArrArcs().get(index2)).getFrom();
-								if (String.instancehelper_equals(foundLocator.getLabel(), (object) from) &&
+								if (String.instancehelper_equals(foundLocator.getLabel(), from) &&
 								    String.instancehelper_equals(
 									    ((Arcs) extendedLink.getArrArcs().get(index2)).getArcRole(),
-									    (object) "http://www.xbrl.org/2003/arcrole/essence-alias"))
+                                         "http://www.xbrl.org/2003/arcrole/essence-alias"))
 								{
 									string to = ((Arcs) extendedLink.getArrArcs().get(index2)).getTo();
 									// A separate locator looks up the alias target by href
@@ -190,17 +190,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									Locator aliasLocator = new Locator();
 									aliasLocator.setHref(to);
 									aliasLocator.setLabel(to);
-									if (arrLocators.contains((object) aliasLocator))
+									if (arrLocators.contains(aliasLocator))
 									{
-										foundLocator = (Locator) arrLocators.get(arrLocators.indexOf((object) aliasLocator));
+										foundLocator = (Locator) arrLocators.get(arrLocators.indexOf(aliasLocator));
 										// Compares the href part after '#', e.g. "a.xsd#ns_X"
 										// gives "ns_X", which must equal the fact's name or end it
 										// after ':'.
 										if (matchingElement != null &&
 										    (String.instancehelper_equals(matchingElement.getLocalName(),
-											    (object) String
-												    .instancehelper_substring(foundLocator.getHref(),
-													    String.instancehelper_indexOf(foundLocator.getHref(), "#") + 1)) ||
+                                                 String
+                                                    .instancehelper_substring(foundLocator.getHref(),
+                                                        String.instancehelper_indexOf(foundLocator.getHref(), "#") + 1)) ||
 										    String.instancehelper_endsWith(matchingElement.getLocalName(),
 											    new StringBuilder().append(":").append(
 												    String.instancehelper_substring(foundLocator.getHref(),
@@ -214,7 +214,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			return (InsElement) null;
+			return null;
 		}
 
 		/// <summary>
@@ -233,7 +233,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			List unusableList)
 		{
 			logger.log(Level.INFO,
-				(object)"Entering chkHyperCube method which takes Two Strings and Segment as paramter of InsElementValidator");
+                "Entering chkHyperCube method which takes Two Strings and Segment as paramter of InsElementValidator");
 			HashSet dimensionSet = new HashSet();
 			int defaultFlag = 0;
 			HashMap domainMap = new HashMap();
@@ -243,10 +243,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			while (childIterator.hasNext())
 			{
 				HyperCube child = (HyperCube) childIterator.next();
-				dimensionSet.add((object) child.getValue());
+				dimensionSet.add(child.getValue());
 				HashSet domainSet = new HashSet();
 				getDomainSet(child, domainSet, unusableList);
-				domainMap.put((object) child.getValue(), (object) domainSet);
+				domainMap.put(child.getValue(), domainSet);
 			}
 			if (dimensionSet.size() > 0)
 			{
@@ -261,16 +261,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			// A cube of type "all" with a defaulted dimension accepts a context with no
 			// dimensions.
-			if (defaultFlag != 0 && contextDimList.size() == 0 && String.instancehelper_equals(hyperCubeType, (object) "all"))
+			if (defaultFlag != 0 && contextDimList.size() == 0 && String.instancehelper_equals(hyperCubeType, "all"))
 				return true;
 			if (defaultFlag != 0)
 				defaultFlagNotAll = true;
-			if (String.instancehelper_equals(closed, (object) "true"))
+			if (String.instancehelper_equals(closed, "true"))
 			{
 				if (dimensionSet.size() == 0 && contextDimList.size() > 0)
 				{
 					logger.log(Level.INFO,
-						(object) "Exiting chkHyperCube method which returns true, of InsElementValidator");
+                         "Exiting chkHyperCube method which returns true, of InsElementValidator");
 					return false;
 				}
 				if (dimensionSet.size() > 0 && contextDimList.size() == 0)
@@ -280,13 +280,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					for (int index = 0; index < contextDimList.size(); ++index)
 					{
-						if (!dimensionSet.contains((object) String.instancehelper_replace((string) contextDimList.get(index), ':', '_')))
+						if (!dimensionSet.contains(String.instancehelper_replace((string)contextDimList.get(index), ':', '_')))
 							return false;
 						int flag = chkDimension(dimensionSet, (string) contextDimList.get(index)) ? 1 : 0;
 						if (flag == 0)
 						{
 							logger.log(Level.INFO,
-								(object) "Exiting chkHyperCube method method which returns false, of InsElementValidator");
+                                 "Exiting chkHyperCube method method which returns false, of InsElementValidator");
 							return false;
 						}
 						int dimensionType = chkDimensionType((string) contextDimList.get(index));
@@ -296,8 +296,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							return true;
 						if (dimensionType == 2)
 							return false;
-						flag = chkDomain((HashSet) domainMap.get((object) String.instancehelper_replace(
-							(string) contextDimList.get(index), ':', '_')), (string) contextDomainList.get(index))
+						flag = chkDomain((HashSet) domainMap.get(String.instancehelper_replace(
+                            (string)contextDimList.get(index), ':', '_')), (string) contextDomainList.get(index))
 							? 1
 							: 0;
 						if (flag == 0)
@@ -312,12 +312,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						for (int index = 0; index < contextDimList.size(); ++index)
 						{
-							if (!dimensionSet.contains((object) String.instancehelper_replace((string) contextDimList.get(index), ':',
-								    '_')))
+							if (!dimensionSet.contains(String.instancehelper_replace((string)contextDimList.get(index), ':',
+                                    '_')))
 								return false;
 						}
 						logger.log(Level.INFO,
-							(object) "Exiting chkHyperCube method which method which returns false, of InsElementValidator");
+                             "Exiting chkHyperCube method which method which returns false, of InsElementValidator");
 						return true;
 					}
 
@@ -330,7 +330,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				if (dimensionSet.size() == 0)
 				{
 					logger.log(Level.INFO,
-						(object) "Exiting chkHyperCube method which returns true, of InsElementValidator");
+                         "Exiting chkHyperCube method which returns true, of InsElementValidator");
 					return true;
 				}
 				if (dimensionSet.size() > 0 && contextDimList.size() == 0)
@@ -341,13 +341,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					for (int index = 0; index < contextDimList.size(); ++index)
 					{
-						if (!dimensionSet.contains((object) String.instancehelper_replace((string) contextDimList.get(index), ':', '_')))
+						if (!dimensionSet.contains(String.instancehelper_replace((string)contextDimList.get(index), ':', '_')))
 							return false;
 						int flag = chkDimension(dimensionSet, (string) contextDimList.get(index)) ? 1 : 0;
 						if (flag == 0)
 						{
 							logger.log(Level.INFO,
-								(object) "Exiting chkHyperCube method method which returns false, of InsElementValidator");
+                                 "Exiting chkHyperCube method method which returns false, of InsElementValidator");
 							return false;
 						}
 						int dimensionType = chkDimensionType((string) contextDimList.get(index));
@@ -355,8 +355,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							return true;
 						if (dimensionType == 2)
 							return false;
-						flag = chkDomain((HashSet) domainMap.get((object) String.instancehelper_replace(
-							(string) contextDimList.get(index), ':', '_')), (string) contextDomainList.get(index))
+						flag = chkDomain((HashSet) domainMap.get(String.instancehelper_replace(
+                            (string)contextDimList.get(index), ':', '_')), (string) contextDomainList.get(index))
 							? 1
 							: 0;
 						if (flag == 0)
@@ -373,14 +373,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						for (int index = 0; index < contextDimList.size(); ++index)
 						{
 							if (String.instancehelper_equals(dimension,
-								    (object) String.instancehelper_replace((string) contextDimList.get(index), ':', '_')))
+                                     String.instancehelper_replace((string)contextDimList.get(index), ':', '_')))
 							{
 								++matched;
 								int flag = chkDimension(dimensionSet, (string) contextDimList.get(index)) ? 1 : 0;
 								if (flag == 0)
 								{
 									logger.log(Level.INFO,
-										(object) "Exiting chkHyperCube method method which returns false, of InsElementValidator");
+                                         "Exiting chkHyperCube method method which returns false, of InsElementValidator");
 									return false;
 								}
 								int dimensionType = chkDimensionType((string) contextDimList.get(index));
@@ -388,8 +388,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									return true;
 								if (dimensionType == 2)
 									return false;
-								flag = chkDomain((HashSet) domainMap.get((object) String.instancehelper_replace(
-									(string) contextDimList.get(index), ':', '_')),
+								flag = chkDomain((HashSet) domainMap.get(String.instancehelper_replace(
+                                    (string)contextDimList.get(index), ':', '_')),
 									(string) contextDomainList.get(index)) ? 1 : 0;
 								if (flag == 0)
 									return false;
@@ -405,7 +405,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					return false;
 			}
 
-			logger.log(Level.INFO, (object) "Exiting chkHyperCube method which returns true,of InsElementValidator");
+			logger.log(Level.INFO, "Exiting chkHyperCube method which returns true,of InsElementValidator");
 			return true;
 		}
 	}

@@ -81,7 +81,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									arrayDoubleVal.add(java.lang.Double.valueOf(java.lang.Double.parseDouble(current.getReportValue()) * weight));
 									if (!current.getDecimals().Equals("INF"))
 									{
-										int roundingFactor = (int) java.lang.Math.pow(10d, (double) java.lang.Math.abs(java.lang.Integer.parseInt(current.getDecimals())));
+										int roundingFactor = (int) java.lang.Math.pow(10d, java.lang.Math.abs(java.lang.Integer.parseInt(current.getDecimals())));
 										if (!current.getDecimals().Equals("INF") && java.lang.Integer.parseInt(current.getDecimals()) >= 0)
 										{
 											double childValue = java.lang.Double.parseDouble(current.getReportValue()) * weight;
@@ -137,7 +137,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				else if (!insElement.getDecimals().Equals("INF") && java.lang.Integer.parseInt(insElement.getDecimals()) < 0)
 				{
-					int roundingFactor = (int) java.lang.Math.pow(10d, (double) java.lang.Math.abs(java.lang.Integer.parseInt(insElement.getDecimals())));
+					int roundingFactor = (int) java.lang.Math.pow(10d, java.lang.Math.abs(java.lang.Integer.parseInt(insElement.getDecimals())));
 					reportValue = java.lang.Math.round(reportValue / roundingFactor) * roundingFactor;
 				}
 				if (duplicateFlag == 0)

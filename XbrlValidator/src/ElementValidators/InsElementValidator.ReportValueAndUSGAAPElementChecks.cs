@@ -372,7 +372,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             logger.log(org.apache.log4j.Level.INFO, "Entering chkReportValue method which takes InsElement as parameter,of InsElementValidator");
             // The report value must parse as a double. Otherwise NumberFormatException reaches the
             // caller. The method always returns 0.
-            getChildElement(localErrorHash, localErrorHashMCA, element.getLocalName(), element.getContextRef(), java.lang.Double.parseDouble(((object)element.getReportValue()).ToString()), element, arrSchemaDocument, ele_type);
+            getChildElement(localErrorHash, localErrorHashMCA, element.getLocalName(), element.getContextRef(), java.lang.Double.parseDouble(element.getReportValue().ToString()), element, arrSchemaDocument, ele_type);
             logger.log(org.apache.log4j.Level.INFO, "Exiting chkReportValue method which takes InsElement as parameter,of InsElementValidator");
             return 0;
         }

@@ -92,11 +92,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             elementId = (elementId).Replace('_', ':');
             InstanceDocument instDoc = localDAO.getInstanceDocument();
             var lstInsElement = new ArrayList();
-            lstInsElement.addAll((Collection)instDoc.getArrElement());
+            lstInsElement.addAll(instDoc.getArrElement());
             // Tuple items count as reported elements alongside top-level ones.
             for (int i = 0; i < instDoc.getTupleElement().size(); i++)
             {
-                lstInsElement.addAll((Collection)((Tuple)instDoc.getTupleElement().get(i)).getTupleItem());
+                lstInsElement.addAll(((Tuple)instDoc.getTupleElement().get(i)).getTupleItem());
             }
             for (int i = 0; i < lstInsElement.size(); i++)
             {

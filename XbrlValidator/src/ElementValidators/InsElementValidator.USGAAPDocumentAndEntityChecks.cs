@@ -210,7 +210,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     logger.log(Level.INFO, "Exiting getReportValue method which takes String  & InsElement ArrayList as parameter,of InsElementValidator, return contextRef~reportValue");
                     // Result has the form "contextRef~value", e.g. "c1~10-K"; a null part appears
                     // as "null". Only the first matching fact is used.
-                    return (java.lang.String.valueOf((object)((InsElement)arrInsElement.get(i)).getContextRef()) + "~") + java.lang.String.valueOf((object)((InsElement)arrInsElement.get(i)).getReportValue());
+                    return (java.lang.String.valueOf(((InsElement)arrInsElement.get(i)).getContextRef()) + "~") + java.lang.String.valueOf(((InsElement)arrInsElement.get(i)).getReportValue());
                 }
             }
             logger.log(Level.INFO, "Exiting getReportValue method which takes String  & InsElement ArrayList as parameter,of InsElementValidator, return null");

@@ -237,7 +237,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							locator.setHref(xsdelement);
 							// Only the href is set on the probe, so whether a locator is found
 							// depends on how Locator equality treats it.
-							int arrayList2 = arrLocators.indexOf((Locator)locator);
+							int arrayList2 = arrLocators.indexOf(locator);
 							if (arrayList2 != -1)
 							{
 								string text = ((Locator)arrLocators.get(arrayList2)).getLabel();
@@ -293,7 +293,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 													if (num3 == arrayList.size() && num2 == 0)
 													{
 														ErrorModel.addErrorCode("61003", localErrorHash,
-															new java.lang.StringBuilder(java.lang.String.valueOf((object)xsdelement))
+															new java.lang.StringBuilder(java.lang.String.valueOf(xsdelement))
 																.append("!!").append(lineNumber).toString());
 													}
 												}
@@ -301,7 +301,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 											if (num == arrayList.size() && num2 == 0)
 											{
 												ErrorModel.addErrorCode("61003", localErrorHash,
-													new java.lang.StringBuilder(java.lang.String.valueOf((object)xsdelement))
+													new java.lang.StringBuilder(java.lang.String.valueOf(xsdelement))
 														.append("!!").append(lineNumber).toString());
 											}
 										}
@@ -346,7 +346,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							java.util.ArrayList arrArcs = ((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i))
 								.getArrExtendedLink().get(j)).getArrArcs();
 							locator.setHref(xsdelement);
-							int arrayList = arrLocators.indexOf((Locator)locator);
+							int arrayList = arrLocators.indexOf(locator);
 							if (arrayList != -1)
 							{
 								string text = ((Locator)arrLocators.get(arrayList)).getLabel();
@@ -363,7 +363,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 										// on how Resources equality treats them.
 										resources.setLabel(text2);
 										resources.setRole("http://www.xbrl.org/2003/role/label");
-										int arrayList2 = arrResources.indexOf((Resources)resources);
+										int arrayList2 = arrResources.indexOf(resources);
 										if (arrayList2 != -1 &&
 										    java.lang.String.instancehelper_equalsIgnoreCase(
 											    ((Resources)arrResources.get(arrayList2)).getLang(), "en-US"))
@@ -413,7 +413,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							java.util.ArrayList arrArcs = ((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i))
 								.getArrExtendedLink().get(j)).getArrArcs();
 							locator.setHref(xsdelement);
-							int arrayList2 = arrLocators.indexOf((Locator)locator);
+							int arrayList2 = arrLocators.indexOf(locator);
 							if (arrayList2 != -1)
 							{
 								string text = ((Locator)arrLocators.get(arrayList2)).getLabel();

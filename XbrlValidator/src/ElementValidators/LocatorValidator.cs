@@ -16,13 +16,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public LocatorValidator(LocalDAO localDAO)
 		{
 			arrAddInfo = new ArrayList();
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering Constructor, with no parameters, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Entering Constructor, with no parameters, of LocatorValidator.");
 			this.localDAO = localDAO;
 			localname = "";
 			href = "";
 			label = "";
 			type = "";
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting Constructor, with no parameters, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Exiting Constructor, with no parameters, of LocatorValidator.");
 		}
 		
 		/// <summary>
@@ -30,18 +30,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkType(Locator l)
 		{
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkType, with Locator parameter, of LocatorValidator.");
-			if (java.lang.String.instancehelper_equals(l.getType(), (object)""))
+			LocatorValidatorLogger.log(Level.INFO, "Entering chkType, with Locator parameter, of LocatorValidator.");
+			if (java.lang.String.instancehelper_equals(l.getType(), ""))
 			{
-				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkType, with Locator parameter, from first if of LocatorValidator.");
+				LocatorValidatorLogger.log(Level.INFO, "Exiting chkType, with Locator parameter, from first if of LocatorValidator.");
 				return 1;
 			}
-			if (!java.lang.String.instancehelper_equals(l.getType(), (object)"locator"))
+			if (!java.lang.String.instancehelper_equals(l.getType(), "locator"))
 			{
-				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkType, with Locator parameter, from second if of LocatorValidator.");
+				LocatorValidatorLogger.log(Level.INFO, "Exiting chkType, with Locator parameter, from second if of LocatorValidator.");
 				return 2;
 			}
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkType, with Locator parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Exiting chkType, with Locator parameter, of LocatorValidator.");
 			return 0;
 		}
 		
@@ -51,21 +51,21 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkHref(Locator l)
 		{
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkHref, with Locator parameter, of LocatorValidator.");
-			if (java.lang.String.instancehelper_equals(l.getHref(), (object)""))
+			LocatorValidatorLogger.log(Level.INFO, "Entering chkHref, with Locator parameter, of LocatorValidator.");
+			if (java.lang.String.instancehelper_equals(l.getHref(), ""))
 			{
-				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHref, with Locator parameter, from first if of LocatorValidator.");
+				LocatorValidatorLogger.log(Level.INFO, "Exiting chkHref, with Locator parameter, from first if of LocatorValidator.");
 				return 1;
 			}
 			if (!l.getHref().Contains(".xsd"))
 			{
 				if (!l.getHref().Contains(".xml"))
 				{
-					LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHref, with Locator parameter, from second if of LocatorValidator.");
+					LocatorValidatorLogger.log(Level.INFO, "Exiting chkHref, with Locator parameter, from second if of LocatorValidator.");
 					return 2;
 				}
 			}
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHref, with Locator parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Exiting chkHref, with Locator parameter, of LocatorValidator.");
 			return 0;
 		}
 		
@@ -75,11 +75,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkLabel(Locator l)
 		{
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkLabel, with Locator parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Entering chkLabel, with Locator parameter, of LocatorValidator.");
 			string text = l.getLabel();
-			if (java.lang.String.instancehelper_equals(text, (object)"") || java.lang.String.instancehelper_equals(text, (object)"NULL"))
+			if (java.lang.String.instancehelper_equals(text, "") || java.lang.String.instancehelper_equals(text, "NULL"))
 			{
-				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkLabel, with Locator parameter, from first if of LocatorValidator.");
+				LocatorValidatorLogger.log(Level.INFO, "Exiting chkLabel, with Locator parameter, from first if of LocatorValidator.");
 				return 2;
 			}
 			if (java.lang.String.instancehelper_charAt(text, 0)<'A' || java.lang.String.instancehelper_charAt(text, 0)>'Z')
@@ -88,12 +88,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					if (!java.lang.String.instancehelper_startsWith(text, "_"))
 					{
-						LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkLabel, with Locator parameter, from second if of LocatorValidator.");
+						LocatorValidatorLogger.log(Level.INFO, "Exiting chkLabel, with Locator parameter, from second if of LocatorValidator.");
 						return 1;
 					}
 				}
 			}
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkLabel, with Locator parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Exiting chkLabel, with Locator parameter, of LocatorValidator.");
 			return 0;
 		}
 		
@@ -103,21 +103,21 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chklocator(LinkbaseDocument txd)
 		{
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chklocator, with LinkBaseDocument parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Entering chklocator, with LinkBaseDocument parameter, of LocatorValidator.");
 			int num = 0;
 			if (txd.getArrExtendedLink() != null)
 			{
 				int i = 0;
 				while (i < txd.getArrExtendedLink().size())
 				{
-					if (java.lang.String.instancehelper_equals(((ExtendedLink)txd.getArrExtendedLink().get(i)).getType(), (object)"locator"))
+					if (java.lang.String.instancehelper_equals(((ExtendedLink)txd.getArrExtendedLink().get(i)).getType(), "locator"))
 					{
 						num = 1;
 					}
 					int j = 0;
 					while (j < ((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrResources().size())
 					{
-						if (java.lang.String.instancehelper_equals(((Resources)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrResources().get(j)).getType(), (object)"locator"))
+						if (java.lang.String.instancehelper_equals(((Resources)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrResources().get(j)).getType(), "locator"))
 						{
 							num = 1;
 						}
@@ -126,7 +126,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					int j2 = 0;
 					while (j2 < ((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrArcs().size())
 					{
-						if (java.lang.String.instancehelper_equals(((Arcs)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrArcs().get(j2)).getType(), (object)"locator"))
+						if (java.lang.String.instancehelper_equals(((Arcs)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrArcs().get(j2)).getType(), "locator"))
 						{
 							num = 1;
 						}
@@ -135,7 +135,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					int j3 = 0;
 					while (j3 < ((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrReference().size())
 					{
-						if (java.lang.String.instancehelper_equals(((Reference)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrReference().get(j3)).getType(), (object)"locator"))
+						if (java.lang.String.instancehelper_equals(((Reference)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrReference().get(j3)).getType(), "locator"))
 						{
 							num = 1;
 						}
@@ -146,10 +146,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			if (num != 0)
 			{
-				LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chklocator, with LinkBaseDocument parameter, from if condition of LocatorValidator.");
+				LocatorValidatorLogger.log(Level.INFO, "Exiting chklocator, with LinkBaseDocument parameter, from if condition of LocatorValidator.");
 				return 1;
 			}
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chklocator, with LinkBaseDocument parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Exiting chklocator, with LinkBaseDocument parameter, of LocatorValidator.");
 			return 0;
 		}
 		
@@ -161,7 +161,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			int i = 0;
 			if (i<a.size())
 			{
-				return (List)((ExtendedLink)a.get(i)).getArrArcs();
+				return ((ExtendedLink)a.get(i)).getArrArcs();
 			}
 			return null;
 		}
@@ -171,7 +171,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			int i = 0;
 			if (i<a.size())
 			{
-				return (List)((ExtendedLink)a.get(i)).getArrLocators();
+				return ((ExtendedLink)a.get(i)).getArrLocators();
 			}
 			return null;
 		}
@@ -189,7 +189,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				     i < arcsList.size();
 				     i++)
 				{
-					if (java.lang.String.instancehelper_equals(locator.getLabel(), (object)((Arcs)arcsList.get(i)).getFrom()) || java.lang.String.instancehelper_equals(locator.getLabel(), (object)((Arcs)arcsList.get(i)).getTo()))
+					if (java.lang.String.instancehelper_equals(locator.getLabel(), ((Arcs)arcsList.get(i)).getFrom()) || java.lang.String.instancehelper_equals(locator.getLabel(), ((Arcs)arcsList.get(i)).getTo()))
 					{
 						return 0;
 					}
@@ -203,7 +203,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		
 		public virtual int chkHrefURI(Locator locator)
 		{
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Entering chkHrefURI, with Locator parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Entering chkHrefURI, with Locator parameter, of LocatorValidator.");
 			int num = 0;
 			// The part before '#' names the target document and the part after it is the fragment.
 			// For "dir/c.xsd#elem" the document is "c.xsd" and the fragment is "elem".
@@ -278,7 +278,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					     i < localDAO.getArrLinkbaseDocument().size();
 					     i++)
 					{
-						if (java.lang.String.instancehelper_equals(((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(i)).toString(), (object)linkbaseDocName))
+						if (java.lang.String.instancehelper_equals(((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(i)).toString(), linkbaseDocName))
 						{
 							num6 = i;
 						}
@@ -287,7 +287,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					// list, so later locators reuse it. Its index is then the last position.
 					if (num6 == -1)
 					{
-						localDAO.getArrLinkbaseDocument().add((object)DiscoverFiles.readLinkbaseFile(linkbaseDocName, localDAO.getFILEPATH(), localDAO));
+						localDAO.getArrLinkbaseDocument().add(DiscoverFiles.readLinkbaseFile(linkbaseDocName, localDAO.getFILEPATH(), localDAO));
 						num6 = localDAO.getArrLinkbaseDocument().size() - 1;
 					}
 					if (num6 != -1)
@@ -299,7 +299,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						     j < ((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(num6)).getArrExtendedLink().size();
 						     j++)
 						{
-							list.addAll((java.util.Collection)((ExtendedLink)((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(num6)).getArrExtendedLink().get(j)).getArrResources());
+							list.addAll(((ExtendedLink)((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(num6)).getArrExtendedLink().get(j)).getArrResources());
 						}
 						if (num5 != -1)
 						{
@@ -316,7 +316,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 						for (int j = 0; j < list.size(); j++)
 						{
-							if (text4 != null && java.lang.String.instancehelper_equals(text4, (object)((Resources)list.get(j)).getId()))
+							if (text4 != null && java.lang.String.instancehelper_equals(text4, ((Resources)list.get(j)).getId()))
 							{
 								num = 1;
 								break;
@@ -331,7 +331,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						int num7 = -1;
 						for (int k = 0; k < localDAO.getArrSchemaDocument().size(); k++)
 						{
-							if (java.lang.String.instancehelper_equals(((SchemaDocument)localDAO.getArrSchemaDocument().get(k)).toString(), (object)linkbaseDocName))
+							if (java.lang.String.instancehelper_equals(((SchemaDocument)localDAO.getArrSchemaDocument().get(k)).toString(), linkbaseDocName))
 							{
 								num7 = k;
 							}
@@ -340,7 +340,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						{
 							try
 							{
-								localDAO.getArrSchemaDocument().add((object)DiscoverFiles.readSchemaFile(linkbaseDocName, localDAO.getFILEPATH(), localDAO));
+								localDAO.getArrSchemaDocument().add(DiscoverFiles.readSchemaFile(linkbaseDocName, localDAO.getFILEPATH(), localDAO));
 							}
 							catch (XQException ex)
 							{
@@ -371,7 +371,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								}
 								for (int k = 0; k < arrXsdElement.size(); k++)
 								{
-									if (java.lang.String.instancehelper_equals(text4, (object)((XsdElement)arrXsdElement.get(k)).getId()))
+									if (java.lang.String.instancehelper_equals(text4, ((XsdElement)arrXsdElement.get(k)).getId()))
 									{
 										num = 1;
 										break;
@@ -389,7 +389,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					return 1;
 				}
 			}
-			LocatorValidatorLogger.log((Priority)Level.INFO, (object)"Exiting chkHrefURI, with Locator parameter, of LocatorValidator.");
+			LocatorValidatorLogger.log(Level.INFO, "Exiting chkHrefURI, with Locator parameter, of LocatorValidator.");
 			return 0;
 		}
 		
@@ -398,7 +398,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkEDGAARLinkLocator(Locator loc)
 		{
-			if (!java.lang.String.instancehelper_equals(loc.getRole(), (object)"") && !java.lang.String.instancehelper_equals(loc.getRole(), (object)"http://www.xbrl.org/2003/role/link"))
+			if (!java.lang.String.instancehelper_equals(loc.getRole(), "") && !java.lang.String.instancehelper_equals(loc.getRole(), "http://www.xbrl.org/2003/role/link"))
 			{
 				return 1;
 			}
@@ -416,7 +416,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			     i < extendedlink.getArrLocators().size();
 			     i++)
 			{
-				if (java.lang.String.instancehelper_equals(href, (object)((Locator)extendedlink.getArrLocators().get(i)).getHref()))
+				if (java.lang.String.instancehelper_equals(href, ((Locator)extendedlink.getArrLocators().get(i)).getHref()))
 				{
 					num++;
 				}

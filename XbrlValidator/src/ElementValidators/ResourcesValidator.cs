@@ -560,7 +560,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual void chktotalLabeltextContain(com.brarozo.xbrl.validator.dao.ExtendedLink tempextendedLink, TreeMap localErrorHash)
         {
-            XsdElementValidator xsdelementValidator = new XsdElementValidator((LocalDAO)null);
+            XsdElementValidator xsdelementValidator = new XsdElementValidator(null);
 
             ArrayList locators = tempextendedLink.getArrLocators();
             tempextendedLink.getArrArcs();

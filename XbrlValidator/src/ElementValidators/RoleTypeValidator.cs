@@ -38,12 +38,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public RoleTypeValidator(LocalDAO localDAO)
 		{
 			usedon = new java.util.ArrayList();
-			logger.log((Priority) Level.INFO, (object) "Entering constructor method of RoleTypeValidator");
+			logger.log(Level.INFO, "Entering constructor method of RoleTypeValidator");
 			this.localDAO = localDAO;
 			id = "";
 			roleURI = "";
 			definition = "";
-			logger.log((Priority) Level.INFO, (object) "Exiting constructor method of RoleTypeValidator");
+			logger.log(Level.INFO, "Exiting constructor method of RoleTypeValidator");
 		}
 
 		/// <summary> 
@@ -57,13 +57,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int chkRoleURI(RoleType rt)
 		{
-			logger.log((Priority) Level.INFO, (object) "Entering chkRoleURI method,which takes RoleType as parameter, of RoleTypeValidator");
+			logger.log(Level.INFO, "Entering chkRoleURI method,which takes RoleType as parameter, of RoleTypeValidator");
 			if (java.lang.String.instancehelper_equals(rt.getRoleURI(), ""))
 			{
-				logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkRoleURI method of RoleTypeValidator,return 1");
+				logger.log(Level.INFO, "Exiting for if statement chkRoleURI method of RoleTypeValidator,return 1");
 				return 1;
 			}
-			logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkRoleURI method of RoleTypeValidator,return 0");
+			logger.log(Level.INFO, "Exiting for if statement chkRoleURI method of RoleTypeValidator,return 0");
 			return 0;
 		}
 
@@ -79,7 +79,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[Signature("(Lcom/brarozo/xbrl/validator/dao/RoleType;Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/SchemaDocument;>;)I")]
 		public virtual int chkRoleType(RoleType rt, java.util.List xdobj)
 		{
-			logger.log((Priority) Level.INFO, (object) "Entering chkRoleType method,which takes RoleType and ArrayList as parameter, of RoleTypeValidator");
+			logger.log(Level.INFO, "Entering chkRoleType method,which takes RoleType and ArrayList as parameter, of RoleTypeValidator");
 			int num = 0;
 			for (int index1 = 0; index1 < xdobj.size(); ++index1)
 			{
@@ -94,10 +94,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			if (num > 1)
 			{
-				logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkRoleType method of RoleTypeValidator,return 1");
+				logger.log(Level.INFO, "Exiting for if statement chkRoleType method of RoleTypeValidator,return 1");
 				return 1;
 			}
-			logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkRoleType method of RoleTypeValidator,return 0");
+			logger.log(Level.INFO, "Exiting for if statement chkRoleType method of RoleTypeValidator,return 0");
 			return 0;
 		}
 
@@ -112,7 +112,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int chkUSGAAPRoleType(RoleType rt, SchemaDocument xdobj)
 		{
-			logger.log((Priority) Level.INFO, (object) "Entering chkRoleType method,which takes RoleType and ArrayList as parameter, of RoleTypeValidator");
+			logger.log(Level.INFO, "Entering chkRoleType method,which takes RoleType and ArrayList as parameter, of RoleTypeValidator");
 			int num = 0;
 			if (xdobj.getArrRoleType() != null)
 			{
@@ -124,10 +124,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			if (num > 1)
 			{
-				logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkRoleType method of RoleTypeValidator,return 1");
+				logger.log(Level.INFO, "Exiting for if statement chkRoleType method of RoleTypeValidator,return 1");
 				return 1;
 			}
-			logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkRoleType method of RoleTypeValidator,return 0");
+			logger.log(Level.INFO, "Exiting for if statement chkRoleType method of RoleTypeValidator,return 0");
 			return 0;
 		}
 
@@ -143,7 +143,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int chkDefinition(RoleType rt)
 		{
-			logger.log((Priority) Level.INFO, (object) "Entering chkDefinition method,which takes RoleType as parameter, of RoleTypeValidator");
+			logger.log(Level.INFO, "Entering chkDefinition method,which takes RoleType as parameter, of RoleTypeValidator");
 			if (java.lang.String.instancehelper_equals(rt.getDefinition(), ""))
 				return 2;
 			try
@@ -171,7 +171,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int chkUsedOn(RoleType rt, SchemaDocument sd)
 		{
-			logger.log((Priority) Level.INFO, (object) "Entering chkUsedOn method,which takes RoleType as parameter, of RoleTypeValidator");
+			logger.log(Level.INFO, "Entering chkUsedOn method,which takes RoleType as parameter, of RoleTypeValidator");
 			if (rt.getUsedOn().size() > 1)
 			{
 				for (int index1 = 0; index1 < rt.getUsedOn().size() - 1; ++index1)
@@ -192,7 +192,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								{
 									if (java.lang.String.instancehelper_equals((string) rt.getUsedOnNamespaceList().get(index1), rt.getUsedOnNamespaceList().get(index2)))
 									{
-										logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 1");
+										logger.log(Level.INFO, "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 1");
 										return 1;
 									}
 								}
@@ -212,7 +212,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 													string str8 = (string) sd.getRootObj().getArrAttributeValue().get(index4);
 													if (java.lang.String.instancehelper_equals(str7, str8))
 													{
-														logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 1");
+														logger.log(Level.INFO, "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 1");
 														return 1;
 													}
 												}
@@ -224,7 +224,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 						else
 						{
-							logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 2");
+							logger.log(Level.INFO, "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 2");
 							return 2;
 						}
 					}
@@ -236,7 +236,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				if (java.lang.String.instancehelper_contains(str1, java.lang.CharSequence.Cast("xlink")))
 					return 2;
 			}
-			logger.log((Priority) Level.INFO, (object) "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 0");
+			logger.log(Level.INFO, "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 0");
 			return 0;
 		}
 
@@ -254,7 +254,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int USGAAPchkroleURI(RoleType rt, SchemaDocument schemaDocument, java.util.TreeMap localErrorHash, bool flag)
 		{
 			int num1 = flag ? 1 : 0;
-			logger.log((Priority) Level.INFO, (object) "Entering USGAAPchkroleURI method,which takes RoleType  and SchemaDocument as parameter, of RoleTypeValidator");
+			logger.log(Level.INFO, "Entering USGAAPchkroleURI method,which takes RoleType  and SchemaDocument as parameter, of RoleTypeValidator");
 			java.util.ArrayList arrAttributeName = schemaDocument.getRootObj().getArrAttributeName();
 			int index = arrAttributeName.indexOf("targetNamespace");
 			string str1 = (string) schemaDocument.getRootObj().getArrAttributeValue().get(index);
@@ -275,14 +275,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				if (num1 != 0 && charArray[0] == '_')
 				{
-					logger.log((Priority) Level.INFO, (object) "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 2");
+					logger.log(Level.INFO, "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 2");
 					ErrorModel.addErrorCode("60709a", localErrorHash, new java.lang.StringBuilder().append(str3).append("!!").append(rt.getLinenumber()).toString());
 				}
 				else if (num1 != 0)
 				{
 					if (charArray[0] < 'A' || charArray[0] > 'Z')
 					{
-						logger.log((Priority) Level.INFO, (object) "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 3");
+						logger.log(Level.INFO, "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 3");
 						ErrorModel.addErrorCode("60709a", localErrorHash, new java.lang.StringBuilder().append(str3).append("!!").append(rt.getLinenumber()).toString());
 					}
 				}
@@ -301,13 +301,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			str2 = new java.lang.StringBuilder().append(str2).append("/role/").append(str3).toString();
 			if (java.lang.String.instancehelper_equals(rt.getRoleURI(), str2))
 			{
-				logger.log((Priority) Level.INFO, (object) "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 0");
+				logger.log(Level.INFO, "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 0");
 				return 0;
 			}
-			logger.log((Priority) Level.INFO, (object) "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 1");
+			logger.log(Level.INFO, "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 1");
 			if (java.lang.String.instancehelper_startsWith(rt.getRoleURI(), str5))
 			{
-				logger.log((Priority) Level.INFO, (object) "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 0");
+				logger.log(Level.INFO, "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 0");
 				return 0;
 			}
 			if (num1 != 0)
@@ -473,7 +473,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						string str1 = ((ExtendedLink) ((LinkbaseDocument) this.localDAO.getArrLinkbaseDocument().get(index)).getArrExtendedLink().get(0)).getLocalName();
 						if (java.lang.String.instancehelper_contains(str1, java.lang.CharSequence.Cast("presentationLink")))
 						{
-							int num2 = ((LinkbaseDocument) this.localDAO.getArrLinkbaseDocument().get(index)).getArrExtendedLink().indexOf((object) new ExtendedLink(roleType.getRoleURI()));
+							int num2 = ((LinkbaseDocument) this.localDAO.getArrLinkbaseDocument().get(index)).getArrExtendedLink().indexOf(new ExtendedLink(roleType.getRoleURI()));
 							if (num2 == -1 && length != 4 && !java.lang.String.instancehelper_startsWith(str, "8"))
 								return 1;
 						}

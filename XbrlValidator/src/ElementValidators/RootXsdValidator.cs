@@ -29,7 +29,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkNamespaceLength(RootXsd robj, string fileName, TreeMap localErrorHash)
 		{
-			RootXsdValidator.logger.log(Level.INFO, (object)"Entering chk_namespacelength method,which takes RootXsd as parameter, of RootXsdValidator");
+			RootXsdValidator.logger.log(Level.INFO, "Entering chk_namespacelength method,which takes RootXsd as parameter, of RootXsdValidator");
 			// The loop doesn't stop at a match, so if targetNamespace appears more than once, the
 			// last one is used.
 			int targetIndex = -1;
@@ -105,7 +105,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			RootXsdValidator.logger.log(Level.INFO, (object)"Exiting chk_namespacelength method of RootXsdValidator");
+			RootXsdValidator.logger.log(Level.INFO, "Exiting chk_namespacelength method of RootXsdValidator");
 			return 0;
 		}
 		/// <summary>
@@ -114,7 +114,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkTargetNamespaceDuplicate(RootXsd robj)
 		{
-			RootXsdValidator.logger.log(Level.INFO, (object)"Entering chkTargetNamespaceDuplicate method,which takes RootXsd as parameter, of RootXsdValidator");
+			RootXsdValidator.logger.log(Level.INFO, "Entering chkTargetNamespaceDuplicate method,which takes RootXsd as parameter, of RootXsdValidator");
 			try
 			{
 				int count = 0;
@@ -127,7 +127,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				if (count > 1)
 				{
-					RootXsdValidator.logger.log(Level.INFO, (object)"Exiting chkTargetNamespaceDuplicate method of RootXsdValidator, return 0");
+					RootXsdValidator.logger.log(Level.INFO, "Exiting chkTargetNamespaceDuplicate method of RootXsdValidator, return 0");
 					return 1;
 				}
 			}
@@ -135,7 +135,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				return 1;
 			}
-			RootXsdValidator.logger.log(Level.INFO, (object)"Exiting chkTargetNamespaceDuplicate method of RootXsdValidator, return 0");
+			RootXsdValidator.logger.log(Level.INFO, "Exiting chkTargetNamespaceDuplicate method of RootXsdValidator, return 0");
 			return 0;
 		}
 		/// <summary>
@@ -144,16 +144,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkTargetNamespace(RootXsd robj)
 		{
-			RootXsdValidator.logger.log(Level.INFO, (object)"Entering chk_targetnamespace method,which takes RootXsd as parameter, of RootXsdValidator");
+			RootXsdValidator.logger.log(Level.INFO, "Entering chk_targetnamespace method,which takes RootXsd as parameter, of RootXsdValidator");
 			for (int i = 0; i < robj.getArrAttributeName().size(); i++)
 			{
 				if (((string)robj.getArrAttributeName().get(i)).Equals("targetNamespace") && ((string)robj.getArrAttributeValue().get(i)).Equals(""))
 				{
-					RootXsdValidator.logger.log(Level.INFO, (object)"Exiting for if statement chk_targetnamespace method of RootXsdValidator.");
+					RootXsdValidator.logger.log(Level.INFO, "Exiting for if statement chk_targetnamespace method of RootXsdValidator.");
 					return 1;
 				}
 			}
-			RootXsdValidator.logger.log(Level.INFO, (object)"Exiting for if statement chk_targetnamespace method of RootXsdValidator.");
+			RootXsdValidator.logger.log(Level.INFO, "Exiting for if statement chk_targetnamespace method of RootXsdValidator.");
 			return 0;
 		}
 		/// <summary>
@@ -163,7 +163,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkRootXSDElement(RootXsd robj, SchemaDocument schemaDocument, TreeMap localErrorHash)
 		{
-			RootXsdValidator.logger.log(Level.INFO, (object)"Entering check_emblb method,which takes RootXsd as parameter, of RootXsdValidator");
+			RootXsdValidator.logger.log(Level.INFO, "Entering check_emblb method,which takes RootXsd as parameter, of RootXsdValidator");
 			int elementFormDefaultFound = 0;
 			if (schemaDocument.isFormAttribute())
 			{
@@ -176,13 +176,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					elementFormDefaultFound = 1;
 					if (!((string)robj.getArrAttributeValue().get(i)).Equals("qualified"))
 					{
-						RootXsdValidator.logger.log(Level.INFO, (object)"Exiting for if statement check_emblb method of RootXsdValidator.");
+						RootXsdValidator.logger.log(Level.INFO, "Exiting for if statement check_emblb method of RootXsdValidator.");
 						ErrorModel.addErrorCode("frta_4.2.4a", localErrorHash, "elementFormDefault");
 					}
 				}
 				if (((string)robj.getArrAttributeName().get(i)).Equals("attributeFormDefault") && !((string)robj.getArrAttributeValue().get(i)).Equals("unqualified"))
 				{
-					RootXsdValidator.logger.log(Level.INFO, (object)"Exiting for if statement check_emblb method of RootXsdValidator.");
+					RootXsdValidator.logger.log(Level.INFO, "Exiting for if statement check_emblb method of RootXsdValidator.");
 					ErrorModel.addErrorCode("frta_4.2.4b", localErrorHash, "attributeFormDefault");
 				}
 			}
@@ -190,7 +190,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				ErrorModel.addErrorCode("frta_4.2.4a", localErrorHash, "elementFormDefault");
 			}
-			RootXsdValidator.logger.log(Level.INFO, (object)"Exiting for if statement check_emblb method of RootXsdValidator.");
+			RootXsdValidator.logger.log(Level.INFO, "Exiting for if statement check_emblb method of RootXsdValidator.");
 			return 0;
 		}
 		/// <summary>
@@ -199,7 +199,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int USGAAPchkTargetNamespace(RootXsd robj)
 		{
-			RootXsdValidator.logger.log(Level.INFO, (object)"Entering USGAAPchkTargetNamespace method,which takes RootXsd as parameter, of RootXsdValidator");
+			RootXsdValidator.logger.log(Level.INFO, "Entering USGAAPchkTargetNamespace method,which takes RootXsd as parameter, of RootXsdValidator");
 			for (int i = 0; i < robj.getArrAttributeName().size(); i++)
 			{
 				if (((string)robj.getArrAttributeName().get(i)).Equals("targetNamespace"))
@@ -211,10 +211,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							return 1;
 						}
 					}
-					RootXsdValidator.logger.log(Level.INFO, (object)"Exiting for if statement USGAAPchkTargetNamespace method of RootXsdValidator, return 1");
+					RootXsdValidator.logger.log(Level.INFO, "Exiting for if statement USGAAPchkTargetNamespace method of RootXsdValidator, return 1");
 				}
 			}
-			RootXsdValidator.logger.log(Level.INFO, (object)"Exiting for if statement USGAAPchkTargetNamespace method of RootXsdValidator, return 0");
+			RootXsdValidator.logger.log(Level.INFO, "Exiting for if statement USGAAPchkTargetNamespace method of RootXsdValidator, return 0");
 			return 0;
 		}
 		/// <summary>
@@ -223,17 +223,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int USGAAPchkNameSpaces(string nameSpace)
 		{
-			RootXsdValidator.logger.log(Level.INFO, (object)"Entering USGAAPchkNameSpaces method,which takes String as parameter, of RootXsdValidator");
+			RootXsdValidator.logger.log(Level.INFO, "Entering USGAAPchkNameSpaces method,which takes String as parameter, of RootXsdValidator");
 			java.util.List taxonomiesDetail = SharedDAO.getTaxonomiesDetail();
 			for (int i = 0; i < taxonomiesDetail.size(); i++)
 			{
 				if (nameSpace.Equals(((TaxonomiesDetail)taxonomiesDetail.get(i)).getNameSpace()))
 				{
-					RootXsdValidator.logger.log(Level.INFO, (object)"Entering USGAAPchkNameSpaces method,which takes String as parameter, of RootXsdValidator, return 1");
+					RootXsdValidator.logger.log(Level.INFO, "Entering USGAAPchkNameSpaces method,which takes String as parameter, of RootXsdValidator, return 1");
 					return 1;
 				}
 			}
-			RootXsdValidator.logger.log(Level.INFO, (object)"Entering USGAAPchkNameSpaces method,which takes String as parameter, of RootXsdValidator, return 0");
+			RootXsdValidator.logger.log(Level.INFO, "Entering USGAAPchkNameSpaces method,which takes String as parameter, of RootXsdValidator, return 0");
 			return 0;
 		}
 		/// <summary>

@@ -36,7 +36,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
                     // The query returns only the element, so its attributes are walked again to
                     // recover the id for the message.
-                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis((byte) (net.sf.saxon.Axis.ATTRIBUTE));
+                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis(net.sf.saxon.Axis.ATTRIBUTE);
                     while (itr.moveNext())
                     {
                         net.sf.saxon.om.NodeInfo nodeinfo1 = (net.sf.saxon.om.NodeInfo) itr.current();
@@ -51,7 +51,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     }
                     // Each entry ends with "!!" and the node's line number, the same layout every
                     // check in this class uses.
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_12.1.2.2", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "  context id : " + attrvalue + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_12.1.2.2", localErrorHash, nodeinfo.getDisplayName() + "  context id : " + attrvalue + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -88,7 +88,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis((byte) (net.sf.saxon.Axis.ATTRIBUTE));
+                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis(net.sf.saxon.Axis.ATTRIBUTE);
                     while (itr.moveNext())
                     {
                         net.sf.saxon.om.NodeInfo nodeinfo1 = (net.sf.saxon.om.NodeInfo) itr.current();
@@ -99,7 +99,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             }
                         }
                     }
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_12.1.2.3", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "  unit id : " + attrvalue + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_12.1.2.3", localErrorHash, nodeinfo.getDisplayName() + "  unit id : " + attrvalue + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -128,7 +128,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.1.1", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.1.1", localErrorHash, nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -163,7 +163,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.1.2", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.1.2", localErrorHash, nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -194,7 +194,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.1.3", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.1.3", localErrorHash, nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -223,7 +223,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.1", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.1", localErrorHash, nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -260,7 +260,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis((byte) (net.sf.saxon.Axis.ATTRIBUTE));
+                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis(net.sf.saxon.Axis.ATTRIBUTE);
                     while (itr.moveNext())
                     {
                         net.sf.saxon.om.NodeInfo nodeinfo1 = (net.sf.saxon.om.NodeInfo) itr.current();
@@ -273,7 +273,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             }
                         }
                     }
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.3", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "  tupleID : " + attrvalue + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.3", localErrorHash, nodeinfo.getDisplayName() + "  tupleID : " + attrvalue + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -306,7 +306,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.4", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.4", localErrorHash, nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -341,7 +341,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis((byte) (net.sf.saxon.Axis.ATTRIBUTE));
+                    net.sf.saxon.om.AxisIterator itr = nodeinfo.iterateAxis(net.sf.saxon.Axis.ATTRIBUTE);
                     while (itr.moveNext())
                     {
                         net.sf.saxon.om.NodeInfo nodeinfo1 = (net.sf.saxon.om.NodeInfo) itr.current();
@@ -354,7 +354,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     }
                     // The last attribute whose display name contains "id" is shown, in the same
                     // way as the context and unit checks.
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.5", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "  id : " + attrvalue + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.5", localErrorHash, nodeinfo.getDisplayName() + "  id : " + attrvalue + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -385,7 +385,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.6", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.6", localErrorHash, nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }
@@ -419,7 +419,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 {
                     net.sf.saxon.xqj.SaxonXQItem item = (net.sf.saxon.xqj.SaxonXQItem) result.getItem();
                     net.sf.saxon.om.NodeInfo nodeinfo = (net.sf.saxon.om.NodeInfo) item.getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.7", localErrorHash, (global::System.String) (nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber()));
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.7", localErrorHash, nodeinfo.getDisplayName() + "!!" + nodeinfo.getLineNumber());
                 }
                 result.close();
             }

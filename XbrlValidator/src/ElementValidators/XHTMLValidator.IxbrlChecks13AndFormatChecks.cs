@@ -117,7 +117,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			try
 			{
 				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $namespaces := $cdocs//*[1] \nlet $prefix_with_uri := for $i in $namespaces \nreturn for $j in in-scope-prefixes( $i ) \nreturn <r prefix='{$j}' uri='{namespace-uri-for-prefix( $j, $i )}'/> \nlet $distinct_entry := distinct-values($prefix_with_uri/@prefix) \nlet $prefix := $prefix_with_uri[@prefix = '' or @prefix='xhtml'] \nreturn if($namespaces/name()='html')then(if($prefix[1][(@prefix = '' or @prefix = 'xhtml') and @uri = 'http://www.w3.org/1999/xhtml' ])then()else('error'))else('error')");
-				if (String.instancehelper_equals(xqresultSequence.getSequenceAsString(null), (object)"error"))
+				if (String.instancehelper_equals(xqresultSequence.getSequenceAsString(null), "error"))
 				{
 					// No element or line is attached, and at most one error is recorded per call.
 					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_DefaultNamespace", localErrorHash, null);
@@ -330,11 +330,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							while (axisIterator2.moveNext())
 							{
 								NodeInfo nodeInfo3 = (NodeInfo)axisIterator2.current();
-								if (String.instancehelper_equals(nodeInfo3.getDisplayName(), (object)"name"))
+								if (String.instancehelper_equals(nodeInfo3.getDisplayName(), "name"))
 								{
 									tupeleName = nodeInfo3.getStringValue();
 								}
-								if (String.instancehelper_equals(nodeInfo3.getDisplayName(), (object)"tupleID"))
+								if (String.instancehelper_equals(nodeInfo3.getDisplayName(), "tupleID"))
 								{
 									tupleId = nodeInfo3.getStringValue();
 								}
@@ -349,11 +349,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							while (axisIterator3.moveNext())
 							{
 								NodeInfo nodeInfo4 = (NodeInfo)axisIterator3.current();
-								if (String.instancehelper_equals(nodeInfo4.getDisplayName(), (object)"name"))
+								if (String.instancehelper_equals(nodeInfo4.getDisplayName(), "name"))
 								{
 									text = nodeInfo4.getStringValue();
 								}
-								else if (String.instancehelper_equals(nodeInfo4.getDisplayName(), (object)"order"))
+								else if (String.instancehelper_equals(nodeInfo4.getDisplayName(), "order"))
 								{
 									text2 = nodeInfo4.getStringValue();
 								}

@@ -157,7 +157,7 @@ public virtual void  checkIXBRL_7_1_3(global::java.util.TreeMap localErrorHash){
 														+ "return if(count($ix_header)>=1) \n"
 														+ "then() \n"
 														+ "else('error') ");
-				if(global::java.lang.String.instancehelper_equals(result.getSequenceAsString(null), (object)@"error")){
+				if(global::java.lang.String.instancehelper_equals(result.getSequenceAsString(null), @"error")){
 					// A missing header has no element or line to report, so no detail is passed.
 					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_7.1.3", localErrorHash, null);
 					
@@ -293,7 +293,7 @@ public virtual void  checkIXBRL_9_1_1_4(global::java.util.TreeMap localErrorHash
 				{
 					global::net.sf.saxon.xqj.SaxonXQItem defItem = (global::net.sf.saxon.xqj.SaxonXQItem)result.getItem();
                     global::net.sf.saxon.om.NodeInfo def = (global::net.sf.saxon.om.NodeInfo)defItem.getSaxonItem();
-					for(global::net.sf.saxon.om.AxisIterator iter = def.iterateAxis((byte)2); iter.moveNext();){	// Axis2 iterate only attributes
+					for(global::net.sf.saxon.om.AxisIterator iter = def.iterateAxis(2); iter.moveNext();){	// Axis2 iterate only attributes
                         global::net.sf.saxon.om.NodeInfo item = (global::net.sf.saxon.om.NodeInfo)iter.current();
 						
 						// Every selected element carries a sign attribute, so sign is reassigned
@@ -332,7 +332,7 @@ public virtual void  checkIXBRL_9_1_2_1(global::java.util.TreeMap localErrorHash
 					global::net.sf.saxon.xqj.SaxonXQItem defItem = (global::net.sf.saxon.xqj.SaxonXQItem)result.getItem();
                     global::net.sf.saxon.om.NodeInfo def = (global::net.sf.saxon.om.NodeInfo)defItem.getSaxonItem();
 					
-					for(global::net.sf.saxon.om.AxisIterator iter = def.iterateAxis((byte)2); iter.moveNext();){	//Axis2 iterate only attributes
+					for(global::net.sf.saxon.om.AxisIterator iter = def.iterateAxis(2); iter.moveNext();){	//Axis2 iterate only attributes
                         global::net.sf.saxon.om.NodeInfo item = (global::net.sf.saxon.om.NodeInfo)iter.current();
 						
 						// Every selected element has a tupleRef attribute, so tupleRef is set

@@ -11,10 +11,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)162, (byte)134, (byte)128, (byte)112, (byte)209, (byte)101, (byte)122, (byte)138, (byte)138, (byte)234, 
-			(byte)59, (byte)37, (byte)230, (byte)74, (byte)101, (byte)108, (byte)237, (byte)70, (byte)255, (byte)24, 
-			(byte)56, (byte)232, (byte)76, (byte)159, (byte)12, (byte)98, (byte)167
-		})]
+            162, 134, 128, 112, 209, 101, 122, 138, 138, 234,
+            59, 37, 230, 74, 101, 108, 237, 70, 255, 24,
+            56, 232, 76, 159, 12, 98, 167
+        })]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		public virtual void  condition_4(java.util.TreeMap localErrorHash)
 		{
@@ -58,10 +58,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)162, (byte)175, (byte)128, (byte)112, (byte)209, (byte)133, (byte)235, (byte)69, (byte)101, (byte)108, 
-			(byte)236, (byte)69, (byte)255, (byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)12, (byte)98, 
-			(byte)199
-		})]
+            162, 175, 128, 112, 209, 133, 235, 69, 101, 108,
+            236, 69, 255, 22, 57, 232, 75, 159, 12, 98,
+            199
+        })]
 		public virtual void  condition_5(java.util.TreeMap localErrorHash)
 		{
 			java.lang.ClassLoader loader = ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader();
@@ -93,10 +93,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)162, (byte)214, (byte)128, (byte)240, (byte)69, (byte)133, (byte)235, (byte)70, (byte)101, (byte)108, 
-			(byte)236, (byte)69, (byte)255, (byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)10, (byte)98, 
-			(byte)199
-		})]
+            162, 214, 128, 240, 69, 133, 235, 70, 101, 108,
+            236, 69, 255, 22, 57, 232, 75, 159, 10, 98,
+            199
+        })]
 		public virtual void  condition_6(java.util.TreeMap localErrorHash)
 		{
 			java.lang.ClassLoader loader = ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader();
@@ -128,10 +128,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)162, (byte)254, (byte)128, (byte)240, (byte)69, (byte)133, (byte)235, (byte)71, (byte)101, (byte)108, 
-			(byte)236, (byte)69, (byte)255, (byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)10, (byte)98, 
-			(byte)199
-		})]
+            162, 254, 128, 240, 69, 133, 235, 71, 101, 108,
+            236, 69, 255, 22, 57, 232, 75, 159, 10, 98,
+            199
+        })]
 		public virtual void  condition_8(java.util.TreeMap localErrorHash)
 		{
 			java.lang.ClassLoader loader = ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader();
@@ -161,10 +161,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)164, (byte)115, (byte)128, (byte)240, (byte)70, (byte)101, (byte)111, (byte)138, (byte)106, (byte)106, 
-			(byte)234, (byte)59, (byte)37, (byte)230, (byte)74, (byte)101, (byte)108, (byte)236, (byte)69, (byte)255, 
-			(byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)10, (byte)98, (byte)167
-		})]
+            164, 115, 128, 240, 70, 101, 111, 138, 106, 106,
+            234, 59, 37, 230, 74, 101, 108, 236, 69, 255,
+            22, 57, 232, 75, 159, 10, 98, 167
+        })]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		public virtual void  condition_9(java.util.TreeMap localErrorHash)
 		{
@@ -200,10 +200,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)163, (byte)39, (byte)128, (byte)112, (byte)209, (byte)165, (byte)122, (byte)138, (byte)106, (byte)234, 
-			(byte)60, (byte)229, (byte)61, (byte)230, (byte)74, (byte)101, (byte)108, (byte)237, (byte)69, (byte)255, 
-			(byte)24, (byte)57, (byte)232, (byte)75, (byte)159, (byte)12, (byte)98, (byte)199
-		})]
+            163, 39, 128, 112, 209, 165, 122, 138, 106, 234,
+            60, 229, 61, 230, 74, 101, 108, 237, 69, 255,
+            24, 57, 232, 75, 159, 12, 98, 199
+        })]
 		public virtual void  condition_10(java.util.TreeMap localErrorHash)
 		{
 			java.lang.ClassLoader loader = ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader();
@@ -235,10 +235,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)163, (byte)81, (byte)128, (byte)112, (byte)209, (byte)101, (byte)122, (byte)138, (byte)106, (byte)106, 
-			(byte)106, (byte)234, (byte)58, (byte)37, (byte)230, (byte)74, (byte)101, (byte)108, (byte)237, (byte)69, 
-			(byte)255, (byte)24, (byte)57, (byte)232, (byte)75, (byte)159, (byte)12, (byte)98, (byte)199
-		})]
+            163, 81, 128, 112, 209, 101, 122, 138, 106, 106,
+            106, 234, 58, 37, 230, 74, 101, 108, 237, 69,
+            255, 24, 57, 232, 75, 159, 12, 98, 199
+        })]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		public virtual void  condition_11(java.util.TreeMap localErrorHash)
 		{
@@ -274,10 +274,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)163, (byte)123, (byte)128, (byte)240, (byte)69, (byte)133, (byte)235, (byte)72, (byte)101, (byte)108, 
-			(byte)236, (byte)69, (byte)255, (byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)10, (byte)98, 
-			(byte)199
-		})]
+            163, 123, 128, 240, 69, 133, 235, 72, 101, 108,
+            236, 69, 255, 22, 57, 232, 75, 159, 10, 98,
+            199
+        })]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		public virtual void  condition_13(java.util.TreeMap localErrorHash)
 		{
@@ -308,11 +308,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)163, (byte)166, (byte)96, (byte)112, (byte)241, (byte)70, (byte)133, (byte)122, (byte)138, (byte)106, 
-			(byte)106, (byte)106, (byte)106, (byte)106, (byte)106, (byte)234, (byte)55, (byte)5, (byte)230, (byte)79, 
-			(byte)101, (byte)108, (byte)237, (byte)69, (byte)255, (byte)24, (byte)57, (byte)232, (byte)75, (byte)159, 
-			(byte)12, (byte)98, (byte)199
-		})]
+            163, 166, 96, 112, 241, 70, 133, 122, 138, 106,
+            106, 106, 106, 106, 106, 234, 55, 5, 230, 79,
+            101, 108, 237, 69, 255, 24, 57, 232, 75, 159,
+            12, 98, 199
+        })]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		public virtual void  condition_14(java.util.TreeMap localErrorHash)
 		{
@@ -349,10 +349,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)163, (byte)212, (byte)128, (byte)240, (byte)69, (byte)133, (byte)235, (byte)72, (byte)101, (byte)108, 
-			(byte)236, (byte)69, (byte)255, (byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)10, (byte)98, 
-			(byte)199
-		})]
+            163, 212, 128, 240, 69, 133, 235, 72, 101, 108,
+            236, 69, 255, 22, 57, 232, 75, 159, 10, 98,
+            199
+        })]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		public virtual void  condition_19(java.util.TreeMap localErrorHash)
 		{
@@ -379,10 +379,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)164, (byte)34, (byte)128, (byte)240, (byte)69, (byte)133, (byte)235, (byte)72, (byte)101, (byte)108, 
-			(byte)236, (byte)69, (byte)255, (byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)10, (byte)98, 
-			(byte)135
-		})]
+            164, 34, 128, 240, 69, 133, 235, 72, 101, 108,
+            236, 69, 255, 22, 57, 232, 75, 159, 10, 98,
+            135
+        })]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		public virtual void  condition_25_1(java.util.TreeMap localErrorHash)
 		{
@@ -419,10 +419,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("(Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;)V")]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
-			(byte)164, (byte)73, (byte)128, (byte)240, (byte)70, (byte)133, (byte)235, (byte)72, (byte)101, (byte)108, 
-			(byte)236, (byte)69, (byte)255, (byte)22, (byte)57, (byte)232, (byte)75, (byte)159, (byte)10, (byte)98, 
-			(byte)167
-		})]
+            164, 73, 128, 240, 70, 133, 235, 72, 101, 108,
+            236, 69, 255, 22, 57, 232, 75, 159, 10, 98,
+            167
+        })]
 		public virtual void  condition_25_2(java.util.TreeMap localErrorHash)
 		{
 			java.lang.ClassLoader loader = ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader();

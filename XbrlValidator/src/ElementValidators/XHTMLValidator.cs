@@ -36,10 +36,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             this.ixbrlFactDocument = new global::com.brarozo.xbrl.validator.dao.IxbrlDocument();
             this.instanceDocument = new global::com.brarozo.xbrl.validator.dao.InstanceDocument();
             this.unitNameSpace = new global::java.util.HashMap();
-            this.contextDao = (global::java.util.List)new global::java.util.ArrayList();
+            this.contextDao = new global::java.util.ArrayList();
             this.nameSpace_List = new global::java.util.HashSet();
             // con stays null until a validate method fetches a connection.
-            this.con = (net.sf.saxon.xqj.SaxonXQConnection)null;
+            this.con = null;
             this.localErrorDetails = new global::java.util.HashMap();
         }
 
@@ -63,7 +63,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // Created before the conditions run, because each condition calls executeQuery on
                 // this static expression.
                 XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
-                global::javax.xml.xquery.XQExpression expr1 = (global::javax.xml.xquery.XQExpression)XHTMLValidator.expr;
+                global::javax.xml.xquery.XQExpression expr1 = expr;
                 // This name must match "declare variable $cdocs external" in every query string.
                 // The queries read the document only through that variable.
                 global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
@@ -99,8 +99,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 if (ex is global::java.lang.Exception)
                 {
                     global::java.lang.Exception exception = (global::java.lang.Exception)ex;
-                    global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)exception);
-                    throw new global::java.lang.RuntimeException((global::java.lang.Throwable)exception);
+                    global::java.lang.Throwable.instancehelper_printStackTrace(exception);
+                    throw new global::java.lang.RuntimeException(exception);
                 }
                 throw;
             }
@@ -144,7 +144,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             try
             {
                 XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
-                global::javax.xml.xquery.XQExpression expr1 = (global::javax.xml.xquery.XQExpression)XHTMLValidator.expr;
+                global::javax.xml.xquery.XQExpression expr1 = expr;
                 global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
                 global::javax.xml.xquery.XQItem item = xqItem;
                 expr1.bindItem(qname, item);
@@ -154,8 +154,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+                global::javax.xml.xquery.XQException xqException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
             }
             // These checks sit outside the try, so they still run when reading facts fails with an
             // XQException.
@@ -245,7 +245,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             try
             {
                 XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
-                global::javax.xml.xquery.XQExpression expr1 = (global::javax.xml.xquery.XQExpression)XHTMLValidator.expr;
+                global::javax.xml.xquery.XQExpression expr1 = expr;
                 global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
                 global::javax.xml.xquery.XQItem item = xqItem;
                 expr1.bindItem(qname, item);
@@ -253,8 +253,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+                global::javax.xml.xquery.XQException xqException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
             }
             this.checkIXBRL_4_1_1(localErrorHash);
             this.checkIXBRL_5_1_1(localErrorHash);
@@ -336,34 +336,34 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         private static global::javax.xml.xquery.XQItem getXQItem(
           string filepath)
         {
-            global::javax.xml.xquery.XQItem xqItem = (global::javax.xml.xquery.XQItem)null;
+            global::javax.xml.xquery.XQItem xqItem = null;
             try
             {
                 global::java.io.InputStreamReader inputReader = com.brarozo.xbrl.validator.util.XMLReader.getInputStreamReader(filepath);
                 net.sf.saxon.xqj.SaxonXQConnection connection = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
-                global::java.io.Reader reader = (global::java.io.Reader)inputReader;
-                xqItem = connection.createItemFromDocument(reader, (string)null, (global::javax.xml.xquery.XQItemType)null);
+                global::java.io.Reader reader = inputReader;
+                xqItem = connection.createItemFromDocument(reader, null, null);
                 inputReader.close();
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
-                throw new global::java.lang.RuntimeException((global::java.lang.Throwable)xqException);
+                global::javax.xml.xquery.XQException xqException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
+                throw new global::java.lang.RuntimeException(xqException);
             }
             catch (global::java.io.IOException ex)
             {
-                global::java.io.IOException ioException = (global::java.io.IOException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)ioException);
-                throw new global::java.lang.RuntimeException((global::java.lang.Throwable)ioException);
+                global::java.io.IOException ioException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(ioException);
+                throw new global::java.lang.RuntimeException(ioException);
             }
             catch (global::System.Exception ex)
             {
                 if (ex is global::java.lang.Exception)
                 {
                     global::java.lang.Exception exception = (global::java.lang.Exception)ex;
-                    global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)exception);
-                    throw new global::java.lang.RuntimeException((global::java.lang.Throwable)exception);
+                    global::java.lang.Throwable.instancehelper_printStackTrace(exception);
+                    throw new global::java.lang.RuntimeException(exception);
                 }
                 else
                     throw;
@@ -376,22 +376,22 @@ namespace com.brarozo.xbrl.validator.ElementValidators
           string filepath)
         {
             // Reads the file from disk by path, apart from the item bound to $cdocs.
-            global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader((global::java.io.Reader)new global::java.io.FileReader(filepath));
+            global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader(new global::java.io.FileReader(filepath));
             global::java.lang.StringBuffer stringBuffer1 = new global::java.lang.StringBuffer();
             int num = 0;
             string str1;
             // num counts lines read, so each marker matches the line numbering of the file as read
             // by BufferedReader.
-            while ((str1 = ((global::java.io.BufferedReader)bufferedReader).readLine()) != null)
+            while ((str1 = bufferedReader.readLine()) != null)
             {
                 ++num;
                 global::java.lang.StringBuffer stringBuffer3 = stringBuffer1;
                 java.lang.StringBuilder stringBuilder1 = new java.lang.StringBuilder();
                 string str2 = stringBuilder1.append("~!").append(global::java.lang.Integer.toString(num)).append("^!").toString();
-                ((global::java.lang.StringBuffer)stringBuffer3).append((string)str2);
+                stringBuffer3.append(str2);
                 global::java.lang.StringBuffer stringBuffer5 = stringBuffer1;
                 string str3 = str1;
-                ((global::java.lang.StringBuffer)stringBuffer5).append(str3);
+                stringBuffer5.append(str3);
             }
             // The search starts at the beginning of the buffer, so markers and text before the
             // header end are included in the offset passed to condition_12.
@@ -411,20 +411,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // count, because child::* selects elements only. name() compares the prefixed
                 // name, so elements written as "xhtml:table" or "xhtml:p" do not match.
                 global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; let $p := $cdocs//*[name()='table']/child::*[1][name() = 'p'] return $p");
-                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                while (resultSequence.next())
                 {
-                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::javax.xml.xquery.XQItem xqItem = resultSequence.getItem();
                     global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
                     // Each hit is recorded as the element's display name, then "!!", then its line
                     // number, for example "p!!42".
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_1", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_1", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf(saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
                 }
-                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+                resultSequence.close();
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+                global::javax.xml.xquery.XQException xqException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
             }
         }
 
@@ -435,18 +435,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // Flags every table whose parent element is not a div. name() compares the
                 // prefixed name, so a parent written as "xhtml:div" also counts as not a div.
                 global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; \nlet $table :=  $cdocs//*[name()='table'] \nlet $temp := $table[(parent::*[not(name()='div')])] \nreturn $temp");
-                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                while (resultSequence.next())
                 {
-                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::javax.xml.xquery.XQItem xqItem = resultSequence.getItem();
                     global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_1_2", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_1_2", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf(saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
                 }
-                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+                resultSequence.close();
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+                global::javax.xml.xquery.XQException xqException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
             }
         }
 
@@ -458,18 +458,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // Flags a tr that has neither element children nor text nodes. A row holding only
                 // text is not flagged.
                 global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; let $tr := $cdocs//*[name()='tr'] let $error_ele := $tr[(count(child::*)=0 and not(text()))] return $error_ele");
-                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                while (resultSequence.next())
                 {
-                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::javax.xml.xquery.XQItem xqItem = resultSequence.getItem();
                     global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_2", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_2", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf(saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
                 }
-                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+                resultSequence.close();
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+                global::javax.xml.xquery.XQException xqException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
             }
         }
 
@@ -480,18 +480,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 // Any attribute at all makes a p an error, including class, style or id.
                 global::javax.xml.xquery.XQResultSequence resultSequence = XHTMLValidator.expr.executeQuery("declare variable $cdocs external; let $p := $cdocs//*[name()='p']  let $attr := $p[count(attribute::*)!= 0] return $attr");
-                while (((global::javax.xml.xquery.XQSequence)resultSequence).next())
+                while (resultSequence.next())
                 {
-                    global::javax.xml.xquery.XQItem xqItem = ((global::javax.xml.xquery.XQResultSequence)resultSequence).getItem();
+                    global::javax.xml.xquery.XQItem xqItem = resultSequence.getItem();
                     global::net.sf.saxon.om.NodeInfo saxonItem = (global::net.sf.saxon.om.NodeInfo)((global::net.sf.saxon.xqj.SaxonXQItem)xqItem).getSaxonItem();
-                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_3", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf((object)saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
+                    com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_3", localErrorHash, new java.lang.StringBuilder(global::java.lang.String.valueOf(saxonItem.getDisplayName())).append("!!").append(saxonItem.getLineNumber()).toString());
                 }
-                ((global::javax.xml.xquery.XQResultSequence)resultSequence).close();
+                resultSequence.close();
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = (global::javax.xml.xquery.XQException)ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace((global::System.Exception)xqException);
+                global::javax.xml.xquery.XQException xqException = ex;
+                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
             }
         }
 
