@@ -63,12 +63,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // Created before the conditions run, because each condition calls executeQuery on
                 // this static expression.
                 XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
-                global::javax.xml.xquery.XQExpression expr1 = expr;
                 // This name must match "declare variable $cdocs external" in every query string.
                 // The queries read the document only through that variable.
                 global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
-                global::javax.xml.xquery.XQItem item = xqItem;
-                expr1.bindItem(qname, item);
+                expr.bindItem(qname, xqItem);
                 // condition_7 runs first and reads the raw file rather than the bound item. The
                 // condition methods catch only XQException. Any other Java exception, such as a
                 // missing file here, reaches the catch below and skips every remaining condition.
@@ -144,18 +142,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             try
             {
                 XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
-                global::javax.xml.xquery.XQExpression expr1 = expr;
                 global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
-                global::javax.xml.xquery.XQItem item = xqItem;
-                expr1.bindItem(qname, item);
+                expr.bindItem(qname, xqItem);
                 // Facts are read into localErrorHash_IXBRL, while the checks below write to
                 // localErrorHash. The three-argument overload uses one map for both.
                 this.setixbrlfacts(localErrorHash_IXBRL, filepath);
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
             // These checks sit outside the try, so they still run when reading facts fails with an
             // XQException.
@@ -245,16 +240,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             try
             {
                 XHTMLValidator.expr = (net.sf.saxon.xqj.SaxonXQExpression)this.con.createExpression();
-                global::javax.xml.xquery.XQExpression expr1 = expr;
                 global::javax.xml.@namespace.QName qname = new global::javax.xml.@namespace.QName("cdocs");
-                global::javax.xml.xquery.XQItem item = xqItem;
-                expr1.bindItem(qname, item);
+                expr.bindItem(qname, xqItem);
                 this.setixbrlfacts(localErrorHash, filepath);
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
             this.checkIXBRL_4_1_1(localErrorHash);
             this.checkIXBRL_5_1_1(localErrorHash);
@@ -341,21 +333,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 global::java.io.InputStreamReader inputReader = com.brarozo.xbrl.validator.util.XMLReader.getInputStreamReader(filepath);
                 net.sf.saxon.xqj.SaxonXQConnection connection = (net.sf.saxon.xqj.SaxonXQConnection)com.brarozo.xbrl.xquery.XQueryConnection.getConnection();
-                global::java.io.Reader reader = inputReader;
-                xqItem = connection.createItemFromDocument(reader, null, null);
+                xqItem = connection.createItemFromDocument(inputReader, null, null);
                 inputReader.close();
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
-                throw new global::java.lang.RuntimeException(xqException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
+                throw new global::java.lang.RuntimeException(ex);
             }
             catch (global::java.io.IOException ex)
             {
-                global::java.io.IOException ioException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(ioException);
-                throw new global::java.lang.RuntimeException(ioException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
+                throw new global::java.lang.RuntimeException(ex);
             }
             catch (global::System.Exception ex)
             {
@@ -385,13 +374,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             while ((str1 = bufferedReader.readLine()) != null)
             {
                 ++num;
-                global::java.lang.StringBuffer stringBuffer3 = stringBuffer1;
                 java.lang.StringBuilder stringBuilder1 = new java.lang.StringBuilder();
                 string str2 = stringBuilder1.append("~!").append(global::java.lang.Integer.toString(num)).append("^!").toString();
-                stringBuffer3.append(str2);
-                global::java.lang.StringBuffer stringBuffer5 = stringBuffer1;
-                string str3 = str1;
-                stringBuffer5.append(str3);
+                stringBuffer1.append(str2);
+                stringBuffer1.append(str1);
             }
             // The search starts at the beginning of the buffer, so markers and text before the
             // header end are included in the offset passed to condition_12.
@@ -423,8 +409,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
         }
 
@@ -445,8 +430,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
         }
 
@@ -468,8 +452,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
         }
 
@@ -490,8 +473,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             catch (global::javax.xml.xquery.XQException ex)
             {
-                global::javax.xml.xquery.XQException xqException = ex;
-                global::java.lang.Throwable.instancehelper_printStackTrace(xqException);
+                global::java.lang.Throwable.instancehelper_printStackTrace(ex);
             }
         }
 
