@@ -72,8 +72,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             // The length leaves out the character just before "xsd", usually the dot of the
             // extension.
-            string date = file.Substring(start + 1, index - 1 - (start + 1));
-            return date;
+            return file.Substring(start + 1, index - 1 - (start + 1));
         }
 
         /// <summary>

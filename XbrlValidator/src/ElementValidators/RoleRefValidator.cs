@@ -628,8 +628,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			else if (roleType.getUsedOn().size() == 1 && ((string)roleType.getUsedOn().get(0)).contains("label"))
 			{
-				int result = this.chkLabelUsedAsPreferdLabel(roleType);
-				return result;
+				return this.chkLabelUsedAsPreferdLabel(roleType);
 			}
 			else if (roleType.getUsedOn().size() == 1 && ((string)roleType.getUsedOn().get(0)).contains("reference"))
 			{

@@ -229,8 +229,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // The prefix is the part of the attribute name after ':'. For example,
             // targetNamespace="N" with xmlns:abc="N" gives "abc". A matched name without ':' has
             // IndexOf -1, so it is returned whole.
-            String prefex = ((String)rootObj.getArrAttributeName().get(index1)).Substring(((String)rootObj.getArrAttributeName().get(index1)).IndexOf(':') + 1);
-            return prefex;
+            return ((String)rootObj.getArrAttributeName().get(index1)).Substring(((String)rootObj.getArrAttributeName().get(index1)).IndexOf(':') + 1);
         }
 
         /// <summary>
