@@ -34,35 +34,35 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			ArcsValidatorLogger.log(Level.INFO, "Entering chkDimensionItemType, with three String parameters, of ArcsValidator.");
 			// Expects a '#' in fileName. Without one, indexOf gives -1 and substring(0, -1)
 			// throws.
-			string text = fileName.substring(0, fileName.indexOf("#"));
+			string schemaName = fileName.substring(0, fileName.indexOf("#"));
 			CharSequence target = "/";
 			// '/' is tested first, so a path that mixes both separators keeps only what follows
 			// the last '/'. For example, "a\\b/c.xsd#x" gives "c.xsd".
-			if (text.contains(target))
+			if (schemaName.contains(target))
 			{
-				text = text.substring(text.lastIndexOf('/') + 1);
+				schemaName = schemaName.substring(schemaName.lastIndexOf('/') + 1);
 			}
 			else
 			{
 				CharSequence target2 = "\\";
-				if (text.contains(target2))
+				if (schemaName.contains(target2))
 				{
-					text = text.substring(text.lastIndexOf('\\') + 1);
+					schemaName = schemaName.substring(schemaName.lastIndexOf('\\') + 1);
 				}
 			}
 			// The element id is everything after the first '#'. For example, "c.xsd#x" gives "x".
-			string text2 = fileName.substring(fileName.indexOf("#") + 1);
+			string elementName = fileName.substring(fileName.indexOf("#") + 1);
 			int result = 0;
 			// Schemas are found through indexOf, so the match rests on SchemaDocument equality
 			// with one built from the bare file name only.
-			int num = this.localDAO.getArrSchemaDocument().indexOf(new SchemaDocument(text));
-			if (num != -1 && ((SchemaDocument)this.localDAO.getArrSchemaDocument().get(num)).getArrXsdElement().size() > 0)
+			int index = this.localDAO.getArrSchemaDocument().indexOf(new SchemaDocument(schemaName));
+			if (index != -1 && ((SchemaDocument)this.localDAO.getArrSchemaDocument().get(index)).getArrXsdElement().size() > 0)
 			{
-				List list = ((SchemaDocument)this.localDAO.getArrSchemaDocument().get(num)).getArrXsdElement();
-				num = list.indexOf(new XsdElement(text2));
-				if (num != -1)
+				List elements = ((SchemaDocument)this.localDAO.getArrSchemaDocument().get(index)).getArrXsdElement();
+				index = elements.indexOf(new XsdElement(elementName));
+				if (index != -1)
 				{
-					XsdElement xsdElement = (XsdElement)list.get(num);
+					XsdElement xsdElement = (XsdElement)elements.get(index);
 					if (xsdElement != null)
 					{
 						// A non-empty typedDomainRef returns 1 at once, before any substitution
@@ -71,46 +71,46 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						{
 							return 1;
 						}
-						string text3 = xsdElement.getSubstitutionGroup();
+						string substitutionGroup = xsdElement.getSubstitutionGroup();
 						// The "xbrldt:" form and the unprefixed form are accepted whatever prefix
 						// the caller passed.
-						if (text3.equals("xbrldt:" + itemType) || text3.equals(itemType))
+						if (substitutionGroup.equals("xbrldt:" + itemType) || substitutionGroup.equals(itemType))
 						{
 							result = 1;
 						}
 						else if (!prefix.equals(""))
 						{
-							if (text3.equals(prefix + ":" + itemType))
+							if (substitutionGroup.equals(prefix + ":" + itemType))
 							{
 								result = 1;
 							}
-							else if (!text3.equals("xbrli:item") && !text3.equals("xbrli:tuple") && !text3.equals("xbrldt:dimensionItem") && !text3.equals("xbrldt:hypercubeItem"))
+							else if (!substitutionGroup.equals("xbrli:item") && !substitutionGroup.equals("xbrli:tuple") && !substitutionGroup.equals("xbrldt:dimensionItem") && !substitutionGroup.equals("xbrldt:hypercubeItem"))
 							{
 								CharSequence replace = ":";
 								CharSequence target3 = "_";
 								// The head's element id is derived by turning ':' into '_'. For
 								// example, "us-gaap:Foo" becomes "us-gaap_Foo". It is looked up
 								// only in this same schema's element list.
-								int num2 = list.indexOf(new XsdElement(text3.replace(replace, target3)));
-								text3 = ((num2 == -1) ? null : ((XsdElement)list.get(num2)).getSubstitutionGroup());
+								int headIndex = elements.indexOf(new XsdElement(substitutionGroup.replace(replace, target3)));
+								substitutionGroup = ((headIndex == -1) ? null : ((XsdElement)elements.get(headIndex)).getSubstitutionGroup());
 								// After one hop, the prefixed form or the bare form is accepted.
 								// The "xbrldt:" form is not accepted here, unlike the empty-prefix
 								// branch below.
-								if (text3 != null && (text3.equals(prefix + ":" + itemType) || text3.equals(itemType)))
+								if (substitutionGroup != null && (substitutionGroup.equals(prefix + ":" + itemType) || substitutionGroup.equals(itemType)))
 								{
 									result = 1;
 								}
 							}
 						}
-						else if (!text3.equals("xbrli:item") && !text3.equals("xbrli:tuple") && !text3.equals("xbrldt:dimensionItem") && !text3.equals("xbrldt:hypercubeItem"))
+						else if (!substitutionGroup.equals("xbrli:item") && !substitutionGroup.equals("xbrli:tuple") && !substitutionGroup.equals("xbrldt:dimensionItem") && !substitutionGroup.equals("xbrldt:hypercubeItem"))
 						{
 							CharSequence replace2 = ":";
 							CharSequence target4 = "_";
-							int num3 = list.indexOf(new XsdElement(text3.replace(replace2, target4)));
-							text3 = ((num3 == -1) ? null : ((XsdElement)list.get(num3)).getSubstitutionGroup());
+							int headIndex = elements.indexOf(new XsdElement(substitutionGroup.replace(replace2, target4)));
+							substitutionGroup = ((headIndex == -1) ? null : ((XsdElement)elements.get(headIndex)).getSubstitutionGroup());
 							// With an empty prefix, the head's group may be the "xbrldt:" form or
 							// the bare form.
-							if (text3 != null && (text3.equals("xbrldt:" + itemType) || text3.equals(itemType)))
+							if (substitutionGroup != null && (substitutionGroup.equals("xbrldt:" + itemType) || substitutionGroup.equals(itemType)))
 							{
 								result = 1;
 							}
@@ -283,10 +283,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			Locator locator2 = null;
 			for (int i = 0; i < taxobj.getArrExtendedLink().size(); i++)
 			{
-				int num = ((ExtendedLink)taxobj.getArrExtendedLink().get(i)).getArrLocators().indexOf(locator);
-				if (num != -1)
+				int locatorIndex = ((ExtendedLink)taxobj.getArrExtendedLink().get(i)).getArrLocators().indexOf(locator);
+				if (locatorIndex != -1)
 				{
-					locator2 = (Locator)((ExtendedLink)taxobj.getArrExtendedLink().get(i)).getArrLocators().get(num);
+					locator2 = (Locator)((ExtendedLink)taxobj.getArrExtendedLink().get(i)).getArrLocators().get(locatorIndex);
 					result = chkDimensionItemType(locator2.getHref(), "", "dimensionItem");
 					break;
 				}
@@ -299,15 +299,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			int startIndex = href.lastIndexOf("#");
 			// The whole href before the last '#' is the schema key, directory included.
 			// chkDimensionSourceItemType keeps only the file name.
-			string text = href.substring(0, href.lastIndexOf("#"));
+			string schemaName = href.substring(0, href.lastIndexOf("#"));
 			string tag = href.substring(startIndex + 1);
-			int num2 = this.localDAO.getArrSchemaDocument().indexOf(new SchemaDocument(text));
+			int schemaIndex = this.localDAO.getArrSchemaDocument().indexOf(new SchemaDocument(schemaName));
 			// When the first check did not return 1, typedDomainRef decides on its own: non-empty
 			// gives 1, empty gives 0.
-			if (result != 1 && num2 != -1)
+			if (result != 1 && schemaIndex != -1)
 			{
-				int index = ((SchemaDocument)this.localDAO.getArrSchemaDocument().get(num2)).getArrXsdElement().indexOf(new XsdElement(tag));
-				XsdElement xsdElement = (XsdElement)((SchemaDocument)this.localDAO.getArrSchemaDocument().get(num2)).getArrXsdElement().get(index);
+				int index = ((SchemaDocument)this.localDAO.getArrSchemaDocument().get(schemaIndex)).getArrXsdElement().indexOf(new XsdElement(tag));
+				XsdElement xsdElement = (XsdElement)((SchemaDocument)this.localDAO.getArrSchemaDocument().get(schemaIndex)).getArrXsdElement().get(index);
 				if (!xsdElement.getTypedDomainRef().equals(""))
 				{
 					result = 1;
@@ -334,15 +334,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			Locator locator = new Locator(ar.getTo());
 			// Stays 1 when no extended link holds the to-locator.
 			int flag = 1;
-			int num = 0;
+			int linkIndex = 0;
 			// Every link is scanned, not just the first. The flag from the last matching link is
 			// the one returned.
-			while (num < taxobj.getArrExtendedLink().size())
+			while (linkIndex < taxobj.getArrExtendedLink().size())
 			{
-				int num2 = ((ExtendedLink)taxobj.getArrExtendedLink().get(num)).getArrLocators().indexOf(locator);
-				if (num2 != -1)
+				int locatorIndex = ((ExtendedLink)taxobj.getArrExtendedLink().get(linkIndex)).getArrLocators().indexOf(locator);
+				if (locatorIndex != -1)
 				{
-					Locator locator2 = (Locator)((ExtendedLink)taxobj.getArrExtendedLink().get(num)).getArrLocators().get(num2);
+					Locator locator2 = (Locator)((ExtendedLink)taxobj.getArrExtendedLink().get(linkIndex)).getArrLocators().get(locatorIndex);
 					flag = this.chkDimensionItemTypeTarget(locator2.getHref(), "xbrli", "item");
 					// A 0 from the item check ends the scan at once. Otherwise the flag is
 					// overwritten by the domainItemType check.
@@ -352,7 +352,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 					flag = this.chkDimensionItemTypeTarget(locator2.getHref(), "us-types", "domainItemType");
 				}
-				num++;
+				linkIndex++;
 			}
 			ArcsValidatorLogger.log(Level.INFO, "Exiting chkDimensionDefaultTarget, with arcs and LinkBaseDocument as parameters, of ArcsValidator.");
 			return flag;
@@ -371,16 +371,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// Stays 1 when no link holds the to-locator. Otherwise the last matching link's
 			// domainItemType result wins.
 			int flag = 1;
-			int num = 0;
-			while (num < taxobj.getArrExtendedLink().size())
+			int linkIndex = 0;
+			while (linkIndex < taxobj.getArrExtendedLink().size())
 			{
-				int num2 = ((ExtendedLink)taxobj.getArrExtendedLink().get(num)).getArrLocators().indexOf(locator);
-				if (num2 != -1)
+				int locatorIndex = ((ExtendedLink)taxobj.getArrExtendedLink().get(linkIndex)).getArrLocators().indexOf(locator);
+				if (locatorIndex != -1)
 				{
-					Locator locator2 = (Locator)((ExtendedLink)taxobj.getArrExtendedLink().get(num)).getArrLocators().get(num2);
+					Locator locator2 = (Locator)((ExtendedLink)taxobj.getArrExtendedLink().get(linkIndex)).getArrLocators().get(locatorIndex);
 					flag = this.chkDimensionItemTypeTarget(locator2.getHref(), "us-types", "domainItemType");
 				}
-				num++;
+				linkIndex++;
 			}
 			ArcsValidatorLogger.log(Level.INFO, "Exiting chkDimensionDefaultTarget, with arcs and LinkBaseDocument as parameters, of ArcsValidator.");
 			return flag;
