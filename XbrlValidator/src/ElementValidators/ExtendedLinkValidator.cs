@@ -178,8 +178,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkFRTAArc(ExtendedLink el, string fileName, TreeMap localErrorHash)
 		{
 			ExtendedLinkValidatorLogger.log(Level.INFO, "Entering chkfrtaarc, with ExtendedLink parameter, of ExtendedLinkValidator.");
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
+			ArrayList arcRoles = new ArrayList();
+			ArrayList definitionArcRoles = new ArrayList();
 			string text = String.instancehelper_trim(el.getLocalName());
 			if (text.Contains("definitionLink"))
 			{
@@ -187,9 +187,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					if (String.instancehelper_equals(((Arcs)el.getArrArcs().get(i)).getArcRole(), "http://www.xbrl.org/2003/arcrole/general-special") || String.instancehelper_equals(((Arcs)el.getArrArcs().get(i)).getArcRole(), "http://www.xbrl.org/2003/arcrole/essence-alias") || String.instancehelper_equals(((Arcs)el.getArrArcs().get(i)).getArcRole(), "http://www.xbrl.org/2003/arcrole/similar-tuples") || String.instancehelper_equals(((Arcs)el.getArrArcs().get(i)).getArcRole(), "http://www.xbrl.org/2003/arcrole/requires-element"))
 					{
-						if (!arrayList2.contains(((Arcs)el.getArrArcs().get(i)).getArcRole()))
+						if (!definitionArcRoles.contains(((Arcs)el.getArrArcs().get(i)).getArcRole()))
 						{
-							arrayList2.add(((Arcs)el.getArrArcs().get(i)).getArcRole());
+							definitionArcRoles.add(((Arcs)el.getArrArcs().get(i)).getArcRole());
 						}
 					}
 				}
@@ -198,26 +198,26 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// those later roles stay until the pass below removes them.
 			if (el.getArrArcs().size() != 0)
 			{
-				arrayList.add(((Arcs)el.getArrArcs().get(0)).getArcRole());
+				arcRoles.add(((Arcs)el.getArrArcs().get(0)).getArcRole());
 			}
 			for (int j = 1; j < el.getArrArcs().size(); j++)
 			{
 				if (!String.instancehelper_equals(((Arcs)el.getArrArcs().get(0)).getArcRole(), ((Arcs)el.getArrArcs().get(j)).getArcRole()))
 				{
-					arrayList.add(((Arcs)el.getArrArcs().get(j)).getArcRole());
+					arcRoles.add(((Arcs)el.getArrArcs().get(j)).getArcRole());
 				}
 			}
 			string text2 = String.instancehelper_trim(el.getLocalName());
 			if (!text2.Contains("definitionLink"))
 			{
-				for (int k = 0; k < arrayList.size() - 1; k++)
+				for (int k = 0; k < arcRoles.size() - 1; k++)
 				{
 					int num = k + 1;
-					while (num < arrayList.size())
+					while (num < arcRoles.size())
 					{
-						if (String.instancehelper_equals((string)arrayList.get(k), (string)arrayList.get(num)))
+						if (String.instancehelper_equals((string)arcRoles.get(k), (string)arcRoles.get(num)))
 						{
-							arrayList.remove(num);
+							arcRoles.remove(num);
 							// After a removal the next element shifts into index num, so stepping
 							// back one keeps it from being skipped. Example: ["a","b","b","b"]
 							// becomes ["a","b"].
@@ -228,32 +228,32 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 			}
 			string text3 = String.instancehelper_trim(el.getLocalName());
-			string text4;
+			string joinedRoles;
 			if (text3.Contains("definitionLink"))
 			{
-				if (arrayList2.size() != 0 && arrayList2.size() != 1)
+				if (definitionArcRoles.size() != 0 && definitionArcRoles.size() != 1)
 				{
-					text4 = "";
-					text4 = new StringBuilder().append(text4).append((string)arrayList.get(0)).toString();
-					for (int l = 1; l < arrayList.size(); l++)
+					joinedRoles = "";
+					joinedRoles = new StringBuilder().append(joinedRoles).append((string)arcRoles.get(0)).toString();
+					for (int l = 1; l < arcRoles.size(); l++)
 					{
-						text4 = new StringBuilder().append(text4).append(";").append((string)arrayList.get(l)).toString();
+						joinedRoles = new StringBuilder().append(joinedRoles).append(";").append((string)arcRoles.get(l)).toString();
 					}
 					// The message is "<count> - <role>,<roles joined by ;>!!<line>".
-					ErrorModel.addErrorCode("frta_3.1.7", localErrorHash, new StringBuilder().append(String.valueOf(arrayList.size())).append(" - ").append(el.getRole()).append(",").append(text4).append("!!").append(el.getLinenumber())
+					ErrorModel.addErrorCode("frta_3.1.7", localErrorHash, new StringBuilder().append(String.valueOf(arcRoles.size())).append(" - ").append(el.getRole()).append(",").append(joinedRoles).append("!!").append(el.getLinenumber())
 						.toString());
 					return 1;
 				}
 			}
-			else if (arrayList.size() > 1 || (String.instancehelper_trim(el.getLocalName()).Contains("definitionLink") && arrayList2.size() != 0 && arrayList2.size() != arrayList.size()))
+			else if (arcRoles.size() > 1 || (String.instancehelper_trim(el.getLocalName()).Contains("definitionLink") && definitionArcRoles.size() != 0 && definitionArcRoles.size() != arcRoles.size()))
 			{
-				text4 = "";
-				text4 = new StringBuilder().append(text4).append((string)arrayList.get(0)).toString();
-				for (int m = 1; m < arrayList.size(); m++)
+				joinedRoles = "";
+				joinedRoles = new StringBuilder().append(joinedRoles).append((string)arcRoles.get(0)).toString();
+				for (int m = 1; m < arcRoles.size(); m++)
 				{
-					text4 = new StringBuilder().append(text4).append(";").append((string)arrayList.get(m)).toString();
+					joinedRoles = new StringBuilder().append(joinedRoles).append(";").append((string)arcRoles.get(m)).toString();
 				}
-				ErrorModel.addErrorCode("frta_3.1.7", localErrorHash, new StringBuilder().append(String.valueOf(arrayList.size())).append(" - ").append(el.getRole()).append(",").append(text4).append("!!").append(el.getLinenumber())
+				ErrorModel.addErrorCode("frta_3.1.7", localErrorHash, new StringBuilder().append(String.valueOf(arcRoles.size())).append(" - ").append(el.getRole()).append(",").append(joinedRoles).append("!!").append(el.getLinenumber())
 					.toString());
 				return 1;
 			}
