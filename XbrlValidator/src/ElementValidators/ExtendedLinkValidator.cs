@@ -180,8 +180,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			ExtendedLinkValidatorLogger.log(Level.INFO, "Entering chkfrtaarc, with ExtendedLink parameter, of ExtendedLinkValidator.");
 			ArrayList arcRoles = new ArrayList();
 			ArrayList definitionArcRoles = new ArrayList();
-			string text = String.instancehelper_trim(el.getLocalName());
-			if (text.Contains("definitionLink"))
+			if (String.instancehelper_trim(el.getLocalName()).Contains("definitionLink"))
 			{
 				for (int i = 0; i < el.getArrArcs().size(); i++)
 				{
@@ -207,8 +206,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					arcRoles.add(((Arcs)el.getArrArcs().get(j)).getArcRole());
 				}
 			}
-			string text2 = String.instancehelper_trim(el.getLocalName());
-			if (!text2.Contains("definitionLink"))
+			if (!String.instancehelper_trim(el.getLocalName()).Contains("definitionLink"))
 			{
 				for (int k = 0; k < arcRoles.size() - 1; k++)
 				{
@@ -227,9 +225,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			string text3 = String.instancehelper_trim(el.getLocalName());
 			string joinedRoles;
-			if (text3.Contains("definitionLink"))
+			if (String.instancehelper_trim(el.getLocalName()).Contains("definitionLink"))
 			{
 				if (definitionArcRoles.size() != 0 && definitionArcRoles.size() != 1)
 				{
