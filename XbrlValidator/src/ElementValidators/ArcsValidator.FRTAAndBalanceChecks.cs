@@ -170,32 +170,32 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			XsdElement xsdElement = new XsdElement();
 			SchemaDocument firstSchemaDoc = new SchemaDocument();
-			string text = null;
-			string text2 = null;
+			string fromBalance = null;
+			string toBalance = null;
 			// The href must contain "#", because the part after it is used as the element id.
 			string href = ((Locator)extendedLink.getArrLocators().get(extendedLink.getArrLocators().indexOf(fromLocator))).getHref();
-			string[] array = String.instancehelper_split(href, "#");
-			xsdElement.setId(array[1]);
+			string[] hrefParts = String.instancehelper_split(href, "#");
+			xsdElement.setId(hrefParts[1]);
 			// The file name is the text after the last backslash, otherwise after the last slash.
 			// For example, "dir/a.xsd" becomes "a.xsd".
-			if (String.instancehelper_contains(array[0], "\\"))
+			if (String.instancehelper_contains(hrefParts[0], "\\"))
 			{
-				firstSchemaDoc.setFileName(String.instancehelper_substring(array[0], String.instancehelper_lastIndexOf(array[0], "\\") + 1));
+				firstSchemaDoc.setFileName(String.instancehelper_substring(hrefParts[0], String.instancehelper_lastIndexOf(hrefParts[0], "\\") + 1));
 			}
-			else if (String.instancehelper_contains(array[0], "/"))
+			else if (String.instancehelper_contains(hrefParts[0], "/"))
 			{
-				firstSchemaDoc.setFileName(String.instancehelper_substring(array[0], String.instancehelper_lastIndexOf(array[0], "/") + 1));
+				firstSchemaDoc.setFileName(String.instancehelper_substring(hrefParts[0], String.instancehelper_lastIndexOf(hrefParts[0], "/") + 1));
 			}
 			else
 			{
-				firstSchemaDoc.setFileName(array[0]);
+				firstSchemaDoc.setFileName(hrefParts[0]);
 			}
 			// Java exceptions during the lookup are printed and leave the balance null. Any other
 			// throwable is rethrown.
 			try
 			{
 				SchemaDocument schemaDocument = (SchemaDocument)localDAO.getArrSchemaDocument().get(localDAO.getArrSchemaDocument().indexOf(firstSchemaDoc));
-				text = ((XsdElement)schemaDocument.getArrXsdElement().get(schemaDocument.getArrXsdElement().indexOf(xsdElement))).getBalance();
+				fromBalance = ((XsdElement)schemaDocument.getArrXsdElement().get(schemaDocument.getArrXsdElement().indexOf(xsdElement))).getBalance();
 			}
 			catch (System.Exception ex)
 			{
@@ -209,24 +209,24 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// The same probe objects are reused, and their id and file name are overwritten for
 			// the child.
 			href = ((Locator)extendedLink.getArrLocators().get(extendedLink.getArrLocators().indexOf(toLocator))).getHref();
-			array = String.instancehelper_split(href, "#");
-			xsdElement.setId(array[1]);
-			if (String.instancehelper_contains(array[0], "\\"))
+			hrefParts = String.instancehelper_split(href, "#");
+			xsdElement.setId(hrefParts[1]);
+			if (String.instancehelper_contains(hrefParts[0], "\\"))
 			{
-				firstSchemaDoc.setFileName(String.instancehelper_substring(array[0], String.instancehelper_lastIndexOf(array[0], "\\") + 1));
+				firstSchemaDoc.setFileName(String.instancehelper_substring(hrefParts[0], String.instancehelper_lastIndexOf(hrefParts[0], "\\") + 1));
 			}
-			else if (String.instancehelper_contains(array[0], "/"))
+			else if (String.instancehelper_contains(hrefParts[0], "/"))
 			{
-				firstSchemaDoc.setFileName(String.instancehelper_substring(array[0], String.instancehelper_lastIndexOf(array[0], "/") + 1));
+				firstSchemaDoc.setFileName(String.instancehelper_substring(hrefParts[0], String.instancehelper_lastIndexOf(hrefParts[0], "/") + 1));
 			}
 			else
 			{
-				firstSchemaDoc.setFileName(array[0]);
+				firstSchemaDoc.setFileName(hrefParts[0]);
 			}
 			try
 			{
 				SchemaDocument schemaDocument = (SchemaDocument)localDAO.getArrSchemaDocument().get(localDAO.getArrSchemaDocument().indexOf(firstSchemaDoc));
-				text2 = ((XsdElement)schemaDocument.getArrXsdElement().get(schemaDocument.getArrXsdElement().indexOf(xsdElement))).getBalance();
+				toBalance = ((XsdElement)schemaDocument.getArrXsdElement().get(schemaDocument.getArrXsdElement().indexOf(xsdElement))).getBalance();
 			}
 			catch (System.Exception ex)
 			{
@@ -239,14 +239,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			// Balances are compared ignoring case. The weight is parsed only when both balances
 			// are debit or credit.
-			if ((String.instancehelper_equalsIgnoreCase("debit", text) && String.instancehelper_equalsIgnoreCase("credit", text2)) || (String.instancehelper_equalsIgnoreCase("credit", text) && String.instancehelper_equalsIgnoreCase("debit", text2)))
+			if ((String.instancehelper_equalsIgnoreCase("debit", fromBalance) && String.instancehelper_equalsIgnoreCase("credit", toBalance)) || (String.instancehelper_equalsIgnoreCase("credit", fromBalance) && String.instancehelper_equalsIgnoreCase("debit", toBalance)))
 			{
 				if (Float.parseFloat(ar.getWeight()) > 0f)
 				{
 					return 1;
 				}
 			}
-			else if ((String.instancehelper_equalsIgnoreCase("debit", text) && String.instancehelper_equalsIgnoreCase("debit", text2)) || (String.instancehelper_equalsIgnoreCase("credit", text) && String.instancehelper_equalsIgnoreCase("credit", text2)))
+			else if ((String.instancehelper_equalsIgnoreCase("debit", fromBalance) && String.instancehelper_equalsIgnoreCase("debit", toBalance)) || (String.instancehelper_equalsIgnoreCase("credit", fromBalance) && String.instancehelper_equalsIgnoreCase("credit", toBalance)))
 			{
 				if (Float.parseFloat(ar.getWeight()) < 0f)
 				{
