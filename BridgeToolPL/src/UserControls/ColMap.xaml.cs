@@ -45,9 +45,9 @@ namespace BridgeTool.PL.UserControls
         string isLabelDefault = "";
 
         int provSelIdx = -1;
-        bool f = true;
-        int provSelIdx1 = -1;
-        bool f1 = true;
+        bool handleProviderSelection = true;
+        int formSelIdx = -1;
+        bool handleFormSelection = true;
 
         int vendorSelIndex = -1;
 
@@ -98,24 +98,24 @@ namespace BridgeTool.PL.UserControls
                 if (cmbxForm.SelectedIndex < 0)
                     return;
                 // Set to false only while a refused change is being reverted.
-                if (!f1)
+                if (!handleFormSelection)
                     return;
 
                 if (!MyRibbonWindow.canMoveAway)
                 {
                     if (MessageBox.Show("Some changes are uncommited.Confirm change provider?", "Confirm change provider", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                     {
-                        // f1 is cleared while the previous selection is restored. The
+                        // handleFormSelection is cleared while the previous selection is restored. The
                         // SelectionChanged raised by that reset then returns early instead of
                         // prompting again.
-                        f1 = false;
-                        cmbxForm.SelectedIndex = provSelIdx1;
-                        f1 = true;
+                        handleFormSelection = false;
+                        cmbxForm.SelectedIndex = formSelIdx;
+                        handleFormSelection = true;
                         return;
                     }
                 }
 
-                provSelIdx1 = cmbxForm.SelectedIndex;
+                formSelIdx = cmbxForm.SelectedIndex;
 
                 ProviderBAL pro = new ProviderBAL();
                 List<ProviderBO> lstProv = pro.GetProviderLists(cmbxForm.SelectedValue.ToString());
@@ -182,17 +182,17 @@ namespace BridgeTool.PL.UserControls
             {
                 if (cmbxProvNames.SelectedIndex < 0)
                     return;
-                if (!f)
+                if (!handleProviderSelection)
                     return;
                 if (!MyRibbonWindow.canMoveAway)
                 {
                     if (MessageBox.Show("Some changes are uncommited.Confirm change provider?", "Confirm change provider", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                     {
                         // Same re-entry guard as the form selector. The vendor selector also uses
-                        // f.
-                        f = false;
+                        // handleProviderSelection.
+                        handleProviderSelection = false;
                         cmbxProvNames.SelectedIndex = provSelIdx;
-                        f = true;
+                        handleProviderSelection = true;
                         return;
                     }
                 }
@@ -1573,18 +1573,18 @@ namespace BridgeTool.PL.UserControls
             if (cmbxVendors.SelectedIndex < 0)
                 return;
 
-            // Shares the f guard with the provider selector while a refused vendor change is
+            // Shares the handleProviderSelection guard with the provider selector while a refused vendor change is
             // reverted.
-            if (!f)
+            if (!handleProviderSelection)
                 return;
 
             if (!MyRibbonWindow.canMoveAway)
             {
                 if (MessageBox.Show("Some changes are uncommited.Confirm change vendor?", "Confirm change vendor", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
-                    f = false;
+                    handleProviderSelection = false;
                     cmbxVendors.SelectedIndex = vendorSelIndex;
-                    f = true;
+                    handleProviderSelection = true;
                     return;
                 }
             }

@@ -82,12 +82,12 @@ namespace BridgeTool.PL.UserControls
         /// Last accepted index of cmbxForm, restored when the user declines to discard unsaved
         /// changes.
         /// </summary>
-        int provSelIdx1 = -1;
+        int formSelIdx = -1;
         /// <summary>
         /// Re-entrancy guard for cmbxForm_SelectionChanged. While false, the handler ignores the
         /// change it causes itself when restoring the old index.
         /// </summary>
-        bool f1 = true;
+        bool handleFormSelection = true;
 
         /// <summary>
         /// Rebuilds the default table from rows whose Dimension contains "Default-Dimension" and
@@ -1003,26 +1003,26 @@ namespace BridgeTool.PL.UserControls
         /// Re-entrancy guard shared by the provider and vendor combos while an old selection is
         /// being restored.
         /// </summary>
-        bool f = true;
+        bool handleProviderSelection = true;
         int vendorSelIndex = -1;
         private void cmbxForm_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (cmbxForm.SelectedIndex < 0) return;
             // Skips the change this handler makes itself when restoring the previous form.
-            if (!f1) return;     
+            if (!handleFormSelection) return;     
             if (!MyRibbonWindow.canMoveAway)
             {
                 if (MessageBox.Show("Some changes are uncommited.Confirm change provider?", "Confirm change provider",
                                     MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
-                    f1 = false;
-                    cmbxForm.SelectedIndex = provSelIdx1;
-                    f1 = true;
+                    handleFormSelection = false;
+                    cmbxForm.SelectedIndex = formSelIdx;
+                    handleFormSelection = true;
                     return;
                 }
             }
 
-            provSelIdx1 = cmbxForm.SelectedIndex;
+            formSelIdx = cmbxForm.SelectedIndex;
 
             ProviderBAL pbal = new ProviderBAL();
             List<ProviderBO> lstProviders = pbal.GetProviderLists(cmbxForm.SelectedValue.ToString());
@@ -1077,16 +1077,16 @@ namespace BridgeTool.PL.UserControls
             try
             {
                 // Skips the change this handler makes when restoring the previous provider.
-                if (!f) return;
+                if (!handleProviderSelection) return;
                 if (!MyRibbonWindow.canMoveAway)
                 {
                     if (
                         MessageBox.Show("Some changes are uncommited.Confirm change provider?", "Confirm change provider",
                                         MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                     {
-                        f = false;
+                        handleProviderSelection = false;
                         cmbxProvNames.SelectedIndex = provSelIdx;
-                        f = true;
+                        handleProviderSelection = true;
                         return;
                     }
                 }
@@ -1230,7 +1230,7 @@ namespace BridgeTool.PL.UserControls
             if (cmbxVendors.SelectedIndex < 0) return;
             // Shares the guard with the provider combo, so restoring either one suppresses this
             // handler.
-            if (!f) return;
+            if (!handleProviderSelection) return;
 
             if (!MyRibbonWindow.canMoveAway)
             {
@@ -1238,9 +1238,9 @@ namespace BridgeTool.PL.UserControls
                     MessageBox.Show("Some changes are uncommited.Confirm change vendor?", "Confirm change vendor",
                                     MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
-                    f = false;
+                    handleProviderSelection = false;
                     cmbxVendors.SelectedIndex = vendorSelIndex;
-                    f = true;
+                    handleProviderSelection = true;
                     return;
                 }
             }

@@ -24,8 +24,8 @@ namespace BridgeTool.PL.UserControls
 
         List<ErrorDispObj> errMessage = new List<ErrorDispObj>();
         string Filepath = "";
-        Int32 provSelIdx1 = -1;
-        bool f1 = true;
+        Int32 formSelIdx = -1;
+        bool handleFormSelection = true;
         int lastRan = 0;
         int lastPrimRan = 0;
         List<BridgeTool.BAL.ContextListBO> _lCtxs = null;
@@ -119,23 +119,23 @@ namespace BridgeTool.PL.UserControls
             try
             {
                 if (cmbxForm.SelectedIndex < 0) return;
-                // f1 is false only while the selection is being reset below. This stops the reset
+                // handleFormSelection is false only while the selection is being reset below. This stops the reset
                 // from running this handler again and showing the confirmation a second time.
-                if (!f1) return;
+                if (!handleFormSelection) return;
                 if (!MyRibbonWindow.canMoveAway)
                 {  if( MessageBox.Show("Some changes are uncommited.Confirm change provider?",
                 "Confirm change provider",MessageBoxButton.YesNo ,MessageBoxImage.Question)==MessageBoxResult.No)
                    {
-                       f1 = false;
-                       // provSelIdx1 holds the last form choice the user confirmed, so cancelling
+                       handleFormSelection = false;
+                       // formSelIdx holds the last form choice the user confirmed, so cancelling
                        // restores that form. It is -1 before any choice, which clears the
                        // selection.
-                       cmbxForm.SelectedIndex = provSelIdx1;  
-                       f1 = true;
+                       cmbxForm.SelectedIndex = formSelIdx;  
+                       handleFormSelection = true;
                        return;
                    }
                 }
-                provSelIdx1 = cmbxForm.SelectedIndex;
+                formSelIdx = cmbxForm.SelectedIndex;
 
                 ProviderBAL provBAL = new ProviderBAL();
                 List<ProviderBO> lProviders = provBAL.GetProviderLists(cmbxForm.SelectedValue.ToString());

@@ -20,8 +20,8 @@ namespace BridgeTool.PL.UserControls
     {
         public static string UserAccessLevel = "Admin|BA";
         List<ErrorDispObj> errMessage = new List<ErrorDispObj>();
-        int provSelIdx1 = -1; bool f1 = true;
-        int provSelIdx = -1; bool f = true;
+        int formSelIdx = -1; bool handleFormSelection = true;
+        int provSelIdx = -1; bool handleProviderSelection = true;
         int vendorSelIndex = -1;
         List<ContextListBO> _lCtxs = null;
         int lastRan = 0;
@@ -58,22 +58,22 @@ namespace BridgeTool.PL.UserControls
             if (cmbxForm.SelectedIndex < 0) return;
             try
             {
-                // f1 is false while the selection is being set back after the user declines, so
+                // handleFormSelection is false while the selection is being set back after the user declines, so
                 // that restoring it does not raise the prompt again.
-                if (!f1) return;
+                if (!handleFormSelection) return;
                 if (!MyRibbonWindow.canMoveAway)
                 {
                     if (MessageBox.Show("Some changes are uncommited.Confirm change provider?", "Confirm change provider", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                     {
-                        f1 = false;
+                        handleFormSelection = false;
                         // Restores the previous form, or -1 if none had been chosen yet, after the
                         // user chooses to keep unsaved changes.
-                        cmbxForm.SelectedIndex = provSelIdx1; f1 = true;
+                        cmbxForm.SelectedIndex = formSelIdx; handleFormSelection = true;
                         return;
                     }
                 }
 
-                provSelIdx1 = cmbxForm.SelectedIndex;
+                formSelIdx = cmbxForm.SelectedIndex;
                 ProviderBAL provBal = new ProviderBAL();
                 List<ProviderBO> providerNames = provBal.GetProviderLists(cmbxForm.SelectedValue.ToString());
 
@@ -134,15 +134,15 @@ namespace BridgeTool.PL.UserControls
             if (cmbxProvNames.SelectedIndex < 0) return;
             try
             {
-                // f does the same for the provider combo box and is shared with the vendor combo
+                // handleProviderSelection does the same for the provider combo box and is shared with the vendor combo
                 // box.
-                if (!f) return;
+                if (!handleProviderSelection) return;
                 if (!MyRibbonWindow.canMoveAway)
                 {
                     if (MessageBox.Show("Some changes are uncommited.Confirm change provider?", "Confirm change provider", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                     {
-                        f = false;
-                        cmbxProvNames.SelectedIndex = provSelIdx; f = true;
+                        handleProviderSelection = false;
+                        cmbxProvNames.SelectedIndex = provSelIdx; handleProviderSelection = true;
                         return;
                     }
                 }
@@ -217,14 +217,14 @@ namespace BridgeTool.PL.UserControls
         private void cmbxVendors_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (cmbxVendors.SelectedIndex < 0) return;
-            if (!f) return;
+            if (!handleProviderSelection) return;
 
             if (!MyRibbonWindow.canMoveAway)
                 {
                     if (MessageBox.Show("Some changes are uncommited.Confirm change vendor?", "Confirm change vendor", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                     {
-                        f = false;
-                        cmbxVendors.SelectedIndex = vendorSelIndex; f = true;
+                        handleProviderSelection = false;
+                        cmbxVendors.SelectedIndex = vendorSelIndex; handleProviderSelection = true;
                         return;
                     }
                 }

@@ -25,12 +25,12 @@ namespace BridgeTool.PL.UserControls
         /// This is the last accepted form index. -1 means no form has been accepted yet. It is
         /// restored when the user declines a form change.
         /// </summary>
-        private int provSelIdx1 = -1;
+        private int formSelIdx = -1;
         /// <summary>
         /// While this is false, cmbxForm_SelectionChanged stops after clearing the screen. That
         /// happens when the code itself resets the form selection.
         /// </summary>
-        private bool f1 = true;
+        private bool handleFormSelection = true;
         private string FilePath = "";
         private string FilePath1 = "", Filepath = @"C:\Documents and Settings\sampleuser\Desktop\MisMatch.txt";
 
@@ -486,26 +486,26 @@ namespace BridgeTool.PL.UserControls
               
                 // This is a selection made by the rollback below. The screen has been cleared, and
                 // the confirmation and provider reload are skipped.
-                if (!f1)
+                if (!handleFormSelection)
                     return;
                 if (!MyRibbonWindow.canMoveAway)
                 {
-                    // If the user declines, the previous form is restored. f1 stays false during
+                    // If the user declines, the previous form is restored. handleFormSelection stays false during
                     // the reset so that the nested SelectionChanged does not prompt again.
                     if (System.Windows.MessageBox.Show(
                         "Some changes are uncommited.Confirm change provider?",
                         "Confirm change provider", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                     {
-                        f1 = false;
-                        cmbxForm.SelectedIndex = provSelIdx1;
-                        f1 = true;
+                        handleFormSelection = false;
+                        cmbxForm.SelectedIndex = formSelIdx;
+                        handleFormSelection = true;
                         return;
                     }
                 }
 
                 // The new index is stored only once the change is accepted, so the next rollback
                 // returns here.
-                provSelIdx1 = cmbxForm.SelectedIndex;
+                formSelIdx = cmbxForm.SelectedIndex;
 
                 ProviderBAL objProviderBAL = new ProviderBAL();
                 List<ProviderBO> dr = objProviderBAL.GetProviderLists(cmbxForm.SelectedValue.ToString());
