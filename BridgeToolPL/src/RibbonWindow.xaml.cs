@@ -835,11 +835,11 @@ namespace BridgeTool.PL
         }
 
         /// <summary>
-        /// A value of zero for p hides the overlay and re-enables the ribbon and main dock. Any
+        /// A value of zero for showOverlay hides the overlay and re-enables the ribbon and main dock. Any
         /// other value shows the overlay, disables input and starts the spinner. The overlay must
         /// be hidden again, or Closing keeps cancelling any attempt to close the window.
         /// </summary>
-        internal static void setLoading(int p, string txtMsg)
+        internal static void setLoading(int showOverlay, string txtMsg)
         {
             // Looks the elements up by name in the window's XAML namescope. This returns null, and
             // the method throws, if the names change.
@@ -848,7 +848,7 @@ namespace BridgeTool.PL
             sbLoadAnim.Stop();
             txtL.Text = txtMsg;
 
-            if (p == 0)
+            if (showOverlay == 0)
             {
                 dock.IsEnabled = true;
                 rbn.IsEnabled = true;
@@ -864,9 +864,9 @@ namespace BridgeTool.PL
             
         }
 
-        internal static void setProgress(string p)
+        internal static void setProgress(string progressText)
         {
-            (grLoad.FindName("txtProgress") as TextBlock).Text = p;
+            (grLoad.FindName("txtProgress") as TextBlock).Text = progressText;
         }
 
         /// <summary>
