@@ -31,8 +31,8 @@ namespace BridgeTool.PL.UserControls
         /// happens when the code itself resets the form selection.
         /// </summary>
         private bool handleFormSelection = true;
-        private string FilePath = "";
-        private string FilePath1 = "", Filepath = @"C:\Documents and Settings\sampleuser\Desktop\MisMatch.txt";
+        private string SupportingFilePath = "";
+        private string TemplateFilePath = "", Filepath = @"C:\Documents and Settings\sampleuser\Desktop\MisMatch.txt";
 
 
 
@@ -87,7 +87,7 @@ namespace BridgeTool.PL.UserControls
             // then kept.
             if (objOpenFile.FileName != "")
             {
-                FilePath = objOpenFile.FileName;
+                SupportingFilePath = objOpenFile.FileName;
                 txtPath.Text = objOpenFile.FileName;
 
                 errMessage.Clear();
@@ -109,7 +109,7 @@ namespace BridgeTool.PL.UserControls
             // A cancelled dialog leaves the earlier template path in place.
             if (objOpenFile.FileName != "")
             {
-                FilePath1 = objOpenFile.FileName;
+                TemplateFilePath = objOpenFile.FileName;
                 txtTemplatePath.Text = objOpenFile.FileName;
 
                 errMessage.Clear();
@@ -160,11 +160,11 @@ namespace BridgeTool.PL.UserControls
                         string SupportingDest = (from xele in xDoc.Root.Descendants("Sheet")
                                                  where xele.Attribute("Source").Value == cmbxSheet.SelectedValue.ToString()
                                                  select xele.Attribute("Destination").Value.ToString()).ToList<string>()[0];
-                        dsupp = ObjValidateMappingBAL.GetSupportingExcelData(FilePath, SupportingDest);
+                        dsupp = ObjValidateMappingBAL.GetSupportingExcelData(SupportingFilePath, SupportingDest);
                     }
                     if ((txtTemplatePath.Text) != null)
                     {
-                        dsExcel = ObjValidateMappingBAL.GetExcelFileData(FilePath1, cmbxSheet.SelectedValue.ToString());
+                        dsExcel = ObjValidateMappingBAL.GetExcelFileData(TemplateFilePath, cmbxSheet.SelectedValue.ToString());
                     }
                     // The mapping file is loaded again to collect every Cell mapping under the
                     // selected sheet.
