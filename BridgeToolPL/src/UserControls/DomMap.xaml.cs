@@ -221,7 +221,7 @@ namespace BridgeTool.PL.UserControls
             // Walks up to the details StackPanel and collapses its third child, the edit panel.
             // This depends on the nesting in the RowDetailsTemplate and on the edit panel staying
             // at index 2.
-            StackPanel sp = ((StackPanel)((StackPanel)((sender as ListBox).Parent as StackPanel).Parent as StackPanel).Children[2] as StackPanel);
+            StackPanel sp = (StackPanel)((StackPanel)((sender as ListBox).Parent as StackPanel).Parent).Children[2];
             // A new selection hides any edit in progress, so Update never writes over a value
             // other than the one loaded for editing.
             sp.Visibility = Visibility.Collapsed;
@@ -234,8 +234,8 @@ namespace BridgeTool.PL.UserControls
         private void dgBaseDims_RowDetailsVisibilityChanged(object sender, Microsoft.Windows.Controls.DataGridRowDetailsEventArgs e)
         {
             StackPanel spDetails = ((StackPanel)e.DetailsElement);
-            StackPanel spAdd = ((StackPanel)spDetails.Children[1] as StackPanel);
-            TextBox txtValue = ((TextBox)spAdd.Children[1] as TextBox);
+            StackPanel spAdd = (StackPanel)spDetails.Children[1];
+            TextBox txtValue = (TextBox)spAdd.Children[1];
             txtValue.Focus();
         }
 
@@ -273,7 +273,7 @@ namespace BridgeTool.PL.UserControls
                 drvCurrent["XMLValue"] = string.Join(":::", valuels.ToArray());
             }
 
-            StackPanel spEdit = (StackPanel)(sender as Button).Parent as StackPanel;
+            StackPanel spEdit = (StackPanel)(sender as Button).Parent;
             if (spEdit.Visibility == Visibility.Visible)
             {
                 drvCurrent["EditXMLValue"] = "";
@@ -292,10 +292,10 @@ namespace BridgeTool.PL.UserControls
         {
             DataRowView drvCurrent = dgBaseDims.SelectedItem as DataRowView;
             if (drvCurrent["XMLValue"].ToString() == "") return;
-            StackPanel spDetails = ((StackPanel)(sender as Button).Parent as StackPanel);
+            StackPanel spDetails = (StackPanel)(sender as Button).Parent;
             // Reaches the third child of the details panel, the collapsed "Edit value" row of the
             // template.
-            StackPanel spUpdate = ((StackPanel)spDetails.Parent as StackPanel).Children[2] as StackPanel;
+            StackPanel spUpdate = ((StackPanel)spDetails.Parent).Children[2] as StackPanel;
 
             if (spUpdate.Visibility == Visibility.Visible)
             {
@@ -418,7 +418,7 @@ namespace BridgeTool.PL.UserControls
                     drvCurrent["XMLValue"] = string.Join(":::", valuels.ToArray());
                 }
 
-                StackPanel spEdit = (StackPanel)(sender as TextBox).Parent as StackPanel;
+                StackPanel spEdit = (StackPanel)(sender as TextBox).Parent;
                 if (spEdit.Visibility == Visibility.Visible)
                 {
                     drvCurrent["EditXMLValue"] = "";
@@ -1410,7 +1410,7 @@ namespace BridgeTool.PL.UserControls
                 DataRow[] drs = ds.Tables["Element"].Select("XMLValue='' AND (isDefault is null Or isDefault<>'1') ");
                 foreach (DataRow dr in drs)
                 {
-                    DataRow dr1 = dr as DataRow;
+                    DataRow dr1 = dr;
                     ds.Tables["Element"].Rows.Remove(dr1);
                 }
                 ds.AcceptChanges();
@@ -1418,7 +1418,7 @@ namespace BridgeTool.PL.UserControls
 
                 foreach (DataRow dr in drs)
                 {
-                    DataRow dr1 = dr as DataRow;
+                    DataRow dr1 = dr;
                     ds.Tables["Element"].Rows.Remove(dr1);
                 }
                 ds.AcceptChanges();
@@ -1804,7 +1804,7 @@ namespace BridgeTool.PL.UserControls
                 delimitter = ',';
             using (TextReader textReader = new StreamReader(fileName))
             {
-                string provName = (pr.Name as string);
+                string provName = pr.Name;
                 string line = "";
                 string[] headers = null;
                 DomMapBAL oDM = null;
