@@ -361,9 +361,7 @@ namespace NRDiDEAL
                     });
                 }
             }
-            // The same list that was filled above is returned. No copy is made.
-            List<ClsErrorDes> errorreturn = lsterrorlist;
-            return errorreturn;
+            return lsterrorlist;
         }
     }
 }
