@@ -53,9 +53,9 @@ namespace NRDiDEAL
             // Row numbers start at 1 and advance once per staged element in enumeration order,
             // whether or not the row had findings.
             int lineNo = 1;
-            foreach (XElement dt1 in Staging)
+            foreach (XElement xeRow in Staging)
             {
-                foreach (XAttribute xAtrrDR in dt1.Attributes())
+                foreach (XAttribute xAtrrDR in xeRow.Attributes())
                 {
                     // Attribute names are matched case-sensitively against upper-case names.
                     // Attributes with any other name are not checked. A row's findings follow the
@@ -78,57 +78,57 @@ namespace NRDiDEAL
                                     switch (xAtrrDR.Value)
                                     {
                                         case "NROR":
-                                            if (!lstValidRecordTypesNROR.Contains(dt1.Attribute("RECORDTYPECODE").Value))
+                                            if (!lstValidRecordTypesNROR.Contains(xeRow.Attribute("RECORDTYPECODE").Value))
                                             {
                                                 // Scheme-rule findings leave ErrorType at its
                                                 // default, unlike master-list mismatches, which are
                                                 // F, and balance mismatches, which are NF.
-                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "RecordTypeCode", ErrorValue = dt1.Attribute("RECORDTYPECODE").Value, RowNo = lineNo, ErrorDesc = "For NROR scheme " + dt1.Attribute("RECORDTYPECODE").Value + " is invalid Record type, the valid Record types are FI,IR,PR,LI,PA,IA,PL,IL,LW,TR,OB,CB,UC,AI,SB." });
+                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "RecordTypeCode", ErrorValue = xeRow.Attribute("RECORDTYPECODE").Value, RowNo = lineNo, ErrorDesc = "For NROR scheme " + xeRow.Attribute("RECORDTYPECODE").Value + " is invalid Record type, the valid Record types are FI,IR,PR,LI,PA,IA,PL,IL,LW,TR,OB,CB,UC,AI,SB." });
                                             }
                                             // NROR and NRER accept only INR. FCNR accepts any
                                             // currency except INR, and that currency must still
                                             // match the master list under ACCCURRENCY.
-                                            if (dt1.Attribute("ACCCURRENCY").Value != "INR")
+                                            if (xeRow.Attribute("ACCCURRENCY").Value != "INR")
                                             {
-                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = dt1.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For NROR scheme only INR can be selected." });
+                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = xeRow.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For NROR scheme only INR can be selected." });
                                             }
                                             break;
                                         case "NRER":
-                                            if (!lstValidRecordTypesNRER.Contains(dt1.Attribute("RECORDTYPECODE").Value))
+                                            if (!lstValidRecordTypesNRER.Contains(xeRow.Attribute("RECORDTYPECODE").Value))
                                             {
-                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "RecordTypeCode", ErrorValue = dt1.Attribute("RECORDTYPECODE").Value, RowNo = lineNo, ErrorDesc = "For NRER scheme " + dt1.Attribute("RECORDTYPECODE").Value + " is invalid Record type, the valid Record types are FI,IR,PR,PA,IA,PL,IL,LW,TR,OB,CB,UC,AI,SB." });
+                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "RecordTypeCode", ErrorValue = xeRow.Attribute("RECORDTYPECODE").Value, RowNo = lineNo, ErrorDesc = "For NRER scheme " + xeRow.Attribute("RECORDTYPECODE").Value + " is invalid Record type, the valid Record types are FI,IR,PR,PA,IA,PL,IL,LW,TR,OB,CB,UC,AI,SB." });
                                             }
-                                            if (dt1.Attribute("ACCCURRENCY").Value != "INR")
+                                            if (xeRow.Attribute("ACCCURRENCY").Value != "INR")
                                             {
-                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = dt1.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For NRER scheme only INR can be selected." });
+                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = xeRow.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For NRER scheme only INR can be selected." });
                                             }
                                             // An empty maturity is skipped here, and its
                                             // master-list check is left to the ORIGINALMATURITY
                                             // case. A non-empty value that is not an integer makes
                                             // Convert.ToInt32 throw. Value 1 is barred for NRER
                                             // and FCNR but allowed for NROR.
-                                            if (dt1.Attribute("ORIGINALMATURITY").Value != "")
+                                            if (xeRow.Attribute("ORIGINALMATURITY").Value != "")
                                             {
-                                                if (Convert.ToInt32(dt1.Attribute("ORIGINALMATURITY").Value) == 1)
+                                                if (Convert.ToInt32(xeRow.Attribute("ORIGINALMATURITY").Value) == 1)
                                                 {
-                                                    lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = dt1.Attribute("ORIGINALMATURITY").Value, RowNo = lineNo, ErrorDesc = "For NRER Original Maturity can't have value 1." });
+                                                    lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = xeRow.Attribute("ORIGINALMATURITY").Value, RowNo = lineNo, ErrorDesc = "For NRER Original Maturity can't have value 1." });
                                                 }
                                             }
                                             break;
                                         case "FCNR":
-                                            if (!lstValidRecordTypesFCNR.Contains(dt1.Attribute("RECORDTYPECODE").Value))
+                                            if (!lstValidRecordTypesFCNR.Contains(xeRow.Attribute("RECORDTYPECODE").Value))
                                             {
-                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "RecordTypeCode", ErrorValue = dt1.Attribute("RECORDTYPECODE").Value, RowNo = lineNo, ErrorDesc = "For FCNR scheme " + dt1.Attribute("RECORDTYPECODE").Value + " is invalid Record type, the valid Record types are FI,IR,PR,PA,IA,PL,IL,TR,OB,CB,UC,AI,SB." });
+                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "RecordTypeCode", ErrorValue = xeRow.Attribute("RECORDTYPECODE").Value, RowNo = lineNo, ErrorDesc = "For FCNR scheme " + xeRow.Attribute("RECORDTYPECODE").Value + " is invalid Record type, the valid Record types are FI,IR,PR,PA,IA,PL,IL,TR,OB,CB,UC,AI,SB." });
                                             }
-                                            if (dt1.Attribute("ACCCURRENCY").Value == "INR")
+                                            if (xeRow.Attribute("ACCCURRENCY").Value == "INR")
                                             {
-                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = dt1.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For FCNR scheme INR can't be selected." });
+                                                lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = xeRow.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For FCNR scheme INR can't be selected." });
                                             }
-                                            if (dt1.Attribute("ORIGINALMATURITY").Value != "")
+                                            if (xeRow.Attribute("ORIGINALMATURITY").Value != "")
                                             {
-                                                if (Convert.ToInt32(dt1.Attribute("ORIGINALMATURITY").Value) == 1)
+                                                if (Convert.ToInt32(xeRow.Attribute("ORIGINALMATURITY").Value) == 1)
                                                 {
-                                                    lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = dt1.Attribute("ORIGINALMATURITY").Value, RowNo = lineNo, ErrorDesc = "For FCNR Original Maturity can't have value 1." });
+                                                    lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = xeRow.Attribute("ORIGINALMATURITY").Value, RowNo = lineNo, ErrorDesc = "For FCNR Original Maturity can't have value 1." });
                                                 }
                                             }
                                             break;
@@ -160,13 +160,13 @@ namespace NRDiDEAL
                             }
                             else
                             {
-                                if (dt1.Attribute("REMAININGMATURITY").Value != "")
+                                if (xeRow.Attribute("REMAININGMATURITY").Value != "")
                                 {
                                     // The range check runs only after the original code matched
                                     // the master list. Both values must parse as integers.
                                     // Example: original 3 with remaining 5 is reported. An empty
                                     // remaining maturity skips the check.
-                                    if (int.Parse(xAtrrDR.Value) < int.Parse(dt1.Attribute("REMAININGMATURITY").Value))
+                                    if (int.Parse(xAtrrDR.Value) < int.Parse(xeRow.Attribute("REMAININGMATURITY").Value))
                                     {
                                         lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = xAtrrDR.Value, RowNo = lineNo, ErrorDesc = "Original Maturity can’t be less than Residual Maturity", ErrorType = ClsErrorDes.errortype.F });
                                     }
@@ -208,7 +208,7 @@ namespace NRDiDEAL
             // RECORDTYPECODE is left out of the key, so each group gathers all record types
             // sharing the same six dimensions. Every staged row must carry all seven attributes,
             // or reading Value on a missing one throws.
-            var list2 = 
+            var rowGroups = 
                    from a in Staging
                    select new
                    {
@@ -229,34 +229,34 @@ namespace NRDiDEAL
                        x.COUNTRY,
                        x.ACCCURRENCY
                    };
-            foreach (var cb in list2)
+            foreach (var rowGroup in rowGroups)
             {
                 // Only presence is tested. Two or more OB or CB rows in one group are accepted
                 // here, and their amounts are added together in the balance check.
-                int count1 = cb.Where(z => z.RECORDTYPECODE.Trim() == "OB").Count();
-                int count2 = cb.Where(z => z.RECORDTYPECODE.Trim() == "CB").Count();
+                int obCount = rowGroup.Where(z => z.RECORDTYPECODE.Trim() == "OB").Count();
+                int cbCount = rowGroup.Where(z => z.RECORDTYPECODE.Trim() == "CB").Count();
                 // Group-level findings are not tied to one row, so RowNo is 0 and column and value
                 // are blank.
-                if (count1 < 1)
+                if (obCount < 1)
                 {
                     lsterrorlist.Add(new ClsErrorDes
                     {
                         ErrorColumn = "",
                         ErrorValue = "",
                         RowNo = 0,
-                        ErrorDesc = "For the group [" + cb.First().SCHEME + "|" + cb.First().ACCOUNTTYPE + "|" + cb.First().ORIGINALMATURITY + "|" + cb.First().REMAININGMATURITY + "|" + cb.First().COUNTRY + "|" + cb.First().ACCCURRENCY + "] 'OB' should be reported. ",
+                        ErrorDesc = "For the group [" + rowGroup.First().SCHEME + "|" + rowGroup.First().ACCOUNTTYPE + "|" + rowGroup.First().ORIGINALMATURITY + "|" + rowGroup.First().REMAININGMATURITY + "|" + rowGroup.First().COUNTRY + "|" + rowGroup.First().ACCCURRENCY + "] 'OB' should be reported. ",
                         ErrorType = ClsErrorDes.errortype.F
                     });
                 }
                 // CB is checked on its own, so a group lacking both OB and CB gets two findings.
-                if (count2 < 1)
+                if (cbCount < 1)
                 {
                     lsterrorlist.Add(new ClsErrorDes
                     {
                         ErrorColumn = "",
                         ErrorValue = "",
                         RowNo = 0,
-                        ErrorDesc = "For the group [" + cb.First().SCHEME + "|" + cb.First().ACCOUNTTYPE + "|" + cb.First().ORIGINALMATURITY + "|" + cb.First().REMAININGMATURITY + "|" + cb.First().COUNTRY + "|" + cb.First().ACCCURRENCY + "] 'CB' should be reported. ",
+                        ErrorDesc = "For the group [" + rowGroup.First().SCHEME + "|" + rowGroup.First().ACCOUNTTYPE + "|" + rowGroup.First().ORIGINALMATURITY + "|" + rowGroup.First().REMAININGMATURITY + "|" + rowGroup.First().COUNTRY + "|" + rowGroup.First().ACCCURRENCY + "] 'CB' should be reported. ",
                         ErrorType = ClsErrorDes.errortype.F
                     });
                 }
@@ -276,9 +276,9 @@ namespace NRDiDEAL
 
                 // An empty amount, already reported by the row check, is left out of the sums.
                 // decimal.Parse does not trim, so each other amount must parse as it stands.
-                decimal? ssdum = (from dt in sumdataSetFCNR where lstINFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
+                decimal? inflows = (from dt in sumdataSetFCNR where lstINFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
-                decimal? sstecre = (from dt in sumdataSetFCNR where lstOUTFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
+                decimal? outflows = (from dt in sumdataSetFCNR where lstOUTFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
                 decimal? cb = (from dt in sumdataSetFCNR where dt.Attribute("RECORDTYPECODE").Value == "CB" select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
@@ -289,7 +289,7 @@ namespace NRDiDEAL
                 // rows for this scheme passes trivially (0 == 0 + 0 - 0). Example: OB 1000, FI
                 // 200, IR 50, PA 300 needs CB 950. Record types outside the two flow lists, such
                 // as IA, IL, UC, AI and SB, take no part in the balance.
-                if (cb != (ob + ssdum - sstecre))
+                if (cb != (ob + inflows - outflows))
                 {
                     // Balance mismatches are typed NF, while every missing OB or CB is typed F.
                     lsterrorlist.Add(new ClsErrorDes
@@ -309,17 +309,17 @@ namespace NRDiDEAL
                           from dat in Staging
                           where dat.Attribute("SCHEME").Value == "NRER" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != ""
                           select dat;
-                decimal? ssdumnre =
+                decimal? inflowsnre =
                    (from dt in sumdataSetNRER where lstINFLOWSValNRER.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
-                decimal? sstecrenre =
+                decimal? outflowsnre =
                    (from dt in sumdataSetNRER where lstOUTFLOWSValNRER.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
                 decimal? cbnre =
                    (from dt in sumdataSetNRER where dt.Attribute("RECORDTYPECODE").Value == "CB" select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
                 decimal? obnre =
                    (from dt in sumdataSetNRER where dt.Attribute("RECORDTYPECODE").Value == "OB" select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
-                if (cbnre != (obnre + ssdumnre - sstecrenre))
+                if (cbnre != (obnre + inflowsnre - outflowsnre))
                 {
                     lsterrorlist.Add(new ClsErrorDes
                     {
@@ -338,10 +338,10 @@ namespace NRDiDEAL
                           from dat in Staging
                           where dat.Attribute("SCHEME").Value == "NROR" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != ""
                           select dat;
-                decimal? ssdumnror =
+                decimal? inflowsnror =
                    (from dt in sumdataSetNROR where lstINFLOWSValNROR.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
-                decimal? sstecrenror =
+                decimal? outflowsnror =
                    (from dt in sumdataSetNROR where lstOUTFLOWSValNROR.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
                 decimal? cbnror =
@@ -349,7 +349,7 @@ namespace NRDiDEAL
                 decimal? obnror =
                    (from dt in sumdataSetNROR where dt.Attribute("RECORDTYPECODE").Value == "OB" select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
-                if (cbnror != (obnror + ssdumnror - sstecrenror))
+                if (cbnror != (obnror + inflowsnror - outflowsnror))
                 {
                     lsterrorlist.Add(new ClsErrorDes
                     {
