@@ -16,7 +16,7 @@ namespace NRDiDEAL
         private void InitializeComponent()
         {
             this.BtnExcelToSql = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.BtnValidate = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // BtnExcelToSql
@@ -29,22 +29,22 @@ namespace NRDiDEAL
             this.BtnExcelToSql.UseVisualStyleBackColor = true;
             this.BtnExcelToSql.Click += new System.EventHandler(this.BtnExcelToSql_Click);
             // 
-            // button1
+            // BtnValidate
             // 
-            this.button1.Location = new System.Drawing.Point(180, 114);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(131, 30);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Validate";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BtnValidate.Location = new System.Drawing.Point(180, 114);
+            this.BtnValidate.Name = "BtnValidate";
+            this.BtnValidate.Size = new System.Drawing.Size(131, 30);
+            this.BtnValidate.TabIndex = 1;
+            this.BtnValidate.Text = "Validate";
+            this.BtnValidate.UseVisualStyleBackColor = true;
+            this.BtnValidate.Click += new System.EventHandler(this.BtnValidate_Click);
             // 
             // ExcelToSqlServer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(491, 258);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.BtnValidate);
             this.Controls.Add(this.BtnExcelToSql);
             this.Name = "ExcelToSqlServer";
             this.Text = "ExcelToSqlServer";
@@ -53,6 +53,6 @@ namespace NRDiDEAL
         }
 
         private System.Windows.Forms.Button BtnExcelToSql;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button BtnValidate;
     }
 }

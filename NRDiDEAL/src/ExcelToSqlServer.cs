@@ -24,7 +24,7 @@ namespace NRDiDEAL
         /// </summary>
         private void BtnExcelToSql_Click(object sender, EventArgs e)
         {
-            List<DataRow> MyStatement_MloaCrm = new List<DataRow>();
+            List<DataRow> sheetRows = new List<DataRow>();
             ClsSqlQuerys clsSqlQuerys = new ClsSqlQuerys();
 
             // The aliases put Code at position 0 and the other fields at 1 to 8. The parameter
@@ -33,7 +33,7 @@ namespace NRDiDEAL
             DataSet ds = clsSqlQuerys.FunPubStaReturnDataSet(1012, "SELECT F9 as Code,F1 as Scheme,F2 as AccountType,F3 as OriginalMaturity	,F4 as RemainingMaturity	,F5 as Country	,F6 as AccCurrency	,F7 as RecordTypeCode	,F8 as RecordAmount from [H201206$A2:N5000]");
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                MyStatement_MloaCrm.Add(dr);
+                sheetRows.Add(dr);
             }
                
             
@@ -65,9 +65,9 @@ namespace NRDiDEAL
                 // ReportingDate is part of the SQL text rather than a parameter, so every row
                 // inserted in one run gets the same date.
                 myCommand.CommandText = "insert into TblNrdCsr(Scheme,AccountType,OriginalMaturity,RemainingMaturity,CountrySWIFTCode,AccCurrencySWIFTcode,RecordTypeCode,RecordAmount,Code,ReportingDate) values(@Scheme,@AccountType,@OriginalMaturity,@RemainingMaturity,@CountrySWIFTCode,@AccCurrencySWIFTcode,@RecordTypeCode,@RecordAmount,@Code,'2013-07-31')";
-                for (int iStatementCrm = 0; iStatementCrm < MyStatement_MloaCrm.Count(); iStatementCrm++)
+                for (int iRow = 0; iRow < sheetRows.Count(); iRow++)
                 {
-                    DataRow drRow = MyStatement_MloaCrm[iStatementCrm];
+                    DataRow drRow = sheetRows[iRow];
                     // The same command is reused for every row, so the previous row's parameters
                     // must be removed before the same names are added again.
                     myCommand.Parameters.Clear();
@@ -120,7 +120,7 @@ namespace NRDiDEAL
         /// </summary>
         public static DataSet exceldata(string filelocation)
         {
-            OleDbCommand oconn = new OleDbCommand();
+            OleDbCommand oCmd = new OleDbCommand();
             OleDbDataAdapter da = new OleDbDataAdapter();
             string connstr = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + filelocation + "; Extended Properties =Excel 8.0;";
             OleDbConnection mycon = new OleDbConnection(connstr);
@@ -128,16 +128,16 @@ namespace NRDiDEAL
 
             DataSet dataSet = new DataSet();
 
-            oconn = new OleDbCommand("SELECT F14 as Code,F1 as BankCode,F4 as Scheme,F5 as AccountType,F7 as OriginalMaturity,F8 as RemainingMaturity,F9 as Country,F10 as AccCurrency 	,F11 as RecordTypeCode	,F12 as RecordAmount  from [H201206$A2:N37000]", mycon);                         
+            oCmd = new OleDbCommand("SELECT F14 as Code,F1 as BankCode,F4 as Scheme,F5 as AccountType,F7 as OriginalMaturity,F8 as RemainingMaturity,F9 as Country,F10 as AccCurrency 	,F11 as RecordTypeCode	,F12 as RecordAmount  from [H201206$A2:N37000]", mycon);                         
 
-            da.SelectCommand = oconn;
+            da.SelectCommand = oCmd;
             
             da.Fill(dataSet);
 
             return dataSet;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void BtnValidate_Click(object sender, EventArgs e)
         {
             List<ClsErrorDes> errors = new ClsValidateStaging().FunPubValidateStaging(1006, DateTime.Now);
             MessageBox.Show(errors.Count == 0 ? "No errors found." : string.Join(Environment.NewLine, errors.Select(er => "Row " + er.RowNo + " " + er.ErrorColumn + " " + er.ErrorValue + ": " + er.ErrorDesc)), "Validate");
