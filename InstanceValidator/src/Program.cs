@@ -75,35 +75,35 @@ namespace InstanceValidator
 
                 string[] flags = { "-xbrl", "-fris", "-frta", "-dimension" };
 
-                Validator validate;
+                Validator validator;
 
-                LocalDAO LocalVariable;
+                LocalDAO localDao;
 
-                validate = new Validator();
-                LocalVariable = new LocalDAO();
+                validator = new Validator();
+                localDao = new LocalDAO();
                 // Replaces the LocalDAO made just above with the one loadModel builds from the
                 // document at path.
-                LocalVariable = validate.loadModel(path);
+                localDao = validator.loadModel(path);
 
                 // Flags must be set on the model before startValidation.
-                Validator.setFlag(flags, LocalVariable);
+                Validator.setFlag(flags, localDao);
 
                 // start the validation process 
-                validate.startValidation(LocalVariable);
+                validator.startValidation(localDao);
 
                 // prepare the xml output file 
-                validate.prepareErrorFile(LocalVariable);
+                validator.prepareErrorFile(localDao);
 
                 // clear previously loaded document
-                LocalVariable.clearDocs();
+                localDao.clearDocs();
 
                 // check either error  or warning present or not in error log for validating status
-                Boolean errCnt = Validator.isCheckError(LocalVariable.getErrorDetail());
-                Boolean warCnt = Validator.isCheckWarning(LocalVariable.getErrorDetail());
+                Boolean hasErrors = Validator.isCheckError(localDao.getErrorDetail());
+                Boolean hasWarnings = Validator.isCheckWarning(localDao.getErrorDetail());
 
                 // Returns true only when no exception was thrown and the report logged no errors
                 // or warnings.
-                return !errCnt && !warCnt;
+                return !hasErrors && !hasWarnings;
             }
             catch (Exception)
             {
