@@ -489,8 +489,7 @@ namespace BridgeTool.PL.UserControls
 
             foreach (DataRow dw in drsEmpty)
             {
-                DataRow dwDel = dw;
-                mergedDataset.Tables["Element"].Rows.Remove(dwDel);
+                mergedDataset.Tables["Element"].Rows.Remove(dw);
             }
 
             // With the taxonomy filter on, this also drops dimension rows that no primary

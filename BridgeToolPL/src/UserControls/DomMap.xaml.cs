@@ -1410,16 +1410,14 @@ namespace BridgeTool.PL.UserControls
                 DataRow[] drs = ds.Tables["Element"].Select("XMLValue='' AND (isDefault is null Or isDefault<>'1') ");
                 foreach (DataRow dr in drs)
                 {
-                    DataRow dr1 = dr;
-                    ds.Tables["Element"].Rows.Remove(dr1);
+                    ds.Tables["Element"].Rows.Remove(dr);
                 }
                 ds.AcceptChanges();
                 drs = ds.Tables["Element"].Select("IsDisabled=1");
 
                 foreach (DataRow dr in drs)
                 {
-                    DataRow dr1 = dr;
-                    ds.Tables["Element"].Rows.Remove(dr1);
+                    ds.Tables["Element"].Rows.Remove(dr);
                 }
                 ds.AcceptChanges();
 

@@ -100,12 +100,11 @@ namespace BridgeTool.PL.UserControls
                 else
                 {
                     FormDetails formDetails = new FormDetails();
-                    FormDetails formDetails1 = formDetails;
                     DateTime dateTime2 = dtSelectedDate.SelectedDate.Value;
                     string sf = cmbxForm.SelectedValue.ToString();
                     // The form's own date rule runs after the future-date check. When it fails,
                     // the upload panel is hidden and the user sees an error message.
-                    if (!formDetails1.ValidateSelectedDate(dateTime2, sf))
+                    if (!formDetails.ValidateSelectedDate(dateTime2, sf))
                     {
                         this.errMessage.Clear();
                         this.errMessage.Add(new ErrorDispObj("Invalid date for the selected form", "error"));
@@ -166,13 +165,12 @@ namespace BridgeTool.PL.UserControls
                             cmbxProvLs.ItemsSource = providerLists;
                         }
                         DataLoaderBAL dataLoaderBAL = new DataLoaderBAL();
-                        DataLoaderBAL dataLoaderBAL1 = dataLoaderBAL;
                         // The "u" pattern produces "yyyy-MM-dd HH:mm:ssZ". Splitting on the space
                         // keeps only the date part. For example, 31 Mar 2024 gives "2024-03-31".
                         // This string is the key used to look up and store the files.
                         string dt2 = String.Format("{0:u}", dateTime1);
                         string sorhUid = dt2.Split(' ')[0];
-                        List<UploadFilesBO> uploadedFilesForDate = dataLoaderBAL1.GetUploadedFilesForDate(sorhUid, cmbxForm.SelectedValue.ToString());
+                        List<UploadFilesBO> uploadedFilesForDate = dataLoaderBAL.GetUploadedFilesForDate(sorhUid, cmbxForm.SelectedValue.ToString());
                         //to remove EXCEL-TEXT files
                         if (ExcelText != null && uploadedFilesForDate != null)
                         {
