@@ -90,7 +90,7 @@ namespace BridgeTool.PL.UserControls
                 // This is true only when a date is chosen and it is later than the current moment.
                 // DateTime.Now includes the time of day, so today's date at midnight always
                 // passes.
-                if ((selectedDate.HasValue ? (selectedDate.GetValueOrDefault() > now ? 1 : 0) : 0) != 0)
+                if (selectedDate > now)
                 {
                     this.errMessage.Clear();
                     this.errMessage.Add(new ErrorDispObj("Cannot upload files beyond today's date", "info"));
