@@ -82,14 +82,14 @@ namespace BridgeTool.PL.UserControls
         /// Empty text counts as a number, which makes both bounds optional. double.Parse uses the
         /// current culture, the same parse the range check relies on.
         /// </summary>
-        private bool IsNumber(string p)
+        private bool IsNumber(string text)
         {
-            if (p.Length == 0)
+            if (text.Length == 0)
                 return true;
 
             try
             {
-                double d = double.Parse(p);
+                double d = double.Parse(text);
             }
             catch
             {
