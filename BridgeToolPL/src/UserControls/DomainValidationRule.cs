@@ -17,14 +17,14 @@ namespace BridgeTool.PL.UserControls
         {
             ValidationResult result = ValidationResult.ValidResult;
 
-            BindingGroup b = (BindingGroup)value;
-            System.Collections.IList items = b.Items;
+            BindingGroup bindingGroup = (BindingGroup)value;
+            System.Collections.IList items = bindingGroup.Items;
             // Only the first item of the binding group is checked, and it is assumed to be a
             // DataRowView.
-            DataRowView t = items[0] as DataRowView;
+            DataRowView rowView = items[0] as DataRowView;
 
             // Rows not in edit mode pass and clear any shown error list.
-            if (!t.IsEdit) {
+            if (!rowView.IsEdit) {
                 MyRibbonWindow.setErr(null);
                 return result;
             }
@@ -32,7 +32,7 @@ namespace BridgeTool.PL.UserControls
 
             // A row whose XMLValue begins with a space fails; the same text goes to the error list
             // and to the result.
-            if (t["XMLValue"].ToString().StartsWith(" ")) {
+            if (rowView["XMLValue"].ToString().StartsWith(" ")) {
                 lstStr.Add(new ErrorDispObj("XMLValue cannot start with a space character. Press Esc to cancel editing", "error"));
                 MyRibbonWindow.setErr(lstStr);
                 return new ValidationResult(false,

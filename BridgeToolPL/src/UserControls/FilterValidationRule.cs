@@ -22,12 +22,12 @@ namespace BridgeTool.PL.UserControls
 
             BindingGroup bindingGroup = (BindingGroup)value;
             IList items = bindingGroup.Items;
-            DataRowView view1 = items[0] as DataRowView;
+            DataRowView rowView = items[0] as DataRowView;
 
 
             // A row not being edited passes and clears the shared error display, so a message left
             // by an earlier failed edit does not stay on screen.
-            if (!view1.IsEdit)
+            if (!rowView.IsEdit)
             {
                 MyRibbonWindow.setErr(null);
                 return result;
@@ -36,20 +36,20 @@ namespace BridgeTool.PL.UserControls
             List<ErrorDispObj> errMessage = new List<ErrorDispObj>();
             // Checks stop at the first failure, so only one message shows at a time, in this
             // order: tag, minimum, maximum, then range.
-            if (view1["XMLTag"].ToString() == "")
+            if (rowView["XMLTag"].ToString() == "")
             {
                 errMessage.Add(new ErrorDispObj("XML Tag cannot be empty. Press Esc to cancel editing", "error"));
                 MyRibbonWindow.setErr(errMessage);
                 return new ValidationResult(false, string.Format("XML Tag cannot be empty. Press Esc to cancel editing"));
             }
-            else if (!IsNumber(view1["MinValue"].ToString()))
+            else if (!IsNumber(rowView["MinValue"].ToString()))
             {
                 errMessage.Add(new ErrorDispObj("Minimum Value has to be number. Press Esc to cancel editing", "error"));
                 MyRibbonWindow.setErr(errMessage);
                 return new ValidationResult(false, string.Format("Minimum value has to be number. Press Esc to cancel editing"));
 
             }
-            else if (!IsNumber( view1["MaxValue"].ToString()))
+            else if (!IsNumber( rowView["MaxValue"].ToString()))
             {
                 errMessage.Add(new ErrorDispObj("Maximum value is not a number. Press Esc to cancel editing", "error"));
                 MyRibbonWindow.setErr(errMessage);
@@ -58,15 +58,15 @@ namespace BridgeTool.PL.UserControls
             }
             else
             {
-                if (IsNumber(view1["MinValue"].ToString()) && IsNumber(view1["MaxValue"].ToString()))
+                if (IsNumber(rowView["MinValue"].ToString()) && IsNumber(rowView["MaxValue"].ToString()))
                 {
                     // Empty values pass IsNumber, so both bounds must be present before parsing.
                     // For example, min "5" with max "" skips the range check, while min "10" with
                     // max "5" fails it.
-                    if (view1["MinValue"].ToString() != "" && view1["MaxValue"].ToString() != "")
+                    if (rowView["MinValue"].ToString() != "" && rowView["MaxValue"].ToString() != "")
                     {
-                        if (Double.Parse(view1["MinValue"].ToString()) >
-                            Double.Parse(view1["MaxValue"].ToString()))
+                        if (Double.Parse(rowView["MinValue"].ToString()) >
+                            Double.Parse(rowView["MaxValue"].ToString()))
                         {
                             errMessage.Add(new ErrorDispObj("Minimum value cannot be greater than maximum value. Press Esc to cancel editing", "error"));
                             MyRibbonWindow.setErr(errMessage);
