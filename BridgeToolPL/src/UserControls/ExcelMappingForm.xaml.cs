@@ -873,11 +873,11 @@ namespace BridgeTool.PL.UserControls
         {
             if (cmbxContext.SelectedIndex > -1)
             {
-                string s = (cmbxContext.SelectedValue as BridgeTool.BAL.ContextListBO).DomainValue;
-                string s1 = (cmbxContext.SelectedValue as BridgeTool.BAL.ContextListBO).DimensionVal;
-                foreach (var t1 in lstDimDom.Items)
+                string domainValue = (cmbxContext.SelectedValue as BridgeTool.BAL.ContextListBO).DomainValue;
+                string dimensionVal = (cmbxContext.SelectedValue as BridgeTool.BAL.ContextListBO).DimensionVal;
+                foreach (var item in lstDimDom.Items)
                 {
-                    if (s1 + "-" + s == t1.ToString())
+                    if (dimensionVal + "-" + domainValue == item.ToString())
                     {
                         MessageBox.Show("Selected dimension-domain combination already exists in listbox");
                         return;
@@ -886,7 +886,7 @@ namespace BridgeTool.PL.UserControls
                 }
                 // Adding an entry marks the screen as having uncommitted changes, so changing the
                 // form will ask for confirmation.
-                lstDimDom.Items.Add(s1 + "-" + s);
+                lstDimDom.Items.Add(dimensionVal + "-" + domainValue);
                 MyRibbonWindow.setErr(null);
                 MyRibbonWindow.canMoveAway = false;
             }
