@@ -461,9 +461,7 @@ namespace BridgeTool.PL.UserControls
                                 // Entries are stored as "Dimension-Domain"; FillList splits on the
                                 // first '-' to rebuild the pair, so this format and the separator
                                 // must match there and in AddSelectedContext.
-                                string s1 = "";
-                                s1 = DM.Dimension + "-" + DM.Domain;
-                                lstDimDom.Items.Add(s1);
+                                lstDimDom.Items.Add(DM.Dimension + "-" + DM.Domain);
                             }
                         }
                     }
