@@ -566,20 +566,20 @@ namespace BridgeTool.PL.UserControls
 
                     List<DimensionDomain> ldm = new List<DimensionDomain>();
 
-                    foreach (var t1 in lstDimDom.Items)
+                    foreach (var item in lstDimDom.Items)
                     {
 
-                        string s1 = "";
+                        string entry = "";
                         string[] dmn = null;
-                        DimensionDomain b = new DimensionDomain();
-                        s1 = (string)t1;
+                        DimensionDomain dimDom = new DimensionDomain();
+                        entry = (string)item;
                         // Only the first two parts are used: for "A-B-C" the domain becomes "B"
                         // and "C" is lost, and an entry with no '-' makes dmn[1] throw, which the
                         // catch turns into a partly filled list.
-                        dmn = s1.Split('-');
-                        b.Dimension = dmn[0].ToString();
-                        b.Domain = dmn[1].ToString();
-                        ldm.Add(b);
+                        dmn = entry.Split('-');
+                        dimDom.Dimension = dmn[0].ToString();
+                        dimDom.Domain = dmn[1].ToString();
+                        ldm.Add(dimDom);
                     }
 
                     EE.Dimdom = ldm;
