@@ -111,12 +111,12 @@ namespace BridgeTool.PL.UserControls
                 {
                     if (item.IsSelected == true)
                     {
-                        string ss = item.ToString();
+                        string itemText = item.ToString();
                         // ComboBoxItem.ToString() yields "System.Windows.Controls.ComboBoxItem:
                         // Error", so index 1 keeps the leading space; " Error" and " Warning"
                         // below depend on that space, and a different item type or content with a
                         // colon would change the match.
-                        Type = ss.Split(':')[1].ToString();
+                        Type = itemText.Split(':')[1].ToString();
                         if (Type == " Error")
                         {
                             List<InsError> lErrors = GetError(path, Type);

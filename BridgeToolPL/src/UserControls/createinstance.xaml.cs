@@ -369,7 +369,7 @@ namespace BridgeTool.PL.UserControls
                 TextWriter oTextWriter = null;
                 //		File operations for saving the file in repository
                 FolderPath folderPath = new FolderPath();
-                string p = folderPath.getPath("Reports", this.cmbxForm.SelectedValue.ToString());
+                string reportsPath = folderPath.getPath("Reports", this.cmbxForm.SelectedValue.ToString());
                 // Slashes in the company code become hyphens so the code cannot add path segments
                 // to the file name.
                 var instanceName = "instance_" + this.txtCmpName.Text.Replace("/", "-")+"_" + this.cmbxForm.SelectedItem.ToString()+ "_" + this.dtSelectedDate.SelectedDate.Value.ToString("yyyy-MM-dd") + ".xml";
@@ -377,13 +377,13 @@ namespace BridgeTool.PL.UserControls
                 // The displayed dd-MMM-yyyy text is parsed back with the current culture to choose
                 // the year and month folders.
                 DateTime d_Date = Convert.ToDateTime(this.dtSelectedDate.Text);
-                if (!Directory.Exists(p))
+                if (!Directory.Exists(reportsPath))
                 {
-                    dirInfoStruct = Directory.CreateDirectory(p);
+                    dirInfoStruct = Directory.CreateDirectory(reportsPath);
                 }
                 else
                 {
-                    dirInfoStruct = new DirectoryInfo(p);
+                    dirInfoStruct = new DirectoryInfo(reportsPath);
                 }
 
                 DirectoryInfo[] dirColl = dirInfoStruct.GetDirectories();
@@ -398,23 +398,23 @@ namespace BridgeTool.PL.UserControls
                 string targetPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationSettings.AppSettings["ReportPath"]);
                 List<string> fileType = new List<string>();
 
-                if (!Directory.Exists(p + "\\" + year + "\\" + month))
+                if (!Directory.Exists(reportsPath + "\\" + year + "\\" + month))
                 {
-                    subDirInfoStruct = Directory.CreateDirectory(p + "\\" + year + "\\" + month);
+                    subDirInfoStruct = Directory.CreateDirectory(reportsPath + "\\" + year + "\\" + month);
                 }
                 else
                 {
-                    subDirInfoStruct = new DirectoryInfo(p + "\\" + year + "\\" + month);
+                    subDirInfoStruct = new DirectoryInfo(reportsPath + "\\" + year + "\\" + month);
                 }
 
                 // FileMode.OpenOrCreate below does not truncate an existing file. Deleting first
                 // keeps a shorter new document from ending with leftover bytes of the old one.
-                if (File.Exists(p + "\\" + year + "\\" + month + "\\" + instanceName))
+                if (File.Exists(reportsPath + "\\" + year + "\\" + month + "\\" + instanceName))
                 {
-                    File.Delete(p + "\\" + year + "\\" + month + "\\" + instanceName);
+                    File.Delete(reportsPath + "\\" + year + "\\" + month + "\\" + instanceName);
                 }
 
-                var regPath = p + "\\" + year + "\\" + month + "\\" + instanceName;
+                var regPath = reportsPath + "\\" + year + "\\" + month + "\\" + instanceName;
 
                 using (oFileStream = new FileStream(regPath, FileMode.OpenOrCreate))
                 {
@@ -443,7 +443,7 @@ namespace BridgeTool.PL.UserControls
                 File.Copy(regPath, desPath);
 
 
-                string errorFile = p + "\\" + year + "\\" + month + "\\" + @"Error.xml";
+                string errorFile = reportsPath + "\\" + year + "\\" + month + "\\" + @"Error.xml";
 
                 // Any Error.xml left from an earlier run is removed before validation. That way,
                 // finding the file afterwards means it came from this run's validation of regPath.
@@ -452,7 +452,7 @@ namespace BridgeTool.PL.UserControls
                     File.Delete(errorFile);
                 }
 
-                var monthname = p + "\\" + year + "\\" + month + "\\";
+                var monthname = reportsPath + "\\" + year + "\\" + month + "\\";
                 var monthno = month + ".zip";
                 var filetoCreate = monthname + monthno;
 
@@ -733,11 +733,11 @@ namespace BridgeTool.PL.UserControls
                 try
                 {
                     FolderPath folderPath = new FolderPath();
-                    string p = folderPath.getPath("Reports", this.cmbxForm.SelectedValue.ToString());
+                    string reportsPath = folderPath.getPath("Reports", this.cmbxForm.SelectedValue.ToString());
                     DateTime d_Date = Convert.ToDateTime(this.dtSelectedDate.Text);
                     string year = d_Date.Year.ToString();
                     string month = d_Date.ToString("MMMM");
-                    string errorPath = p + "\\" + year + "\\" + month + "\\" + "Error.xml";
+                    string errorPath = reportsPath + "\\" + year + "\\" + month + "\\" + "Error.xml";
                     // An unselected error-type box leaves the grid and label untouched.
                     if (this.cmbxError.SelectedIndex < 0)
                         return;
