@@ -249,7 +249,7 @@ namespace BridgeTool.BAL
                                     List<XmlNode> lstPE1 = new List<XmlNode>();
                                     foreach (XmlNode node in nodeClub.ChildNodes)
                                     {
-                                        XmlNode xNode = (XmlNode)node;
+                                        XmlNode xNode = node;
                                         if (xNode.LocalName == "PrimEle") 
                                         {
                                             lstPE1.Add(xNode);
@@ -259,7 +259,7 @@ namespace BridgeTool.BAL
                                     List<XmlNode> lstPE2 = new List<XmlNode>();
                                     foreach (XmlNode node in nodeClub2.ChildNodes)
                                     {
-                                        XmlNode node2 = (XmlNode)node;
+                                        XmlNode node2 = node;
                                         if (node2.LocalName == "PrimEle")
                                         {
                                             lstPE2.Add(node2);
@@ -276,7 +276,7 @@ namespace BridgeTool.BAL
                                         IsPresent = false;
                                         foreach (XmlNode xn2 in lstPE1)
                                         {
-                                            XmlNode xNode = (XmlNode)xn2;
+                                            XmlNode xNode = xn2;
                                             if (xNode.Attributes.GetNamedItem("Tag").Value == node2.Attributes.GetNamedItem("Tag").Value)
                                             {
                                                 strVal1 = ""; strVal2 = "";

@@ -222,7 +222,7 @@ namespace BridgeTool.BAL
                 range = currentWorkSheet.get_Range("A3", "A100");
                 int i2 = 4;
                 //Read i2 -- Uptil end to get the no: of tags to be read
-                while ((string)((Range)currentWorkSheet.get_Range("A" + i2.ToString(), "A" + i2.ToString())).Value2 != "#End")
+                while ((string)currentWorkSheet.get_Range("A" + i2.ToString(), "A" + i2.ToString()).Value2 != "#End")
                 {
                     i2++;
                     endRow++;
@@ -1209,7 +1209,7 @@ namespace BridgeTool.BAL
                         Range cell = currentWorkSheet.Cells[currentRow + excelRowCounter, xyz] as Range;
                         if (Convert.ToBoolean(cell.Locked) == false)
                         {
-                            if (((Range)(currentWorkSheet.Cells[currentRow + excelRowCounter, xyz] as Range)).Value2 != null)
+                            if ((currentWorkSheet.Cells[currentRow + excelRowCounter, xyz] as Range).Value2 != null)
                             {
                                 isNotBlankFlag = true;
                                 break;
@@ -1226,7 +1226,7 @@ namespace BridgeTool.BAL
                 if (isNotBlankFlag)
                 {
                     //----------------Excel Selection start
-                    Range xlRg = (Range)(currentWorkSheet.Cells[currentRow + excelRowCounter + 1, 1] as Range).EntireRow;
+                    Range xlRg = (currentWorkSheet.Cells[currentRow + excelRowCounter + 1, 1] as Range).EntireRow;
                     xlRg.Select();
                     // A new row is inserted below and the current row's 26 cells are copied into
                     // it, which carries the formats and formulas. The counter then moves writing
@@ -1234,7 +1234,7 @@ namespace BridgeTool.BAL
                     xlRg.Insert(XlInsertShiftDirection.xlShiftDown, Type.Missing);
                     for (int t = 1; t <= 26; t++)
                     {
-                        ((Range)(currentWorkSheet.Cells[currentRow + excelRowCounter, t] as Range)).Copy((currentWorkSheet.Cells[currentRow + excelRowCounter + 1, t] as Range));
+                        (currentWorkSheet.Cells[currentRow + excelRowCounter, t] as Range).Copy((currentWorkSheet.Cells[currentRow + excelRowCounter + 1, t] as Range));
                     }
                     currentWorkSheet.EnableSelection = XlEnableSelection.xlNoRestrictions;
 

@@ -174,9 +174,9 @@ namespace BridgeTool.BAL
                 // ProvName. A Provider or Sheet with no Name attribute throws, the error is
                 // logged, and null is returned.
                 ProviderSheets = xDoc.Root.Descendants("Provider").Where(xele =>
-                    (string)xele.Attribute("Name").Value == ProvName).
+                    xele.Attribute("Name").Value == ProvName).
                     SelectMany(xele => xele.Descendants("Sheet"), (xele, xele1) =>
-                        (string)xele1.Attribute("Name").Value).ToList<string>();
+                        xele1.Attribute("Name").Value).ToList<string>();
 
 
                 return ProviderSheets;

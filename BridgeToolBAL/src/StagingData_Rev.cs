@@ -619,13 +619,13 @@ namespace BridgeTool.BAL
                     {
                         DimensionDomain dim = new DimensionDomain();
                         // A Dimension element without Name or Domain throws here.
-                        dim.Dimension = (string)Row.Attribute("Name").Value;
-                        dim.Domain = (string)Row.Attribute("Domain").Value;
+                        dim.Dimension = Row.Attribute("Name").Value;
+                        dim.Domain = Row.Attribute("Domain").Value;
                         ds.Dimdom.Add(dim);
                     }
                     if (Row.Name.LocalName == "LineItem")
                     {
-                        ds.PrimaryElement = (string)Row.Attribute("Tag").Value;
+                        ds.PrimaryElement = Row.Attribute("Tag").Value;
                     }
                 }
                 validStageRows.Add(ds);

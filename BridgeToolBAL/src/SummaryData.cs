@@ -387,7 +387,7 @@ namespace BridgeTool.BAL
                         mainDescription = "";
                         // The header cells are read from headerrow. An empty header cell adds an
                         // empty field, so header positions stay aligned with the data columns.
-                        object colValue = ((Worksheet)currentwrkSheeet).get_Range(arrColHeaderPos[i].ToString() + mainBlock.headerrow, Missing.Value).Value2;
+                        object colValue = currentwrkSheeet.get_Range(arrColHeaderPos[i].ToString() + mainBlock.headerrow, Missing.Value).Value2;
                         //final code to compare and select the contents from Value2  
                         if (colValue != null)
                         {
@@ -411,7 +411,7 @@ namespace BridgeTool.BAL
 
                     // The upper bound is the last row of the sheet's used range. The loop ends
                     // there or at the end symbol.
-                    Range usedRange = ((Worksheet)currentwrkSheeet).UsedRange;
+                    Range usedRange = currentwrkSheeet.UsedRange;
                     for (int Rcount = startrowno; Rcount < usedRange.Row + usedRange.Rows.Count; Rcount++)
                     {
                         if (isBreak == false)
@@ -420,9 +420,9 @@ namespace BridgeTool.BAL
                             rowStr = "";
                             for (int i = 0; i < arrColHeaderPos.Length; i++)
                             {
-                                obj = ((Worksheet)currentwrkSheeet).get_Range(arrColHeaderPos[i].ToString() + Rcount, arrColHeaderPos[i].ToString() + Rcount);
+                                obj = currentwrkSheeet.get_Range(arrColHeaderPos[i].ToString() + Rcount, arrColHeaderPos[i].ToString() + Rcount);
                                 mainDescription = "";
-                                object colValue = ((Worksheet)currentwrkSheeet).get_Range(arrColHeaderPos[i].ToString() + Rcount, Missing.Value).Value2;
+                                object colValue = currentwrkSheeet.get_Range(arrColHeaderPos[i].ToString() + Rcount, Missing.Value).Value2;
                                 //final code to compare and select the contents from Value2 
 
                                 if (colValue != null)
@@ -433,7 +433,7 @@ namespace BridgeTool.BAL
                                     // instead of Value2.
                                     if (mainDescription.Contains("E-"))
                                     {
-                                        mainDescription = ((Worksheet)currentwrkSheeet).get_Range(arrColHeaderPos[i].ToString() + Rcount, Missing.Value).Text.ToString();
+                                        mainDescription = currentwrkSheeet.get_Range(arrColHeaderPos[i].ToString() + Rcount, Missing.Value).Text.ToString();
                                     }
                                     mainDescription = ExcelMappingBAL.ReplaceXmlChars(mainDescription);
                                     // A value is a scheme dimension when its label with spaces
@@ -467,7 +467,7 @@ namespace BridgeTool.BAL
                                     // spaces.
                                     if (DynamicDomain.Contains(mainDescription.Replace(" ", "") + Convert.ToString(1)))
                                     {
-                                        for (int domainIndex = 1; domainIndex < ((Worksheet)currentwrkSheeet).Rows.Count; domainIndex++)
+                                        for (int domainIndex = 1; domainIndex < currentwrkSheeet.Rows.Count; domainIndex++)
                                         {
                                             if (!usedDomainValues.Contains(mainDescription.Replace(" ", "") + Convert.ToString(domainIndex)))
                                             {
@@ -772,7 +772,7 @@ namespace BridgeTool.BAL
                                     {
                                         string mapcolumn = obj_ExcelData.sheet[i].mainBlock[mainBlockcount].obj_RowContext[tempR].obj_typeElement[tempPr].MapCodeColumn;
 
-                                        excel_RefData = (Range)currentwrkSheeet.get_Range(mapcolumn + startrow.ToString(), mapcolumn + endrow.ToString());
+                                        excel_RefData = currentwrkSheeet.get_Range(mapcolumn + startrow.ToString(), mapcolumn + endrow.ToString());
                                         Array valueArray_R = (Array)excel_RefData.Cells.Value;
                                         int mapElemCount = obj_ExcelData.sheet[i].mainBlock[mainBlockcount].obj_RowContext[tempR].obj_typeElement.Count;            //Row count
                                         for (int mapElemCnt = 0; mapElemCnt < mapElemCount; mapElemCnt++)
@@ -1331,7 +1331,7 @@ namespace BridgeTool.BAL
             {
                 int modulo = (dividend - 1) % 26;
                 columnName = Convert.ToChar(65 + modulo).ToString() + columnName;
-                dividend = (int)((dividend - modulo) / 26);
+                dividend = (dividend - modulo) / 26;
             }
             return columnName;
         }

@@ -42,7 +42,7 @@ namespace BridgeTool.BO
                 ColumnName = Convert.ToChar(65 + modulo).ToString() + ColumnName;
                 // Subtracting modulo leaves the remainder at 1 above a multiple of 26, so dividing
                 // by 26 moves up one letter position.
-                columnNumber1 = (int)((columnNumber1 - modulo) / 26);
+                columnNumber1 = (columnNumber1 - modulo) / 26;
             }
             return ColumnName;
         }

@@ -319,13 +319,13 @@ namespace BridgeTool.BO
                 // enumeration would break it.
                 foreach (System.Xml.Linq.XElement mapElement in mapDoc.Root.Descendants("Field"))
                 {
-                    mapElements = (System.Xml.Linq.XElement)mapElement;
+                    mapElements = mapElement;
                     if (providerNames.Contains(mapElements.Attribute("Provider").Value))
                         elementsToBeRemoved.Add(mapElements);
                 }
                 foreach (System.Xml.Linq.XElement me in elementsToBeRemoved)
                 {
-                    mapElements = (System.Xml.Linq.XElement)me;
+                    mapElements = me;
                     mapElements.Remove();
                 }
                 mapDoc.Save(MappedFilepath);

@@ -302,13 +302,13 @@ namespace BridgeTool.BO
                 // while enumerating Descendants would break the enumeration.
                 foreach (XElement filterElement in filterDoc.Root.Descendants("FilterDetail"))
                 {
-                    filterElements = (XElement)filterElement;
+                    filterElements = filterElement;
                     if (providerNames.Contains(filterElements.Attribute("Provider").Value))
                         elementsToBeRemoved.Add(filterElements);
                 }
                 foreach (XElement fe in elementsToBeRemoved)
                 {
-                    filterElements = (XElement)fe;
+                    filterElements = fe;
                     filterElements.Remove();
                 }
                 filterDoc.Save(FilePath);
@@ -347,7 +347,7 @@ namespace BridgeTool.BO
                 XElement filterElements;
                 foreach (XElement filterDetailElement in filterDoc.Root.Descendants("FilterDetail"))
                 {
-                    filterElements = (XElement)filterDetailElement;
+                    filterElements = filterDetailElement;
                     if (filterElements.Attribute("Provider").Value == provider)
                     {                        
                         foreach (XElement filterElement in filterElements.Descendants("Filter"))
@@ -365,7 +365,7 @@ namespace BridgeTool.BO
                 }
                 foreach (XElement fe in elementsToBeRemoved)
                 {
-                    filterElements = (XElement)fe;
+                    filterElements = fe;
                     filterElements.Remove();
                 }
                 filterDoc.Save(FilePath);

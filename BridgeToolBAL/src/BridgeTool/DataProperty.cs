@@ -675,7 +675,7 @@ namespace BridgeTool
                                                         // children in a COLUMN block are overwritten.
                                                         foreach (XmlNode pNode in mainBlockNode.ChildNodes)
                                                         {
-                                                            XmlNode childNode = (XmlNode)pNode;
+                                                            XmlNode childNode = pNode;
                                                             obj_MainBlock = new ExcelMainBlock();
                                                             obj_MainBlock.strType = "COLUMN";
                                                             obj_MainBlock.startrow = childNode.Attributes["startrow"].Value.ToString();
@@ -700,7 +700,7 @@ namespace BridgeTool
                                                         // exists. Cols is always left as an empty list.
                                                         foreach (XmlNode pNode in mainBlockNode.ChildNodes)
                                                         {
-                                                            XmlNode childNode = (XmlNode)pNode;
+                                                            XmlNode childNode = pNode;
                                                             if (childNode.Name == "Cell")
                                                             {
                                                                 obj_MainBlock.strType = "CELL";
