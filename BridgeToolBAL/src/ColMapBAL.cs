@@ -381,8 +381,7 @@ namespace BridgeTool.BAL
         public DataSet GetElementsFromDb(string aliasName,string formName)
         {
             StagDbBAL objStag = new StagDbBAL(formName, aliasName);
-            DataSet dset=objStag.GetElementDetails(false);
-            return dset;
+            return objStag.GetElementDetails(false);
         }
     }
 }

@@ -14,8 +14,7 @@ namespace BridgeTool.BAL
             try
             {
                 FolderPath fp = new FolderPath();
-                DataSet ds = fp.GetFolderPaths();
-                return ds;
+                return fp.GetFolderPaths();
             }
             catch (Exception e)
             {

@@ -102,8 +102,7 @@ namespace BridgeTool.BAL
             try
             {
                 MasterList m = new MasterList();
-                List<string> List = m.GetList("SegmentType");
-                return List;
+                return m.GetList("SegmentType");
             }
             catch (Exception exp)
             {
@@ -122,8 +121,7 @@ namespace BridgeTool.BAL
             try
             {
                 MasterList m = new MasterList();
-                List<string> List = m.GetList("ReportingPeriodType");
-                return List;
+                return m.GetList("ReportingPeriodType");
             }
             catch (Exception exp)
             {

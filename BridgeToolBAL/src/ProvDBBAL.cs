@@ -19,8 +19,7 @@ namespace BridgeTool.BAL
         public List<string> GetAliasNames()
         {
             DBConnection conn = new DBConnection();
-            List<string> lstAliasNames = conn.GetAliasNames();
-            return lstAliasNames;
+            return conn.GetAliasNames();
         }
         public List<DbConnBO> GetAlias()
         {
@@ -34,8 +33,7 @@ namespace BridgeTool.BAL
         public List<string> GetDbTypes()
         {
             MasterList liststr = new MasterList();
-            List<string> dbTypeList = liststr.GetList("DbType");
-            return dbTypeList;
+            return liststr.GetList("DbType");
         }
         /// <summary>
         /// To SAve Alias

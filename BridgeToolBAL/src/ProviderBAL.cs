@@ -27,8 +27,7 @@ namespace BridgeTool.BAL
             try
             {
                 BridgeTool.BO.Provider prov = new BridgeTool.BO.Provider(formName);
-                DataSet ds = prov.getProviders();
-                return ds;
+                return prov.getProviders();
             }
             catch (Exception ex)
             {
@@ -182,8 +181,7 @@ namespace BridgeTool.BAL
             try
             {
                 MasterList ml = new MasterList();
-                List<string> lst = ml.GetList("DataSource");
-                return lst;
+                return ml.GetList("DataSource");
             }
             catch (Exception ex)
             {
@@ -198,8 +196,7 @@ namespace BridgeTool.BAL
             try
             {
                 MasterList ml = new MasterList();
-                List<string> lst = ml.GetList("Form");
-                return lst;
+                return ml.GetList("Form");
             }
             catch (Exception ex)
             {
@@ -214,8 +211,7 @@ namespace BridgeTool.BAL
             try
             {
                 MasterList ml = new MasterList();
-                List<string> lst = ml.GetList("Multiplier");
-                return lst;
+                return ml.GetList("Multiplier");
             }
             catch (Exception ex)
             {

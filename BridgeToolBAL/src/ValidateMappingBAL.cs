@@ -80,8 +80,7 @@ namespace BridgeTool.BAL
                 XDocument xmlDoc = XDocument.Load(FilePath);
                 // Every Sheet element must have a Source attribute, or the load fails and null is
                 // returned.
-                List<string> mappings = xmlDoc.Root.Descendants("Sheet").Select(xele => xele.Attribute("Source").Value.ToString()).ToList();
-                return mappings;
+                return xmlDoc.Root.Descendants("Sheet").Select(xele => xele.Attribute("Source").Value.ToString()).ToList();
             }
             catch (Exception e)
             {
