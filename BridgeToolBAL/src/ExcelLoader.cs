@@ -110,7 +110,7 @@ namespace BridgeTool.BAL
         /// </summary>
         public bool ReadMainSheetDetails(string FileName, List<FormDetailsBO> frm)
         {
-            List<string> temp3;
+            List<string> matchingRowIds;
             int endRow = 0;
             string[] SheetItemList = new string[0];
             string[] SheetPrimaryList = new string[0];
@@ -220,11 +220,11 @@ namespace BridgeTool.BAL
                 #region Reading #End
                 //Read number of lines to read.
                 range = currentWorkSheet.get_Range("A3", "A100");
-                int i2 = 4;
-                //Read i2 -- Uptil end to get the no: of tags to be read
-                while ((string)currentWorkSheet.get_Range("A" + i2.ToString(), "A" + i2.ToString()).Value2 != "#End")
+                int tagRow = 4;
+                //Read tagRow -- Uptil end to get the no: of tags to be read
+                while ((string)currentWorkSheet.get_Range("A" + tagRow.ToString(), "A" + tagRow.ToString()).Value2 != "#End")
                 {
-                    i2++;
+                    tagRow++;
                     endRow++;
                 }
                 #endregion
@@ -245,7 +245,7 @@ namespace BridgeTool.BAL
                 }
                 #endregion
 
-                endRow = i2;
+                endRow = tagRow;
                 //Read tags from sheet one by one.
                 for (int i = 4; i < endRow; i = i + 1)
                 {
@@ -488,22 +488,22 @@ namespace BridgeTool.BAL
                                                 try
                                                 {
                                                     dr = new DataView(club.Tables["ctx"], filter, "", DataViewRowState.CurrentRows);
-                                                    temp3 = new List<string>();
+                                                    matchingRowIds = new List<string>();
 
                                                     foreach (DataRowView drv in dr)
                                                     {
                                                         if (p == 0)
                                                         {
-                                                            if (!temp3.Contains(drv[3].ToString()))
-                                                                temp3.Add(drv[3].ToString());
+                                                            if (!matchingRowIds.Contains(drv[3].ToString()))
+                                                                matchingRowIds.Add(drv[3].ToString());
                                                         }
                                                         else
                                                         {
                                                             if (lsDimension.Contains(drv[3].ToString()))
-                                                                temp3.Add(drv[3].ToString());
+                                                                matchingRowIds.Add(drv[3].ToString());
                                                         }
                                                     }
-                                                    lsDimension = temp3;
+                                                    lsDimension = matchingRowIds;
                                                 }
                                                 catch (Exception ex)
                                                 {
@@ -630,22 +630,22 @@ namespace BridgeTool.BAL
                                             {
                                                 filter = "Dim='" + objStruct.dimension[p] + "' and DomMem='" + objStruct.domain[p] + "'";
                                                 dr = new DataView(club.Tables["ctx"], filter, "", DataViewRowState.CurrentRows);
-                                                temp3 = new List<string>();
+                                                matchingRowIds = new List<string>();
 
                                                 foreach (DataRowView drv in dr)
                                                 {
                                                     if (p == 0)
                                                     {
-                                                        if (!temp3.Contains(drv[3].ToString()))
-                                                            temp3.Add(drv[3].ToString());
+                                                        if (!matchingRowIds.Contains(drv[3].ToString()))
+                                                            matchingRowIds.Add(drv[3].ToString());
                                                     }
                                                     else
                                                     {
                                                         if (lsDimension.Contains(drv[3].ToString()))
-                                                            temp3.Add(drv[3].ToString());
+                                                            matchingRowIds.Add(drv[3].ToString());
                                                     }
                                                 }
-                                                lsDimension = temp3;
+                                                lsDimension = matchingRowIds;
                                             }
                                             //==============
                                             #endregion
@@ -800,22 +800,22 @@ namespace BridgeTool.BAL
                                         {
                                             filter = "Dim='" + objStruct.dimension[p] + "' and DomMem='" + objStruct.domain[p] + "'";
                                             dr = new DataView(club.Tables["ctx"], filter, "", DataViewRowState.CurrentRows);
-                                            temp3 = new List<string>();
+                                            matchingRowIds = new List<string>();
 
                                             foreach (DataRowView drv in dr)
                                             {
                                                 if (p == 0)
                                                 {
-                                                    if (!temp3.Contains(drv[3].ToString()))
-                                                        temp3.Add(drv[3].ToString());
+                                                    if (!matchingRowIds.Contains(drv[3].ToString()))
+                                                        matchingRowIds.Add(drv[3].ToString());
                                                 }
                                                 else
                                                 {
                                                     if (lsDimension.Contains(drv[3].ToString()))
-                                                        temp3.Add(drv[3].ToString());
+                                                        matchingRowIds.Add(drv[3].ToString());
                                                 }
                                             }
-                                            lsDimension = temp3;
+                                            lsDimension = matchingRowIds;
                                         }
                                         //==============
                                         #endregion
@@ -924,22 +924,22 @@ namespace BridgeTool.BAL
                                         {
                                             filter = "Dim='" + objStruct.dimension[p] + "' and DomMem='" + objStruct.domain[p] + "'";
                                             dr = new DataView(club.Tables["ctx"], filter, "", DataViewRowState.CurrentRows);
-                                            temp3 = new List<string>();
+                                            matchingRowIds = new List<string>();
 
                                             foreach (DataRowView drv in dr)
                                             {
                                                 if (p == 0)
                                                 {
-                                                    if (!temp3.Contains(drv[3].ToString()))
-                                                        temp3.Add(drv[3].ToString());
+                                                    if (!matchingRowIds.Contains(drv[3].ToString()))
+                                                        matchingRowIds.Add(drv[3].ToString());
                                                 }
                                                 else
                                                 {
                                                     if (lsDimension.Contains(drv[3].ToString()))
-                                                        temp3.Add(drv[3].ToString());
+                                                        matchingRowIds.Add(drv[3].ToString());
                                                 }
                                             }
-                                            lsDimension = temp3;
+                                            lsDimension = matchingRowIds;
                                         }
                                         //==============
                                         #endregion
@@ -1200,16 +1200,16 @@ namespace BridgeTool.BAL
                 bool isNotBlankFlag = false;
                 try
                 {
-                    int xyz;
+                    int column;
 
                     // Columns A to Y of the target row are checked. Any unlocked cell that holds a
                     // value means the row is taken.
-                    for (xyz = 1; xyz < 26; xyz++)
+                    for (column = 1; column < 26; column++)
                     {
-                        Range cell = currentWorkSheet.Cells[currentRow + excelRowCounter, xyz] as Range;
+                        Range cell = currentWorkSheet.Cells[currentRow + excelRowCounter, column] as Range;
                         if (Convert.ToBoolean(cell.Locked) == false)
                         {
-                            if ((currentWorkSheet.Cells[currentRow + excelRowCounter, xyz] as Range).Value2 != null)
+                            if ((currentWorkSheet.Cells[currentRow + excelRowCounter, column] as Range).Value2 != null)
                             {
                                 isNotBlankFlag = true;
                                 break;

@@ -813,8 +813,8 @@ namespace BridgeTool.BAL
                             dsDimenstion.Tables["Element"].DefaultView.RowFilter = "TagName" + "='" + dimVal + "'";
                             if (dsDimenstion.Tables["Element"].DefaultView.Count > 0)
                             {
-                                string[] test1 = System.Text.RegularExpressions.Regex.Split(dr["TagName"].ToString(), ":::");
-                                foreach (string loopString in test1)
+                                string[] domainValues = System.Text.RegularExpressions.Regex.Split(dr["TagName"].ToString(), ":::");
+                                foreach (string loopString in domainValues)
                                 {
                                     contLst = new ContextListBO();
                                     contLst.DimensionTag = dsDimenstion.Tables["Element"].DefaultView[0]["TagName"].ToString();

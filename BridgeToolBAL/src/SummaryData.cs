@@ -1236,7 +1236,7 @@ namespace BridgeTool.BAL
             }
             else
             {
-                string temp2 = "";
+                string scaledValue = "";
                 string output = transformedValue;
 
                 try
@@ -1247,16 +1247,16 @@ namespace BridgeTool.BAL
                     decimal outVal = decimal.Parse(output);
                     Decimal scale = Convert.ToDecimal(multiplier);
                     outVal = outVal * scale;
-                    temp2 = outVal.ToString();
+                    scaledValue = outVal.ToString();
 
-                    if (temp2.Length >= 18)
+                    if (scaledValue.Length >= 18)
                         outVal = Decimal.Round(outVal, 2, MidpointRounding.ToEven);
-                    temp2 = outVal.ToString();
+                    scaledValue = outVal.ToString();
                 }
                 catch (Exception ex)
                 {
                     string ss = ex.Message.ToString();
-                    temp2 = "";
+                    scaledValue = "";
                 }
 
                 string[] arr = primaryTagList.Split(new char[] { ',' });
@@ -1267,7 +1267,7 @@ namespace BridgeTool.BAL
                         string[] arr1 = appendFigureValues.Split(new char[] { ',' });
                         if (arr1[i] == tempPrimTag)
                         {
-                            arr1[i] = temp2;
+                            arr1[i] = scaledValue;
                             appendFigureValues = string.Join(",", arr1);
                             break;
                         }
