@@ -298,7 +298,7 @@ namespace BridgeTool.BAL
 
                                     // The result is not checked. A failed text conversion does not
                                     // stop the remaining blocks or change the return value.
-                                    bool temp2 = ConvertExcelToText(reportingDate, formName, xlSheet, obj_ExcelData1.sheet[i].mainBlock[j], collection);
+                                    ConvertExcelToText(reportingDate, formName, xlSheet, obj_ExcelData1.sheet[i].mainBlock[j], collection);
 
 
                                 }
