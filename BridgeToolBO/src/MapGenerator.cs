@@ -438,17 +438,17 @@ namespace BridgeTool.BO
                 }
                 else if(getDomains) //read dom/mem both
                 {
-                    List<DomainBO> l1;
-                    List<DomainBO> l3;
-                    l1 = new List<DomainBO>();
-                    l3 = new List<DomainBO>();
+                    List<DomainBO> allMembers;
+                    List<DomainBO> memberCopies;
+                    allMembers = new List<DomainBO>();
+                    memberCopies = new List<DomainBO>();
                     List<string> dimIds = new List<string>();
                     //get domain
-                    List<DomainBO> l2;
-                    l2 = new List<DomainBO>();
+                    List<DomainBO> schemaMembers;
+                    schemaMembers = new List<DomainBO>();
                     // Domain members are the abstract elements of the xbrli:item group. Their
                     // owning dimension is resolved later from the definition arcs.
-                    l2 = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
+                    schemaMembers = doc.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
                                 .Select(xele => new DomainBO
                                 {
                                     TagName = xele.Attribute("name").Value
@@ -456,7 +456,7 @@ namespace BridgeTool.BO
                                     id = xele.Attribute("id").Value
                                 })
                                 .ToList();
-                    l1.AddRange(l2);
+                    allMembers.AddRange(schemaMembers);
                     //now read other xsds:
                     DataSet readDomain2 = new DataSet();
                     if(xsds != null)
@@ -467,9 +467,9 @@ namespace BridgeTool.BO
                             {
                                 string xsd = str;
                                 XDocument doc2 = XDocument.Load(xsd);
-                                List<DomainBO> l2a;
-                                l2a = new List<DomainBO>();
-                                l2a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
+                                List<DomainBO> otherSchemaMembers;
+                                otherSchemaMembers = new List<DomainBO>();
+                                otherSchemaMembers = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
                                     .Select(xele => new DomainBO
                                     {
                                         TagName = xele.Attribute("name").Value
@@ -477,7 +477,7 @@ namespace BridgeTool.BO
                                         id = xele.Attribute("id").Value
                                     })
                                     .ToList();
-                                l1.AddRange(l2a);
+                                allMembers.AddRange(otherSchemaMembers);
                             }
                         }
                     }
@@ -517,7 +517,7 @@ namespace BridgeTool.BO
                             }
                         }
                         bool found = false;
-                        foreach(DomainBO elef in l1)
+                        foreach(DomainBO elef in allMembers)
                         {
                             DomainBO DomEle = elef;
                             found = false;
@@ -616,7 +616,7 @@ namespace BridgeTool.BO
                                         
                                         // A member is first assigned to the dimension that is
                                         // found first. Each further, different dimension adds a
-                                        // copy of the member to l3, so one member can appear under
+                                        // copy of the member to memberCopies, so one member can appear under
                                         // several dimensions.
                                         if((DomEle.dimID == null))
                                         {
@@ -626,7 +626,7 @@ namespace BridgeTool.BO
                                         {
                                             if((DomEle.dimID != readDomain2.Tables["loc"].DefaultView[0]["href"].ToString()))
                                             {
-                                                l3.Add(new DomainBO { dimID = readDomain2.Tables["loc"].DefaultView[0]["href"].ToString(), id = DomEle.id, TagName = DomEle.TagName, XBRLValue = DomEle.XBRLValue });
+                                                memberCopies.Add(new DomainBO { dimID = readDomain2.Tables["loc"].DefaultView[0]["href"].ToString(), id = DomEle.id, TagName = DomEle.TagName, XBRLValue = DomEle.XBRLValue });
                                             }
                                         }
                                         
@@ -642,8 +642,8 @@ namespace BridgeTool.BO
                     
                     // The copies are appended only after the dimension pass, so the loop above
                     // never visits them again. They still receive labels in the next loop.
-                    l1.AddRange(l3);
-                    foreach(DomainBO elef in l1)
+                    allMembers.AddRange(memberCopies);
+                    foreach(DomainBO elef in allMembers)
                     {
                         DomainBO dom = elef;
                         bool found = false;
@@ -707,20 +707,20 @@ namespace BridgeTool.BO
                         // Dimension names come from lFields, which is why dimension items are
                         // collected before the getFields branch. A dimension whose id is not among
                         // them is skipped, which leaves a gap in Domain_Id.
-                        FieldBO temp1 = lFields.Find(p => p.id == dimIds[i].Split('#')[1]);
-                        if(temp1 == null)
+                        FieldBO dimensionField = lFields.Find(p => p.id == dimIds[i].Split('#')[1]);
+                        if(dimensionField == null)
                         {
                             continue;
                         }
                         
-                        dr["Dim"] = temp1.TagName;
+                        dr["Dim"] = dimensionField.TagName;
                         // Domain_Id is the dimension's index in dimIds. Element rows are linked to
                         // their Domain row through this column.
                         dr["Domain_Id"] = i;
                         dst.Tables["Domain"].Rows.Add(dr);
                         List<DomainBO> doms;
                         doms = new List<DomainBO>();
-                        doms = l1.FindAll(p => p.dimID == dimIds[i]);
+                        doms = allMembers.FindAll(p => p.dimID == dimIds[i]);
                         foreach(DomainBO dbo in doms)
                         {
                             DataRow drow = dst.Tables["Element"].NewRow();
