@@ -272,7 +272,6 @@ namespace BridgeTool.BAL
 
                   
 
-                    DataSet iossreps = new DataSet();
                     List<StagingDataRow> _stagingDataList = new List<StagingDataRow>();
                     List<string> elementNotmapped = new List<string>(),domainsNotMadpped=new List<string>();
                     OperationDate dateList;

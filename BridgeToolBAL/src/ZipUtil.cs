@@ -37,8 +37,7 @@ namespace BridgeTool.BAL
             oZipStream.SetLevel(9); // maximum compression
             // This needs the input path to have at least nine segments, or it throws. The length
             // of segment 8 also shortens the trimmed prefix.
-            string tt = spl[8].ToString();
-            int counter=tt.ToString().Length;
+            int counter=spl[8].Length;
 
             ZipEntry oZipEntry;
             foreach (string Fil in ar) // for each file, generate a zipentry

@@ -269,9 +269,7 @@ namespace BridgeTool.BO
                                             newrow["unit"] = dr["unit"];
                                         else
                                         {
-                                            string untr = "";
-                                            untr = dr["unit"] + "-Unit can't be overwrite.";
-                                            NotAdded.Add(untr);
+                                            NotAdded.Add(dr["unit"] + "-Unit can't be overwrite.");
                                         }
 
                                     }

@@ -265,8 +265,7 @@ namespace TaxonomyLoader
                 // in them yields malformed output.
                 psblD.Append("<link:calculationLink xlink:type=\"extended\" xlink:role=\"" + pret.Role + "\">");
                 psblD.Append(Environment.NewLine);
-                List<Locator> doo = CreateLocatorFromCalculationArc(pret.CalcArcs);
-                psblD.Append(Locator.GetString(doo));
+                psblD.Append(Locator.GetString(CreateLocatorFromCalculationArc(pret.CalcArcs)));
                 psblD.Append(CalculationArc.GetString(pret.CalcArcs));
                 psblD.Append("</link:calculationLink>");
                 psblD.Append(Environment.NewLine);
