@@ -1664,10 +1664,10 @@ namespace BridgeTool.BAL
                             string[] tagged = splitted[k].Split('|');
                             for (int p = 0; p < tagged.Length; p++)
                             {
-                                string[] tagged4 = tagged[p].Split('~');
+                                string[] dimensionAndDomain = tagged[p].Split('~');
 
                                 //As RemoveDimSegDimMem
-                                if (tagged4[0].Contains("(dimSeg)"))
+                                if (dimensionAndDomain[0].Contains("(dimSeg)"))
                                 {
                                     control = 1;
                                 }
@@ -1677,14 +1677,14 @@ namespace BridgeTool.BAL
                                 {
                                     if (genDim.Count < tagged.Length - 1)
                                     {
-                                        genDim.Add(tagged4[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
-                                        genDom.Add(tagged4[1].Replace("(dom)", ""));
+                                        genDim.Add(dimensionAndDomain[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
+                                        genDom.Add(dimensionAndDomain[1].Replace("(dom)", ""));
                                     }
                                 }
                                 else
                                 {
-                                    tempDimensionList.Add(tagged4[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
-                                    tempDomainList.Add(tagged4[1].Replace("(dom)", ""));
+                                    tempDimensionList.Add(dimensionAndDomain[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
+                                    tempDomainList.Add(dimensionAndDomain[1].Replace("(dom)", ""));
                                 }
                             }                            
                             #endregion                            
@@ -1692,9 +1692,9 @@ namespace BridgeTool.BAL
                         }
                         else//Neither dimension nor I.T - In general case
                         {
-                            string[] tagged3 = System.Text.RegularExpressions.Regex.Split(splitted[k], "~");
-                            tempDimensionList.Add(tagged3[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
-                            tempDomainList.Add(tagged3[1].Replace("(dom)", ""));
+                            string[] dimensionAndDomain = System.Text.RegularExpressions.Regex.Split(splitted[k], "~");
+                            tempDimensionList.Add(dimensionAndDomain[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
+                            tempDomainList.Add(dimensionAndDomain[1].Replace("(dom)", ""));
                         }
 
                         //DataTable split into <If Colid;1234><dimesnion><Domain>
@@ -1721,21 +1721,21 @@ namespace BridgeTool.BAL
                             string[] tagged = splitted[k].Split('|');
                             for (int p = 0; p < tagged.Length; p++)
                             {
-                                string[] tagged4 = tagged[p].Split('~');
+                                string[] dimensionAndDomain = tagged[p].Split('~');
                                 //Removing Dimension Segregation
-                                if (tagged4[0].Contains("(dimSeg)"))
+                                if (dimensionAndDomain[0].Contains("(dimSeg)"))
                                 {
                                     control = 1;
                                 }
-                                tempDimensionList.Add(tagged4[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
-                                tempDomainList.Add(tagged4[1].Replace("(dom)", ""));
+                                tempDimensionList.Add(dimensionAndDomain[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
+                                tempDomainList.Add(dimensionAndDomain[1].Replace("(dom)", ""));
                             }                           
                         }
                         else
                         {
-                            string[] tagged3 = System.Text.RegularExpressions.Regex.Split(splitted[k], "~");
-                            tempDimensionList.Add(tagged3[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
-                            tempDomainList.Add(tagged3[1].Replace("(dom)", ""));
+                            string[] dimensionAndDomain = System.Text.RegularExpressions.Regex.Split(splitted[k], "~");
+                            tempDimensionList.Add(dimensionAndDomain[0].Replace("(dimSeg)", "").Replace("(dimSce)", "").Replace("(dimseg)", ""));
+                            tempDomainList.Add(dimensionAndDomain[1].Replace("(dom)", ""));
                         }
                         for (int q = 0; q < tempDimensionList.Count; q++)
                         {

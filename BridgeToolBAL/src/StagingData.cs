@@ -483,16 +483,16 @@ namespace BridgeTool.BAL
                     }
                     // Rows that do not match a valid taxonomy combination are taken out of
                     // _stagingDataList through the ref argument before the file is written.
-                    List<string> ills = CheckForValidCombinations(ref _stagingDataList);
-                    if (ills != null)
+                    List<string> invalidCombinations = CheckForValidCombinations(ref _stagingDataList);
+                    if (invalidCombinations != null)
                     {
-                        if (ills.Count > 0)
+                        if (invalidCombinations.Count > 0)
                         {
                             er = new ErrorMessageBox();
 
                             er.txtMessage.Text = "";
                             er.txtMessage.Text += "Following invalid combinations are found." + Environment.NewLine + "These values will not be included in the xbrl loading." + Environment.NewLine;
-                            er.txtMessage.Text += string.Join(Environment.NewLine, ills.ToArray());
+                            er.txtMessage.Text += string.Join(Environment.NewLine, invalidCombinations.ToArray());
                             er.txtMessage.Text += Environment.NewLine + "Do you want to continue?";
                             er.ShowDialog();
                             if (er.Result == "No")
