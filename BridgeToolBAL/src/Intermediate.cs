@@ -144,8 +144,8 @@ namespace BridgeTool.BAL
         /// </summary>
         public bool setIntermediateXML(string providerName, string[,] dataValue, string fromDate, string toDate, string formName, string vendorCode, bool isExcel)
         {
-            DataSet set = null;
-            DataSet set2 = null;
+            DataSet fieldMapping = null;
+            DataSet domainMapping = null;
             try
             {
                 StagDbBAL sbal;
@@ -153,8 +153,8 @@ namespace BridgeTool.BAL
                 {
                     if (isExcel)
                     {
-                        set = new Field(formName).getExcelFieldMapped(providerName, formName);
-                        set2 = new BridgeTool.BO.Domain(formName).getExcelDomainMapped(providerName, formName);
+                        fieldMapping = new Field(formName).getExcelFieldMapped(providerName, formName);
+                        domainMapping = new BridgeTool.BO.Domain(formName).getExcelDomainMapped(providerName, formName);
                     }
                     else
                     {
@@ -163,13 +163,13 @@ namespace BridgeTool.BAL
                         if (vendorCode != "")
                         {
                             sbal = new StagDbBAL(formName, providerName);
-                            set = sbal.GetElementDetails(false);
+                            fieldMapping = sbal.GetElementDetails(false);
                         }
                         else
                         {
-                            set = new Field(formName).getFieldMapped(providerName, "");
+                            fieldMapping = new Field(formName).getFieldMapped(providerName, "");
                         }
-                        set2 = new BridgeTool.BO.Domain(formName).getDomainMapped(providerName, vendorCode);
+                        domainMapping = new BridgeTool.BO.Domain(formName).getDomainMapped(providerName, vendorCode);
                     }
                 }
                 catch (InvalidDataException)
@@ -177,11 +177,11 @@ namespace BridgeTool.BAL
                     // Rethrown so the outer catch logs it and the method returns false.
                     throw new Exception("No data Found from Field or Domain mapper files");
                 }
-                string str = "";
-                string str2 = "";
-                string str3 = "";
-                string str4 = "";
-                ArrayList list = new ArrayList();
+                string domainTag = "";
+                string dimensionTag = "";
+                string primaryTag = "";
+                string cellValue = "";
+                ArrayList entries = new ArrayList();
                 XmlDocument document = new XmlDocument();
                 // An existing file is appended to. A missing one is created with an empty root and
                 // saved before any rows are added.
@@ -202,76 +202,76 @@ namespace BridgeTool.BAL
                 // Maps each default dimension (field with isDefault = 1) to the first of its
                 // taxonomy domain members that the provider has mapped. Hashtable.Add throws on a
                 // repeated key, which the outer catch turns into false.
-                Hashtable hashtable = new Hashtable();
-                DataRow[] rowArray = set.Tables["Element"].Select("isDefault='1'");
-                DataRow[] rowArray2 = null;
+                Hashtable defaultMembers = new Hashtable();
+                DataRow[] defaultFields = fieldMapping.Tables["Element"].Select("isDefault='1'");
+                DataRow[] mappedMembers = null;
                 FolderPath path = new FolderPath();
                 BridgeTool.BO.Domain domain = new BridgeTool.BO.Domain(formName);
-                DataSet set3 = domain.getDomainMapper(formName);
-                foreach (DataRow row in rowArray)
+                DataSet taxonomyDomains = domain.getDomainMapper(formName);
+                foreach (DataRow row in defaultFields)
                 {
-                    set3.Tables["Domain"].DefaultView.RowFilter = "Dim='" + row["TagName"] + "'";
-                    foreach (DataRowView view in set3.Tables["Domain"].DefaultView)
+                    taxonomyDomains.Tables["Domain"].DefaultView.RowFilter = "Dim='" + row["TagName"] + "'";
+                    foreach (DataRowView domainRow in taxonomyDomains.Tables["Domain"].DefaultView)
                     {
-                        set3.Tables["Element"].DefaultView.RowFilter = "Domain_Id='" + view["Domain_Id"] + "'";
-                        foreach (DataRowView view2 in set3.Tables["Element"].DefaultView)
+                        taxonomyDomains.Tables["Element"].DefaultView.RowFilter = "Domain_Id='" + domainRow["Domain_Id"] + "'";
+                        foreach (DataRowView memberRow in taxonomyDomains.Tables["Element"].DefaultView)
                         {
-                            rowArray2 = set2.Tables["Element"].Select("TagName='" + view2["TagName"] + "'");
-                            if (rowArray2.Length > 0)
+                            mappedMembers = domainMapping.Tables["Element"].Select("TagName='" + memberRow["TagName"] + "'");
+                            if (mappedMembers.Length > 0)
                             {
-                                hashtable.Add(row["TagName"].ToString(), rowArray2[0]["TagName"].ToString());
+                                defaultMembers.Add(row["TagName"].ToString(), mappedMembers[0]["TagName"].ToString());
                                 break;
                             }
                         }
-                        if (hashtable.ContainsKey(row["TagName"].ToString()))
+                        if (defaultMembers.ContainsKey(row["TagName"].ToString()))
                         {
                             break;
                         }
                     }
                 }
-                IList<ContextListBO> list2 = null;
-                FilterLogBAL sbal2 = new FilterLogBAL();
+                IList<ContextListBO> contexts = null;
+                FilterLogBAL filterLog = new FilterLogBAL();
                 if (isExcel)
                 {
-                    list2 = sbal2.GetContextsForExcel(providerName, formName);
+                    contexts = filterLog.GetContextsForExcel(providerName, formName);
                 }
                 else
                 {
-                    list2 = sbal2.GetContexts(providerName, formName, vendorCode);
+                    contexts = filterLog.GetContexts(providerName, formName, vendorCode);
                 }
-                int num = 0;
-                if ((set != null) || (set2 != null))
+                int rowNumber = 0;
+                if ((fieldMapping != null) || (domainMapping != null))
                 {
-                    // Starts at 1 to skip the header row. num is the 1-based data row number that
+                    // Starts at 1 to skip the header row. rowNumber is the 1-based data row number that
                     // groups entries into one Row.
                     for (int i = 1; i < dataValue.GetLength(0); i++)
                     {
-                        num++;
+                        rowNumber++;
                         // Every data row gets one context per default dimension, with an empty
                         // Value field.
-                        foreach (string str5 in hashtable.Keys)
+                        foreach (string defaultDimension in defaultMembers.Keys)
                         {
-                            list.Add("Dimension|" + str5 + "|" + hashtable[str5] + "||" + num);
+                            entries.Add("Dimension|" + defaultDimension + "|" + defaultMembers[defaultDimension] + "||" + rowNumber);
                         }
                         for (int j = 0; j < dataValue.GetLength(1); j++)
                         {
-                            str4 = dataValue[i, j];
+                            cellValue = dataValue[i, j];
                             // Empty cells produce no entry.
-                            if (str4 != "")
+                            if (cellValue != "")
                             {
-                                str = "";
-                                str2 = "";
-                                str3 = "";
+                                domainTag = "";
+                                dimensionTag = "";
+                                primaryTag = "";
                                 // A cell is a dimension value when a context matches both its
                                 // column header and its value. If several contexts match, the last
                                 // one's DomainTag is used.
-                                if (list2 != null)
+                                if (contexts != null)
                                 {
-                                    foreach (ContextListBO rbo in list2)
+                                    foreach (ContextListBO rbo in contexts)
                                     {
                                         if ((rbo.DimensionVal == dataValue[0, j]) && (rbo.DomainValue == dataValue[i, j]))
                                         {
-                                            str = rbo.DomainTag;
+                                            domainTag = rbo.DomainTag;
                                         }
                                     }
                                 }
@@ -279,37 +279,37 @@ namespace BridgeTool.BAL
                                 // XMLTag is the column header. Any other cell goes to the primary
                                 // fields with that header. Example: cell 120 under a primary
                                 // column in the second data row gives "Primary|<TagName>|120|2".
-                                foreach (DataRowView view3 in set.Tables["Element"].DefaultView)
+                                foreach (DataRowView fieldRow in fieldMapping.Tables["Element"].DefaultView)
                                 {
-                                    if (!str.Equals(""))
+                                    if (!domainTag.Equals(""))
                                     {
-                                        string text1 = dataValue[0, j];
-                                        if (view3["XMLTag"].ToString() != text1)
+                                        string columnTag = dataValue[0, j];
+                                        if (fieldRow["XMLTag"].ToString() != columnTag)
                                         {
                                             continue;
                                         }
-                                        string text2 = view3["isPrimaryElement"].ToString();
-                                        if (text2 != "0")
+                                        string primaryFlag = fieldRow["isPrimaryElement"].ToString();
+                                        if (primaryFlag != "0")
                                         {
                                             continue;
                                         }
-                                        str2 = view3["TagName"].ToString();
-                                        if ((((str2 != "") && (str != "")) && (str4 != "")) && !(str4 == ""))
+                                        dimensionTag = fieldRow["TagName"].ToString();
+                                        if ((((dimensionTag != "") && (domainTag != "")) && (cellValue != "")) && !(cellValue == ""))
                                         {
-                                            list.Add("Dimension|" + str2 + "|" + str + "|" + str4 + "|" + num);
+                                            entries.Add("Dimension|" + dimensionTag + "|" + domainTag + "|" + cellValue + "|" + rowNumber);
                                         }
                                     }
-                                    else if (str.Equals("") && (view3["XMLTag"].ToString() == dataValue[0, j]))
+                                    else if (domainTag.Equals("") && (fieldRow["XMLTag"].ToString() == dataValue[0, j]))
                                     {
-                                        string text3 = view3["isPrimaryElement"].ToString();
-                                        if (text3 != "1")
+                                        string primaryFlag = fieldRow["isPrimaryElement"].ToString();
+                                        if (primaryFlag != "1")
                                         {
                                             continue;
                                         }
-                                        str3 = view3["TagName"].ToString();
-                                        if (((str3 != "") && (str4 != "")) && !(str4 == ""))
+                                        primaryTag = fieldRow["TagName"].ToString();
+                                        if (((primaryTag != "") && (cellValue != "")) && !(cellValue == ""))
                                         {
-                                            list.Add("Primary|" + str3 + "|" + str4 + "|" + num);
+                                            entries.Add("Primary|" + primaryTag + "|" + cellValue + "|" + rowNumber);
                                         }
                                     }
                                 }
@@ -317,19 +317,19 @@ namespace BridgeTool.BAL
                         }
                     }
                 }
-                // str6 holds the row number of the previous entry. Entries of one data row are
+                // previousRowNumber holds the row number of the previous entry. Entries of one data row are
                 // contiguous, so a change of number starts a new Row element. A data row that
-                // produced no entries yields no Row, but num still advanced for it.
-                string str6 = "";
+                // produced no entries yields no Row, but rowNumber still advanced for it.
+                string previousRowNumber = "";
                 XmlNode node2 = null;
-                if (list.Count > 0)
+                if (entries.Count > 0)
                 {
-                    for (int k = 0; k < list.Count; k++)
+                    for (int k = 0; k < entries.Count; k++)
                     {
                         XmlText text4 = null;
                         XmlAttribute attribute2 = null;
-                        string[] strArray = list[k].ToString().Split('|');
-                        if (str6 != strArray[strArray.Length - 1])
+                        string[] strArray = entries[k].ToString().Split('|');
+                        if (previousRowNumber != strArray[strArray.Length - 1])
                         {
                             node2 = document.CreateNode(XmlNodeType.Element, "Row", null);
                             attribute2 = document.CreateAttribute("from");
@@ -341,7 +341,7 @@ namespace BridgeTool.BAL
                             attribute2.AppendChild(text4);
                             node2.Attributes.Append(attribute2);
                         }
-                        str6 = strArray[strArray.Length - 1];
+                        previousRowNumber = strArray[strArray.Length - 1];
                         if (strArray[0].ToString() == "Dimension")
                         {
                             XmlNode node3 = document.CreateNode(XmlNodeType.Element, "ctx", null);
@@ -359,7 +359,7 @@ namespace BridgeTool.BAL
                             node3.Attributes.Append(attribute4);
                             node2.AppendChild(node3);
                         }
-                        else if ((strArray[0].ToString() == "Primary") && (str6 == strArray[3].ToString()))
+                        else if ((strArray[0].ToString() == "Primary") && (previousRowNumber == strArray[3].ToString()))
                         {
                             XmlNode node4 = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
                             XmlAttribute attribute5 = document.CreateAttribute("Tag");
