@@ -26,156 +26,156 @@ namespace BridgeTool.BAL
             try
             {
                 this.errorStr = "";
-                DataSet set = null;
+                DataSet providerFields = null;
                 string mapProv = provAliasName;
                 // With a vendor code, new rows are stamped with the vendor code as provider.
                 if (vendorCode != "")
                 {
                     StagDbBAL sbal = new StagDbBAL(formName, provAliasName);
-                    set = sbal.GetElementDetails(true);
+                    providerFields = sbal.GetElementDetails(true);
                     mapProv = vendorCode;
                 }
                 else
                 {
                     Field field = new Field(formName);
-                    set = field.getFieldMapped(mapProv, "");
+                    providerFields = field.getFieldMapped(mapProv, "");
                 }
                 BridgeTool.BO.Domain domain = new BridgeTool.BO.Domain(formName);
-                DataSet set2 = domain.getDomainMapped(provAliasName, vendorCode);
+                DataSet mappedDomains = domain.getDomainMapped(provAliasName, vendorCode);
                 domain = new BridgeTool.BO.Domain(formName);
-                DataSet set3 = domain.getDomainMapper(formName);
-                set2.Tables["Element"].Columns.Add("Dimension", typeof(string));
-                set2.Tables["Element"].Columns.Add("IsDisabled", typeof(int));
-                string str2 = "";
-                int num = -1;
+                DataSet taxonomyDomains = domain.getDomainMapper(formName);
+                mappedDomains.Tables["Element"].Columns.Add("Dimension", typeof(string));
+                mappedDomains.Tables["Element"].Columns.Add("IsDisabled", typeof(int));
+                string dimensionTag = "";
+                int domainId = -1;
                 // A provider with no mapping yet gets a placeholder Domain row with id 0. Every
                 // added Element row then takes the first Domain row's id.
-                if (set2.Tables["Domain"].Rows.Count == 0)
+                if (mappedDomains.Tables["Domain"].Rows.Count == 0)
                 {
-                    DataRow row = set2.Tables["Domain"].NewRow();
-                    num = 0;
-                    row["Domain_Id"] = num;
+                    DataRow row = mappedDomains.Tables["Domain"].NewRow();
+                    domainId = 0;
+                    row["Domain_Id"] = domainId;
                     row["Provider"] = mapProv;
-                    set2.Tables["Domain"].Rows.Add(row);
+                    mappedDomains.Tables["Domain"].Rows.Add(row);
                 }
-                num = Convert.ToInt32(set2.Tables["Domain"].Rows[0]["Domain_Id"]);
+                domainId = Convert.ToInt32(mappedDomains.Tables["Domain"].Rows[0]["Domain_Id"]);
                 HashSet<string> seenTags = new HashSet<string>();
-                foreach (DataRow row2 in set3.Tables["Element"].Rows)
+                foreach (DataRow memberRow in taxonomyDomains.Tables["Element"].Rows)
                 {
-                    if (!seenTags.Add(row2["TagName"].ToString()))
+                    if (!seenTags.Add(memberRow["TagName"].ToString()))
                     {
                         continue;
                     }
-                    set2.Tables["Element"].DefaultView.RowFilter = "TagName='" + row2["TagName"] + "'";
+                    mappedDomains.Tables["Element"].DefaultView.RowFilter = "TagName='" + memberRow["TagName"] + "'";
                     // The member is already mapped once. Its first qualifying dimension fills the
                     // existing row, and each further dimension adds a copy with the same TagName
                     // and XBRLValue.
-                    if (set2.Tables["Element"].DefaultView.Count == 1)
+                    if (mappedDomains.Tables["Element"].DefaultView.Count == 1)
                     {
-                        DataRow[] rowArray = set3.Tables["Element"].Select("TagName='" + row2["TagName"] + "'");
-                        bool flag = false;
-                        for (int i = 0; i < rowArray.Length; i++)
+                        DataRow[] dimensionRows = taxonomyDomains.Tables["Element"].Select("TagName='" + memberRow["TagName"] + "'");
+                        bool firstDimensionFilled = false;
+                        for (int i = 0; i < dimensionRows.Length; i++)
                         {
-                            DataRow row3 = rowArray[i];
-                            str2 = set3.Tables["Domain"].Select("Domain_Id=" + row3["Domain_Id"])[0]["Dim"].ToString();
-                            set.Tables["Element"].DefaultView.RowFilter = "TagName='" + str2 + "'";
+                            DataRow dimensionRow = dimensionRows[i];
+                            dimensionTag = taxonomyDomains.Tables["Domain"].Select("Domain_Id=" + dimensionRow["Domain_Id"])[0]["Dim"].ToString();
+                            providerFields.Tables["Element"].DefaultView.RowFilter = "TagName='" + dimensionTag + "'";
                             // A dimension counts only when exactly one provider field has its
                             // TagName.
-                            if (set.Tables["Element"].DefaultView.Count != 1)
+                            if (providerFields.Tables["Element"].DefaultView.Count != 1)
                             {
                                 continue;
                             }
-                            if (!flag)
+                            if (!firstDimensionFilled)
                             {
                                 // Default dimensions are shown as "(Default-Dimension) " plus the
                                 // field label. Others show the field's XMLTag and get isDefault
                                 // "0".
-                                if (set.Tables["Element"].DefaultView[0]["isDefault"].ToString() == "1")
+                                if (providerFields.Tables["Element"].DefaultView[0]["isDefault"].ToString() == "1")
                                 {
-                                    set2.Tables["Element"].DefaultView[0]["Dimension"] = "(Default-Dimension) " + set.Tables["Element"].DefaultView[0]["Label"];
+                                    mappedDomains.Tables["Element"].DefaultView[0]["Dimension"] = "(Default-Dimension) " + providerFields.Tables["Element"].DefaultView[0]["Label"];
                                 }
                                 else
                                 {
-                                    set2.Tables["Element"].DefaultView[0]["Dimension"] = set.Tables["Element"].DefaultView[0]["XMLTag"].ToString();
-                                    set2.Tables["Element"].DefaultView[0]["isDefault"] = "0";
+                                    mappedDomains.Tables["Element"].DefaultView[0]["Dimension"] = providerFields.Tables["Element"].DefaultView[0]["XMLTag"].ToString();
+                                    mappedDomains.Tables["Element"].DefaultView[0]["isDefault"] = "0";
                                 }
-                                flag = true;
+                                firstDimensionFilled = true;
                                 continue;
                             }
-                            DataRow row4 = set2.Tables["Element"].NewRow();
-                            row4["Domain_Id"] = num;
-                            row4["TagName"] = set2.Tables["Element"].DefaultView[0]["TagName"].ToString();
-                            row4["XBRLValue"] = set2.Tables["Element"].DefaultView[0]["XBRLValue"].ToString();
-                            if (set.Tables["Element"].DefaultView[0]["isDefault"].ToString() == "1")
+                            DataRow copyRow = mappedDomains.Tables["Element"].NewRow();
+                            copyRow["Domain_Id"] = domainId;
+                            copyRow["TagName"] = mappedDomains.Tables["Element"].DefaultView[0]["TagName"].ToString();
+                            copyRow["XBRLValue"] = mappedDomains.Tables["Element"].DefaultView[0]["XBRLValue"].ToString();
+                            if (providerFields.Tables["Element"].DefaultView[0]["isDefault"].ToString() == "1")
                             {
-                                row4["Dimension"] = "(Default-Dimension) " + set.Tables["Element"].DefaultView[0]["Label"];
-                                row4["XMLValue"] = "";
+                                copyRow["Dimension"] = "(Default-Dimension) " + providerFields.Tables["Element"].DefaultView[0]["Label"];
+                                copyRow["XMLValue"] = "";
                             }
                             else
                             {
-                                row4["Dimension"] = set.Tables["Element"].DefaultView[0]["XMLTag"].ToString();
-                                row4["XMLValue"] = set2.Tables["Element"].DefaultView[0]["XMLValue"].ToString();
-                                row4["isDefault"] = "0";
+                                copyRow["Dimension"] = providerFields.Tables["Element"].DefaultView[0]["XMLTag"].ToString();
+                                copyRow["XMLValue"] = mappedDomains.Tables["Element"].DefaultView[0]["XMLValue"].ToString();
+                                copyRow["isDefault"] = "0";
                             }
-                            row4["IsDisabled"] = 0;
-                            set2.Tables["Element"].Rows.Add(row4);
+                            copyRow["IsDisabled"] = 0;
+                            mappedDomains.Tables["Element"].Rows.Add(copyRow);
                         }
                         continue;
                     }
                     // More than one mapping for the member: an error is recorded and the member is
                     // skipped, but the loop goes on.
-                    if (set2.Tables["Element"].DefaultView.Count != 0)
+                    if (mappedDomains.Tables["Element"].DefaultView.Count != 0)
                     {
-                        this.errorStr = this.errorStr + "DomainMapped.xml must have unique domain-member mappings for a provider.\nThere is error in DomainMapped.xml for " + row2["TagName"];
+                        this.errorStr = this.errorStr + "DomainMapped.xml must have unique domain-member mappings for a provider.\nThere is error in DomainMapped.xml for " + memberRow["TagName"];
                         continue;
                     }
                     // The member is not mapped yet, so one row per qualifying dimension is added
                     // with an empty XMLValue. Only the rows after the first get IsDisabled 0; the
                     // first is left DBNull.
-                    DataRow[] rowArray2 = set3.Tables["Element"].Select("TagName='" + row2["TagName"] + "'");
-                    bool flag2 = false;
-                    for (int j = 0; j < rowArray2.Length; j++)
+                    DataRow[] unmappedDimensionRows = taxonomyDomains.Tables["Element"].Select("TagName='" + memberRow["TagName"] + "'");
+                    bool rowAdded = false;
+                    for (int j = 0; j < unmappedDimensionRows.Length; j++)
                     {
-                        DataRow row5 = rowArray2[j];
-                        str2 = set3.Tables["Domain"].Select("Domain_Id=" + row5["Domain_Id"])[0]["Dim"].ToString();
-                        set.Tables["Element"].DefaultView.RowFilter = "TagName='" + str2 + "'";
-                        if (set.Tables["Element"].DefaultView.Count == 1)
+                        DataRow dimensionRow = unmappedDimensionRows[j];
+                        dimensionTag = taxonomyDomains.Tables["Domain"].Select("Domain_Id=" + dimensionRow["Domain_Id"])[0]["Dim"].ToString();
+                        providerFields.Tables["Element"].DefaultView.RowFilter = "TagName='" + dimensionTag + "'";
+                        if (providerFields.Tables["Element"].DefaultView.Count == 1)
                         {
-                            DataRow row6 = set2.Tables["Element"].NewRow();
-                            row6["Domain_Id"] = num;
-                            row6["TagName"] = row2["TagName"].ToString();
-                            row6["XBRLValue"] = row2["XBRLValue"].ToString();
-                            if (set.Tables["Element"].DefaultView[0]["isDefault"].ToString() == "1")
+                            DataRow newRow = mappedDomains.Tables["Element"].NewRow();
+                            newRow["Domain_Id"] = domainId;
+                            newRow["TagName"] = memberRow["TagName"].ToString();
+                            newRow["XBRLValue"] = memberRow["XBRLValue"].ToString();
+                            if (providerFields.Tables["Element"].DefaultView[0]["isDefault"].ToString() == "1")
                             {
-                                row6["Dimension"] = "(Default-Dimension) " + set.Tables["Element"].DefaultView[0]["Label"];
+                                newRow["Dimension"] = "(Default-Dimension) " + providerFields.Tables["Element"].DefaultView[0]["Label"];
                             }
                             else
                             {
-                                row6["Dimension"] = set.Tables["Element"].DefaultView[0]["XMLTag"].ToString();
-                                row6["isDefault"] = "0";
+                                newRow["Dimension"] = providerFields.Tables["Element"].DefaultView[0]["XMLTag"].ToString();
+                                newRow["isDefault"] = "0";
                             }
-                            row6["XMLValue"] = "";
-                            if (flag2)
+                            newRow["XMLValue"] = "";
+                            if (rowAdded)
                             {
-                                row6["IsDisabled"] = 0;
+                                newRow["IsDisabled"] = 0;
                             }
-                            flag2 = true;
-                            set2.Tables["Element"].Rows.Add(row6);
+                            rowAdded = true;
+                            mappedDomains.Tables["Element"].Rows.Add(newRow);
                         }
                     }
                 }
                 // Clears the filter so the caller sees every row. AcceptChanges makes the built
                 // rows count as unchanged.
-                set2.Tables["Element"].DefaultView.RowFilter = "";
-                set2.AcceptChanges();
+                mappedDomains.Tables["Element"].DefaultView.RowFilter = "";
+                mappedDomains.AcceptChanges();
                 // Runs after AcceptChanges, so the blanked column (ordinal 2) stays a pending
                 // modification on these rows.
-                DataRow[] rowArray3 = set2.Tables["Element"].Select("Dimension like '%Default-Dimension%'");
-                foreach (DataRow row7 in rowArray3)
+                DataRow[] defaultDimensionRows = mappedDomains.Tables["Element"].Select("Dimension like '%Default-Dimension%'");
+                foreach (DataRow defaultRow in defaultDimensionRows)
                 {
-                    row7[2] = "";
+                    defaultRow[2] = "";
                 }
-                return set2;
+                return mappedDomains;
             }
             catch (Exception exception)
             {
