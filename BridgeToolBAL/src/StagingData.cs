@@ -167,14 +167,14 @@ namespace BridgeTool.BAL
                 try
                 {
                     bool bindflag = true, fdomflag = true;
-                    DataSet ds1 = GetDimensionsElement();
-                    DataSet ds2 = GetPrimaryElement(vendor);
-                    DataSet ds3 = GetDimensiondomainElement(vendor);
+                    DataSet dimensionElements = GetDimensionsElement();
+                    DataSet primaryElements = GetPrimaryElement(vendor);
+                    DataSet dimensionDomains = GetDimensiondomainElement(vendor);
 
                     #region multiple dom values
-                    for (int i = 0; i < ds3.Tables["Element"].Rows.Count; i++)
+                    for (int i = 0; i < dimensionDomains.Tables["Element"].Rows.Count; i++)
                     {
-                        DataRow row = ds3.Tables["Element"].Rows[i];
+                        DataRow row = dimensionDomains.Tables["Element"].Rows[i];
                         if (row["XMLValue"].ToString().Contains(":::"))
                         {
                             // A dom-map value may hold several source values joined by ":::"; each
@@ -190,7 +190,7 @@ namespace BridgeTool.BAL
                                 }
                                 else
                                 {
-                                    DataRow newRow = ds3.Tables["Element"].NewRow();
+                                    DataRow newRow = dimensionDomains.Tables["Element"].NewRow();
                                     newRow["TagName"] = row["TagName"];
                                     newRow["XBRLValue"] = row["XBRLValue"];
                                     newRow["XMLValue"] = Vals[j];
@@ -201,7 +201,7 @@ namespace BridgeTool.BAL
                                     // The copy goes in at index i, which pushes the current row
                                     // down one place; i is then advanced so it still points at the
                                     // row being split and the loop does not revisit the copies.
-                                    ds3.Tables["Element"].Rows.InsertAt(newRow, i);
+                                    dimensionDomains.Tables["Element"].Rows.InsertAt(newRow, i);
 
                                     i++;
                                 }
@@ -209,12 +209,12 @@ namespace BridgeTool.BAL
 
                         }
                     }
-                    // The lookups below filter ds3.Tables[1] through DefaultView, so the split
+                    // The lookups below filter dimensionDomains.Tables[1] through DefaultView, so the split
                     // rows are committed here before any filter runs.
-                    ds3.AcceptChanges();
+                    dimensionDomains.AcceptChanges();
                     #endregion 
 
-                    int count = ds1.Tables[0].Rows.Count - 1;
+                    int count = dimensionElements.Tables[0].Rows.Count - 1;
                     FormDetails c = new FormDetails();
                     string fromDate = string.Empty;
                     string toDate = string.Empty;
@@ -252,10 +252,10 @@ namespace BridgeTool.BAL
                     // The source line-item code for the GrossIncome tag is read from the primary
                     // mapping; if it is not mapped, the literal "GrossIncome" is taken as the
                     // source code.
-                    ds2.Tables[1].DefaultView.RowFilter = "TagName='GrossIncome'";
-                    if(ds2.Tables[1].DefaultView.Count>0)
+                    primaryElements.Tables[1].DefaultView.RowFilter = "TagName='GrossIncome'";
+                    if(primaryElements.Tables[1].DefaultView.Count>0)
                     { 
-                    DataRowView drv=ds2.Tables[1].DefaultView[0];
+                    DataRowView drv=primaryElements.Tables[1].DefaultView[0];
                      xl = (string)drv["XMLTag"];
                     }
                     else
@@ -293,11 +293,11 @@ namespace BridgeTool.BAL
                                         StagingDataRow row = new StagingDataRow();
                                         row.rowid = Convert.ToDouble(rdr["id"]);
                                         xlnt = (string)rdr["lineitem"];
-                                        ds2.Tables[1].DefaultView.RowFilter = "XMLTag='" + xlnt.Replace("'", "''") + "'";
+                                        primaryElements.Tables[1].DefaultView.RowFilter = "XMLTag='" + xlnt.Replace("'", "''") + "'";
 
-                                        if (ds2.Tables[1].DefaultView.Count > 0)
+                                        if (primaryElements.Tables[1].DefaultView.Count > 0)
                                         {
-                                            DataRowView drv = ds2.Tables[1].DefaultView[0];
+                                            DataRowView drv = primaryElements.Tables[1].DefaultView[0];
                                             row.PrimaryElement = (string)drv["TagName"];
                                         }
                                         else
@@ -309,7 +309,7 @@ namespace BridgeTool.BAL
                                             bindflag = false;
                                         }
                                         List<DimensionDomain> ddList = new List<DimensionDomain>();
-                                        foreach (DataRow dimclassrow in ds1.Tables[0].Rows)
+                                        foreach (DataRow dimclassrow in dimensionElements.Tables[0].Rows)
                                         {
                                             // Each dimension column of tbl_column_xbrl is read
                                             // from the source row by its column id; a null value
@@ -320,10 +320,10 @@ namespace BridgeTool.BAL
                                                 // A dimension value is mapped only when a dom-map
                                                 // row has both the same dimension label and the same
                                                 // source value.
-                                                ds3.Tables[1].DefaultView.RowFilter = "Dimension='" + dimclassrow[1].ToString().Replace("'", "''") + "' and XMLValue='" + rdr[dimclassrow[0].ToString()].ToString().Replace("'", "''") + "'";
-                                                if (ds3.Tables[1].DefaultView.Count > 0)
+                                                dimensionDomains.Tables[1].DefaultView.RowFilter = "Dimension='" + dimclassrow[1].ToString().Replace("'", "''") + "' and XMLValue='" + rdr[dimclassrow[0].ToString()].ToString().Replace("'", "''") + "'";
+                                                if (dimensionDomains.Tables[1].DefaultView.Count > 0)
                                                 {
-                                                    DataRowView dv = ds3.Tables[1].DefaultView[0];
+                                                    DataRowView dv = dimensionDomains.Tables[1].DefaultView[0];
                                                     DimensionDomain dobj = new DimensionDomain();
                                                     dobj.Dimension = dimclassrow[1].ToString();
                                                     dobj.Domain = (string)dv["TagName"];
