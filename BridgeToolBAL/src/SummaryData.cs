@@ -1148,11 +1148,10 @@ namespace BridgeTool.BAL
 
         private string Calculate(string formula, int rRow, string appendFigureValues, string tempPrimTag, string primaryTagList, double multiplier)
         {
-            string str1 = formula;
-            string str2 = "";
+            string expression = "";
             string transformedValue = "";
 
-            foreach (char c in str1)
+            foreach (char c in formula)
             {
                 string parsed = "";
                 try
@@ -1160,7 +1159,7 @@ namespace BridgeTool.BAL
                     double parsedNumber;
                     if (double.TryParse(Convert.ToString(c).Trim(), out parsedNumber))
                     {
-                        str2 += Convert.ToString(c).Trim();
+                        expression += Convert.ToString(c).Trim();
                     }
                     else
                     {
@@ -1175,20 +1174,20 @@ namespace BridgeTool.BAL
                                 Range objrange = (Range)currentwrkSheeet.Cells[rRow, parsed];
                                 object b = objrange.get_Value();
                                 if (b == null)
-                                    str2 += 0;
+                                    expression += 0;
                                 else
-                                    str2 += Convert.ToString(b).Trim();
+                                    expression += Convert.ToString(b).Trim();
                             }
                             catch (Exception ex)
                             {
                                 string ssss = ex.Message;
-                                str2 += 0;
+                                expression += 0;
                             }
                         }
                         else
                         {
                             if (allowed.IndexOf(parsed) == -1) parsed = "0";
-                            str2 += parsed.Trim();
+                            expression += parsed.Trim();
                         }
                     }
                 }
@@ -1200,16 +1199,16 @@ namespace BridgeTool.BAL
 
             // A string that fails verification is retried once after zeroManipulation. If it still
             // fails, transformedValue stays empty and the placeholder is blanked.
-            if (Formulation.VerifyAllowed(str2))
+            if (Formulation.VerifyAllowed(expression))
             {
-                transformedValue = Formulation.Evaluate(str2);
+                transformedValue = Formulation.Evaluate(expression);
             }
             else
             {
-                str2 = Formulation.zeroManipulation(str2);
-                if (Formulation.VerifyAllowed(str2))
+                expression = Formulation.zeroManipulation(expression);
+                if (Formulation.VerifyAllowed(expression))
                 {
-                    transformedValue = Formulation.Evaluate(str2);
+                    transformedValue = Formulation.Evaluate(expression);
                 }
             }
 
