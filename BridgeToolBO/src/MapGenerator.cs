@@ -251,9 +251,8 @@ namespace BridgeTool.BO
                 {
                     if(xsds.Count > 0)
                     {
-                        foreach(string str in xsds)
+                        foreach(string xsd in xsds)
                         {
-                            string xsd = str;
                             XDocument doc2 = XDocument.Load(xsd);
                             List<FieldBO> lFieldsDims2;
                             lFieldsDims2 = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrldt:dimensionItem")) && ((xele.Attribute("abstract") != null) && (xele.Attribute("abstract").Value == "true"))))
@@ -304,9 +303,8 @@ namespace BridgeTool.BO
                 {
                     if(xsds.Count > 0)
                     {
-                        foreach(string str in xsds)
+                        foreach(string xsd in xsds)
                         {
-                            string xsd = str;
                             XDocument doc2 = XDocument.Load(xsd);
                             List<FieldBO> lFields2a;
                             lFields2a = doc2.Root.Elements().Where(xele => (((xele.Name.LocalName == "element") && ((string)xele.Attribute("substitutionGroup") == "xbrli:item"))&& (xele.Attribute("abstract") == null)))
@@ -380,9 +378,8 @@ namespace BridgeTool.BO
                         {
                             if(xsds.Count > 0)
                             {
-                                foreach(string str in xsds)
+                                foreach(string xsd in xsds)
                                 {
-                                    string xsd = str;
                                     string xsdName2 = Path.GetFileName(xsd);
                                     labeldst.Tables["loc"].DefaultView.RowFilter = "type='locator' and href='" + xsdName2 + "#" + elef.id + "'";
                                     if(labeldst.Tables["loc"].DefaultView.Count > 0)
@@ -463,9 +460,8 @@ namespace BridgeTool.BO
                     {
                         if(xsds.Count > 0)
                         {
-                            foreach(string str in xsds)
+                            foreach(string xsd in xsds)
                             {
-                                string xsd = str;
                                 XDocument doc2 = XDocument.Load(xsd);
                                 List<DomainBO> otherSchemaMembers;
                                 otherSchemaMembers = new List<DomainBO>();
@@ -493,9 +489,8 @@ namespace BridgeTool.BO
                         {
                             if(xsds.Count > 0)
                             {
-                                foreach(string str in xsds)
+                                foreach(string xsd in xsds)
                                 {
-                                    string xsd = str;
                                     string xsdPath2 = Path.GetDirectoryName(xsd);
                                     xsdName3 = Path.GetFileNameWithoutExtension(xsd);
                                     DataSet readDomain3 = new DataSet();
@@ -533,9 +528,8 @@ namespace BridgeTool.BO
                                 {
                                     if(xsds.Count > 0)
                                     {
-                                        foreach(string str in xsds)
+                                        foreach(string xsd in xsds)
                                         {
-                                            string xsd = str;
                                             filename2 = Path.GetFileName(xsd);
                                             readDomain2.Tables["loc"].DefaultView.RowFilter = "type='locator' and href='" + filename2 + "#" + DomEle.id + "'";
                                             if(readDomain2.Tables["loc"].DefaultView.Count == 0)
@@ -659,9 +653,8 @@ namespace BridgeTool.BO
                                 {
                                     if(xsds.Count > 0)
                                     {
-                                        foreach(string str in xsds)
+                                        foreach(string xsd in xsds)
                                         {
-                                            string xsd = str;
                                             filename2 = Path.GetFileName(xsd);
                                             labeldst.Tables["loc"].DefaultView.RowFilter = "type='locator' and href='" + filename2 + "#" + dom.id + "'";
                                             if(labeldst.Tables["loc"].DefaultView.Count == 0)
