@@ -219,13 +219,11 @@ namespace BridgeTool.BAL
                                 if (lstNode1.Count == lstNode2.Count)
                                 {
                                     IsContextsame = true;
-                                    foreach (XmlNode xn1 in lstNode1)
+                                    foreach (XmlNode nodeC1 in lstNode1)
                                     {//foreach: count of node1
-                                        XmlNode nodeC1 = xn1;
                                         IsSame = false;
-                                        foreach (XmlNode xn2 in lstNode2)
+                                        foreach (XmlNode nodeC2 in lstNode2)
                                         {//foreach: count of node2
-                                            XmlNode nodeC2 = xn2;
                                             if (nodeC1.Attributes["Dim"].Value==nodeC2.Attributes["Dim"].Value&&nodeC1.Attributes["DomMem"].Value==nodeC2.Attributes["DomMem"].Value)
                                             {
                                                 IsSame = true;
@@ -247,9 +245,8 @@ namespace BridgeTool.BAL
                                     contextDeleteArr[j] = 1;
                                     bool IsPresent = false;
                                     List<XmlNode> lstPE1 = new List<XmlNode>();
-                                    foreach (XmlNode node in nodeClub.ChildNodes)
+                                    foreach (XmlNode xNode in nodeClub.ChildNodes)
                                     {
-                                        XmlNode xNode = node;
                                         if (xNode.LocalName == "PrimEle") 
                                         {
                                             lstPE1.Add(xNode);
@@ -257,9 +254,8 @@ namespace BridgeTool.BAL
                                     }
 
                                     List<XmlNode> lstPE2 = new List<XmlNode>();
-                                    foreach (XmlNode node in nodeClub2.ChildNodes)
+                                    foreach (XmlNode node2 in nodeClub2.ChildNodes)
                                     {
-                                        XmlNode node2 = node;
                                         if (node2.LocalName == "PrimEle")
                                         {
                                             lstPE2.Add(node2);
@@ -270,13 +266,11 @@ namespace BridgeTool.BAL
                                     // Each PrimEle of the later node is combined into the first
                                     // PrimEle with the same Tag, or appended as a copy when no
                                     // such Tag exists.
-                                    foreach (XmlNode xn1 in lstPE2)
+                                    foreach (XmlNode node2 in lstPE2)
                                     {
-                                        XmlNode node2 = xn1;
                                         IsPresent = false;
-                                        foreach (XmlNode xn2 in lstPE1)
+                                        foreach (XmlNode xNode in lstPE1)
                                         {
-                                            XmlNode xNode = xn2;
                                             if (xNode.Attributes.GetNamedItem("Tag").Value == node2.Attributes.GetNamedItem("Tag").Value)
                                             {
                                                 strVal1 = ""; strVal2 = "";

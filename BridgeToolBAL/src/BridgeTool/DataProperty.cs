@@ -673,9 +673,8 @@ namespace BridgeTool
                                                         // A new block is built for each child, but only the
                                                         // last one survives to the add below. Earlier
                                                         // children in a COLUMN block are overwritten.
-                                                        foreach (XmlNode pNode in mainBlockNode.ChildNodes)
+                                                        foreach (XmlNode childNode in mainBlockNode.ChildNodes)
                                                         {
-                                                            XmlNode childNode = pNode;
                                                             obj_MainBlock = new ExcelMainBlock();
                                                             obj_MainBlock.strType = "COLUMN";
                                                             obj_MainBlock.startrow = childNode.Attributes["startrow"].Value.ToString();
@@ -698,9 +697,8 @@ namespace BridgeTool
                                                         // Cell and Ignore children go into one block.
                                                         // strType becomes "CELL" only if at least one Cell
                                                         // exists. Cols is always left as an empty list.
-                                                        foreach (XmlNode pNode in mainBlockNode.ChildNodes)
+                                                        foreach (XmlNode childNode in mainBlockNode.ChildNodes)
                                                         {
-                                                            XmlNode childNode = pNode;
                                                             if (childNode.Name == "Cell")
                                                             {
                                                                 obj_MainBlock.strType = "CELL";
