@@ -496,9 +496,8 @@ namespace BridgeTool.BAL
                             // Each pair must contain "|". A pair without one makes the Domain
                             // lookup throw, and only the elements already added are returned.
                             string[] dimdom = dsMap.Tables[0].Rows[j]["Dimension"].ToString().Split(',');
-                            foreach (string dim_dom in dimdom)
+                            foreach (string dimdomval in dimdom)
                             {
-                                string dimdomval = dim_dom;
                                 DimensionDomain dimdom1 = new DimensionDomain();
                                 string[] dim_dom_type = dimdomval.Split('|');
                                 dimdom1.Dimension = dim_dom_type[0].ToString();
@@ -671,9 +670,8 @@ namespace BridgeTool.BAL
                         if (dsMap.Tables[0].Rows[j]["Dimension"].ToString() != "")
                         {
                             string[] dimdom = dsMap.Tables[0].Rows[j]["Dimension"].ToString().Split(',');
-                            foreach (string dim_dom in dimdom)
+                            foreach (string dimdomval in dimdom)
                             {
-                                string dimdomval = dim_dom;
                                 DimensionDomain dimdom1 = new DimensionDomain();
                                 string[] dim_dom_type = dimdomval.Split('|');
                                 dimdom1.Dimension = dim_dom_type[0].ToString();

@@ -371,9 +371,8 @@ namespace BridgeTool.BAL
                             }
                         }
 
-                        foreach (StagingDataRow df in StagingDataRows)
+                        foreach (StagingDataRow dr in StagingDataRows)
                         {
-                            StagingDataRow dr = df;
 
                             IsValid = true;
                             IsElementValid = true;
@@ -410,9 +409,8 @@ namespace BridgeTool.BAL
                             // Only dimensions with a domain are carried over. An unmapped domain
                             // marks the whole row invalid, and the row is then left out of the
                             // final list.
-                            foreach (DimensionDomain dom in dr.Dimdom)
+                            foreach (DimensionDomain d in dr.Dimdom)
                             {
-                                DimensionDomain d = dom;
                                 // A dimension whose source column was null gets no entry in the
                                 // final row. This lets undimensioned values match valid rows that
                                 // list no dimensions.

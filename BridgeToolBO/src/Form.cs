@@ -58,9 +58,8 @@ namespace BridgeTool.BO
                 // every List element whose Type is Form.
                 XDocument doc2 = XDocument.Load(FormPath);
 
-                foreach (XElement element in doc2.Descendants("List"))
+                foreach (XElement source in doc2.Descendants("List"))
                 {
-                    XElement source = element;
                     if (source.Attribute("Type").Value == "Form")
                     {
                         xelement = XElement.Parse("<Value>" + SecurityElement.Escape(Formname) + "</Value>");
@@ -81,9 +80,8 @@ namespace BridgeTool.BO
 
                 if (ChildForm != null)
                 {
-                    foreach (XElement element2 in doc2.Descendants("Form"))
+                    foreach (XElement el in doc2.Descendants("Form"))
                     {
-                        XElement el = element2;
                         // Templates are added to every Form with this name, including older
                         // entries that share it.
                         if (el.Attribute("Name").Value == Convert.ToString(Formname))
@@ -157,9 +155,8 @@ namespace BridgeTool.BO
                     doc2.Save(FilePath);
 
                     XElement xelement;
-                    foreach (XElement element2 in doc2.Descendants("Form"))
+                    foreach (XElement el in doc2.Descendants("Form"))
                     {
-                        XElement el = element2;
                         if (el.Attribute("Name").Value == Convert.ToString(Formname))
                         {
                             for (i = 0; i < ChildForm.Length; i++)

@@ -347,9 +347,8 @@ namespace BridgeTool.BO
                     }
                 }
                 //get label
-                foreach(FieldBO fbo in lFields)
+                foreach(FieldBO elef in lFields)
                 {
-                    FieldBO elef = fbo;
                     // Split('\\')[1] requires the stored schema file name to contain a backslash.
                     // Locator hrefs are compared against the part after that first backslash,
                     // followed by "#" and the element id.
@@ -422,9 +421,8 @@ namespace BridgeTool.BO
                 // All elements go under a single Field row with id 0.
                 dr["Field_Id"] = 0;
                 dst.Tables["Field"].Rows.Add(dr);
-                foreach(FieldBO fbo in lFields)
+                foreach(FieldBO ele in lFields)
                 {
-                    FieldBO ele = fbo;
                     DataRow fdr = dst.Tables["Element"].NewRow();
                     fdr["TagName"] = ele.TagName;
                     fdr["Label"] = ele.Label;
@@ -512,9 +510,8 @@ namespace BridgeTool.BO
                             }
                         }
                         bool found = false;
-                        foreach(DomainBO elef in allMembers)
+                        foreach(DomainBO DomEle in allMembers)
                         {
-                            DomainBO DomEle = elef;
                             found = false;
                             // Looks for the member's locator in the main schema first, then in
                             // each imported schema. The first href that matches decides which loc
@@ -637,9 +634,8 @@ namespace BridgeTool.BO
                     // The copies are appended only after the dimension pass, so the loop above
                     // never visits them again. They still receive labels in the next loop.
                     allMembers.AddRange(memberCopies);
-                    foreach(DomainBO elef in allMembers)
+                    foreach(DomainBO dom in allMembers)
                     {
-                        DomainBO dom = elef;
                         bool found = false;
                         // The try block keeps one unlabeled member from aborting the whole domain
                         // read.
