@@ -278,31 +278,31 @@ namespace BridgeTool.BAL
                 }
                 domain = null;
                 domain = new BridgeTool.BO.Domain(formName);
-                System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> removedValues = new System.Collections.Generic.List<string>();
                 DataSet dataSet = domain.getDomainMapped(provName, vendorCode);
-                bool flag = false;
+                bool removed = false;
                 // Collects the XMLValues of stored members that are no longer in the grid. They
                 // are deleted from the filters before saving, and a failure there stops the save.
                 foreach (DataRow row in dataSet.Tables["Element"].Rows)
                 {
-                    flag = true;
-                    foreach (DataRow row2 in ds.Tables["Element"].Rows)
+                    removed = true;
+                    foreach (DataRow gridRow in ds.Tables["Element"].Rows)
                     {
-                        if (row2["TagName"].ToString() == row["TagName"].ToString())
+                        if (gridRow["TagName"].ToString() == row["TagName"].ToString())
                         {
-                            flag = false;
+                            removed = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (removed)
                     {
-                        list.Add(row["XMLValue"].ToString());
+                        removedValues.Add(row["XMLValue"].ToString());
                     }
                 }
-                if (list.Count > 0)
+                if (removedValues.Count > 0)
                 {
                     BridgeTool.BO.Filter filter = new BridgeTool.BO.Filter(formName);
-                    if (!filter.DeleteDomainsFromFilter(provName, list, formName))
+                    if (!filter.DeleteDomainsFromFilter(provName, removedValues, formName))
                     {
                         this.errorStr = filter.errStr;
                         return false;

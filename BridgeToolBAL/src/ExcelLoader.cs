@@ -1286,14 +1286,14 @@ namespace BridgeTool.BAL
         //For values of if tag not present
         private void FindIfTag(int currentRow, int ifTab, string ifTagValue, int rowid)
         {
-            bool flag = false;
+            bool found = false;
             foreach (DataRow dr1 in listDimensions.Tables[ifTab].Rows)
             {
                 string filter1 = "Dim='" + dr1[1] + "' and DomMem='" + dr1[2] + "'";
                 DataView dv1 = new DataView(club.Tables["ctx"].DefaultView.ToTable(), filter1, "", DataViewRowState.CurrentRows);
                 if (dv1.Count > 0)
                 {
-                    flag = true;
+                    found = true;
                     ifTagValue = ifTagValue + ":" + dr1[0] + ";" + dr1[2] + ";" + dv1[0]["Value"];
                     if (listDimensions.Tables.Count == ifTab + 1)
                     {
@@ -1305,7 +1305,7 @@ namespace BridgeTool.BAL
                     }
                 }
             }
-            if (!flag)
+            if (!found)
             {
                 ifTagValue = ifTagValue + ":";
                 if (listDimensions.Tables.Count == ifTab + 1)

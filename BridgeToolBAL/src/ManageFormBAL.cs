@@ -506,31 +506,31 @@ namespace BridgeTool.BAL
                 Form f = new Form("");
                 DataSet D1 = f.getForms();
 
-                bool flag = true;
+                bool nameMatches = true;
 
                 List<FormBO> listbo = new List<FormBO>();
 
                 FormBO frmbo;
                 foreach (DataRow dr in D1.Tables[0].Rows)
                 {
-                    flag = false;
+                    nameMatches = false;
                     if (formName == "")
                     {
-                        flag = true;
+                        nameMatches = true;
                     }
                     else
                     {
                         if (Convert.ToString(dr["Name"]).ToUpper() == formName.ToUpper())
                         {
-                            flag = true;
+                            nameMatches = true;
                         }
                         else
                         {
-                            flag = false;
+                            nameMatches = false;
                         }
                     }
 
-                    if (flag)
+                    if (nameMatches)
                     {
                         frmbo = new FormBO();
                         frmbo.FormName = dr["Name"].ToString();
