@@ -165,7 +165,7 @@ namespace BridgeTool.BO
         /// </summary>
         public bool hasFieldMapped(string providerName)
         {
-            bool flag = false;
+            bool hasMapping = false;
             try
             {
                 XmlDocument xmldoc = new XmlDocument();
@@ -188,7 +188,7 @@ namespace BridgeTool.BO
                     if (node.Attributes["Provider"].Value == providerName)
                     {
 
-                        flag = true;
+                        hasMapping = true;
                     }
                 }
             }
@@ -196,7 +196,7 @@ namespace BridgeTool.BO
             {
                 new ErrorLog().Save(ex);
             }
-            return flag;
+            return hasMapping;
         }
 
 

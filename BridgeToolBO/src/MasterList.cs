@@ -140,15 +140,15 @@ namespace BridgeTool.BO
                 }
                 xmldoc.Save(FilePath);
                 
-                bool flag = false;
+                bool typeExists = false;
                 foreach (XmlNode node in xmlNode.ChildNodes)
                 {
                     if (node.Attributes["Type"].Value == ListType)
                     {
-                        flag = true;
+                        typeExists = true;
                     }
                 }
-                if (!flag)
+                if (!typeExists)
                 {
                     XmlNode xnode = xmldoc.CreateNode(System.Xml.XmlNodeType.Element, "List", null);
                     XmlAttribute xAttribute = xmldoc.CreateAttribute("Type");

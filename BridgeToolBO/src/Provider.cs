@@ -81,16 +81,16 @@ namespace BridgeTool.BO
                     new XAttribute("Name", name ?? ""),
                     new XAttribute("DataSource", dataSource ?? ""),
                     new XAttribute("Multiplier", multiplier.ToString()));
-                bool flag = true;
+                bool isNew = true;
                 foreach (XElement xa in ProviderDetails.Descendants("Provider"))
                 {
                     if (element.ToString() == xa.ToString())
                     {
-                        flag = false;
+                        isNew = false;
                         break;
                     }
                 }
-                if (flag)
+                if (isNew)
                 {
                     ProviderDetails.Root.Add(element);
                     ProviderDetails.Save(FilePath);
