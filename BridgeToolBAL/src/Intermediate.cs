@@ -64,10 +64,10 @@ namespace BridgeTool.BAL
             {
                 XmlDocument document1 = new XmlDocument();
                 XmlNode newChild = document1.CreateNode(XmlNodeType.Element, "IntermediateData", null);
-                XmlAttribute node = document1.CreateAttribute("reportingDate");
+                XmlAttribute attribute = document1.CreateAttribute("reportingDate");
                 XmlText text = document1.CreateTextNode(FolderPath.repDate);
-                node.AppendChild(text);
-                newChild.Attributes.Append(node);
+                attribute.AppendChild(text);
+                newChild.Attributes.Append(attribute);
                 document1.AppendChild(newChild);
                 document1.Save(this.FilePath);
                 return true;
@@ -122,9 +122,9 @@ namespace BridgeTool.BAL
                 }
                 // Nodes belong to the document that created them, so each child is deep-imported
                 // before being appended. Appending them directly would throw.
-                foreach (XmlNode node3 in newChild.ChildNodes)
+                foreach (XmlNode rowNode in newChild.ChildNodes)
                 {
-                    documentElement.AppendChild(document.ImportNode(node3, true));
+                    documentElement.AppendChild(document.ImportNode(rowNode, true));
                 }
                 document.Save(this.FilePath);
                 return true;
@@ -321,7 +321,7 @@ namespace BridgeTool.BAL
                 // contiguous, so a change of number starts a new Row element. A data row that
                 // produced no entries yields no Row, but rowNumber still advanced for it.
                 string previousRowNumber = "";
-                XmlNode node2 = null;
+                XmlNode rowNode = null;
                 if (entries.Count > 0)
                 {
                     for (int k = 0; k < entries.Count; k++)
@@ -331,52 +331,52 @@ namespace BridgeTool.BAL
                         string[] strArray = entries[k].ToString().Split('|');
                         if (previousRowNumber != strArray[strArray.Length - 1])
                         {
-                            node2 = document.CreateNode(XmlNodeType.Element, "Row", null);
+                            rowNode = document.CreateNode(XmlNodeType.Element, "Row", null);
                             attribute2 = document.CreateAttribute("from");
                             text4 = document.CreateTextNode(fromDate);
                             attribute2.AppendChild(text4);
-                            node2.Attributes.Append(attribute2);
+                            rowNode.Attributes.Append(attribute2);
                             attribute2 = document.CreateAttribute("to");
                             text4 = document.CreateTextNode(toDate);
                             attribute2.AppendChild(text4);
-                            node2.Attributes.Append(attribute2);
+                            rowNode.Attributes.Append(attribute2);
                         }
                         previousRowNumber = strArray[strArray.Length - 1];
                         if (strArray[0].ToString() == "Dimension")
                         {
-                            XmlNode node3 = document.CreateNode(XmlNodeType.Element, "ctx", null);
+                            XmlNode ctxNode = document.CreateNode(XmlNodeType.Element, "ctx", null);
                             attribute2 = document.CreateAttribute("Dim");
                             text4 = document.CreateTextNode(strArray[1]);
                             attribute2.AppendChild(text4);
-                            node3.Attributes.Append(attribute2);
+                            ctxNode.Attributes.Append(attribute2);
                             XmlAttribute attribute3 = document.CreateAttribute("DomMem");
                             XmlText text5 = document.CreateTextNode(strArray[2]);
                             attribute3.AppendChild(text5);
-                            node3.Attributes.Append(attribute3);
+                            ctxNode.Attributes.Append(attribute3);
                             XmlAttribute attribute4 = document.CreateAttribute("Value");
                             XmlText text6 = document.CreateTextNode(strArray[3]);
                             attribute4.AppendChild(text6);
-                            node3.Attributes.Append(attribute4);
-                            node2.AppendChild(node3);
+                            ctxNode.Attributes.Append(attribute4);
+                            rowNode.AppendChild(ctxNode);
                         }
                         else if ((strArray[0].ToString() == "Primary") && (previousRowNumber == strArray[3].ToString()))
                         {
-                            XmlNode node4 = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
+                            XmlNode primEleNode = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
                             XmlAttribute attribute5 = document.CreateAttribute("Tag");
                             XmlText text7 = document.CreateTextNode(strArray[1]);
                             attribute5.AppendChild(text7);
-                            node4.Attributes.Append(attribute5);
+                            primEleNode.Attributes.Append(attribute5);
                             XmlAttribute attribute6 = document.CreateAttribute("Value");
                             XmlText text8 = document.CreateTextNode(strArray[2]);
                             attribute6.AppendChild(text8);
-                            node4.Attributes.Append(attribute6);
-                            node2.AppendChild(node4);
+                            primEleNode.Attributes.Append(attribute6);
+                            rowNode.AppendChild(primEleNode);
                         }
                         // The same Row is appended once per entry. AppendChild first removes a
                         // node that is already in the tree, so the Row ends up in the root only
                         // once.
                         XmlNode documentElement = document.DocumentElement;
-                        documentElement.AppendChild(node2);
+                        documentElement.AppendChild(rowNode);
                     }
                     // With no entries the file is not saved again.
                     document.Save(this.FilePath);
@@ -414,49 +414,49 @@ namespace BridgeTool.BAL
                     document.AppendChild(node);
                     document.Save(this.FilePath);
                 }
-                XmlNode newChild = null;
+                XmlNode rowNode = null;
                 foreach (StagingDataRow row in StageData)
                 {
                     XmlAttribute attribute2 = null;
                     XmlText text2 = null;
-                    newChild = document.CreateNode(XmlNodeType.Element, "Row", null);
+                    rowNode = document.CreateNode(XmlNodeType.Element, "Row", null);
                     attribute2 = document.CreateAttribute("from");
                     text2 = document.CreateTextNode(row.FromDate);
                     attribute2.AppendChild(text2);
-                    newChild.Attributes.Append(attribute2);
+                    rowNode.Attributes.Append(attribute2);
                     attribute2 = document.CreateAttribute("to");
                     text2 = document.CreateTextNode(row.ToDate);
                     attribute2.AppendChild(text2);
-                    newChild.Attributes.Append(attribute2);
-                    XmlNode node3 = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
+                    rowNode.Attributes.Append(attribute2);
+                    XmlNode primEleNode = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
                     XmlAttribute attribute3 = document.CreateAttribute("Tag");
                     XmlText text3 = document.CreateTextNode(row.PrimaryElement);
                     attribute3.AppendChild(text3);
-                    node3.Attributes.Append(attribute3);
+                    primEleNode.Attributes.Append(attribute3);
                     XmlAttribute attribute4 = document.CreateAttribute("Value");
                     XmlText text4 = document.CreateTextNode(row.ActVal);
                     attribute4.AppendChild(text4);
-                    node3.Attributes.Append(attribute4);
-                    newChild.AppendChild(node3);
+                    primEleNode.Attributes.Append(attribute4);
+                    rowNode.AppendChild(primEleNode);
                     foreach (BridgeTool.BO.DimensionDomain domain in row.Dimdom)
                     {
-                        XmlNode node4 = document.CreateNode(XmlNodeType.Element, "ctx", null);
+                        XmlNode ctxNode = document.CreateNode(XmlNodeType.Element, "ctx", null);
                         attribute2 = document.CreateAttribute("Dim");
                         text2 = document.CreateTextNode(domain.Dimension);
                         attribute2.AppendChild(text2);
-                        node4.Attributes.Append(attribute2);
+                        ctxNode.Attributes.Append(attribute2);
                         XmlAttribute attribute5 = document.CreateAttribute("DomMem");
                         XmlText text5 = document.CreateTextNode(domain.Domain);
                         attribute5.AppendChild(text5);
-                        node4.Attributes.Append(attribute5);
+                        ctxNode.Attributes.Append(attribute5);
                         XmlAttribute attribute6 = document.CreateAttribute("Value");
                         XmlText text6 = document.CreateTextNode(domain.Value);
                         attribute6.AppendChild(text6);
-                        node4.Attributes.Append(attribute6);
-                        newChild.AppendChild(node4);
+                        ctxNode.Attributes.Append(attribute6);
+                        rowNode.AppendChild(ctxNode);
                     }
                     XmlNode documentElement = document.DocumentElement;
-                    documentElement.AppendChild(newChild);
+                    documentElement.AppendChild(rowNode);
                 }
                 document.Save(this.FilePath);
                 return true;
