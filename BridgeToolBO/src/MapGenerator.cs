@@ -567,14 +567,14 @@ namespace BridgeTool.BO
                                         lst.Add(drv["from"].ToString());
                                     }
                                 }
-                                foreach(string str3 in lst)
+                                foreach(string parentLabel in lst)
                                 {
                                     // Finds the dimension that owns this parent directly. If no
                                     // dimension-domain arc points at it, the loop below walks
                                     // further up the hierarchy.
-                                    readDomain2.Tables["definitionArc"].DefaultView.RowFilter = "type='arc' and arcrole='http://xbrl.org/int/dim/arcrole/dimension-domain' and to='" + str3 + "'";
+                                    readDomain2.Tables["definitionArc"].DefaultView.RowFilter = "type='arc' and arcrole='http://xbrl.org/int/dim/arcrole/dimension-domain' and to='" + parentLabel + "'";
                                     int i = 0;
-                                    string current = str3;
+                                    string current = parentLabel;
                                     // Climbs at most five domain-member steps upward from the
                                     // parent until a dimension-domain arc is found. For example,
                                     // if a member sits two levels below its domain, the loop runs
