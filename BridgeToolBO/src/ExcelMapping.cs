@@ -586,9 +586,7 @@ namespace BridgeTool.BO
                             {
                                 for (int strt = 0; strt < dr.Length; ++strt)
                                 {
-                                    string str = "";
-                                    str = dr[strt]["textProvider"].ToString();
-                                    arTextProv.Add(str);
+                                    arTextProv.Add(dr[strt]["textProvider"].ToString());
                                 }
                             }
                         }
