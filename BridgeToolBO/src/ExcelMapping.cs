@@ -237,33 +237,25 @@ namespace BridgeTool.BO
                                             newrow["Primary"] = dr["Primary"];
                                         else
                                         {
-                                            string Pristr = "";
-                                            Pristr = dr["Primary"] + "-Primary element can't be overwrite.";
-                                            NotAdded.Add(Pristr);
+                                            NotAdded.Add(dr["Primary"] + "-Primary element can't be overwrite.");
                                         }
                                         if (newrow["Multiplier"] == "")
                                             newrow["Multiplier"] = dr["Multiplier"];
                                         else
                                         {
-                                            string Mulstr = "";
-                                            Mulstr = dr["Multiplier"] + "-Multiplier can't be overwrite.";
-                                            NotAdded.Add(Mulstr);
+                                            NotAdded.Add(dr["Multiplier"] + "-Multiplier can't be overwrite.");
                                         }
                                         if (newrow["fromdate"] == "")
                                             newrow["fromdate"] = dr["fromdate"];
                                         else
                                         {
-                                            string fromdtstr = "";
-                                            fromdtstr = dr["fromdate"] + "-From Date can't be overwrite.";
-                                            NotAdded.Add(fromdtstr);
+                                            NotAdded.Add(dr["fromdate"] + "-From Date can't be overwrite.");
                                         }
                                         if (newrow["todate"] == "")
                                             newrow["todate"] = dr["todate"];
                                         else
                                         {
-                                            string fromdtstr = "";
-                                            fromdtstr = dr["todate"] + "-To Date can't be overwrite.";
-                                            NotAdded.Add(fromdtstr);
+                                            NotAdded.Add(dr["todate"] + "-To Date can't be overwrite.");
                                         }
                                         if (newrow["unit"] == "")
                                             newrow["unit"] = dr["unit"];
