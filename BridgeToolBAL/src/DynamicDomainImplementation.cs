@@ -389,9 +389,7 @@ namespace BridgeTool.BAL
             try
             {
                 XDocument doc = XDocument.Load(ExcelMapping);
-                List<string> SheetNameList = new List<string>();
-                SheetNameList = doc.Descendants("Sheet").Select(xele => xele.Attribute("Name").Value.ToString()).Distinct().ToList();
-                return SheetNameList;
+                return doc.Descendants("Sheet").Select(xele => xele.Attribute("Name").Value.ToString()).Distinct().ToList();
             }
             catch (Exception ex)
             {
@@ -464,12 +462,9 @@ namespace BridgeTool.BAL
 
             try
             {
-                List<string> ListTextProv = new List<string>();
-
                 XDocument doc1 = XDocument.Load(ExcelMapping);
 
-                ListTextProv = doc1.Descendants("Sheet").Where(xele => xele.Attribute("Name").Value == sheet).SelectMany(xele => xele.Descendants("Cell"), (xele, xele3) => xele3.Attribute("textProvider").Value.ToString()).ToList();
-                return ListTextProv;
+                return doc1.Descendants("Sheet").Where(xele => xele.Attribute("Name").Value == sheet).SelectMany(xele => xele.Descendants("Cell"), (xele, xele3) => xele3.Attribute("textProvider").Value.ToString()).ToList();
             }
             catch (Exception ex)
             {
