@@ -137,13 +137,13 @@ namespace TaxonomyLoader
             // separate references in each xsd file seperately
             List<ReferenceLinkbaseData> ReferenceLinkbaseData = new List<ReferenceLinkbaseData>();
             ReferenceLinkbaseData rs = new ReferenceLinkbaseData();
-            bool check = true;
+            bool referenceGroupFound = true;
             foreach (ReferenceLinkbase ReferenceLinkbases in TaxonomyManaging._DTS.ReferenceLinkbases)
             {
                 foreach (Reference reference in ReferenceLinkbases.References)
                 {
                     // separate references for each file here
-                    check = true;
+                    referenceGroupFound = true;
                     // The schema file is the part of the href before '#'. For example, "a.xsd#x"
                     // gives "a.xsd". A reference is appended to the existing group with that name,
                     // or it starts a new group. Groups keep the order in which names first appear.
@@ -163,14 +163,14 @@ namespace TaxonomyLoader
                             rs = r;
                             if (rs.xsdFile == xsdFileName)
                             {
-                                check = true;
+                                referenceGroupFound = true;
                                 rs.References.Add(reference);
                                 break;
                             }
                             else
-                                check = false;
+                                referenceGroupFound = false;
                         }
-                        if (!check)
+                        if (!referenceGroupFound)
                         {
                             rs = new ReferenceLinkbaseData();
                             rs.References = new List<Reference>();
@@ -188,7 +188,7 @@ namespace TaxonomyLoader
             //seperate labels in each xsd file seperately
             List<LabelLinkbaseData> LabelLinkbaseData = new List<LabelLinkbaseData>();
             LabelLinkbaseData lbld = new LabelLinkbaseData();
-            bool check2 = true;
+            bool labelGroupFound = true;
             foreach (LabelLinkbase labelLinkbase in TaxonomyManaging._DTS.LabelLinkbases)
             {
                 foreach (LabelLink lblink in labelLinkbase.LabelLinks)
@@ -197,7 +197,7 @@ namespace TaxonomyLoader
                     {
                         // calculate xsdFileName as follows
                         // seperate labels for each file here
-                        check2 = true;
+                        labelGroupFound = true;
                         // Labels are grouped by the schema part of the arc's from-href, in the
                         // same way references are grouped above.
                         string xsdFileName = lbarc.FromHref.Split('#')[0].ToString();
@@ -215,14 +215,14 @@ namespace TaxonomyLoader
                             {
                                 if (labelArcData.xsdFileName == xsdFileName)
                                 {
-                                    check2 = true;
+                                    labelGroupFound = true;
                                     labelArcData.LabelArcs.Add(lbarc);
                                     break;
                                 }
                                 else
-                                    check2 = false;
+                                    labelGroupFound = false;
                             }
-                            if (!check2)
+                            if (!labelGroupFound)
                             {
                                 lbld = new LabelLinkbaseData();
                                 lbld.LabelArcs = new List<LabelArc>();
