@@ -227,17 +227,17 @@ namespace BridgeTool.BAL
                         // Merges the ":::" lists, keeping current entries first. Example: "A:::B"
                         // with "B:::C" gives "A:::B:::C". An empty current value splits to one ""
                         // entry, which Remove drops, so "" with "C" gives "C".
-                        List<string> list = Regex.Split(row["XmlValue"].ToString(), ":::").ToList<string>();
-                        List<string> collection = Regex.Split(dataSet.Tables["Element"].DefaultView[0]["XmlValue"].ToString(), ":::").ToList<string>();
-                        foreach (string str in collection)
+                        List<string> currentValues = Regex.Split(row["XmlValue"].ToString(), ":::").ToList<string>();
+                        List<string> storedValues = Regex.Split(dataSet.Tables["Element"].DefaultView[0]["XmlValue"].ToString(), ":::").ToList<string>();
+                        foreach (string value in storedValues)
                         {
-                            if (!list.Contains(str))
+                            if (!currentValues.Contains(value))
                             {
-                                list.Add(str);
+                                currentValues.Add(value);
                             }
                         }
-                        list.Remove("");
-                        row["XmlValue"] = string.Join(":::", list.ToArray());
+                        currentValues.Remove("");
+                        row["XmlValue"] = string.Join(":::", currentValues.ToArray());
                         continue;
                     }
                     row["XmlValue"] = dataSet.Tables["Element"].DefaultView[0]["XmlValue"].ToString();
@@ -333,13 +333,13 @@ namespace BridgeTool.BAL
         {
             this.errorStr = "";
             Field field = new Field(formName);
-            DataSet set = field.getFieldMapped(providerName, "");
+            DataSet fieldMapping = field.getFieldMapped(providerName, "");
             for (int i = 0; i < headers.Length; i++)
             {
-                set.Tables["Element"].DefaultView.RowFilter = "XMLTag='" + headers[i] + "'";
-                if (set.Tables["Element"].DefaultView.Count > 0)
+                fieldMapping.Tables["Element"].DefaultView.RowFilter = "XMLTag='" + headers[i] + "'";
+                if (fieldMapping.Tables["Element"].DefaultView.Count > 0)
                 {
-                    if (set.Tables["Element"].DefaultView[0]["isPrimaryElement"].ToString() == "1")
+                    if (fieldMapping.Tables["Element"].DefaultView[0]["isPrimaryElement"].ToString() == "1")
                     {
                         headers[i] = "";
                     }
