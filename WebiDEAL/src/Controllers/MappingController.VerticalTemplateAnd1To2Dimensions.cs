@@ -24,7 +24,7 @@ namespace WebiDEAL.Controllers
         public void GenerateVertPriTemplateViewSB(ref ClsContentBuilder objContBuild)
         {
             ClsReturn objReturns = new ClsReturn().FunPubSelect(objContBuild.PropPubIntReturnId);
-            TaxonomyLoader.TaxonomyLoading objLoad = new TaxonomyLoader.TaxonomyLoading((string)null, (TaxonomyLoader.ProxySettings)null, (BackgroundWorker)null);
+            TaxonomyLoader.TaxonomyLoading objLoad = new TaxonomyLoader.TaxonomyLoading(null, null, null);
 
             // The taxonomy path is built from two app settings, the return id and the stored XSD
             // path. Forward slashes are turned into backslashes before loading.
