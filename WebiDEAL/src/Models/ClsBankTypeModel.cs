@@ -51,8 +51,7 @@ namespace WebiDEAL.Models
                 LstPeriod.Add(objPeriod);
 
             }
-            var PeolistProd = LstPeriod;
-            return PeolistProd;
+            return LstPeriod;
         }
     }
         #endregion

@@ -44,8 +44,7 @@ namespace WebiDEAL.Models
                 Category.PropPubBoolIsActive = Convert.ToBoolean(item.Attribute("IsActive").Value);
                 Categories.Add(Category);
             }
-            IEnumerable<ClsCategoryModel> CatogoryModel = Categories;
-            return CatogoryModel;
+            return Categories;
         }
 
         public bool FunPubIsCategoryAlreadyExists(String Name, int id)

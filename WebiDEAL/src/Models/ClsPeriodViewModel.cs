@@ -28,8 +28,7 @@ namespace WebiDEAL.Models
                 cpvm.PropPubStrPeriodName = row.Attribute("PeriodName").Value;
                 periodtype.Add(cpvm);
             }
-            var PeriodTypeList = periodtype;
-            return PeriodTypeList;
+            return periodtype;
         }
 
 

@@ -373,8 +373,7 @@ namespace WebiDEAL.Models
                 lstClsForm.Add(CurrentForm);
             }
 
-            IEnumerable<ClsReturn> lstReturnSelect = lstClsForm;
-            return lstReturnSelect;
+            return lstClsForm;
         }
 
         internal string FunPubStrSelectByReturnId(string Id)

@@ -115,8 +115,7 @@ namespace WebiDEAL.Models
             if (File.Exists(PriConstStrDataRepoPath + @"/" + ParamIntReturnId + "/Staging.xml"))
             {
                 XDocument xDoc = XDocument.Load(PriConstStrDataRepoPath + @"/" + ParamIntReturnId + "/Staging.xml");
-                IEnumerable<XElement> LstXEle = xDoc.Descendants("Row").Where(b => b.Attribute("PreLnkBaseId").Value == ParamStrPreLnkBaseId.ToString());
-                return LstXEle;
+                return xDoc.Descendants("Row").Where(b => b.Attribute("PreLnkBaseId").Value == ParamStrPreLnkBaseId.ToString());
             }
             else
                 return null;

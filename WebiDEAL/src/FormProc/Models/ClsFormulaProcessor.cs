@@ -382,8 +382,7 @@ namespace FormProc.Models
         {
             // Duplicates are kept. Each matching fact adds one list, so two facts with equal
             // dimensions give two identical copies.
-            List<List<string>> lstResult = lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == p).Select(c => c.PropPubLstDimension).ToList();
-            return lstResult;
+            return lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == p).Select(c => c.PropPubLstDimension).ToList();
         }
         #endregion
         #region Blvalcounting For Arithmetic
