@@ -10,8 +10,8 @@ namespace WebiDEAL.Models
 {
     public class ClsBankTypeModel
     {
-        string _IntBankTypeId;
-        string _IntBankTypeName;
+        string _StrBankTypeId;
+        string _StrBankTypeName;
 
 
         /// <summary>
@@ -19,16 +19,16 @@ namespace WebiDEAL.Models
         /// </summary>
         public string PropPubIntBankTypeId
         {
-            get { return _IntBankTypeId; }
-            set { _IntBankTypeId = value; }
+            get { return _StrBankTypeId; }
+            set { _StrBankTypeId = value; }
         }
         /// <summary>
         /// Gets or sets Bank Type Name
         /// </summary>
         public string PropPubIntBankTypeName
         {
-            get { return _IntBankTypeName; }
-            set { _IntBankTypeName = value; }
+            get { return _StrBankTypeName; }
+            set { _StrBankTypeName = value; }
         }
 
         #region FunPubCBTMSelect
@@ -39,19 +39,19 @@ namespace WebiDEAL.Models
         {
             XDocument doc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_BankType.xml");
 
-            var Lines = from XmlPeriod in doc.Element("Document").Elements("Row")
-                        select XmlPeriod;
-            List<ClsBankTypeModel> LstPeriod = new List<ClsBankTypeModel>();
+            var Lines = from XmlBankType in doc.Element("Document").Elements("Row")
+                        select XmlBankType;
+            List<ClsBankTypeModel> LstBankType = new List<ClsBankTypeModel>();
 
             foreach (var item in Lines)
             {
-                ClsBankTypeModel objPeriod = new ClsBankTypeModel();
-                objPeriod.PropPubIntBankTypeId = item.Attribute("Id").Value;
-                objPeriod.PropPubIntBankTypeName = item.Attribute("Name").Value;
-                LstPeriod.Add(objPeriod);
+                ClsBankTypeModel objBankType = new ClsBankTypeModel();
+                objBankType.PropPubIntBankTypeId = item.Attribute("Id").Value;
+                objBankType.PropPubIntBankTypeName = item.Attribute("Name").Value;
+                LstBankType.Add(objBankType);
 
             }
-            return LstPeriod;
+            return LstBankType;
         }
     }
         #endregion
