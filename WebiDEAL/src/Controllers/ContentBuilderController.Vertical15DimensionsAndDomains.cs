@@ -179,15 +179,15 @@ namespace WebiDEAL.Controllers
         /// <summary>
         /// Creates vertical table of DOM STRUCT 
         /// </summary>
-        /// <param name="pa">List of DOM</param>
+        /// <param name="LstDoms">List of DOM</param>
         /// <param name="Tr">reference, Row or Column</param>
         /// <param name="NoOfDomRepeat">No of Dom Repeat</param>
-        public void CreateVertPriDomStructSB(IEnumerable<ClsDoms> pa, ref TblRow Tr, int NoOfDomRepeat)
+        public void CreateVertPriDomStructSB(IEnumerable<ClsDoms> LstDoms, ref TblRow Tr, int NoOfDomRepeat)
         {
             // Cells are appended to Tr and existing cells stay. Each member is repeated
             // NoOfDomRepeat times in a row before the next member, so members A, B, C with a
             // repeat of 2 give A A B B C C. A repeat of zero or less adds nothing.
-            foreach (ClsDoms objDoms in pa)
+            foreach (ClsDoms objDoms in LstDoms)
                 {
                     for (int i = 0; i < NoOfDomRepeat; i++) //DOM REPEAT NO OF TIMES BASED ON COLUMNS AND SUBCOLUMNS
                     {

@@ -562,11 +562,11 @@ namespace WebiDEAL.Models
         /// Escapes XML special characters because values are written into the document as raw text.
         /// A null input leaves the tag's previous value as it was.
         /// </summary>
-        private void FunPriGetValue(ref ClsTagDetails ObjClsTagDetailRef, string r)
+        private void FunPriGetValue(ref ClsTagDetails ObjClsTagDetailRef, string StrValue)
         {
-            if (r != null)
+            if (StrValue != null)
             {
-                ObjClsTagDetailRef.PropPubStrValue = SecurityElement.Escape(r);
+                ObjClsTagDetailRef.PropPubStrValue = SecurityElement.Escape(StrValue);
             }
         }
 

@@ -409,16 +409,16 @@ namespace WebiDEAL.Models
         /// <summary>
         ///  This function is used to get the distinct dimension domain values
         /// </summary>
-        /// <param name="p"></param>
+        /// <param name="StrPrimaryElement"></param>
         /// <param name="lstInstanceValue"></param>
         /// <returns></returns>
-        private List<List<string>> FunPubGetDistinctDimensionDomain(string p, List<ClsRenderingVELDALIX> lstInstanceValue)
+        private List<List<string>> FunPubGetDistinctDimensionDomain(string StrPrimaryElement, List<ClsRenderingVELDALIX> lstInstanceValue)
         {
             List<List<string>> lstDistinctDimensionDomainList;
 
-            // Returns one dimension list per fact of element p, in document order. Repeated lists
+            // Returns one dimension list per fact of element StrPrimaryElement, in document order. Repeated lists
             // are not removed, so each one produces its own copy of the rule.
-            lstDistinctDimensionDomainList = lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == p).Select(c => c.PropPubLstDimension).ToList();
+            lstDistinctDimensionDomainList = lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == StrPrimaryElement).Select(c => c.PropPubLstDimension).ToList();
             return lstDistinctDimensionDomainList;
         }
         /// <summary>

@@ -378,11 +378,11 @@ namespace FormProc.Models
                 throw (new Exception(e.Message));
             }
         }
-        private List<List<string>> FunPubGetDistinctDimensionDomain(string p, List<ClsRenderingVELDALIX> lstInstanceValue)
+        private List<List<string>> FunPubGetDistinctDimensionDomain(string StrPrimaryElement, List<ClsRenderingVELDALIX> lstInstanceValue)
         {
             // Duplicates are kept. Each matching fact adds one list, so two facts with equal
             // dimensions give two identical copies.
-            return lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == p).Select(c => c.PropPubLstDimension).ToList();
+            return lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == StrPrimaryElement).Select(c => c.PropPubLstDimension).ToList();
         }
         #endregion
         #region Blvalcounting For Arithmetic
