@@ -27,12 +27,12 @@ namespace WebiDEAL.Controllers
             if (new ClsUserModel().FunPubSelectUserByLoginId(Session["LoginId"].ToString()).PropPubIntRoleId != int.Parse(ConfigurationManager.AppSettings["AdminRoleId"]))
             {
                 var ClsFormListModelObj = new ClsReturn().FunPubSelectAllActiveFormsByLoginId(Session["LoginId"].ToString());
-                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.PropPubIntId.Equals(dr.FormId)) && (dr.Status != 9 && dr.Status > 5))));
+                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.PropPubIntId.Equals(dr.FormId)) && (dr.Status != (int)ClsInstanceLog.enumStatus.FactApproved && dr.Status > 5))));
             }
             else
             {
                 var ClsFormListModelObj = new ClsReturn().FunPubSelectAllActiveFormsByLoginId(Session["LoginId"].ToString());
-                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.PropPubIntId.Equals(dr.FormId)) && (dr.Status != 9 && dr.Status > 5))));
+                CILLMobj.PropPubEnInstanceLogMod = new ClsInstanceLog().Select().AsEnumerable().Where(dr => ((ClsFormListModelObj.Any(f => f.PropPubIntId.Equals(dr.FormId)) && (dr.Status != (int)ClsInstanceLog.enumStatus.FactApproved && dr.Status > 5))));
             }
 
             CILLMobj.PropPubEnOptions = new ClsOptionsModel().FunPubGetMenus(Session["LoginId"].ToString());
@@ -62,7 +62,7 @@ namespace WebiDEAL.Controllers
                         InstanceObj.FunPubAddInstanceDeatils();
                         // Create New Instance -Simple Duplicate, After Submission.
                         ClsInstanceIdentifier CIInstanceObjForPublishedITS = new ClsInstanceIdentifier(FormId).FunPubGetInstanceDeatils(InstanceStatusObj.CurrentVersionInstanceId.ToString());
-                        if (CIInstanceObjForPublishedITS.PublishingStatus == 2)
+                        if (CIInstanceObjForPublishedITS.PublishingStatus == (int)ClsInstanceIdentifier.enumPubStatus.Published)
                         {
                             int instanceId = int.Parse(ConfigurationManager.AppSettings["ZeroITS"]);
                             ClsInstanceIdentifier CIInstanceObjForCurrentVersionInstanceId = InstanceObj.FunPubSimpleDuplicate(instanceId);

@@ -121,7 +121,7 @@ namespace WebiDEAL.Controllers
             {
                 if (Session["LoginId"] != null)
                 {
-                    resParent = Json(new List<object> { true, new ClsInstanceLog().Select().AsEnumerable().Where(dr => dr.Status > 5 && dr.Status != 12 && dr.Status != 9) }, JsonRequestBehavior.AllowGet);
+                    resParent = Json(new List<object> { true, new ClsInstanceLog().Select().AsEnumerable().Where(dr => dr.Status > 5 && dr.Status != (int)ClsInstanceLog.enumStatus.FactRejectedComment && dr.Status != (int)ClsInstanceLog.enumStatus.FactApproved) }, JsonRequestBehavior.AllowGet);
                 }
                 else
                     resParent = Json(new List<object> { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet);
