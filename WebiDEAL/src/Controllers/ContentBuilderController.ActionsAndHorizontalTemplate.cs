@@ -388,8 +388,7 @@ namespace WebiDEAL.Controllers
 
             for (int k = 0; k < objContBuild.PropPubLstDimDoms.OrderBy(a => a.PropPubDecDimOrder).Count(); k++)
             {
-                ClsDimDoms obj = new ClsDimDoms();
-                tmp.Add(obj);
+                tmp.Add(new ClsDimDoms());
             }
 
             for (int k = 0; k < objContBuild.PropPubLstDimDoms.Count(); k++)

@@ -185,8 +185,7 @@ namespace WebiDEAL.Controllers
             // the fastest-varying dimension.
             for (int i = 0; i < objContBuild.PropPubLstDimDoms.OrderBy(a => a.PropPubDecDimOrder).Count(); i = i + 1)
             {
-                ClsDimDoms dom = new ClsDimDoms();
-                ArrLstDoms.Add(dom);
+                ArrLstDoms.Add(new ClsDimDoms());
             }
             for (int i = 0; i < objContBuild.PropPubLstDimDoms.Count(); i++)
             {

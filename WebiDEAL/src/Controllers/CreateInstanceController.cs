@@ -50,8 +50,7 @@ namespace WebiDEAL.Controllers
         {
             try
             {
-                string period = new ClsPeriodViewModel().FunPubStrSelectPeriod(FormId.ToString());
-                return ValidateSelectedDate(Date, period);
+                return ValidateSelectedDate(Date, new ClsPeriodViewModel().FunPubStrSelectPeriod(FormId.ToString()));
             }
             catch (Exception ex)
             {

@@ -378,8 +378,7 @@ namespace WebiDEAL.Controllers
         }
         public JsonResult GetQuerriesByTemplate(ClsReturnPreLnkBase ObjMapping)
         {
-            var FunIeQuerry=new ClsExtractModel().FunPubGetAllQuery().Where(dr => (dr.PropPubIntReturnId == ObjMapping.PropPubIntId && dr.PropPubIntTemplateId == ObjMapping.PropPubIntPreLnkBaseId));
-            return Json(FunIeQuerry, JsonRequestBehavior.AllowGet);
+            return Json(new ClsExtractModel().FunPubGetAllQuery().Where(dr => (dr.PropPubIntReturnId == ObjMapping.PropPubIntId && dr.PropPubIntTemplateId == ObjMapping.PropPubIntPreLnkBaseId)), JsonRequestBehavior.AllowGet);
             
         }
         public JsonResult ChangeQueryStatus(ClsExtractModel ObjLocExtrMod)

@@ -17,8 +17,7 @@ namespace WebiDEAL.Controllers
     
         public ActionResult Login()
         {
-            ClsLoginModel objLogin = new ClsLoginModel();
-            return View(objLogin);
+            return View(new ClsLoginModel());
 
         }
 

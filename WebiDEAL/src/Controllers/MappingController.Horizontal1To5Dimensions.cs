@@ -28,8 +28,7 @@ namespace WebiDEAL.Controllers
             // entries by index.
             for (int i = 0; i < objContBuild.PropPubLstDimDoms.OrderBy(a => a.PropPubDecDimOrder).Count(); i++)
             {
-                ClsDimDoms objCls = new ClsDimDoms();
-                ArrLstDoms.Add(objCls);
+                ArrLstDoms.Add(new ClsDimDoms());
             }
 
             // Puts the i-th dimension in sort order at slot i. OrderBy is stable, so dimensions

@@ -353,8 +353,7 @@ namespace WebiDEAL.Controllers
             // are first filled with placeholders and then each is replaced in place.
             for (int i = 0; i < objContBuild.PropPubLstDimDoms.OrderBy(a => a.PropPubDecDimOrder).Count(); i++)
             {
-                ClsDimDoms cdd = new ClsDimDoms();
-                LstTemp.Add(cdd);
+                LstTemp.Add(new ClsDimDoms());
             }
 
             for (int i = 0; i < objContBuild.PropPubLstDimDoms.Count(); i++)

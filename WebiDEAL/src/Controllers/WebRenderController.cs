@@ -71,8 +71,7 @@ namespace WebiDEAL.Controllers
                 // ZF and MAPKEY are URL-encoded, and the fixed COM text is not. DATE uses day,
                 // abbreviated month and four-digit year in the current culture. With id1 "7",
                 // MAPKEY becomes MapFolder7. The host comes from the WebRenderIPAddress setting.
-                string MapName = "http://" + ConfigurationSettings.AppSettings["WebRenderIPAddress"] + "/Forms/McaIndex.aspx?ZF=" + HttpUtility.UrlEncode(strzeEmbedfullmapname) + @"&COM=iDEAL Banking&DATE=" + CurrentDate.ToString("dd-MMM-yyyy") + @"&MAPKEY=" + HttpUtility.UrlEncode("MapFolder" + id1) + "&TORGEN=0";
-                return Redirect(MapName);
+                return Redirect("http://" + ConfigurationSettings.AppSettings["WebRenderIPAddress"] + "/Forms/McaIndex.aspx?ZF=" + HttpUtility.UrlEncode(strzeEmbedfullmapname) + @"&COM=iDEAL Banking&DATE=" + CurrentDate.ToString("dd-MMM-yyyy") + @"&MAPKEY=" + HttpUtility.UrlEncode("MapFolder" + id1) + "&TORGEN=0");
             }
             catch (Exception ex)
             {
