@@ -33,7 +33,7 @@ namespace WebiDEAL.Models
         public IEnumerable<ClsCategoryModel> GetIECategoryModel()
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
-            IEnumerable<XElement> xCategories = from xForm in xDoc.Descendants("Row") select xForm;
+            IEnumerable<XElement> xCategories = from xCategory in xDoc.Descendants("Row") select xCategory;
             List<ClsCategoryModel> Categories = new List<ClsCategoryModel>();
             foreach (XElement item in xCategories)
             {
@@ -60,38 +60,38 @@ namespace WebiDEAL.Models
         public ClsCategoryModel GetCategoryMode(int id)
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
-            return (from xForm in xDoc.Descendants("Row").Where(xForm => Convert.ToInt32(xForm.Attribute("Id").Value) == id)
+            return (from xCategory in xDoc.Descendants("Row").Where(xCategory => Convert.ToInt32(xCategory.Attribute("Id").Value) == id)
                     select new ClsCategoryModel
                     {
-                        PropPubIntId = Convert.ToInt32(xForm.Attribute("Id").Value),
-                        PropPubStrName = xForm.Attribute("Name").Value,
-                        RequestedSelected = xForm.Attribute("Forms").Value.Split('|').ToArray(),
-                        PropPubBoolIsActive = Convert.ToBoolean(xForm.Attribute("IsActive").Value)
+                        PropPubIntId = Convert.ToInt32(xCategory.Attribute("Id").Value),
+                        PropPubStrName = xCategory.Attribute("Name").Value,
+                        RequestedSelected = xCategory.Attribute("Forms").Value.Split('|').ToArray(),
+                        PropPubBoolIsActive = Convert.ToBoolean(xCategory.Attribute("IsActive").Value)
                     }).First();
         }
 
         public List<int> GetIntAllCategoryId()
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
-            IEnumerable<XElement> xFormNames = from xForm in xDoc.Descendants("Row") select xForm;
-            List<int> lstSourceColumns = new List<int>();
-            foreach (var id in xFormNames)
+            IEnumerable<XElement> xCategories = from xCategory in xDoc.Descendants("Row") select xCategory;
+            List<int> lstCategoryIds = new List<int>();
+            foreach (var id in xCategories)
             {
-                lstSourceColumns.Add(Convert.ToInt32(id.Attribute("Id").Value));
+                lstCategoryIds.Add(Convert.ToInt32(id.Attribute("Id").Value));
             }
-            return lstSourceColumns;
+            return lstCategoryIds;
         }
 
         public List<int> GetIntAllFormIdByCategoryId(int id)
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
-            XElement xFormNames = (from xForm in xDoc.Descendants("Row") where Convert.ToInt32(xForm.Attribute("Id").Value) == id select xForm).First();
-            List<int> lstSourceColumns = new List<int>();
-            foreach (var Id in xFormNames.Attribute("Forms").Value.Split('|'))
+            XElement xCategory = (from xRow in xDoc.Descendants("Row") where Convert.ToInt32(xRow.Attribute("Id").Value) == id select xRow).First();
+            List<int> lstFormIds = new List<int>();
+            foreach (var Id in xCategory.Attribute("Forms").Value.Split('|'))
             {
-                lstSourceColumns.Add(Convert.ToInt32(Id));
+                lstFormIds.Add(Convert.ToInt32(Id));
             }
-            return lstSourceColumns;
+            return lstFormIds;
         }
 
         public int maxId()
@@ -118,19 +118,19 @@ namespace WebiDEAL.Models
         public void FunPubVoidUpdateCategory(int id)
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
-            XElement xTest = (from xForm in xDoc.Descendants("Row") where Convert.ToInt32(xForm.Attribute("Id").Value) == id select xForm).First();
-            xTest.SetAttributeValue("Name", PropPubStrName);
-            xTest.SetAttributeValue("Forms", string.Join("|", RequestedSelected));
-            xTest.SetAttributeValue("IsActive", PropPubBoolIsActive);
+            XElement xCategory = (from xRow in xDoc.Descendants("Row") where Convert.ToInt32(xRow.Attribute("Id").Value) == id select xRow).First();
+            xCategory.SetAttributeValue("Name", PropPubStrName);
+            xCategory.SetAttributeValue("Forms", string.Join("|", RequestedSelected));
+            xCategory.SetAttributeValue("IsActive", PropPubBoolIsActive);
             xDoc.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
         }
 
         public string FunPubStrGetCategoryName(int Id)
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"\XML_Category.xml");
-            string CategoryName = (from xRole in xDoc.Descendants("Row")
-                                   where int.Parse(xRole.Attribute("Id").Value) == Id
-                                   select xRole.Attribute("Name").Value).First();
+            string CategoryName = (from xCategory in xDoc.Descendants("Row")
+                                   where int.Parse(xCategory.Attribute("Id").Value) == Id
+                                   select xCategory.Attribute("Name").Value).First();
             return CategoryName;
         }
 
@@ -139,9 +139,9 @@ namespace WebiDEAL.Models
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"\XML_Category.xml");
             string Forms = "";
             if (Id != 0)
-                Forms = (from xRole in xDoc.Descendants("Row")
-                                   where int.Parse(xRole.Attribute("Id").Value) == Id
-                                   select xRole.Attribute("Forms").Value).First();
+                Forms = (from xCategory in xDoc.Descendants("Row")
+                                   where int.Parse(xCategory.Attribute("Id").Value) == Id
+                                   select xCategory.Attribute("Forms").Value).First();
             else
                 Forms = string.Join("|", new ClsReturn().FunPubSelectAllActiveForms().Select(s => s.PropPubIntId.ToString()).ToArray());
 
