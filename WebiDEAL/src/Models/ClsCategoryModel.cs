@@ -128,10 +128,9 @@ namespace WebiDEAL.Models
         public string FunPubStrGetCategoryName(int Id)
         {
             XDocument xDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"\XML_Category.xml");
-            string CategoryName = (from xCategory in xDoc.Descendants("Row")
+            return (from xCategory in xDoc.Descendants("Row")
                                    where int.Parse(xCategory.Attribute("Id").Value) == Id
                                    select xCategory.Attribute("Name").Value).First();
-            return CategoryName;
         }
 
         public string FunPubStrGetFormsByCategoryId(int Id)

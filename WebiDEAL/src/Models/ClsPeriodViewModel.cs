@@ -35,19 +35,17 @@ namespace WebiDEAL.Models
         public string FunPubCPVMSelect(string Id)
         {
             var XmlDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"XML_Period.xml");
-            var XmlPeriodList = (from XmlPeriod in XmlDoc.Element("Document").Elements("Row")
+            return (from XmlPeriod in XmlDoc.Element("Document").Elements("Row")
                                  where XmlPeriod.Attribute("Period_Id").Value == Id
-                                 select XmlPeriod.Attribute("PeriodName").Value).First().ToString();
-            return XmlPeriodList;
+                                 select XmlPeriod.Attribute("PeriodName").Value).First();
         }
 
         public string FunPubStrSelectPeriod(string Id)
         {
             var XmlDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"XML_Period.xml");
-            var XmlPeriodList = (from XmlPeriod in XmlDoc.Element("Document").Elements("Row")
+            return (from XmlPeriod in XmlDoc.Element("Document").Elements("Row")
                                  where XmlPeriod.Attribute("Period_Id").Value == new ClsReturn().FunPubStrSelectByReturnId(Id)
-                                 select XmlPeriod.Attribute("PeriodName").Value).First().ToString();
-            return XmlPeriodList;
+                                 select XmlPeriod.Attribute("PeriodName").Value).First();
         }
     }
 }
