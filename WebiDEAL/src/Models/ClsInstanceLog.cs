@@ -251,9 +251,9 @@ namespace WebiDEAL.Models
         /// Function to update Instance log
         /// </summary>
         /// <param name="Status"></param>
-        /// <param name="StrFormId"></param>
-        /// <param name="StrDTC"></param>
-        public void FunPubUpdateStatus(int Status, int StrFormId, DateTime StrDTC, string comment)
+        /// <param name="FormId"></param>
+        /// <param name="DTC"></param>
+        public void FunPubUpdateStatus(int Status, int FormId, DateTime DTC, string comment)
         {
             lock (ObjPriLogLock)
             {
@@ -261,7 +261,7 @@ namespace WebiDEAL.Models
             // DTC is stored to whole seconds in 12-hour form, so 14:05:09.250 is saved as 02:05:09
             // PM. The DateTime passed in must have no fractional seconds, or no row matches and
             // First throws.
-            IEnumerable<XElement> xEleUpdate = docXML.Descendants("Row").Where(xml2 => int.Parse(xml2.Attribute("FormId").Value) == StrFormId && DateTime.Parse(xml2.Attribute("DTC").Value) == StrDTC);
+            IEnumerable<XElement> xEleUpdate = docXML.Descendants("Row").Where(xml2 => int.Parse(xml2.Attribute("FormId").Value) == FormId && DateTime.Parse(xml2.Attribute("DTC").Value) == DTC);
             // First throws InvalidOperationException when no row matches. This method does not
             // catch it, so it reaches the caller. Only the first of any duplicate rows is changed.
             XElement xEleUpdate1 = xEleUpdate.First<XElement>();
@@ -526,16 +526,16 @@ namespace WebiDEAL.Models
         /// Function to update Instance log
         /// </summary>
         /// <param name="Status"></param>
-        /// <param name="StrFormId"></param>
-        /// <param name="StrDTC"></param>
-        public void FunPubUpdateRejectionComment(int Status, int StrFormId, DateTime StrDTC, string Rcomment)
+        /// <param name="FormId"></param>
+        /// <param name="DTC"></param>
+        public void FunPubUpdateRejectionComment(int Status, int FormId, DateTime DTC, string Rcomment)
         {
             lock (ObjPriLogLock)
             {
             XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
             // Same matching rule as the other updates: the DTC must be exact to the second and the
             // first match wins.
-            IEnumerable<XElement> xEleUpdate = docXML.Descendants("Row").Where(xml2 => int.Parse(xml2.Attribute("FormId").Value) == StrFormId && DateTime.Parse(xml2.Attribute("DTC").Value) == StrDTC);
+            IEnumerable<XElement> xEleUpdate = docXML.Descendants("Row").Where(xml2 => int.Parse(xml2.Attribute("FormId").Value) == FormId && DateTime.Parse(xml2.Attribute("DTC").Value) == DTC);
             XElement xEleUpdate1 = xEleUpdate.First<XElement>();
             xEleUpdate1.SetAttributeValue("Status", Status);
             if (Rcomment != null)

@@ -57,7 +57,7 @@ namespace WebiDEAL.Models
         /// Returns a lazy query. The Row filter runs only when the caller enumerates it. Returns
         /// null when the return has no Staging.xml.
         /// </summary>
-        public IEnumerable<ClsStaging> FunPubSelectByPreLnkBaseId(int ParamIntReturnId, int ParamStrPreLnkBaseId)
+        public IEnumerable<ClsStaging> FunPubSelectByPreLnkBaseId(int ParamIntReturnId, int ParamIntPreLnkBaseId)
         {
             if (File.Exists(PriConstStrDataRepoPath + @"/" + ParamIntReturnId + "/Staging.xml"))
             {
@@ -66,7 +66,7 @@ namespace WebiDEAL.Models
                 // The id is matched as exact text, so an attribute of "07" does not match id 7.
                 // Each Row needs a PreLnkBaseId attribute, and each matching Row needs Code,
                 // CodeDescription, ReportingDate and Value, or .Value throws.
-                IEnumerable<XElement> LstXEle =xDoc.Descendants("Row").Where(b => b.Attribute("PreLnkBaseId").Value == ParamStrPreLnkBaseId.ToString());
+                IEnumerable<XElement> LstXEle =xDoc.Descendants("Row").Where(b => b.Attribute("PreLnkBaseId").Value == ParamIntPreLnkBaseId.ToString());
                 IEnumerable<ClsStaging> LstStaging = from xx in LstXEle
                                                      select new ClsStaging
                                                      {
@@ -84,12 +84,12 @@ namespace WebiDEAL.Models
         /// <summary>
         /// Like the overload above, but also filters on reporting date.
         /// </summary>
-        public IEnumerable<ClsStaging> FunPubSelectByPreLnkBaseId(int ParamIntReturnId, int ParamStrPreLnkBaseId, DateTime ParamRptDate)
+        public IEnumerable<ClsStaging> FunPubSelectByPreLnkBaseId(int ParamIntReturnId, int ParamIntPreLnkBaseId, DateTime ParamRptDate)
         {
             if (File.Exists(PriConstStrDataRepoPath + @"/" + ParamIntReturnId + "/Staging.xml"))
             {
                 XDocument xDoc = XDocument.Load(PriConstStrDataRepoPath + @"/" + ParamIntReturnId + "/Staging.xml");
-                IEnumerable<XElement> LstXEle = xDoc.Descendants("Row").Where(b => (b.Attribute("PreLnkBaseId").Value == ParamStrPreLnkBaseId.ToString())&&
+                IEnumerable<XElement> LstXEle = xDoc.Descendants("Row").Where(b => (b.Attribute("PreLnkBaseId").Value == ParamIntPreLnkBaseId.ToString())&&
                                                                              ((b.Attribute("ReportingDate").Value==string.Empty) ||
                                                                              (b.Attribute("ReportingDate").Value.ToUpper() == ParamRptDate.ToString("dd-MMM-yyyy").ToUpper())));
                 IEnumerable<ClsStaging> LstStaging = from xx in LstXEle
@@ -110,12 +110,12 @@ namespace WebiDEAL.Models
         /// Returns the raw Row elements, so the caller can edit them and pass them back to the
         /// update method.
         /// </summary>
-        public IEnumerable<XElement> FunPubSelectByPreLnkBaseIdForColumnMapping(int ParamIntReturnId, int ParamStrPreLnkBaseId)
+        public IEnumerable<XElement> FunPubSelectByPreLnkBaseIdForColumnMapping(int ParamIntReturnId, int ParamIntPreLnkBaseId)
         {
             if (File.Exists(PriConstStrDataRepoPath + @"/" + ParamIntReturnId + "/Staging.xml"))
             {
                 XDocument xDoc = XDocument.Load(PriConstStrDataRepoPath + @"/" + ParamIntReturnId + "/Staging.xml");
-                return xDoc.Descendants("Row").Where(b => b.Attribute("PreLnkBaseId").Value == ParamStrPreLnkBaseId.ToString());
+                return xDoc.Descendants("Row").Where(b => b.Attribute("PreLnkBaseId").Value == ParamIntPreLnkBaseId.ToString());
             }
             else
                 return null;
