@@ -414,12 +414,9 @@ namespace WebiDEAL.Models
         /// <returns></returns>
         private List<List<string>> FunPubGetDistinctDimensionDomain(string StrPrimaryElement, List<ClsRenderingVELDALIX> lstInstanceValue)
         {
-            List<List<string>> lstDistinctDimensionDomainList;
-
             // Returns one dimension list per fact of element StrPrimaryElement, in document order. Repeated lists
             // are not removed, so each one produces its own copy of the rule.
-            lstDistinctDimensionDomainList = lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == StrPrimaryElement).Select(c => c.PropPubLstDimension).ToList();
-            return lstDistinctDimensionDomainList;
+            return lstInstanceValue.Where(c => c.PropPubStrPrimaryElement == StrPrimaryElement).Select(c => c.PropPubLstDimension).ToList();
         }
         /// <summary>
         /// This function is used to perform aithamtic operation on new formula class object

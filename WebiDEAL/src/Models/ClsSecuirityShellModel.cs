@@ -169,10 +169,8 @@ namespace WebiDEAL.Models
         public string FunPubStrGetRoleName(int RoleId)
         {
             XDocument xRoleDoc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + @"\XML_Role.xml");
-            string XrefId;
             // First throws if no row has this RoleId.
-            XrefId = xRoleDoc.Descendants("Row").Where(xRole => int.Parse(xRole.Attribute("RoleId").Value) == RoleId).Select(xRole => xRole.Attribute("Name").Value).First();
-            return XrefId;
+            return xRoleDoc.Descendants("Row").Where(xRole => int.Parse(xRole.Attribute("RoleId").Value) == RoleId).Select(xRole => xRole.Attribute("Name").Value).First();
         }
 
         public IEnumerable<ClsSecuirityShellModel> FunPubSelectAllActiveRoles()
