@@ -97,7 +97,6 @@ namespace WebiDEAL.Models
         public int maxId()
         {
             XDocument doc = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_Category.xml");
-            XElement xml = new XElement("Document");
             int num = doc.Descendants("Row").Select(emp => int.Parse(emp.Attribute("Id").Value)).DefaultIfEmpty(0).Max();
             return num = num + 1;
 

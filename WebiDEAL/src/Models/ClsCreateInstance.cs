@@ -673,7 +673,6 @@ namespace WebiDEAL.Models
         public void FunPubCreateInstanceDoc()
         {
             IEnumerable<ClsPreLnkBase> Rows = new ClsPreLnkBase().FunPubSelectByReturnId(PropPubStrReturnId);
-            Int32 ColStart = 0;
             Int32 ColEnd = 0;
             PropPubStrElementTags = new StringBuilder();
             PropPubStrUnitTags = new StringBuilder();

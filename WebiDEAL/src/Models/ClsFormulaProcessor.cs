@@ -279,7 +279,6 @@ namespace WebiDEAL.Models
                     // The log description starts from the rule's own text. Each component id, in
                     // both its '$' and '#' forms, is replaced with taxonomy labels.
                     string s = objectEntireFormula.PropPubLstClsFormulaDescr;
-                    string completeValue = "";
 
                     foreach (ClsFormulaComponent objectClsFormulacomponent in objectEntireFormula.PropPubLstClsFormulaComponent)
                     {
