@@ -44,7 +44,7 @@ namespace TaxonomyLoader.Tests
         [Fact]
         public void TaxonomyManaging_AnswersLabelHrefElementAndRoleQueries()
         {
-            TaxonomyManaging txm = Load().txm1;
+            TaxonomyManaging txm = Load().txm;
             Assert.Equal("entry.xsd#tst_Cash", txm.GetHrefById("tst_Cash"));
             // The French label comes first in the file and is passed over for the English one.
             Assert.Equal("Cash and equivalents", txm.GetLabelValue("entry.xsd#tst_Cash", LabelRole));
@@ -89,7 +89,7 @@ namespace TaxonomyLoader.Tests
         [Fact]
         public void PresentationLinks_GiveRoleTopConceptAndOrderedChildren()
         {
-            Assert.NotNull(Load().txm1);
+            Assert.NotNull(Load().txm);
             PresentationLink link = TaxonomyManaging._DTS.PresentationLinkbases.Single().PresentationLinks.Single(l => l.Role == "http://example.com/role/Table");
             PresentationArc top = link.PresArcs.Single();
             Assert.Equal("entry.xsd#tst_Heading", top.ToHref);
@@ -102,7 +102,7 @@ namespace TaxonomyLoader.Tests
         [Fact]
         public void CalculationAndDefinitionTrees_HangArcsUnderTheirTopConcept()
         {
-            TaxonomyManaging txm = Load().txm1;
+            TaxonomyManaging txm = Load().txm;
             CalculationArc cash = txm.GetCalculationArcs("http://www.xbrl.org/2003/role/link", "entry.xsd#tst_Assets").Single();
             Assert.Equal("entry.xsd#tst_Cash", cash.ToHref);
             Assert.Equal(1.0, cash.Weight);

@@ -81,7 +81,7 @@ namespace TaxonomyLoader
         /// <summary>
         /// Query object over the DTS that this loader fills
         /// </summary>
-        public TaxonomyManaging txm1 = new TaxonomyManaging();
+        public TaxonomyManaging txm = new TaxonomyManaging();
 
         /// <summary>
         /// Constructor to load the taxonmy and respective thread objects

@@ -204,7 +204,7 @@ namespace WebiDEAL.Controllers
             TaxonomyLoader.TaxonomyLoading objTaxonomyLoading = new TaxonomyLoader.TaxonomyLoading(null, null, null);
             objTaxonomyLoading.LoadEntireTaxonomy((ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + objContBuild.PropPubIntReturnId + "/Taxonomy/" + objReturn.PropPubStrXSDPath).Replace("/", "\\"), true, true);
 
-            TaxonomyLoader.TaxonomyManaging txm1 = objTaxonomyLoading.txm1;
+            TaxonomyLoader.TaxonomyManaging txm = objTaxonomyLoading.txm;
             String strHTMLHeader = String.Empty;
             int Locpadding = 0;
 

@@ -429,7 +429,7 @@ namespace WebiDEAL.Controllers
             // XSD path. All '/' characters are then turned into '\' so the result is a Windows
             // file path.
             Tax.LoadEntireTaxonomy((ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + objContBuild.PropPubIntReturnId + "/Taxonomy/" + objReturn.PropPubStrXSDPath).Replace("/", @"\"),true,true);
-            var PrevStkVert = Tax.txm1;
+            var PrevStkVert = Tax.txm;
             string StrContent = string.Empty;
             int PadCnt = 0;
 

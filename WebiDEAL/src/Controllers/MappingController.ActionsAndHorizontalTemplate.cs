@@ -183,7 +183,7 @@ namespace WebiDEAL.Controllers
 
             TaxonomyLoader.TaxonomyLoading objTaxLoad = new TaxonomyLoader.TaxonomyLoading(null, null, null);
             objTaxLoad.LoadEntireTaxonomy((ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + objContBuild.PropPubIntReturnId + "/Taxonomy/" + objReturn.PropPubStrXSDPath).Replace("/", "\\"), true, true);
-            TaxonomyLoader.TaxonomyManaging taxm = objTaxLoad.txm1;
+            TaxonomyLoader.TaxonomyManaging taxm = objTaxLoad.txm;
 
             string strPerContent = string.Empty;
 

@@ -30,7 +30,7 @@ namespace WebiDEAL.Controllers
             // path. Forward slashes are turned into backslashes before loading.
             objLoad.LoadEntireTaxonomy((System.Configuration.ConfigurationSettings.AppSettings["RepositoryPath"] + System.Configuration.ConfigurationSettings.AppSettings["XmlDataBasePath"] + objContBuild.PropPubIntReturnId + "/Taxonomy/" + objReturns.PropPubStrXSDPath).Replace("/", "\\"), true, true);
 
-            TaxonomyLoader.TaxonomyManaging txm = objLoad.txm1;
+            TaxonomyLoader.TaxonomyManaging txm = objLoad.txm;
 
             string StrContent = string.Empty;
 

@@ -198,7 +198,7 @@ namespace WebiDEAL.Controllers
 
                             TaxonomyLoading loader = new TaxonomyLoading(null, null, null);
                             loader.LoadEntireTaxonomy(strPath.Replace("/", "\\"), true, true);
-                            TaxonomyManaging tm = loader.txm1;
+                            TaxonomyManaging tm = loader.txm;
 
                             if (objReturn.PropPubLstPreLnkBase == null || objReturn.PropPubLstPreLnkBase.Count() == 0)
                             {
@@ -377,7 +377,7 @@ namespace WebiDEAL.Controllers
 
                             TaxonomyLoading loader = new TaxonomyLoading(null, null, null);
                             loader.LoadEntireTaxonomy(strPath.Replace("/", "\\"), true, true);
-                            TaxonomyManaging tm = loader.txm1;
+                            TaxonomyManaging tm = loader.txm;
 
                             if (objReturn.PropPubLstPreLnkBase == null || objReturn.PropPubLstPreLnkBase.Count() == 0)
                             {
