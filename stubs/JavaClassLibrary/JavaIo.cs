@@ -10,16 +10,16 @@ using IO = System.IO;
 
 namespace java.io
 {
-    /// <summary>java.io.Serializable as IKVM's ghost interface.</summary>
+    /// <summary>java.io.Serializable as IKVM's ghost interface; `__ref` is its `__&lt;ref&gt;` field, the wrapped object.</summary>
     public struct Serializable
     {
         public interface __Interface
         {
         }
 
-        public object __n419d09ce27d40ccf8a2fb2a7;
+        public object __ref;
 
-        public static Serializable Cast(object o) { Serializable s; s.__n419d09ce27d40ccf8a2fb2a7 = o; return s; }
+        public static Serializable Cast(object o) { Serializable s; s.__ref = o; return s; }
     }
 
     [Serializable]

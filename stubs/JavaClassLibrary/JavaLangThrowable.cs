@@ -63,9 +63,9 @@ namespace java.lang
             else System.err.println(stackTraceText(e));
         }
 
-        /// <summary>IKVM's catch-filter helper: the exception as Java sees it (mapped when
+        /// <summary>IKVM's catch-filter helper (`__&lt;map&gt;` in IKVM): the exception as Java sees it (mapped when
         /// remap is set) if it is an instance of the caught type, else null.</summary>
-        public static global::System.Exception __n1155f79c154aa72c957409fa(global::System.Exception x, Type type, bool remap)
+        public static global::System.Exception __map(global::System.Exception x, Type type, bool remap)
         {
             global::System.Exception mapped = remap ? ikvm.runtime.Util.mapException(x) : x;
             return type.IsInstanceOfType(mapped) ? mapped : null;

@@ -34,7 +34,7 @@ namespace com.brarozo.xbrl.validator.connection
 			{
 				// Only java.lang.Exception failures are logged and swallowed; when the conversion
 				// yields null the original exception is rethrown unchanged.
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -65,7 +65,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -92,7 +92,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -119,7 +119,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -147,7 +147,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -181,7 +181,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -210,7 +210,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -240,7 +240,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -267,7 +267,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;
@@ -294,7 +294,7 @@ namespace com.brarozo.xbrl.validator.connection
 			}
 			catch (System.Exception baseException)
 			{
-				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__n1155f79c154aa72c957409fa(baseException, typeof(java.lang.Exception), true);
+				java.lang.Exception ex = (java.lang.Exception)java.lang.Throwable.__map(baseException, typeof(java.lang.Exception), true);
 				if (ex == null)
 				{
 					throw;

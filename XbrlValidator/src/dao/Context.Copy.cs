@@ -274,7 +274,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator global::java.io.Serializable(global::com.brarozo.xbrl.validator.dao.Context o)
 		{
 			global::java.io.Serializable serializable;
-			serializable.__n419d09ce27d40ccf8a2fb2a7 = o;
+			serializable.__ref = o;
 			return serializable;
 		}
 

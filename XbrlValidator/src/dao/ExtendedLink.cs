@@ -226,7 +226,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator Serializable(ExtendedLink extendedLink)
 		{
 			Serializable result = default(Serializable);
-			result.__n419d09ce27d40ccf8a2fb2a7 = extendedLink;
+			result.__ref = extendedLink;
 			return result;
 		}
 

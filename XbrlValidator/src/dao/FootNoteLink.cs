@@ -137,7 +137,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator global::java.io.Serializable (global::com.brarozo.xbrl.validator.dao.FootNoteLink o)
 		{
 			global::java.io.Serializable runtimeCastStub;
-			runtimeCastStub.__n419d09ce27d40ccf8a2fb2a7 = o;
+			runtimeCastStub.__ref = o;
 			return runtimeCastStub;
 		}
 

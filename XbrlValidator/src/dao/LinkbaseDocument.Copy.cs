@@ -307,7 +307,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator Serializable(LinkbaseDocument A_0)
 		{
 			Serializable result = default(Serializable);
-			result.__n419d09ce27d40ccf8a2fb2a7 = A_0;
+			result.__ref = A_0;
 			return result;
 		}
 

@@ -196,7 +196,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator global::java.io.Serializable(global::com.brarozo.xbrl.validator.dao.Resources o)
 		{
 			global::java.io.Serializable serializable;
-			serializable.__n419d09ce27d40ccf8a2fb2a7 = o;
+			serializable.__ref = o;
 			return serializable;
 		}
 

@@ -117,7 +117,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator java.io.Serializable(RoleType roleType)
 		{
 			java.io.Serializable result = default(java.io.Serializable);
-			result.__n419d09ce27d40ccf8a2fb2a7 = roleType;
+			result.__ref = roleType;
 			return result;
 		}
 

@@ -65,7 +65,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator java.io.Serializable(RootXsd rootXsd)
 		{
 			java.io.Serializable result = default(java.io.Serializable);
-			result.__n419d09ce27d40ccf8a2fb2a7 = rootXsd;
+			result.__ref = rootXsd;
 			return result;
 		}
 

@@ -536,7 +536,7 @@ namespace com.brarozo.xbrl.validator.dao
 		public static implicit operator java.io.Serializable(SchemaDocument document)
 		{
 			java.io.Serializable result = default(java.io.Serializable);
-			result.__n419d09ce27d40ccf8a2fb2a7 = document;
+			result.__ref = document;
 			return result;
 		}
 
