@@ -19,8 +19,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkFRTAParentChildRelationShip(Locator from, Locator to, Arcs arcs, ExtendedLink extendedLink)
 		{
 			List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
+			ArrayList presentationLocators = new ArrayList();
+			ArrayList presentationArcs = new ArrayList();
 			for (int i = 0; i < arrLinkbaseDocument.size(); i++)
 			{
 				ArrayList arrExtendedLink = ((LinkbaseDocument)arrLinkbaseDocument.get(i)).getArrExtendedLink();
@@ -31,39 +31,39 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					// name still matches.
 					if (String.instancehelper_contains(((ExtendedLink)((List)arrExtendedLink).get(j)).getLocalName(), "presentationLink") && String.instancehelper_equals(extendedLink.getRole(), ((ExtendedLink)((List)arrExtendedLink).get(j)).getRole()))
 					{
-						((List)arrayList).addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrLocators());
-						arrayList2.addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrArcs());
+						((List)presentationLocators).addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrLocators());
+						presentationArcs.addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrArcs());
 					}
 					j++;
 				}
 			}
-			java.util.ArrayList arrayList3 = new java.util.ArrayList();
+			java.util.ArrayList childLabels = new java.util.ArrayList();
 			// Labels are local to each link, so the child is found by href, and every label that
 			// points at that href is gathered.
-			for (int j = 0; j < ((List)arrayList).size(); j++)
+			for (int j = 0; j < ((List)presentationLocators).size(); j++)
 			{
-				if (String.instancehelper_equals(to.getHref(), ((Locator)((List)arrayList).get(j)).getHref()))
+				if (String.instancehelper_equals(to.getHref(), ((Locator)((List)presentationLocators).get(j)).getHref()))
 				{
-					((List)arrayList3).add(((Locator)((List)arrayList).get(j)).getLabel());
+					((List)childLabels).add(((Locator)((List)presentationLocators).get(j)).getLabel());
 				}
 			}
-			int num = 0;
+			int matchCount = 0;
 			// When the child has one locator or none across these links, no duplicate is looked
 			// for and 0 is returned.
-			if (((List)arrayList3).size() > 1)
+			if (((List)childLabels).size() > 1)
 			{
-				for (int j = 0; j < arrayList2.size(); j++)
+				for (int j = 0; j < presentationArcs.size(); j++)
 				{
 					// The parent is matched by label alone. Two arcs that both carry a preferred
 					// label are not counted. One empty preferred label is enough to count the
 					// pair.
-					if ((!String.instancehelper_equals(((Arcs)((List)arrayList2).get(j)).getUse(), "prohibited") && String.instancehelper_equals(arcs.getArcRole(), ((Arcs)((List)arrayList2).get(j)).getArcRole()) && String.instancehelper_equals(arcs.getFrom(), ((Arcs)((List)arrayList2).get(j)).getFrom()) && ((List)arrayList3).contains(((Arcs)((List)arrayList2).get(j)).getTo()) && String.instancehelper_equals(arcs.getUse(), ((Arcs)((List)arrayList2).get(j)).getUse())) && (String.instancehelper_equals(arcs.getPreferedLabel(), "") || String.instancehelper_equals(((Arcs)((List)arrayList2).get(j)).getPreferedLabel(), "")))
+					if ((!String.instancehelper_equals(((Arcs)((List)presentationArcs).get(j)).getUse(), "prohibited") && String.instancehelper_equals(arcs.getArcRole(), ((Arcs)((List)presentationArcs).get(j)).getArcRole()) && String.instancehelper_equals(arcs.getFrom(), ((Arcs)((List)presentationArcs).get(j)).getFrom()) && ((List)childLabels).contains(((Arcs)((List)presentationArcs).get(j)).getTo()) && String.instancehelper_equals(arcs.getUse(), ((Arcs)((List)presentationArcs).get(j)).getUse())) && (String.instancehelper_equals(arcs.getPreferedLabel(), "") || String.instancehelper_equals(((Arcs)((List)presentationArcs).get(j)).getPreferedLabel(), "")))
 					{
-						num++;
+						matchCount++;
 					}
 					// The arc being checked can itself be the first match, so only a second match
 					// is reported.
-					if (num > 1)
+					if (matchCount > 1)
 					{
 						return 1;
 					}
@@ -80,10 +80,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkFRTADistinctPriorityValue(Locator fromLocator, Locator toLocator, Arcs arcs, ExtendedLink extendedLink, string linkbaseFileName)
 		{
 			List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
-			ArrayList arrayList = new ArrayList();
-			HashSet hashSet = new HashSet();
-			HashSet hashSet2 = new HashSet();
-			ArrayList arrayList2 = new ArrayList();
+			ArrayList importedLocators = new ArrayList();
+			HashSet toLabels = new HashSet();
+			HashSet fromLabels = new HashSet();
+			ArrayList importedArcs = new ArrayList();
 			List arrSchemaDocument = localDAO.getArrSchemaDocument();
 			for (int i = 0; i < arrSchemaDocument.size(); i++)
 			{
@@ -113,28 +113,28 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 												{
 													if (String.instancehelper_equals(extendedLink.getLocalName(), ((ExtendedLink)((List)arrExtendedLink).get(num)).getLocalName()) && String.instancehelper_equals(extendedLink.getRole(), ((ExtendedLink)((List)arrExtendedLink).get(num)).getRole()))
 													{
-														((List)arrayList).addAll(((ExtendedLink)((List)arrExtendedLink).get(num)).getArrLocators());
-														arrayList2.addAll(((ExtendedLink)((List)arrExtendedLink).get(num)).getArrArcs());
+														((List)importedLocators).addAll(((ExtendedLink)((List)arrExtendedLink).get(num)).getArrLocators());
+														importedArcs.addAll(((ExtendedLink)((List)arrExtendedLink).get(num)).getArrArcs());
 													}
 													// The gathered locators, labels and arcs are never
 													// cleared. This scan runs over everything gathered
 													// so far, after every extended link, including links
 													// whose name or role differ.
-													for (int j2 = 0; j2 < ((List)arrayList).size(); j2++)
+													for (int j2 = 0; j2 < ((List)importedLocators).size(); j2++)
 													{
-														if (String.instancehelper_equals(toLocator.getHref(), ((Locator)((List)arrayList).get(j2)).getHref()))
+														if (String.instancehelper_equals(toLocator.getHref(), ((Locator)((List)importedLocators).get(j2)).getHref()))
 														{
-															hashSet.add(((Locator)((List)arrayList).get(j2)).getLabel());
+															toLabels.add(((Locator)((List)importedLocators).get(j2)).getLabel());
 														}
 													}
-													for (int j2 = 0; j2 < ((List)arrayList).size(); j2++)
+													for (int j2 = 0; j2 < ((List)importedLocators).size(); j2++)
 													{
-														if (String.instancehelper_equals(fromLocator.getHref(), ((Locator)((List)arrayList).get(j2)).getHref()))
+														if (String.instancehelper_equals(fromLocator.getHref(), ((Locator)((List)importedLocators).get(j2)).getHref()))
 														{
-															hashSet2.add(((Locator)((List)arrayList).get(j2)).getLabel());
+															fromLabels.add(((Locator)((List)importedLocators).get(j2)).getLabel());
 														}
 													}
-													for (int j2 = 0; j2 < ((List)arrayList2).size(); j2++)
+													for (int j2 = 0; j2 < ((List)importedArcs).size(); j2++)
 													{
 														// An arc is flagged if it has the same use and a
 														// lower priority, if it is prohibiting with a lower
@@ -142,7 +142,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 														// lower priority. For example, a prohibited arc at 1
 														// against another at 1 gives 1, and against one at 0
 														// it gives no flag.
-														if (hashSet2.contains(((Arcs)((List)arrayList2).get(j2)).getFrom()) && hashSet.contains(((Arcs)((List)arrayList2).get(j2)).getTo()) && String.instancehelper_equals(((Arcs)((List)arrayList2).get(j2)).getArcRole(), arcs.getArcRole()) && ((String.instancehelper_equals(arcs.getUse(), ((Arcs)((List)arrayList2).get(j2)).getUse()) && Double.parseDouble(arcs.getPriority()) < Double.parseDouble(((Arcs)((List)arrayList2).get(j2)).getPriority())) || (String.instancehelper_equals(arcs.getUse(), "prohibited") && Double.parseDouble(arcs.getPriority()) <= Double.parseDouble(((Arcs)((List)arrayList2).get(j2)).getPriority())) || (String.instancehelper_equals(arcs.getUse(), "optional") && Double.parseDouble(arcs.getPriority()) < Double.parseDouble(((Arcs)((List)arrayList2).get(j2)).getPriority()))))
+														if (fromLabels.contains(((Arcs)((List)importedArcs).get(j2)).getFrom()) && toLabels.contains(((Arcs)((List)importedArcs).get(j2)).getTo()) && String.instancehelper_equals(((Arcs)((List)importedArcs).get(j2)).getArcRole(), arcs.getArcRole()) && ((String.instancehelper_equals(arcs.getUse(), ((Arcs)((List)importedArcs).get(j2)).getUse()) && Double.parseDouble(arcs.getPriority()) < Double.parseDouble(((Arcs)((List)importedArcs).get(j2)).getPriority())) || (String.instancehelper_equals(arcs.getUse(), "prohibited") && Double.parseDouble(arcs.getPriority()) <= Double.parseDouble(((Arcs)((List)importedArcs).get(j2)).getPriority())) || (String.instancehelper_equals(arcs.getUse(), "optional") && Double.parseDouble(arcs.getPriority()) < Double.parseDouble(((Arcs)((List)importedArcs).get(j2)).getPriority()))))
 														{
 															return 1;
 														}
@@ -262,33 +262,33 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual void chkprimaryItemChildInPre(Locator locator, Locator locator2, ExtendedLink extendedLink, string localName, TreeMap bestPracticeErrorHash)
 		{
-			ArrayList arrayList = new ArrayList();
-			HashSet hashSet = new HashSet();
-			HashSet hashSet2 = new HashSet();
+			ArrayList unusableList = new ArrayList();
+			HashSet childElements = new HashSet();
+			HashSet otherChildElements = new HashSet();
 			HashSet hashSet3 = new HashSet();
-			ArrayList arrayList2 = new ArrayList();
-			ArrayList arrayList3 = new ArrayList();
-			((List)arrayList2).addAll(extendedLink.getArrArcs());
-			ArrayList arrayList4 = new ArrayList();
-			((List)arrayList4).addAll(extendedLink.getArrLocators());
+			ArrayList linkArcs = new ArrayList();
+			ArrayList matchingLinkArcs = new ArrayList();
+			((List)linkArcs).addAll(extendedLink.getArrArcs());
+			ArrayList linkLocators = new ArrayList();
+			((List)linkLocators).addAll(extendedLink.getArrLocators());
 			HyperCube hyperCube = new HyperCube();
-			getAllChildHypercubePrimaryDefPre(arrayList, hyperCube, extendedLink, locator, hashSet);
-			ArrayList arrayList5 = new ArrayList();
-			Iterator enumerator = hashSet.iterator();
+			getAllChildHypercubePrimaryDefPre(unusableList, hyperCube, extendedLink, locator, childElements);
+			ArrayList matchingLinkLocators = new ArrayList();
+			Iterator enumerator = childElements.iterator();
 			while (enumerator.hasNext())
 			{
-				string text = (string)enumerator.next();
+				string childName = (string)enumerator.next();
 				XsdElement xsdElement = null;
-				int num = 0;
-				while (num < localDAO.getArrSchemaDocument().size())
+				int i = 0;
+				while (i < localDAO.getArrSchemaDocument().size())
 				{
 					// The first schema that declares the name wins.
-					xsdElement = InsElementValidator.getXsdElement(text, (SchemaDocument)localDAO.getArrSchemaDocument().get(num));
+					xsdElement = InsElementValidator.getXsdElement(childName, (SchemaDocument)localDAO.getArrSchemaDocument().get(i));
 					if (xsdElement != null)
 					{
 						break;
 					}
-					num++;
+					i++;
 				}
 				// If no schema declares the name, the test throws. The name is printed and stays
 				// in the set.
@@ -298,7 +298,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					// are compared.
 					if (String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":dimensionItem") || String.instancehelper_endsWith(xsdElement.getType(), "nonnum:domainItemType") || String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":hypercubeItem"))
 					{
-						hashSet3.add(text);
+						hashSet3.add(childName);
 					}
 					else
 					{
@@ -311,7 +311,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						throw;
 					}
-					java.lang.System.@out.println(text);
+					java.lang.System.@out.println(childName);
 				}
 			}
 			// Removal happens after iteration, because removing while iterating a HashSet breaks
@@ -319,7 +319,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			enumerator = hashSet3.iterator();
 			while (enumerator.hasNext())
 			{
-				hashSet.remove(enumerator.next());
+				childElements.remove(enumerator.next());
 			}
 			hashSet3.clear();
 			List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
@@ -330,31 +330,31 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					if (String.instancehelper_contains(((ExtendedLink)((List)arrExtendedLink).get(j)).getLocalName(), localName) && String.instancehelper_equals(extendedLink.getRole(), ((ExtendedLink)((List)arrExtendedLink).get(j)).getRole()))
 					{
-						((List)arrayList5).addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrLocators());
-						((List)arrayList3).addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrArcs());
+						((List)matchingLinkLocators).addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrLocators());
+						((List)matchingLinkArcs).addAll(((ExtendedLink)((List)arrExtendedLink).get(j)).getArrArcs());
 						// Locators and collected children build up across matching links. Once a
 						// link contains locator, this test stays true for later links.
-						if (((List)arrayList5).contains(locator))
+						if (((List)matchingLinkLocators).contains(locator))
 						{
 							HyperCube hyperCube2 = new HyperCube();
-							getAllChildHypercubePrimaryDefPre(arrayList, hyperCube2, (ExtendedLink)((List)arrExtendedLink).get(j), locator, hashSet2);
+							getAllChildHypercubePrimaryDefPre(unusableList, hyperCube2, (ExtendedLink)((List)arrExtendedLink).get(j), locator, otherChildElements);
 						}
-						enumerator = hashSet.iterator();
+						enumerator = childElements.iterator();
 						// hashSet3 is rebuilt for each matching link, so only the last matching
 						// link's comparison reaches the report.
 						hashSet3.clear();
 						while (enumerator.hasNext())
 						{
-							string text = (string)enumerator.next();
-							if (!hashSet2.contains(text))
+							string childName = (string)enumerator.next();
+							if (!otherChildElements.contains(childName))
 							{
-								hashSet3.add(text);
+								hashSet3.add(childName);
 							}
 							else
 							{
-								// Names found on both sides are taken out, leaving hashSet2 with
+								// Names found on both sides are taken out, leaving otherChildElements with
 								// only the names the other links add.
-								hashSet2.remove(text);
+								otherChildElements.remove(childName);
 							}
 						}
 					}
@@ -366,9 +366,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				ErrorModel.addErrorCode("hypChildInDef", bestPracticeErrorHash, extendedLink.getRole() + " child : " + hashSet3 + "!!" + extendedLink.getLinenumber());
 			}
-			if (hashSet2.size() > 0)
+			if (otherChildElements.size() > 0)
 			{
-				ErrorModel.addErrorCode("hypChildInDef", bestPracticeErrorHash, extendedLink.getRole() + " child : " + hashSet2 + "!!" + extendedLink.getLinenumber());
+				ErrorModel.addErrorCode("hypChildInDef", bestPracticeErrorHash, extendedLink.getRole() + " child : " + otherChildElements + "!!" + extendedLink.getLinenumber());
 			}
 		}
 
@@ -378,23 +378,23 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual void chkprimaryItemChildInDef(Locator locator, Locator locator2, ExtendedLink extendedLink, string localName, TreeMap bestPracticeErrorHash)
 		{
-			ArrayList arrayList = new ArrayList();
-			HashSet hashSet = new HashSet();
-			HashSet hashSet2 = new HashSet();
+			ArrayList unusableList = new ArrayList();
+			HashSet childElements = new HashSet();
+			HashSet otherChildElements = new HashSet();
 			HashSet hashSet3 = new HashSet();
 			InsElementValidator.tk();
 			new InsElementValidator(localDAO);
 			// The part after "#" is the element id. With no "#", indexOf gives -1, so the whole
 			// href is used.
-			getAllChildHypercubePrimary(arrayList, hashSet, extendedLink.getArrLocators(), extendedLink.getArrArcs(), String.instancehelper_substring(locator.getHref(), String.instancehelper_indexOf(locator.getHref(), "#") + 1));
-			Iterator enumerator = hashSet.iterator();
+			getAllChildHypercubePrimary(unusableList, childElements, extendedLink.getArrLocators(), extendedLink.getArrArcs(), String.instancehelper_substring(locator.getHref(), String.instancehelper_indexOf(locator.getHref(), "#") + 1));
+			Iterator enumerator = childElements.iterator();
 			while (enumerator.hasNext())
 			{
-				string text = (string)enumerator.next();
+				string childName = (string)enumerator.next();
 				XsdElement xsdElement = null;
 				for (int i = 0; i < localDAO.getArrSchemaDocument().size(); i++)
 				{
-					xsdElement = InsElementValidator.getXsdElement(text, (SchemaDocument)localDAO.getArrSchemaDocument().get(i));
+					xsdElement = InsElementValidator.getXsdElement(childName, (SchemaDocument)localDAO.getArrSchemaDocument().get(i));
 					if (xsdElement != null)
 					{
 						break;
@@ -403,18 +403,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				// There is no catch here, so every child name must resolve in a loaded schema.
 				if (String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":dimensionItem") || String.instancehelper_endsWith(xsdElement.getType(), "nonnum:domainItemType") || String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":hypercubeItem"))
 				{
-					hashSet3.add(text);
+					hashSet3.add(childName);
 				}
 			}
 			// Removal happens after iteration, for the same iterator reason as above.
 			enumerator = hashSet3.iterator();
 			while (enumerator.hasNext())
 			{
-				hashSet.remove(enumerator.next());
+				childElements.remove(enumerator.next());
 			}
 			hashSet3.clear();
 			List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
-			HashSet hashSet4 = new HashSet();
+			HashSet foundChildElements = new HashSet();
 			for (int i = 0; i < arrLinkbaseDocument.size(); i++)
 			{
 				ArrayList arrExtendedLink = ((LinkbaseDocument)arrLinkbaseDocument.get(i)).getArrExtendedLink();
@@ -425,19 +425,19 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						ArrayList arrLocators = ((ExtendedLink)((List)arrExtendedLink).get(j)).getArrLocators();
 						if (((List)arrLocators).contains(locator))
 						{
-							getAllChildHypercubePrimary(arrayList, hashSet2, ((ExtendedLink)((List)arrExtendedLink).get(j)).getArrLocators(), ((ExtendedLink)((List)arrExtendedLink).get(j)).getArrArcs(), locator.getHref());
+							getAllChildHypercubePrimary(unusableList, otherChildElements, ((ExtendedLink)((List)arrExtendedLink).get(j)).getArrLocators(), ((ExtendedLink)((List)arrExtendedLink).get(j)).getArrArcs(), locator.getHref());
 						}
-						// hashSet4 collects the children of all matching links, so a child counts
+						// foundChildElements collects the children of all matching links, so a child counts
 						// as found if any of them has it.
-						hashSet4.addAll(hashSet2);
-						enumerator = hashSet.iterator();
+						foundChildElements.addAll(otherChildElements);
+						enumerator = childElements.iterator();
 						hashSet3.clear();
 						while (enumerator.hasNext())
 						{
-							string text = (string)enumerator.next();
-							if (!hashSet4.contains(text))
+							string childName = (string)enumerator.next();
+							if (!foundChildElements.contains(childName))
 							{
-								hashSet3.add(text);
+								hashSet3.add(childName);
 							}
 						}
 					}
