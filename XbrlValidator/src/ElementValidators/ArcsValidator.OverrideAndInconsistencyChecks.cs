@@ -13,30 +13,30 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 	{
 		public virtual void chkArcOverride(List arrLinkbaseDocument, int i, ExtendedLink extendedLink, TreeMap localErrorHash)
 		{
-			ArrayList arrayList = new ArrayList();
+			ArrayList matchingLinks = new ArrayList();
 			ExtendedLink searchLink = new ExtendedLink();
 			for (int j2 = i; j2 < arrLinkbaseDocument.size(); j2++)
 			{
-				string s1 = extendedLink.getLocalName();
-				string s2 = extendedLink.getRole();
-				searchLink.setRole(s2);
-				searchLink.setLocalName(s1);
+				string linkLocalName = extendedLink.getLocalName();
+				string linkRole = extendedLink.getRole();
+				searchLink.setRole(linkRole);
+				searchLink.setLocalName(linkLocalName);
 				// Only the first matching extended link in each document is taken, through
 				// indexOf.
 				if (((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().contains(searchLink))
 				{
-					arrayList.add(((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().get(((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().indexOf(searchLink)));
+					matchingLinks.add(((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().get(((LinkbaseDocument) arrLinkbaseDocument.get(j2)).getArrExtendedLink().indexOf(searchLink)));
 				}
 				// Overrides are checked only once the same link role and name appear in at least
 				// two documents, counting from document i.
-				if (arrayList.size() > 1)
+				if (matchingLinks.size() > 1)
 				{
-					for (int k2 = 0; k2 < arrayList.size(); k2++)
+					for (int k2 = 0; k2 < matchingLinks.size(); k2++)
 					{
-						ArrayList arrArcs = ((ExtendedLink) arrayList.get(k2)).getArrArcs();
+						ArrayList arrArcs = ((ExtendedLink) matchingLinks.get(k2)).getArrArcs();
 						for (int l2 = 0; l2 < arrArcs.size(); l2++)
 						{
-							if (s.instancehelper_equalsIgnoreCase(((Arcs) arrArcs.get(l2)).getUse(), "prohibited") && validateOverride(arrayList, k2, arrArcs, l2))
+							if (s.instancehelper_equalsIgnoreCase(((Arcs) arrArcs.get(l2)).getUse(), "prohibited") && validateOverride(matchingLinks, k2, arrArcs, l2))
 							{
 								// The detail string is the arc target, "!!", then the arc's line
 								// number. The other checks use the same layout.
@@ -81,14 +81,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual void chkPriorityUsedOn(ArrayList arrArcs, ArrayList arrLocators, TreeMap localErrorHash)
 		{
-			ArrayList arrayList = new ArrayList();
+			ArrayList equivalentArcs = new ArrayList();
 			HashMap labelsOfElement = getAllLabelsOfElement(arrLocators);
 			try
 			{
 				for (int i = 0; i < arrArcs.size(); i++)
 				{
 					bool isFirstMatch = true;
-					arrayList.clear();
+					equivalentArcs.clear();
 					for (int k = i + 1; k < arrArcs.size(); k++)
 					{
 						// Arcs count as equivalent only when arcrole, type and weight match and
@@ -112,8 +112,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							while (toLabelIterator.hasNext())
 							{
 								string key = (string) toLabelIterator.next();
-								List labels2 = (List) labelsOfElement.get(key);
-								if (labels2.contains(((Arcs) arrArcs.get(i)).getTo()) && labels2.contains(((Arcs) arrArcs.get(k)).getTo()))
+								List labels = (List) labelsOfElement.get(key);
+								if (labels.contains(((Arcs) arrArcs.get(i)).getTo()) && labels.contains(((Arcs) arrArcs.get(k)).getTo()))
 								{
 									toMatch = true;
 									break;
@@ -121,43 +121,43 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							}
 							if (fromMatch && toMatch)
 							{
-								arrayList.add(((Arcs) arrArcs.get(k)));
+								equivalentArcs.add(((Arcs) arrArcs.get(k)));
 								if (isFirstMatch)
 								{
 									// The outer arc joins the list once, on its first match. The
 									// list is cleared for each outer arc, so only its own group
 									// is compared.
-									arrayList.add(((Arcs) arrArcs.get(i)));
+									equivalentArcs.add(((Arcs) arrArcs.get(i)));
 									isFirstMatch = false;
 								}
 							}
 						}
-						if (arrayList.size() > 1)
+						if (equivalentArcs.size() > 1)
 						{
-							ArrayList arrayList2 = new ArrayList();
-							ArrayList arrayList3 = new ArrayList();
-							for (int l = 0; l < arrayList.size(); l++)
+							ArrayList prohibitedArcs = new ArrayList();
+							ArrayList optionalArcs = new ArrayList();
+							for (int l = 0; l < equivalentArcs.size(); l++)
 							{
-								if (((Arcs) arrayList.get(l)).getUse().Contains("prohibited"))
+								if (((Arcs) equivalentArcs.get(l)).getUse().Contains("prohibited"))
 								{
-									arrayList2.add(((Arcs) arrayList.get(l)));
+									prohibitedArcs.add(((Arcs) equivalentArcs.get(l)));
 								}
-								if (((Arcs) arrayList.get(l)).getUse().Contains("optional"))
+								if (((Arcs) equivalentArcs.get(l)).getUse().Contains("optional"))
 								{
-									arrayList3.add(((Arcs) arrayList.get(l)));
+									optionalArcs.add(((Arcs) equivalentArcs.get(l)));
 								}
-								for (int m = 0; m < arrayList2.size(); m++)
+								for (int m = 0; m < prohibitedArcs.size(); m++)
 								{
-									for (int i2 = 0; i2 < arrayList3.size(); i2++)
+									for (int i2 = 0; i2 < optionalArcs.size(); i2++)
 									{
 										// Priorities are parsed as integers. A non-numeric
 										// priority throws, the catch below swallows it, and the
 										// rest of the check is skipped. A prohibited arc with a
 										// higher priority than an equivalent optional arc is
 										// reported.
-										if (Integer.parseInt(((Arcs) arrayList2.get(m)).getPriority()) > Integer.parseInt(((Arcs) arrayList3.get(i2)).getPriority()))
+										if (Integer.parseInt(((Arcs) prohibitedArcs.get(m)).getPriority()) > Integer.parseInt(((Arcs) optionalArcs.get(i2)).getPriority()))
 										{
-											ErrorModel.addErrorCode("xbrl_equivalenceArcsCheck", localErrorHash, new StringBuilder().append(((Arcs) arrayList2.get(m)).getTo()).append("!!").append(((Arcs) arrayList2.get(m)).getLinenumber()).toString());
+											ErrorModel.addErrorCode("xbrl_equivalenceArcsCheck", localErrorHash, new StringBuilder().append(((Arcs) prohibitedArcs.get(m)).getTo()).append("!!").append(((Arcs) prohibitedArcs.get(m)).getLinenumber()).toString());
 										}
 									}
 								}
@@ -177,47 +177,47 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual HashMap getAllLocatorsOfElement(ArrayList arrLocators)
 		{
-			ArrayList arrayList = new ArrayList();
-			arrayList.addAll(arrLocators);
+			ArrayList remainingLocators = new ArrayList();
+			remainingLocators.addAll(arrLocators);
 			Locator searchLocator = new Locator();
 			HashMap hashMap = new HashMap();
-			ArrayList arrayList2 = new ArrayList();
+			ArrayList foundHrefs = new ArrayList();
 			// The sentinel keeps this list non-empty. An href is stored only when it is not
 			// already a key, so the count must reach the full list size.
-			arrayList2.add("!!@@!!");
+			foundHrefs.add("!!@@!!");
 			try
 			{
 				for (int i = 0; i < arrLocators.size(); i++)
 				{
-					ArrayList arrayList3 = new ArrayList();
+					ArrayList sameHrefLocators = new ArrayList();
 					searchLocator.setHref(((Locator) arrLocators.get(i)).getHref());
 					// Removing the current locator from the copy means it cannot match itself. The
 					// copy is never refilled, so later passes search only the locators that
 					// remain.
-					arrayList.remove(arrLocators.get(i));
-					if (arrayList.contains(searchLocator))
+					remainingLocators.remove(arrLocators.get(i));
+					if (remainingLocators.contains(searchLocator))
 					{
-						for (int k = 0; k < arrayList.size(); k++)
+						for (int k = 0; k < remainingLocators.size(); k++)
 						{
-							if (s.instancehelper_equals(((Locator) arrLocators.get(i)).getHref(), ((Locator) arrayList.get(k)).getHref()))
+							if (s.instancehelper_equals(((Locator) arrLocators.get(i)).getHref(), ((Locator) remainingLocators.get(k)).getHref()))
 							{
-								arrayList3.add(((Locator) arrayList.get(k)));
-								arrayList2.add(((Locator) arrayList.get(k)).getHref());
+								sameHrefLocators.add(((Locator) remainingLocators.get(k)));
+								foundHrefs.add(((Locator) remainingLocators.get(k)).getHref());
 							}
 						}
 					}
 					int num = 0;
-					for (int k = 0; k < arrayList2.size(); k++)
+					for (int k = 0; k < foundHrefs.size(); k++)
 					{
 						if (!hashMap.containsKey(((Locator) arrLocators.get(i)).getHref()))
 						{
 							num += 1;
-							if (num == arrayList2.size())
+							if (num == foundHrefs.size())
 							{
-								arrayList3.add(((Locator) arrLocators.get(i)));
+								sameHrefLocators.add(((Locator) arrLocators.get(i)));
 								// The stored list holds the other locators with this href first
 								// and the current locator last.
-								hashMap.put(((Locator) arrLocators.get(i)).getHref(), arrayList3);
+								hashMap.put(((Locator) arrLocators.get(i)).getHref(), sameHrefLocators);
 							}
 						}
 					}
