@@ -16,13 +16,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkFrom(Arcs ar)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkFrom, with arcs parameter, of ArcsValidator.");
-            string s = ar.getFrom();
-            if (s.Equals(""))
+            string fromLabel = ar.getFrom();
+            if (fromLabel.Equals(""))
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkFrom, with arcs parameter, from first if of ArcsValidator.");
                 return 1;
             }
-            if ((s[0] < 'A' || s[0] > 'Z') && (s[0] < 'a' || s[0] > 'z') && !s.StartsWith("_", StringComparison.Ordinal))
+            if ((fromLabel[0] < 'A' || fromLabel[0] > 'Z') && (fromLabel[0] < 'a' || fromLabel[0] > 'z') && !fromLabel.StartsWith("_", StringComparison.Ordinal))
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkFrom, with arcs parameter, from second if of ArcsValidator.");
                 return 2;
@@ -37,13 +37,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkTo(Arcs ar)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkTo, with arcs parameter, of ArcsValidator.");
-            string s = ar.getTo();
-            if (s.Equals(""))
+            string toLabel = ar.getTo();
+            if (toLabel.Equals(""))
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkTo, with arcs parameter, from first if of ArcsValidator.");
                 return 1;
             }
-            if ((s[0] < 'A' || s[0] > 'Z') && (s[0] < 'a' || s[0] > 'z') && !s.StartsWith("_", StringComparison.Ordinal))
+            if ((toLabel[0] < 'A' || toLabel[0] > 'Z') && (toLabel[0] < 'a' || toLabel[0] > 'z') && !toLabel.StartsWith("_", StringComparison.Ordinal))
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkTo, with arcs parameter, from second if of ArcsValidator.");
                 return 2;
@@ -59,12 +59,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkOrder(Arcs ar)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkOrder, with arcs parameter, of ArcsValidator.");
-            string s = ar.getOrder();
-            if (!s.Equals(""))
+            string order = ar.getOrder();
+            if (!order.Equals(""))
             {
                 try
                 {
-                    java.lang.Float.parseFloat(s);
+                    java.lang.Float.parseFloat(order);
                 }
                 catch (java.lang.NumberFormatException nb)
                 {
@@ -88,17 +88,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkUse(Arcs ar)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkUse, with arcs parameter, of ArcsValidator.");
-            string s = ar.getUse();
-            string s1 = ar.getArcRole();
+            string use = ar.getUse();
+            string arcRole = ar.getArcRole();
             // Arc roles are matched by substring, so any role URI containing these names counts.
             // This test runs before the general value check.
-            if (!s.Equals("") && ((s1.Contains("concept-label") || s1.Contains("essence-alias") || s1.Contains("similar-tuples") || s1.Contains("concept-reference") || s1.Contains("general-special")) &&
-                    s.Equals("prohibited")))
+            if (!use.Equals("") && ((arcRole.Contains("concept-label") || arcRole.Contains("essence-alias") || arcRole.Contains("similar-tuples") || arcRole.Contains("concept-reference") || arcRole.Contains("general-special")) &&
+                    use.Equals("prohibited")))
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkUse, with arcs parameter, from first if of ArcsValidator.");
                 return 2;
             }
-            if (!s.Equals("") && !s.Equals("optional") && !s.Equals("prohibited"))
+            if (!use.Equals("") && !use.Equals("optional") && !use.Equals("prohibited"))
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkUse, with arcs parameter, from second if of ArcsValidator.");
                 return 1;
@@ -113,8 +113,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkPriority(Arcs ar)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkPriority, with arcs parameter, of ArcsValidator.");
-            string s = ar.getPriority();
-            if (!s.Equals("") && (s.Contains(".")))
+            string priority = ar.getPriority();
+            if (!priority.Equals("") && (priority.Contains(".")))
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkPriority, with arcs parameter, from if condition of ArcsValidator.");
                 return 1;
@@ -130,45 +130,45 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkPreferredLabel(Arcs ar, LinkbaseDocument taxobj, Locator toLocator)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkPreferredLabel, with arcs and LinkBaseDocument as parameter, of ArcsValidator.");
-            string s = ar.getPreferedLabel();
-            List list = localDAO.getArrLinkbaseDocument();
-            string s1 = null;
-            ArrayList arraylist = new ArrayList();
+            string preferredLabel = ar.getPreferedLabel();
+            List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
+            string hrefFragment = null;
+            ArrayList conceptLabels = new ArrayList();
             try
             {
                 // The fragment keeps its leading '#', so EndsWith below matches on the whole
                 // fragment and not just a name suffix.
-                s1 = toLocator.getHref().Substring(toLocator.getHref().IndexOf('#'));
+                hrefFragment = toLocator.getHref().Substring(toLocator.getHref().IndexOf('#'));
             }
             catch (Exception exception)
             {
                 exception.printStackTrace();
             }
-            for (int i = 0; i < list.size(); i++)
+            for (int i = 0; i < arrLinkbaseDocument.size(); i++)
             {
-                for (int j = 0; j < ((LinkbaseDocument)list.get(i)).getArrExtendedLink().size(); j++)
+                for (int j = 0; j < ((LinkbaseDocument)arrLinkbaseDocument.get(i)).getArrExtendedLink().size(); j++)
                 {
                     // Only label links are searched.
-                    if (((ExtendedLink)((LinkbaseDocument)list.get(i)).getArrExtendedLink().get(j)).getLocalName().Contains("labelLink"))
+                    if (((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i)).getArrExtendedLink().get(j)).getLocalName().Contains("labelLink"))
                     {
-                        ArrayList arraylist1 = ((ExtendedLink)((LinkbaseDocument)list.get(i)).getArrExtendedLink().get(j)).getArrLocators();
-                        for (int k = 0; k < arraylist1.size(); k++)
+                        ArrayList arrLocators = ((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i)).getArrExtendedLink().get(j)).getArrLocators();
+                        for (int k = 0; k < arrLocators.size(); k++)
                         {
-                            if (((Locator)arraylist1.get(k)).getHref().EndsWith(s1, StringComparison.Ordinal))
+                            if (((Locator)arrLocators.get(k)).getHref().EndsWith(hrefFragment, StringComparison.Ordinal))
                             {
                                 // Collected labels are never cleared between links, so resources
                                 // in later label links are matched against labels gathered from
                                 // earlier links too.
-                                arraylist.add(((Locator)arraylist1.get(k)).getLabel());
+                                conceptLabels.add(((Locator)arrLocators.get(k)).getLabel());
                             }
                         }
-                        if (arraylist.size() > 0)
+                        if (conceptLabels.size() > 0)
                         {
-                            List list1 = getLabelList(arraylist, ((ExtendedLink)((LinkbaseDocument)list.get(i)).getArrExtendedLink().get(j)).getArrArcs());
-                            ArrayList arraylist2 = ((ExtendedLink)((LinkbaseDocument)list.get(i)).getArrExtendedLink().get(j)).getArrResources();
-                            for (int l = 0; l < arraylist2.size(); l++)
+                            List resourceLabels = getLabelList(conceptLabels, ((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i)).getArrExtendedLink().get(j)).getArrArcs());
+                            ArrayList arrResources = ((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i)).getArrExtendedLink().get(j)).getArrResources();
+                            for (int l = 0; l < arrResources.size(); l++)
                             {
-                                if (list1.contains(((Resources)arraylist2.get(l)).getLabel()) && ((Resources)arraylist2.get(l)).getRole().Equals(s))
+                                if (resourceLabels.contains(((Resources)arrResources.get(l)).getLabel()) && ((Resources)arrResources.get(l)).getRole().Equals(preferredLabel))
                                 {
                                     return 0;
                                 }
@@ -188,8 +188,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkWeight(Arcs ar)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkWeight, with arcs parameter, of ArcsValidator.");
-            string s = ar.getWeight();
-            if (s.Equals(""))
+            string weight = ar.getWeight();
+            if (weight.Equals(""))
                 return 1;
 
             try
@@ -212,9 +212,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkUsable(Arcs ar)
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkUsable, with arcs parameter, of ArcsValidator.");
-            string s = ar.getUsable();
+            string usable = ar.getUsable();
             // The comparison ignores case, so "TRUE" passes. An empty value also passes.
-            if (!s.Equals("") && !string.Equals(s, "true", StringComparison.OrdinalIgnoreCase) && !string.Equals(s, "false", StringComparison.OrdinalIgnoreCase))
+            if (!usable.Equals("") && !string.Equals(usable, "true", StringComparison.OrdinalIgnoreCase) && !string.Equals(usable, "false", StringComparison.OrdinalIgnoreCase))
             {
                 return 1;
             }
@@ -245,18 +245,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         break;
                     }
                 }
-                List list = insobj.getArrContext();
+                List arrContext = insobj.getArrContext();
                 // Keeps the fragment after '#'. If there is no '#', IndexOf gives -1, so the whole
                 // href is kept.
-                string href2 = href.Substring(href.IndexOf('#') + 1);
-                for (int i = 0; i < list.size(); i++)
+                string hrefFragment = href.Substring(href.IndexOf('#') + 1);
+                for (int i = 0; i < arrContext.size(); i++)
                 {
-                    List list1 = ((Context)list.get(i)).getDimensiontextContent(((Context)list.get(i)).getSegm(), ((Context)list.get(i)).getEntity());
+                    List dimensionMembers = ((Context)arrContext.get(i)).getDimensiontextContent(((Context)arrContext.get(i)).getSegm(), ((Context)arrContext.get(i)).getEntity());
                     // Every underscore becomes a colon to match the prefix:name form in contexts,
                     // e.g. fragment "ex_Member" becomes "ex:Member".
-                    if (list1.contains(href2.Replace("_", ":")))
+                    if (dimensionMembers.contains(hrefFragment.Replace("_", ":")))
                     {
-                        ErrorModel.addErrorCode("dim_arc_20", localErrorHash, ((Context)list.get(i)).getId() + "!!" + ((Context)list.get(i)).getLinenumber());
+                        ErrorModel.addErrorCode("dim_arc_20", localErrorHash, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
                         return 1;
                     }
                 }
@@ -274,40 +274,40 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         {
             ArcsValidatorLogger.log(Level.INFO, "Entering chkTooManyDefaultMembers, with arcs and LinkBaseDocument parameters, of ArcsValidator.");
             int i = 0;
-            HashSet hashset = new HashSet();
-            ArrayList arraylist = new ArrayList();
-            ArrayList arraylist1 = new ArrayList();
-            HashSet hashset1 = new HashSet();
+            HashSet defaultMemberHrefs = new HashSet();
+            ArrayList pooledLocators = new ArrayList();
+            ArrayList pooledArcs = new ArrayList();
+            HashSet toHrefs = new HashSet();
             Locator ls = new Locator();
             Locator l = new Locator();
             for (int j = 0; j < taxobj.getArrExtendedLink().size(); j++)
             {
-                arraylist.addAll(((ExtendedLink)taxobj.getArrExtendedLink().get(j)).getArrLocators());
-                arraylist1.addAll(((ExtendedLink)taxobj.getArrExtendedLink().get(j)).getArrArcs());
+                pooledLocators.addAll(((ExtendedLink)taxobj.getArrExtendedLink().get(j)).getArrLocators());
+                pooledArcs.addAll(((ExtendedLink)taxobj.getArrExtendedLink().get(j)).getArrArcs());
             }
 
-            for (int k = 0; k < arraylist.size(); k++)
+            for (int k = 0; k < pooledLocators.size(); k++)
             {
-                if (((Locator)arraylist.get(k)).getLabel().Equals(ar.getTo()))
+                if (((Locator)pooledLocators.get(k)).getLabel().Equals(ar.getTo()))
                 {
-                    hashset1.add(((Locator)arraylist.get(k)).getHref());
+                    toHrefs.add(((Locator)pooledLocators.get(k)).getHref());
                 }
             }
-            for (int k = 0; k < arraylist1.size(); k++)
+            for (int k = 0; k < pooledArcs.size(); k++)
             {
                 // Only dimension-default arcs count. i counts those whose from locator resolves to
                 // fromElement's href, compared case-insensitively.
-                if (((Arcs)arraylist1.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/dimension-default"))
+                if (((Arcs)pooledArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/dimension-default"))
                 {
-                    ls.setLabel(((Arcs)arraylist1.get(k)).getTo());
-                    l.setLabel(((Arcs)arraylist1.get(k)).getFrom());
-                    if (fromElement.Equals(((Locator)arraylist.get(arraylist.indexOf(l))).getHref(), StringComparison.OrdinalIgnoreCase) && !hashset.contains(((Arcs)arraylist1.get(k)).getTo()))
+                    ls.setLabel(((Arcs)pooledArcs.get(k)).getTo());
+                    l.setLabel(((Arcs)pooledArcs.get(k)).getFrom());
+                    if (fromElement.Equals(((Locator)pooledLocators.get(pooledLocators.indexOf(l))).getHref(), StringComparison.OrdinalIgnoreCase) && !defaultMemberHrefs.contains(((Arcs)pooledArcs.get(k)).getTo()))
                     {
-                        hashset.add(((Locator)arraylist.get(arraylist.indexOf(ls))).getHref());
+                        defaultMemberHrefs.add(((Locator)pooledLocators.get(pooledLocators.indexOf(ls))).getHref());
                         i++;
                     }
                     // Exits early once two such arcs lead to two distinct default member hrefs.
-                    if (i > 1 && hashset.size() > 1)
+                    if (i > 1 && defaultMemberHrefs.size() > 1)
                     {
                         ArcsValidatorLogger.log(Level.INFO, "Exiting chkTooManyDefaultMembers, with arcs and LinkBaseDocument parameters, from if condition of ArcsValidator.");
                         return 1;
@@ -316,7 +316,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             }
             // A single default arc still fails when its to label resolves to more than one href
             // across the pooled locators.
-            if (i == 1 && hashset1.size() > 1)
+            if (i == 1 && toHrefs.size() > 1)
             {
                 ArcsValidatorLogger.log(Level.INFO, "Exiting chkTooManyDefaultMembers, with arcs and LinkBaseDocument parameters, from if condition of ArcsValidator.");
                 return 1;
