@@ -49,14 +49,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual bool chkLabelDuplicate(string label, List resourcesList, List locatorList)
 		{
-			int num = 0;
+			int labelCount = 0;
 			for (int i = 0; i < locatorList.size(); i++)
 			{
 				if (String.instancehelper_equals(label, ((Locator)locatorList.get(i)).getLabel()))
 				{
-					num++;
+					labelCount++;
 				}
-				if (num > 1)
+				if (labelCount > 1)
 				{
 					return true;
 				}
@@ -65,9 +65,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				if (String.instancehelper_equals(label, ((Resources)resourcesList.get(j)).getLabel()))
 				{
-					num++;
+					labelCount++;
 				}
-				if (num > 1)
+				if (labelCount > 1)
 				{
 					return true;
 				}
@@ -79,17 +79,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// Returns the 'to' labels of every arc that starts at the given label, in arc order. Gives
 		/// an empty list when no arc matches.
 		/// </summary>
-		private List getLabelList(string str, List arcsList)
+		private List getLabelList(string fromLabel, List arcsList)
 		{
-			ArrayList arrayList = new ArrayList();
+			ArrayList toLabels = new ArrayList();
 			for (int i = 0; i < arcsList.size(); i++)
 			{
-				if (String.instancehelper_equals(str, ((Arcs)arcsList.get(i)).getFrom()))
+				if (String.instancehelper_equals(fromLabel, ((Arcs)arcsList.get(i)).getFrom()))
 				{
-					arrayList.add(((Arcs)arcsList.get(i)).getTo());
+					toLabels.add(((Arcs)arcsList.get(i)).getTo());
 				}
 			}
-			return arrayList;
+			return toLabels;
 		}
 
 		public ExtendedLinkValidator(LocalDAO localDAO)
@@ -321,99 +321,99 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual string chkFRTAOrder(ExtendedLink el, List extendedLinks, TreeMap localErrorHash)
 		{
 			ExtendedLinkValidatorLogger.log(Level.INFO, "Entering chkfrtaorder, with ExtendedLink parameter, of ExtendedLinkValidator.");
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
+			ArrayList roleArcs = new ArrayList();
+			ArrayList roleLocators = new ArrayList();
 			for (int i = 0; i < extendedLinks.size(); i++)
 			{
 				if (String.instancehelper_equals(((ExtendedLink)extendedLinks.get(i)).getRole(), el.getRole()))
 				{
-					arrayList.addAll(((ExtendedLink)extendedLinks.get(i)).getArrArcs());
-					arrayList2.addAll(((ExtendedLink)extendedLinks.get(i)).getArrLocators());
+					roleArcs.addAll(((ExtendedLink)extendedLinks.get(i)).getArrArcs());
+					roleLocators.addAll(((ExtendedLink)extendedLinks.get(i)).getArrLocators());
 				}
 			}
-			string text = el.getLocalName();
-			if (!text.Contains("referenceLink"))
+			string linkLocalName = el.getLocalName();
+			if (!linkLocalName.Contains("referenceLink"))
 			{
 				// With a single arc, a target label that matches more than one locator is reported
 				// under frta_extendedlink_1.
-				if (arrayList.size() == 1)
+				if (roleArcs.size() == 1)
 				{
-					int num = 0;
-					for (int j = 0; j < arrayList2.size(); j++)
+					int toLocatorCount = 0;
+					for (int j = 0; j < roleLocators.size(); j++)
 					{
-						if (String.instancehelper_equals(((Locator)arrayList2.get(j)).getLabel(), ((Arcs)arrayList.get(0)).getTo()))
+						if (String.instancehelper_equals(((Locator)roleLocators.get(j)).getLabel(), ((Arcs)roleArcs.get(0)).getTo()))
 						{
-							num++;
+							toLocatorCount++;
 						}
 					}
-					if (num > 1)
+					if (toLocatorCount > 1)
 					{
-						ErrorModel.addErrorCode("frta_extendedlink_1", localErrorHash, new StringBuilder().append("order = ").append(((Arcs)arrayList.get(0)).getOrder()).append(" ")
-							.append(((Arcs)arrayList.get(0)).getTo())
+						ErrorModel.addErrorCode("frta_extendedlink_1", localErrorHash, new StringBuilder().append("order = ").append(((Arcs)roleArcs.get(0)).getOrder()).append(" ")
+							.append(((Arcs)roleArcs.get(0)).getTo())
 							.append("!!")
 							.append(el.getLinenumber())
 							.toString());
 					}
 				}
-				for (int k = 0; k < arrayList.size() - 1; k++)
+				for (int k = 0; k < roleArcs.size() - 1; k++)
 				{
-					if (String.instancehelper_equals(((Arcs)arrayList.get(k)).getUse(), "prohibited"))
+					if (String.instancehelper_equals(((Arcs)roleArcs.get(k)).getUse(), "prohibited"))
 					{
 						continue;
 					}
 					// Siblings are the later non-prohibited arcs with the same 'from' and arc role
 					// as arc k. Orders compare as strings, so "1" and "1.0" count as different.
 					// Example: orders "1","2","1" to B, C, D give "order = 1 B;D".
-					int num3 = 0;
-					ArrayList arrayList3 = new ArrayList();
-					ArrayList arrayList4 = new ArrayList();
-					string arcRole = ((Arcs)arrayList.get(k)).getArcRole();
-					arrayList3.add(((Arcs)arrayList.get(k)).getTo());
-					arrayList4.add(((Arcs)arrayList.get(k)).getOrder());
-					for (int l = k + 1; l < arrayList.size(); l++)
+					int sameOrderCount = 0;
+					ArrayList siblingTargets = new ArrayList();
+					ArrayList siblingOrders = new ArrayList();
+					string arcRole = ((Arcs)roleArcs.get(k)).getArcRole();
+					siblingTargets.add(((Arcs)roleArcs.get(k)).getTo());
+					siblingOrders.add(((Arcs)roleArcs.get(k)).getOrder());
+					for (int l = k + 1; l < roleArcs.size(); l++)
 					{
-						if (String.instancehelper_equals(((Arcs)arrayList.get(k)).getFrom(), ((Arcs)arrayList.get(l)).getFrom()) && !String.instancehelper_equals(((Arcs)arrayList.get(l)).getUse(), "prohibited") && String.instancehelper_equals(arcRole, ((Arcs)arrayList.get(l)).getArcRole()))
+						if (String.instancehelper_equals(((Arcs)roleArcs.get(k)).getFrom(), ((Arcs)roleArcs.get(l)).getFrom()) && !String.instancehelper_equals(((Arcs)roleArcs.get(l)).getUse(), "prohibited") && String.instancehelper_equals(arcRole, ((Arcs)roleArcs.get(l)).getArcRole()))
 						{
-							arrayList3.add(((Arcs)arrayList.get(l)).getTo());
-							arrayList4.add(((Arcs)arrayList.get(l)).getOrder());
+							siblingTargets.add(((Arcs)roleArcs.get(l)).getTo());
+							siblingOrders.add(((Arcs)roleArcs.get(l)).getOrder());
 						}
 					}
-					if (arrayList4.size() > 0)
+					if (siblingOrders.size() > 0)
 					{
-						for (int m = 0; m < arrayList4.size() - 1; m++)
+						for (int m = 0; m < siblingOrders.size() - 1; m++)
 						{
 							// An empty order value never starts a report, so arcs that all omit
 							// order are not flagged.
-							if (String.instancehelper_equals((string)arrayList4.get(m), ""))
+							if (String.instancehelper_equals((string)siblingOrders.get(m), ""))
 							{
 								continue;
 							}
-							string text2 = (string)arrayList3.get(m);
-							for (int n = m + 1; n < arrayList4.size(); n++)
+							string sameOrderTargets = (string)siblingTargets.get(m);
+							for (int n = m + 1; n < siblingOrders.size(); n++)
 							{
-								if (String.instancehelper_equals((string)arrayList4.get(m), (string)arrayList4.get(n)))
+								if (String.instancehelper_equals((string)siblingOrders.get(m), (string)siblingOrders.get(n)))
 								{
-									text2 = new StringBuilder().append(text2).append(";").append((string)arrayList3.get(n)).toString();
-									num3++;
+									sameOrderTargets = new StringBuilder().append(sameOrderTargets).append(";").append((string)siblingTargets.get(n)).toString();
+									sameOrderCount++;
 								}
 							}
-							if (num3 > 0)
+							if (sameOrderCount > 0)
 							{
-								ErrorModel.addErrorCode("frta_extendedlink_1", localErrorHash, new StringBuilder().append("order = ").append((string)arrayList4.get(m)).append(" ")
-									.append(text2)
+								ErrorModel.addErrorCode("frta_extendedlink_1", localErrorHash, new StringBuilder().append("order = ").append((string)siblingOrders.get(m)).append(" ")
+									.append(sameOrderTargets)
 									.append("!!")
 									.append(el.getLinenumber())
 									.toString());
 								// Reset so each order value in the group is reported on its own.
-								num3 = 0;
+								sameOrderCount = 0;
 							}
 						}
 					}
 				}
 			}
 			ExtendedLinkValidatorLogger.log(Level.INFO, "Exiting chkFRTAOrder, with ExtendedLink parameter, of ExtendedLinkValidator.");
-			arrayList.clear();
-			arrayList2.clear();
+			roleArcs.clear();
+			roleLocators.clear();
 			return "2";
 		}
 
@@ -427,11 +427,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			ExtendedLinkValidatorLogger.log(Level.INFO, "Entering chkFRTAPrefferedLabel, with ExtendedLink parameter, of ExtendedLinkValidator.");
 			for (int i = 0; i < el.getArrArcs().size() - 1; i++)
 			{
-				string text = new StringBuilder().append(((Arcs)el.getArrArcs().get(i)).getFrom()).append(((Arcs)el.getArrArcs().get(i)).getTo()).toString();
+				string fromTo = new StringBuilder().append(((Arcs)el.getArrArcs().get(i)).getFrom()).append(((Arcs)el.getArrArcs().get(i)).getTo()).toString();
 				for (int j = i + 1; j < el.getArrArcs().size(); j++)
 				{
-					string text2 = new StringBuilder().append(((Arcs)el.getArrArcs().get(j)).getFrom()).append(((Arcs)el.getArrArcs().get(j)).getTo()).toString();
-					if (String.instancehelper_equals(text, text2) && String.instancehelper_equals(((Arcs)el.getArrArcs().get(i)).getPreferedLabel(), ((Arcs)el.getArrArcs().get(j)).getPreferedLabel()))
+					string otherFromTo = new StringBuilder().append(((Arcs)el.getArrArcs().get(j)).getFrom()).append(((Arcs)el.getArrArcs().get(j)).getTo()).toString();
+					if (String.instancehelper_equals(fromTo, otherFromTo) && String.instancehelper_equals(((Arcs)el.getArrArcs().get(i)).getPreferedLabel(), ((Arcs)el.getArrArcs().get(j)).getPreferedLabel()))
 					{
 						ErrorModel.addErrorCode("frta_preferredlabel", localErrorHash, new StringBuilder().append("From = ").append(((Arcs)el.getArrArcs().get(i)).getFrom()).append(" To = ")
 							.append(((Arcs)el.getArrArcs().get(i)).getTo())
@@ -460,8 +460,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				for (int i = 0; i < txd.getArrExtendedLink().size(); i++)
 				{
-					string text = ((ExtendedLink)txd.getArrExtendedLink().get(i)).getLocalName();
-					if (text.Contains(":") && !String.instancehelper_equals(String.instancehelper_substring(text, 0, String.instancehelper_indexOf(text, ":")), "link"))
+					string localName = ((ExtendedLink)txd.getArrExtendedLink().get(i)).getLocalName();
+					if (localName.Contains(":") && !String.instancehelper_equals(String.instancehelper_substring(localName, 0, String.instancehelper_indexOf(localName, ":")), "link"))
 					{
 						return 1;
 					}
@@ -522,19 +522,19 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				// Attribute names and values are parallel lists, so the name's index selects its
 				// value.
 				int index = arrAttributeName.indexOf("targetNamespace");
-				string text = (string)schemaDocument.getRootObj().getArrAttributeValue().get(index);
-				string text3;
+				string namespaceUri = (string)schemaDocument.getRootObj().getArrAttributeValue().get(index);
+				string namespaceBase;
 				try
 				{
 					// 47 is '/'. With no slash, lastIndexOf gives -1, substring throws, and the
 					// whole namespace is used.
-					text3 = String.instancehelper_substring(text, 0, String.instancehelper_lastIndexOf(text, 47));
+					namespaceBase = String.instancehelper_substring(namespaceUri, 0, String.instancehelper_lastIndexOf(namespaceUri, 47));
 				}
 				catch (System.Exception)
 				{
-					text3 = text;
+					namespaceBase = namespaceUri;
 				}
-				if (String.instancehelper_startsWith(role, text3))
+				if (String.instancehelper_startsWith(role, namespaceBase))
 				{
 					return 0;
 				}
@@ -566,14 +566,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkUSGAAPDuplicateArcinExtendedLink(Arcs arcs, List arcsList)
 		{
-			int num = 0;
+			int matchCount = 0;
 			for (int i = 0; i < arcsList.size(); i++)
 			{
 				if (String.instancehelper_equals(arcs.getFrom(), ((Arcs)arcsList.get(i)).getFrom()) && String.instancehelper_equals(arcs.getTo(), ((Arcs)arcsList.get(i)).getTo()))
 				{
-					num++;
+					matchCount++;
 				}
-				if (num > 1)
+				if (matchCount > 1)
 				{
 					return 1;
 				}
@@ -593,17 +593,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			if (num != -1)
 			{
 				string href = ((Locator)locatorList.get(num)).getHref();
-				HashSet hashSet = new HashSet();
+				HashSet conceptLabels = new HashSet();
 				for (int i = 0; i < locatorList.size(); i++)
 				{
 					if (String.instancehelper_equalsIgnoreCase(href, ((Locator)locatorList.get(i)).getHref()))
 					{
-						hashSet.add(((Locator)locatorList.get(i)).getLabel());
+						conceptLabels.add(((Locator)locatorList.get(i)).getLabel());
 					}
 				}
 				for (int j = 0; j < arcsList.size(); j++)
 				{
-					if (hashSet.contains(((Arcs)arcsList.get(j)).getTo()) && String.instancehelper_endsWith(((Arcs)arcsList.get(j)).getPreferedLabel(), "periodEndLabel") && String.instancehelper_equalsIgnoreCase(arcs.getFrom(), ((Arcs)arcsList.get(j)).getFrom()))
+					if (conceptLabels.contains(((Arcs)arcsList.get(j)).getTo()) && String.instancehelper_endsWith(((Arcs)arcsList.get(j)).getPreferedLabel(), "periodEndLabel") && String.instancehelper_equalsIgnoreCase(arcs.getFrom(), ((Arcs)arcsList.get(j)).getFrom()))
 					{
 						num = locatorList.indexOf(new Locator(arcs.getFrom()));
 						if (num != -1)
@@ -640,16 +640,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkBestPracticeCondition5(string href)
 		{
-			string strB = String.instancehelper_substring(href, String.instancehelper_indexOf(href, 35) + 1);
-			int num = 0;
-			for (int num2 = 0; num2 < localDAO.getArrSchemaDocument().size(); num2++)
+			string fragment = String.instancehelper_substring(href, String.instancehelper_indexOf(href, 35) + 1);
+			int factFound = 0;
+			for (int schemaIndex = 0; schemaIndex < localDAO.getArrSchemaDocument().size(); schemaIndex++)
 			{
-				int index = ((SchemaDocument)localDAO.getArrSchemaDocument().get(num2)).getArrXsdElement().indexOf(new XsdElement(strB));
+				int index = ((SchemaDocument)localDAO.getArrSchemaDocument().get(schemaIndex)).getArrXsdElement().indexOf(new XsdElement(fragment));
 				if (index == -1)
 				{
 					continue;
 				}
-				XsdElement xsdElement = (XsdElement)((SchemaDocument)localDAO.getArrSchemaDocument().get(num2)).getArrXsdElement().get(index);
+				XsdElement xsdElement = (XsdElement)((SchemaDocument)localDAO.getArrSchemaDocument().get(schemaIndex)).getArrXsdElement().get(index);
 				if ((String.instancehelper_equals(xsdElement.getAbstrct(), "") || String.instancehelper_equals(xsdElement.getAbstrct(), "false")) && String.instancehelper_equals(xsdElement.getSubstitutionGroup(), "xbrli:item"))
 				{
 					List arrElement;
@@ -665,9 +665,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						// Fragment to QName: "p_Cash" becomes "p:Cash". Every underscore is
 						// replaced.
-						if (String.instancehelper_equals(String.instancehelper_replace(strB, '_', ':'), ((InsElement)arrElement.get(i)).getLocalName()))
+						if (String.instancehelper_equals(String.instancehelper_replace(fragment, '_', ':'), ((InsElement)arrElement.get(i)).getLocalName()))
 						{
-							num = 1;
+							factFound = 1;
 							string contextRef = ((InsElement)arrElement.get(i)).getContextRef();
 							for (int j = 0; j < localDAO.getInstanceDocument().getArrContext().size(); j++)
 							{
@@ -685,7 +685,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				// Reached only after all matching facts for this schema were scanned and none was
 				// dimensional.
-				if (num != 0)
+				if (factFound != 0)
 				{
 					return 1;
 				}
@@ -700,58 +700,58 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkBestpracticeCondition6(ExtendedLink extendedLink)
 		{
-			HashSet hashSet = new HashSet();
-			HashSet hashSet2 = new HashSet();
+			HashSet monetaryIds = new HashSet();
+			HashSet sharesIds = new HashSet();
 			for (int i = 0; i < extendedLink.getArrLocators().size(); i++)
 			{
-				string text = String.instancehelper_substring(((Locator)extendedLink.getArrLocators().get(i)).getHref(), String.instancehelper_indexOf(((Locator)extendedLink.getArrLocators().get(i)).getHref(), 35) + 1);
+				string elementId = String.instancehelper_substring(((Locator)extendedLink.getArrLocators().get(i)).getHref(), String.instancehelper_indexOf(((Locator)extendedLink.getArrLocators().get(i)).getHref(), 35) + 1);
 				for (int j = 0; j < localDAO.getArrSchemaDocument().size(); j++)
 				{
-					int index = ((SchemaDocument)localDAO.getArrSchemaDocument().get(j)).getArrXsdElement().indexOf(new XsdElement(text));
+					int index = ((SchemaDocument)localDAO.getArrSchemaDocument().get(j)).getArrXsdElement().indexOf(new XsdElement(elementId));
 					if (index != -1)
 					{
 						XsdElement xsdElement = (XsdElement)((SchemaDocument)localDAO.getArrSchemaDocument().get(j)).getArrXsdElement().get(index);
 						if (String.instancehelper_equalsIgnoreCase(xsdElement.getType(), "xbrli:monetaryItemType") || String.instancehelper_equalsIgnoreCase(xsdElement.getType(), "monetaryItemType"))
 						{
-							hashSet.add(xsdElement.getId());
+							monetaryIds.add(xsdElement.getId());
 							continue;
 						}
 						if (String.instancehelper_equalsIgnoreCase(xsdElement.getType(), "xbrli:sharesItemType") || String.instancehelper_equalsIgnoreCase(xsdElement.getType(), "sharesItemType"))
 						{
-							hashSet2.add(xsdElement.getId());
+							sharesIds.add(xsdElement.getId());
 						}
 					}
 				}
 			}
-			Iterator iterator = hashSet.iterator();
-			HashSet hashSet3 = new HashSet();
+			Iterator iterator = monetaryIds.iterator();
+			HashSet decimalsValues = new HashSet();
 			if (localDAO.getInstanceDocument() != null)
 			{
 				while (iterator.hasNext())
 				{
 					// indexOf takes the first fact found for each id, so later facts of the same
 					// concept are not compared.
-					int index2 = localDAO.getInstanceDocument().getArrElement().indexOf(new InsElement((string)iterator.next()));
-					if (index2 != -1)
+					int factIndex = localDAO.getInstanceDocument().getArrElement().indexOf(new InsElement((string)iterator.next()));
+					if (factIndex != -1)
 					{
-						hashSet3.add(((InsElement)localDAO.getInstanceDocument().getArrElement().get(index2)).getDecimals());
+						decimalsValues.add(((InsElement)localDAO.getInstanceDocument().getArrElement().get(factIndex)).getDecimals());
 					}
 				}
-				if (hashSet3.size() > 1)
+				if (decimalsValues.size() > 1)
 				{
 					return 1;
 				}
-				iterator = hashSet2.iterator();
-				hashSet3 = new HashSet();
+				iterator = sharesIds.iterator();
+				decimalsValues = new HashSet();
 				while (iterator.hasNext())
 				{
-					int index3 = localDAO.getInstanceDocument().getArrElement().indexOf(new InsElement((string)iterator.next()));
-					if (index3 != -1)
+					int factIndex = localDAO.getInstanceDocument().getArrElement().indexOf(new InsElement((string)iterator.next()));
+					if (factIndex != -1)
 					{
-						hashSet3.add(((InsElement)localDAO.getInstanceDocument().getArrElement().get(index3)).getDecimals());
+						decimalsValues.add(((InsElement)localDAO.getInstanceDocument().getArrElement().get(factIndex)).getDecimals());
 					}
 				}
-				if (hashSet3.size() > 1)
+				if (decimalsValues.size() > 1)
 				{
 					return 1;
 				}
@@ -766,13 +766,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkBestPracticeCondition10(List locatorList, List arcsList, TreeMap localErrorHash, int linenumber)
 		{
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
-			ArrayList arrayList3 = new ArrayList();
-			string text = null;
+			ArrayList sharesHrefs = new ArrayList();
+			ArrayList percentHrefs = new ArrayList();
+			ArrayList perShareHrefs = new ArrayList();
+			string preferredLabel = null;
 			for (int num = 0; num < locatorList.size(); num++)
 			{
-				string text2 = String.instancehelper_substring(((Locator)locatorList.get(num)).getHref(), String.instancehelper_indexOf(((Locator)locatorList.get(num)).getHref(), 35) + 1);
+				string elementId = String.instancehelper_substring(((Locator)locatorList.get(num)).getHref(), String.instancehelper_indexOf(((Locator)locatorList.get(num)).getHref(), 35) + 1);
 				int arcIndex = arcsList.indexOf(new Arcs(((Locator)locatorList.get(num)).getLabel()));
 				if (arcIndex == -1 || String.instancehelper_equals(((Arcs)arcsList.get(arcIndex)).getPreferedLabel(), ""))
 				{
@@ -780,10 +780,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				// Overwritten for each qualifying locator, so the last one's preferred label
 				// becomes the role every label resource below must match.
-				text = ((Arcs)arcsList.get(arcIndex)).getPreferedLabel();
+				preferredLabel = ((Arcs)arcsList.get(arcIndex)).getPreferedLabel();
 				for (int i = 0; i < localDAO.getArrSchemaDocument().size(); i++)
 				{
-					int index = ((SchemaDocument)localDAO.getArrSchemaDocument().get(i)).getArrXsdElement().indexOf(new XsdElement(text2));
+					int index = ((SchemaDocument)localDAO.getArrSchemaDocument().get(i)).getArrXsdElement().indexOf(new XsdElement(elementId));
 					if (index != -1)
 					{
 						string type = ((XsdElement)((SchemaDocument)localDAO.getArrSchemaDocument().get(i)).getArrXsdElement().get(index)).getType();
@@ -791,20 +791,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						// "us-types:" or no prefix.
 						if (String.instancehelper_equals(type, "xbrli:sharesItemType") || String.instancehelper_equals(type, "sharesItemType"))
 						{
-							arrayList.add(((Locator)locatorList.get(num)).getHref());
+							sharesHrefs.add(((Locator)locatorList.get(num)).getHref());
 						}
 						else if (String.instancehelper_equals(type, "us-types:percentItemType") || String.instancehelper_equals(type, "percentItemType"))
 						{
-							arrayList2.add(((Locator)locatorList.get(num)).getHref());
+							percentHrefs.add(((Locator)locatorList.get(num)).getHref());
 						}
 						else if (String.instancehelper_equals(type, "us-types:perShareItemType") || String.instancehelper_equals(type, "perShareItemType"))
 						{
-							arrayList3.add(((Locator)locatorList.get(num)).getHref());
+							perShareHrefs.add(((Locator)locatorList.get(num)).getHref());
 						}
 					}
 				}
 			}
-			for (int num = 0; num < arrayList2.size(); num++)
+			for (int num = 0; num < percentHrefs.size(); num++)
 			{
 				for (int i = 0; i < localDAO.getArrLinkbaseDocument().size(); i++)
 				{
@@ -817,12 +817,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						{
 							continue;
 						}
-						int index2 = extendedLink.getArrLocators().indexOf(new Locator((string)arrayList2.get(num)));
-						if (index2 == -1)
+						int locatorIndex = extendedLink.getArrLocators().indexOf(new Locator((string)percentHrefs.get(num)));
+						if (locatorIndex == -1)
 						{
 							continue;
 						}
-						string label = ((Locator)extendedLink.getArrLocators().get(index2)).getLabel();
+						string label = ((Locator)extendedLink.getArrLocators().get(locatorIndex)).getLabel();
 						List labelList = getLabelList(label, extendedLink.getArrArcs());
 						if (labelList == null)
 						{
@@ -830,13 +830,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 						for (int k = 0; k < labelList.size(); k++)
 						{
-							int index3 = extendedLink.getArrResources().indexOf(new Resources((string)labelList.get(k)));
-							if (index3 != -1 && String.instancehelper_equals(((Resources)extendedLink.getArrResources().get(index3)).getRole(), text))
+							int resourceIndex = extendedLink.getArrResources().indexOf(new Resources((string)labelList.get(k)));
+							if (resourceIndex != -1 && String.instancehelper_equals(((Resources)extendedLink.getArrResources().get(resourceIndex)).getRole(), preferredLabel))
 							{
-								string textcontent = ((Resources)extendedLink.getArrResources().get(index3)).getTextcontent();
+								string textcontent = ((Resources)extendedLink.getArrResources().get(resourceIndex)).getTextcontent();
 								if (!textcontent.Contains("in hundredths"))
 								{
-									ErrorModel.addErrorCode("bestPractice_10", localErrorHash, new StringBuilder().append(String.valueOf((string)arrayList2.get(num))).append("!!").append(linenumber).toString());
+									ErrorModel.addErrorCode("bestPractice_10", localErrorHash, new StringBuilder().append(String.valueOf((string)percentHrefs.get(num))).append("!!").append(linenumber).toString());
 								}
 							}
 						}
@@ -844,9 +844,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 			}
 			// Shares labels are checked whenever there are shares concepts.
-			if (arrayList.size() > 0)
+			if (sharesHrefs.size() > 0)
 			{
-				for (int num = 0; num < arrayList.size(); num++)
+				for (int num = 0; num < sharesHrefs.size(); num++)
 				{
 					for (int i = 0; i < localDAO.getArrLinkbaseDocument().size(); i++)
 					{
@@ -854,31 +854,31 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						for (int j = 0; j < linkbaseDocument.getArrExtendedLink().size(); j++)
 						{
 							ExtendedLink extendedLink = (ExtendedLink)linkbaseDocument.getArrExtendedLink().get(j);
-							string localName2 = extendedLink.getLocalName();
-							if (!localName2.Contains("labelLink"))
+							string localName = extendedLink.getLocalName();
+							if (!localName.Contains("labelLink"))
 							{
 								continue;
 							}
-							int index4 = extendedLink.getArrLocators().indexOf(new Locator((string)arrayList.get(num)));
-							if (index4 == -1)
+							int locatorIndex = extendedLink.getArrLocators().indexOf(new Locator((string)sharesHrefs.get(num)));
+							if (locatorIndex == -1)
 							{
 								continue;
 							}
-							string label2 = ((Locator)extendedLink.getArrLocators().get(index4)).getLabel();
-							List labelList2 = getLabelList(label2, extendedLink.getArrArcs());
-							if (labelList2 == null)
+							string label = ((Locator)extendedLink.getArrLocators().get(locatorIndex)).getLabel();
+							List labelList = getLabelList(label, extendedLink.getArrArcs());
+							if (labelList == null)
 							{
 								continue;
 							}
-							for (int k = 0; k < labelList2.size(); k++)
+							for (int k = 0; k < labelList.size(); k++)
 							{
-								int index5 = extendedLink.getArrResources().indexOf(new Resources((string)labelList2.get(k)));
-								if (index5 != -1 && String.instancehelper_equals(((Resources)extendedLink.getArrResources().get(index5)).getRole(), text))
+								int resourceIndex = extendedLink.getArrResources().indexOf(new Resources((string)labelList.get(k)));
+								if (resourceIndex != -1 && String.instancehelper_equals(((Resources)extendedLink.getArrResources().get(resourceIndex)).getRole(), preferredLabel))
 								{
-									string textcontent2 = ((Resources)extendedLink.getArrResources().get(index5)).getTextcontent();
-									if (!textcontent2.Contains("in shares"))
+									string textcontent = ((Resources)extendedLink.getArrResources().get(resourceIndex)).getTextcontent();
+									if (!textcontent.Contains("in shares"))
 									{
-										ErrorModel.addErrorCode("bestPractice_10", localErrorHash, new StringBuilder().append(String.valueOf((string)arrayList.get(num))).append("!!").append(linenumber).toString());
+										ErrorModel.addErrorCode("bestPractice_10", localErrorHash, new StringBuilder().append(String.valueOf((string)sharesHrefs.get(num))).append("!!").append(linenumber).toString());
 									}
 								}
 							}
@@ -887,9 +887,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 			}
 			// Per-share labels are checked whenever there are per-share concepts.
-			if (arrayList3.size() > 0)
+			if (perShareHrefs.size() > 0)
 			{
-				for (int num = 0; num < arrayList3.size(); num++)
+				for (int num = 0; num < perShareHrefs.size(); num++)
 				{
 					for (int i = 0; i < localDAO.getArrLinkbaseDocument().size(); i++)
 					{
@@ -897,31 +897,31 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						for (int j = 0; j < linkbaseDocument.getArrExtendedLink().size(); j++)
 						{
 							ExtendedLink extendedLink = (ExtendedLink)linkbaseDocument.getArrExtendedLink().get(j);
-							string localName3 = extendedLink.getLocalName();
-							if (!localName3.Contains("labelLink"))
+							string localName = extendedLink.getLocalName();
+							if (!localName.Contains("labelLink"))
 							{
 								continue;
 							}
-							int index6 = extendedLink.getArrLocators().indexOf(new Locator((string)arrayList3.get(num)));
-							if (index6 == -1)
+							int locatorIndex = extendedLink.getArrLocators().indexOf(new Locator((string)perShareHrefs.get(num)));
+							if (locatorIndex == -1)
 							{
 								continue;
 							}
-							string label3 = ((Locator)extendedLink.getArrLocators().get(index6)).getLabel();
-							List labelList3 = getLabelList(label3, extendedLink.getArrArcs());
-							if (labelList3 == null)
+							string label = ((Locator)extendedLink.getArrLocators().get(locatorIndex)).getLabel();
+							List labelList = getLabelList(label, extendedLink.getArrArcs());
+							if (labelList == null)
 							{
 								continue;
 							}
-							for (int k = 0; k < labelList3.size(); k++)
+							for (int k = 0; k < labelList.size(); k++)
 							{
-								int index7 = extendedLink.getArrResources().indexOf(new Resources((string)labelList3.get(k)));
-								if (index7 != -1 && String.instancehelper_equals(((Resources)extendedLink.getArrResources().get(index7)).getRole(), text))
+								int resourceIndex = extendedLink.getArrResources().indexOf(new Resources((string)labelList.get(k)));
+								if (resourceIndex != -1 && String.instancehelper_equals(((Resources)extendedLink.getArrResources().get(resourceIndex)).getRole(), preferredLabel))
 								{
-									string textcontent3 = ((Resources)extendedLink.getArrResources().get(index7)).getTextcontent();
-									if (!textcontent3.Contains("in dollars per share"))
+									string textcontent = ((Resources)extendedLink.getArrResources().get(resourceIndex)).getTextcontent();
+									if (!textcontent.Contains("in dollars per share"))
 									{
-										ErrorModel.addErrorCode("bestPractice_10", localErrorHash, new StringBuilder().append(String.valueOf((string)arrayList3.get(num))).append("!!").append(linenumber).toString());
+										ErrorModel.addErrorCode("bestPractice_10", localErrorHash, new StringBuilder().append(String.valueOf((string)perShareHrefs.get(num))).append("!!").append(linenumber).toString());
 									}
 								}
 							}
