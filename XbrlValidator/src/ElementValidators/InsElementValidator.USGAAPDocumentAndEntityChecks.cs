@@ -274,20 +274,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 // Schema ids use '_' where the fact's local name is compared with ':', so an id
                 // "a_b" is matched against a fact named "a:b".
-                string str2 = xsdelement.getId().Replace('_', ':');
+                string factName = xsdelement.getId().Replace('_', ':');
                 for (int i = 0; i < arrinselement.size(); i++)
                 {
                     // Only the first fact with the matching name is tested; its result is returned
                     // and later facts are not examined.
-                    if (((InsElement)arrinselement.get(i)).getLocalName().Equals(str2))
+                    if (((InsElement)arrinselement.get(i)).getLocalName().Equals(factName))
                     {
-                        string str3 = ((InsElement)arrinselement.get(i)).getReportValue();
+                        string reportValue = ((InsElement)arrinselement.get(i)).getReportValue();
                         // Values are lowercased first so that "After" also takes the "after"
                         // branch.
-                        str3 = str3.ToLower();
+                        reportValue = reportValue.ToLower();
                         try
                         {
-                            new SimpleDateFormat("yyyy-MM-dd").parse(str3);
+                            new SimpleDateFormat("yyyy-MM-dd").parse(reportValue);
                             return 0;
                         }
                         catch (java.lang.Exception)
@@ -296,15 +296,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         // Once the value contains "after", only the year form is tried and its
                         // result is final; the year-month, bare-year and leading-minus patterns
                         // are never reached.
-                        if (str3.Contains("after"))
+                        if (reportValue.Contains("after"))
                         {
                             SimpleDateFormat format = new SimpleDateFormat("yyyy");
                             // Drops the first five characters, the length of "after", and parses
                             // what remains as a year.
-                            str3 = str3.Substring(5);
+                            reportValue = reportValue.Substring(5);
                             try
                             {
-                                format.parse(str3);
+                                format.parse(reportValue);
                                 return 0;
                             }
                             catch (java.lang.Exception)
@@ -314,7 +314,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         }
                         try
                         {
-                            new SimpleDateFormat("yyyy-MM").parse(str3);
+                            new SimpleDateFormat("yyyy-MM").parse(reportValue);
                             return 0;
                         }
                         catch (java.lang.Exception)
@@ -322,7 +322,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         }
                         try
                         {
-                            new SimpleDateFormat("yyyy").parse(str3);
+                            new SimpleDateFormat("yyyy").parse(reportValue);
                             return 0;
                         }
                         catch (java.lang.Exception)
@@ -330,7 +330,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                         }
                         try
                         {
-                            new SimpleDateFormat("-yyyy-mm-dd").parse(str3);
+                            new SimpleDateFormat("-yyyy-mm-dd").parse(reportValue);
                             return 0;
                         }
                         catch (java.lang.Exception)
@@ -350,41 +350,41 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual int chkUSGAAPFactIdinLocator(string id, List listFootNoteLink)
         {
-            int num = 0;
+            int idFound = 0;
             for (int i = 0; i < listFootNoteLink.size(); i++)
             {
-                ArrayList list = ((FootNoteLink)listFootNoteLink.get(i)).getArrLocator();
-                ArrayList list2 = ((FootNoteLink)listFootNoteLink.get(i)).getArrFootNote();
-                ArrayList list3 = ((FootNoteLink)listFootNoteLink.get(i)).getArrFootNoteArcs();
-                for (int j = 0; j < list.size(); j++)
+                ArrayList arrLocator = ((FootNoteLink)listFootNoteLink.get(i)).getArrLocator();
+                ArrayList arrFootNote = ((FootNoteLink)listFootNoteLink.get(i)).getArrFootNote();
+                ArrayList arrFootNoteArcs = ((FootNoteLink)listFootNoteLink.get(i)).getArrFootNoteArcs();
+                for (int j = 0; j < arrLocator.size(); j++)
                 {
                     // The fragment after '#' is compared with the fact id. If the href has no '#',
                     // IndexOf gives -1, so the whole href is compared.
-                    string str = ((Locator)list.get(j)).getHref().Substring(((Locator)list.get(j)).getHref().IndexOf('#') + 1);
-                    if (id.Equals(str))
+                    string locatorFactId = ((Locator)arrLocator.get(j)).getHref().Substring(((Locator)arrLocator.get(j)).getHref().IndexOf('#') + 1);
+                    if (id.Equals(locatorFactId))
                     {
-                        num = 1;
+                        idFound = 1;
                     }
                 }
-                // num is not reset per link, so once the id is found, every later link also gets
+                // idFound is not reset per link, so once the id is found, every later link also gets
                 // the arc search.
-                if (num != 0)
+                if (idFound != 0)
                 {
-                    for (int m = 0; m < list.size(); m++)
+                    for (int m = 0; m < arrLocator.size(); m++)
                     {
-                        string str2 = ((Locator)list.get(m)).getHref().Substring(((Locator)list.get(m)).getHref().IndexOf('#') + 1);
-                        string label = ((Locator)list.get(m)).getLabel();
-                        if (id.Equals(str2) && ((FootNoteLink)listFootNoteLink.get(i)).getRole().Equals("http://www.xbrl.org/2003/role/link"))
+                        string locatorFactId = ((Locator)arrLocator.get(m)).getHref().Substring(((Locator)arrLocator.get(m)).getHref().IndexOf('#') + 1);
+                        string label = ((Locator)arrLocator.get(m)).getLabel();
+                        if (id.Equals(locatorFactId) && ((FootNoteLink)listFootNoteLink.get(i)).getRole().Equals("http://www.xbrl.org/2003/role/link"))
                         {
-                            for (int n = 0; n < list3.size(); n++)
+                            for (int n = 0; n < arrFootNoteArcs.size(); n++)
                             {
-                                if (((Arcs)list3.get(n)).getArcRole().Equals("http://www.xbrl.org/2003/arcrole/fact-footnote") || ((Arcs)list3.get(n)).getArcRole().Equals("http://www.xbrl.org/2009/arcrole/fact-explanatoryFact"))
+                                if (((Arcs)arrFootNoteArcs.get(n)).getArcRole().Equals("http://www.xbrl.org/2003/arcrole/fact-footnote") || ((Arcs)arrFootNoteArcs.get(n)).getArcRole().Equals("http://www.xbrl.org/2009/arcrole/fact-explanatoryFact"))
                                 {
-                                    if (((Arcs)list3.get(n)).getFrom().Equals(label))
+                                    if (((Arcs)arrFootNoteArcs.get(n)).getFrom().Equals(label))
                                     {
-                                        for (int num6 = 0; num6 < list2.size(); num6++)
+                                        for (int k = 0; k < arrFootNote.size(); k++)
                                         {
-                                            if (((FootNote)list2.get(num6)).getRole().Equals("http://www.xbrl.org/2003/role/footnote") && ((Arcs)list3.get(n)).getTo().Equals(((FootNote)list2.get(num6)).getLabel()))
+                                            if (((FootNote)arrFootNote.get(k)).getRole().Equals("http://www.xbrl.org/2003/role/footnote") && ((Arcs)arrFootNoteArcs.get(n)).getTo().Equals(((FootNote)arrFootNote.get(k)).getLabel()))
                                             {
                                                 return 0;
                                             }
@@ -396,7 +396,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     }
                 }
             }
-            if (num != 0)
+            if (idFound != 0)
             {
                 return 1;
             }
