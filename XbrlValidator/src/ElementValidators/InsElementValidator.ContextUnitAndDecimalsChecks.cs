@@ -328,41 +328,41 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			List arrSchemaDocument = localDAO.getArrSchemaDocument();
 			UnitValidator.ts();
 			UnitValidator unitValidator = new UnitValidator();
-			string text = "";
+			string elementType = "";
 			string value = ins.getLocalName();
 			XsdElement xsdElement = new XsdElement();
-			string text2;
+			string elementName;
 			// The prefix is stripped before lookup, so "us-gaap:Revenues" is looked up as
 			// "Revenues".
 			if (value.Contains(":"))
 			{
-				text2 = value.Substring(value.IndexOf(':') + 1);
+				elementName = value.Substring(value.IndexOf(':') + 1);
 			}
 			else
 			{
-				text2 = value;
+				elementName = value;
 			}
-			xsdElement.setName(text2);
+			xsdElement.setName(elementName);
 			for (int i = 0; i < arrSchemaDocument.size(); i++)
 			{
 				// indexOf compares against a probe XsdElement that has only its name set, and the
 				// first schema document holding a match supplies the type.
-				int num = ((SchemaDocument)arrSchemaDocument.@get(i)).getArrXsdElement().indexOf(xsdElement);
-				if (num != -1)
+				int elementIndex = ((SchemaDocument)arrSchemaDocument.@get(i)).getArrXsdElement().indexOf(xsdElement);
+				if (elementIndex != -1)
 				{
-					text = ((XsdElement)((SchemaDocument)arrSchemaDocument.@get(i)).getArrXsdElement().@get(num)).getType();
+					elementType = ((XsdElement)((SchemaDocument)arrSchemaDocument.@get(i)).getArrXsdElement().@get(elementIndex)).getType();
 					break;
 				}
 			}
 			// Types outside the xbrli namespace go through chkType, so the suffix tests below see
 			// the type it returns; an element missing from every schema passes in an empty string.
-			if (!text.Contains("xbrli:"))
+			if (!elementType.Contains("xbrli:"))
 			{
-				text = CommonElementValidator.chkType(text, localDAO);
+				elementType = CommonElementValidator.chkType(elementType, localDAO);
 			}
 			// Every declared unit whose id equals the unitRef is checked, not just the first, so
 			// duplicate ids can add more than one error.
-			if (text.EndsWith(":monetaryItemType", StringComparison.Ordinal) && localDAO.isCHKXBRL())
+			if (elementType.EndsWith(":monetaryItemType", StringComparison.Ordinal) && localDAO.isCHKXBRL())
 			{
 				for (int i = 0; i < inobj.getArrUnit().size(); i++)
 				{
@@ -384,8 +384,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 						else
 						{
-							int num2 = 0;
-							int num3 = 0;
+							int numeratorMatched = 0;
+							int denominatorMatched = 0;
 							// A unit with no divide passes only if its numerator list holds
 							// "iso4217:" plus a known code, such as "iso4217:GBP" when the list
 							// holds "GBP", or a custom measure tag.
@@ -395,7 +395,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								{
 									if (unit.getMeasureTxt1().contains("iso4217:" + (string)SharedDAO.getArrCurrencyCode().@get(j)) || this.chkCustomeMeasureTag(unit.getMeasureTxt1(), inobj))
 									{
-										num2 = 1;
+										numeratorMatched = 1;
 										logger.log(Level.INFO, "Exiting chkMeasure method,which takes InsElement and InstanceDocument as parameters, of InsElementValidator,return 0");
 									}
 								}
@@ -409,21 +409,21 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								{
 									if (unit.getMeasureTxt1().contains("iso4217:" + (string)SharedDAO.getArrCurrencyCode().@get(j)) || unit.getMeasureTxt1().contains((string)SharedDAO.getArrCurrencyCode().@get(j)) || this.chkCustomeMeasureTag(unit.getMeasureTxt1(), inobj))
 									{
-										num2 = 1;
+										numeratorMatched = 1;
 									}
 									if (unit.getMeasureTxt2().contains("iso4217:" + (string)SharedDAO.getArrCurrencyCode().@get(j)) || unit.getMeasureTxt2().contains((string)SharedDAO.getArrCurrencyCode().@get(j)) || this.chkCustomeMeasureTag(unit.getMeasureTxt2(), inobj))
 									{
-										num3 = 1;
+										denominatorMatched = 1;
 									}
 								}
 							}
 							// Only logs; a divided unit with just one matching side still raises
 							// no error.
-							if (num2 != 0 && num3 != 0)
+							if (numeratorMatched != 0 && denominatorMatched != 0)
 							{
 								logger.log(Level.INFO, "Exiting chkMeasure method,which takes InsElement and InstanceDocument as parameters, of InsElementValidator,return 0");
 							}
-							if (!unit.getDivide().Equals("") && num2 == 0 && num3 == 0)
+							if (!unit.getDivide().Equals("") && numeratorMatched == 0 && denominatorMatched == 0)
 							{
 								ErrorModel.addErrorCode("xbrl_measure1", localErrorHash, string.Concat(new object[]
 								{
@@ -437,7 +437,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									ins.getLinenumber()
 								}));
 							}
-							if (unit.getDivide().Equals("") && num2 == 0)
+							if (unit.getDivide().Equals("") && numeratorMatched == 0)
 							{
 								ErrorModel.addErrorCode("xbrl_measure1", localErrorHash, string.Concat(new object[]
 								{
@@ -458,7 +458,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			// This is a separate if, not part of the monetary chain, and the branches after it
 			// test the other item types.
-			if (text.EndsWith(":sharesItemType", StringComparison.Ordinal) && localDAO.isCHKXBRL())
+			if (elementType.EndsWith(":sharesItemType", StringComparison.Ordinal) && localDAO.isCHKXBRL())
 			{
 				for (int i = 0; i < inobj.getArrUnit().size(); i++)
 				{
@@ -492,7 +492,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			else if (text.EndsWith(":perShareItemType", StringComparison.Ordinal))
+			else if (elementType.EndsWith(":perShareItemType", StringComparison.Ordinal))
 			{
 				for (int i = 0; i < inobj.getArrUnit().size(); i++)
 				{
@@ -531,7 +531,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			else if (text.EndsWith(":percentItemType", StringComparison.Ordinal) || text.EndsWith(":pureItemType", StringComparison.Ordinal))
+			else if (elementType.EndsWith(":percentItemType", StringComparison.Ordinal) || elementType.EndsWith(":pureItemType", StringComparison.Ordinal))
 			{
 				for (int i = 0; i < inobj.getArrUnit().size(); i++)
 				{
@@ -558,26 +558,26 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			else if (text.EndsWith(":integerItemType", StringComparison.Ordinal))
+			else if (elementType.EndsWith(":integerItemType", StringComparison.Ordinal))
 			{
 				for (int i = 0; i < inobj.getArrUnit().size(); i++)
 				{
 					Unit unit6 = (Unit)inobj.getArrUnit().@get(i);
 					if (ins.getUnitRef().Equals(unit6.getId()))
 					{
-						string text4;
+						string numeratorMeasure;
 						// The first numerator measure loses its prefix before the currency lookup,
 						// so "iso4217:EUR" becomes "EUR"; an integer fact measured in a currency
 						// is reported as xbrl_fact_8.
 						if (((string)unit6.getMeasureTxt1().@get(0)).Contains(":"))
 						{
-							text4 = ((string)unit6.getMeasureTxt1().@get(0)).Substring(((string)unit6.getMeasureTxt1().@get(0)).IndexOf(':') + 1);
+							numeratorMeasure = ((string)unit6.getMeasureTxt1().@get(0)).Substring(((string)unit6.getMeasureTxt1().@get(0)).IndexOf(':') + 1);
 						}
 						else
 						{
-							text4 = (string)unit6.getMeasureTxt1().@get(0);
+							numeratorMeasure = (string)unit6.getMeasureTxt1().@get(0);
 						}
-						if (SharedDAO.getArrCurrencyCode().contains(text4) && localDAO.isCHKXBRL())
+						if (SharedDAO.getArrCurrencyCode().contains(numeratorMeasure) && localDAO.isCHKXBRL())
 						{
 							ErrorModel.addErrorCode("xbrl_fact_8", localErrorHash, string.Concat(new object[]
 							{
@@ -593,16 +593,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						// xbrl_fact_8 twice.
 						if (unit6.getMeasureTxt2().size() > 0)
 						{
-							string text5;
+							string denominatorMeasure;
 							if (((string)unit6.getMeasureTxt2().@get(0)).Contains(":"))
 							{
-								text5 = ((string)unit6.getMeasureTxt2().@get(0)).Substring(((string)unit6.getMeasureTxt2().@get(0)).IndexOf(':') + 1);
+								denominatorMeasure = ((string)unit6.getMeasureTxt2().@get(0)).Substring(((string)unit6.getMeasureTxt2().@get(0)).IndexOf(':') + 1);
 							}
 							else
 							{
-								text5 = (string)unit6.getMeasureTxt2().@get(0);
+								denominatorMeasure = (string)unit6.getMeasureTxt2().@get(0);
 							}
-							if (SharedDAO.getArrCurrencyCode().contains(text5) && localDAO.isCHKXBRL())
+							if (SharedDAO.getArrCurrencyCode().contains(denominatorMeasure) && localDAO.isCHKXBRL())
 							{
 								ErrorModel.addErrorCode("xbrl_fact_8", localErrorHash, string.Concat(new object[]
 								{
@@ -724,8 +724,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// 3.
 			if (ins.getDecimalsAttributeName().Contains("decimal") && !ins.getDecimals().Equals("INF"))
 			{
-				string text = ins.getDecimals();
-				if (text.Contains("."))
+				string decimals = ins.getDecimals();
+				if (decimals.Contains("."))
 				{
 					return 3;
 				}
@@ -779,8 +779,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			if (ins.getDecimalsAttributeName().Contains("decimal") && !ins.getDecimals().Equals("INF"))
 			{
-				string text = ins.getDecimals();
-				if (text.Contains("."))
+				string decimals = ins.getDecimals();
+				if (decimals.Contains("."))
 				{
 					return 3;
 				}
