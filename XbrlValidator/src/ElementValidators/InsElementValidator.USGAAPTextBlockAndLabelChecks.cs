@@ -208,7 +208,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				// This list of arc targets is declared outside the link loops and cleared for each
 				// label link, so only that link's targets count in the size comparisons below.
-				java.util.ArrayList arrayList = new java.util.ArrayList();
+				java.util.ArrayList toLabels = new java.util.ArrayList();
 				Locator locator = new Locator();
 				new Resources();
 				// Element names arrive as prefix:name but are looked up among locators in
@@ -237,18 +237,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							locator.setHref(xsdelement);
 							// Only the href is set on the probe, so whether a locator is found
 							// depends on how Locator equality treats it.
-							int arrayList2 = arrLocators.indexOf(locator);
-							if (arrayList2 != -1)
+							int locatorIndex = arrLocators.indexOf(locator);
+							if (locatorIndex != -1)
 							{
-								string text = ((Locator)arrLocators.get(arrayList2)).getLabel();
-								arrayList.clear();
+								string fromLabel = ((Locator)arrLocators.get(locatorIndex)).getLabel();
+								toLabels.clear();
 								int num = 0;
 								for (; num < arrArcs.size(); num++)
 								{
-									if (java.lang.String.instancehelper_equals(text,
+									if (java.lang.String.instancehelper_equals(fromLabel,
 										    ((Arcs)arrArcs.get(num)).getFrom()))
 									{
-										arrayList.add(
+										toLabels.add(
 											((Arcs)arrArcs.get(num)).getTo());
 									}
 								}
@@ -258,23 +258,23 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								num = 0;
 								for (int k = 0; k < arrResources.size(); k++)
 								{
-									int num2 = 0;
-									if (num < arrayList.size() &&
-									    arrayList.contains(((Resources)arrResources.get(k)).getLabel()))
+									int englishFound = 0;
+									if (num < toLabels.size() &&
+									    toLabels.contains(((Resources)arrResources.get(k)).getLabel()))
 									{
 										num++;
 										if (!java.lang.String.instancehelper_startsWith(
 											    ((Resources)arrResources.get(k)).getLang(), "en-US"))
 										{
-											// num3 counts the linked resources scanned so far.
+											// scannedCount counts the linked resources scanned so far.
 											// Once it equals the number of collected targets with
 											// no English match found, the concept is flagged.
-											int num3 = 0;
+											int scannedCount = 0;
 											for (int l = 0; l < arrResources.size(); l++)
 											{
-												if (arrayList.contains(((Resources)arrResources.get(l)).getLabel()))
+												if (toLabels.contains(((Resources)arrResources.get(l)).getLabel()))
 												{
-													num3++;
+													scannedCount++;
 													if (java.lang.String.instancehelper_equals(
 														    ((Resources)arrResources.get(k)).getRole(),
 														    ((Resources)arrResources.get(l)).getRole()) &&
@@ -287,10 +287,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 														// An English label with the same role and type
 														// satisfies this resource, so the rest of the scan
 														// is skipped.
-														num2 = 1;
+														englishFound = 1;
 														break;
 													}
-													if (num3 == arrayList.size() && num2 == 0)
+													if (scannedCount == toLabels.size() && englishFound == 0)
 													{
 														ErrorModel.addErrorCode("61003", localErrorHash,
 															new java.lang.StringBuilder(java.lang.String.valueOf(xsdelement))
@@ -298,7 +298,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 													}
 												}
 											}
-											if (num == arrayList.size() && num2 == 0)
+											if (num == toLabels.size() && englishFound == 0)
 											{
 												ErrorModel.addErrorCode("61003", localErrorHash,
 													new java.lang.StringBuilder(java.lang.String.valueOf(xsdelement))
@@ -346,27 +346,27 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							java.util.ArrayList arrArcs = ((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i))
 								.getArrExtendedLink().get(j)).getArrArcs();
 							locator.setHref(xsdelement);
-							int arrayList = arrLocators.indexOf(locator);
-							if (arrayList != -1)
+							int locatorIndex = arrLocators.indexOf(locator);
+							if (locatorIndex != -1)
 							{
-								string text = ((Locator)arrLocators.get(arrayList)).getLabel();
+								string fromLabel = ((Locator)arrLocators.get(locatorIndex)).getLabel();
 								for (int k = 0; k < arrArcs.size(); k++)
 								{
-									if (java.lang.String.instancehelper_equals(text,
+									if (java.lang.String.instancehelper_equals(fromLabel,
 										    ((Arcs)arrArcs.get(k)).getFrom()) &&
 									    java.lang.String.instancehelper_equals(
 										    ((Arcs)arrArcs.get(k)).getArcRole(),
 										    "http://www.xbrl.org/2003/arcrole/concept-label"))
 									{
-										string text2 = ((Arcs)arrArcs.get(k)).getTo();
+										string toLabel = ((Arcs)arrArcs.get(k)).getTo();
 										// The probe carries label and role, so the lookup depends
 										// on how Resources equality treats them.
-										resources.setLabel(text2);
+										resources.setLabel(toLabel);
 										resources.setRole("http://www.xbrl.org/2003/role/label");
-										int arrayList2 = arrResources.indexOf(resources);
-										if (arrayList2 != -1 &&
+										int resourceIndex = arrResources.indexOf(resources);
+										if (resourceIndex != -1 &&
 										    java.lang.String.instancehelper_equalsIgnoreCase(
-											    ((Resources)arrResources.get(arrayList2)).getLang(), "en-US"))
+											    ((Resources)arrResources.get(resourceIndex)).getLang(), "en-US"))
 										{
 											return 0;
 										}
@@ -390,7 +390,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			if (!java.lang.String.instancehelper_equals(xsdelement, ""))
 			{
-				java.util.ArrayList arrayList = new java.util.ArrayList();
+				java.util.ArrayList labelResources = new java.util.ArrayList();
 				xsdelement = java.lang.String.instancehelper_replace(xsdelement, ':', '_');
 				java.util.List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
 				Locator locator = new Locator();
@@ -413,24 +413,24 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							java.util.ArrayList arrArcs = ((ExtendedLink)((LinkbaseDocument)arrLinkbaseDocument.get(i))
 								.getArrExtendedLink().get(j)).getArrArcs();
 							locator.setHref(xsdelement);
-							int arrayList2 = arrLocators.indexOf(locator);
-							if (arrayList2 != -1)
+							int locatorIndex = arrLocators.indexOf(locator);
+							if (locatorIndex != -1)
 							{
-								string text = ((Locator)arrLocators.get(arrayList2)).getLabel();
+								string fromLabel = ((Locator)arrLocators.get(locatorIndex)).getLabel();
 								for (int k = 0; k < arrArcs.size(); k++)
 								{
-									if (java.lang.String.instancehelper_equals(text,
+									if (java.lang.String.instancehelper_equals(fromLabel,
 										    ((Arcs)arrArcs.get(k)).getFrom()))
 									{
-										string text2 = ((Arcs)arrArcs.get(k)).getTo();
-										resources.setLabel(text2);
-										arrResources.indexOf(text2);
+										string toLabel = ((Arcs)arrArcs.get(k)).getTo();
+										resources.setLabel(toLabel);
+										arrResources.indexOf(toLabel);
 										for (int l = 0; l < arrResources.size(); l++)
 										{
 											if (java.lang.String.instancehelper_equals(
-												    ((Resources)arrResources.get(l)).getLabel(), text2))
+												    ((Resources)arrResources.get(l)).getLabel(), toLabel))
 											{
-												arrayList.add(
+												labelResources.add(
 													(Resources)arrResources.get(l));
 											}
 										}
@@ -441,7 +441,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 				// The size check skips chkduplicateLabel when no label was found.
-				if (arrayList.size() > 0 && chkduplicateLabel(arrayList) > 1)
+				if (labelResources.size() > 0 && chkduplicateLabel(labelResources) > 1)
 				{
 					return 1;
 				}
