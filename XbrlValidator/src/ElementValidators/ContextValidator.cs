@@ -294,18 +294,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkRepeatedDimensionInInstanceError(Context c)
 		{
 			ContextValidatorLogger.log(Level.INFO, "Entering chkRepeatedDimensionInInstanceError, with Context parameter, of ContextValidator.");
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
-			ArrayList arrayList3 = new ArrayList();
-			c.getDimension(c.getSegm(), c.getEntity(), arrayList, arrayList2, arrayList3);
-			arrayList.addAll(arrayList3);
-			if (arrayList.size() > 1)
+			ArrayList contextDimList = new ArrayList();
+			ArrayList contextDomainList = new ArrayList();
+			ArrayList contextTypedDimList = new ArrayList();
+			c.getDimension(c.getSegm(), c.getEntity(), contextDimList, contextDomainList, contextTypedDimList);
+			contextDimList.addAll(contextTypedDimList);
+			if (contextDimList.size() > 1)
 			{
-				for (int i = 0; i < arrayList.size() - 1; i++)
+				for (int i = 0; i < contextDimList.size() - 1; i++)
 				{
-					for (int j = i + 1; j < arrayList.size(); j++)
+					for (int j = i + 1; j < contextDimList.size(); j++)
 					{
-						if (String.instancehelper_equals((string)arrayList.get(i), arrayList.get(j)))
+						if (String.instancehelper_equals((string)contextDimList.get(i), contextDimList.get(j)))
 						{
 							ContextValidatorLogger.log(Level.INFO, "Exiting chkRepeatedDimensionInInstanceError, with Context parameter, from first if of ContextValidator.");
 							return 1;
@@ -313,7 +313,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			else if (arrayList2.size() > 1)
+			else if (contextDomainList.size() > 1)
 			{
 				return 1;
 			}
