@@ -1369,18 +1369,18 @@ namespace BridgeTool.PL.UserControls
             DataSet mergedDataset1 = new DataSet();
             mergedDataset1.Merge(taxDataSet1);
             mergedDataset1.Merge(dimDataSet1);
-            ColMapBAL obj1 = new ColMapBAL();
+            ColMapBAL colMapBAL = new ColMapBAL();
 
-            mergedDataset1 = obj1.GetBaseFieldsForProvider(curProvider, mapProvider, mergedDataset1, cmbxForm.SelectedValue.ToString());
-            // The copy is taken before primary element rows are removed, so ds1 still holds the
+            mergedDataset1 = colMapBAL.GetBaseFieldsForProvider(curProvider, mapProvider, mergedDataset1, cmbxForm.SelectedValue.ToString());
+            // The copy is taken before primary element rows are removed, so dimensionDataset still holds the
             // dimensions.
-            DataSet ds1 = mergedDataset1 == null ? null : mergedDataset1.Copy();
+            DataSet dimensionDataset = mergedDataset1 == null ? null : mergedDataset1.Copy();
             #endregion
 
             if (mergedDataset1 == null)
             {
                 errMessage.Clear();
-                errMessage.Add(new ErrorDispObj("Error retriving dimensions : " + obj1.errorStr, "error"));
+                errMessage.Add(new ErrorDispObj("Error retriving dimensions : " + colMapBAL.errorStr, "error"));
                 MyRibbonWindow.setErr(errMessage);
             }
             else
@@ -1404,17 +1404,17 @@ namespace BridgeTool.PL.UserControls
                 dgPrimEl.Items.SortDescriptions.Add(new SortDescription("Label", ListSortDirection.Ascending));
 
                 //set the dimensions now
-                for (int i = 0; i < ds1.Tables["Element"].Rows.Count; i++)
+                for (int i = 0; i < dimensionDataset.Tables["Element"].Rows.Count; i++)
                 {
-                    if (ds1.Tables["Element"].Rows[i]["isPrimaryElement"].ToString() == "1")
+                    if (dimensionDataset.Tables["Element"].Rows[i]["isPrimaryElement"].ToString() == "1")
                     {
-                        ds1.Tables["Element"].Rows.RemoveAt(i);
+                        dimensionDataset.Tables["Element"].Rows.RemoveAt(i);
                         i--;
                     }
                 }
                 dgDims.DataContext = null;
-                dgDims.DataContext = ds1;
-                _dsDgDims = ds1.Copy();
+                dgDims.DataContext = dimensionDataset;
+                _dsDgDims = dimensionDataset.Copy();
                 // Primary elements from the other provider that have a header or are default
                 // become selectable, and their hypercubes are looked up synchronously.
                 DataView dv = new DataView(mergedDataset1.Tables["Element"], "XMLTag <> '' OR isDefault = '1'", "", DataViewRowState.CurrentRows);

@@ -357,13 +357,13 @@ namespace BridgeTool.PL.UserControls
                 errMessage.Add(new ErrorDispObj("Excel Loader successfully run for " + txtBrowseTemp.Text + " , Open the excel file and generate the xbrl returns file", "info"));
                 // The file name is cut at the last backslash and then at the first dot, e.g.
                 // "C:\r\Q1.v2.xls" gives "Q1".
-                string[] str = txtBrowseTemp.Text.Split('\\');
-                string[] str1 = str[str.Length - 1].Split('.');
+                string[] pathParts = txtBrowseTemp.Text.Split('\\');
+                string[] fileNameParts = pathParts[pathParts.Length - 1].Split('.');
                 // iftagCombs.Count is read before its null check, so a null list throws here.
                 if (domsNotAdded != null && domsNotAdded.Count > 0 || iftagCombs.Count > 0 && iftagCombs!=null)
                 {
                     ErrorMessageBox err = new ErrorMessageBox();
-                    err.excelFile = str1[0];
+                    err.excelFile = fileNameParts[0];
                     err.txtMessage.Text = "";
                     err.txtMessage.Text += "\nDomains Not Added:-\n";
                     err.txtMessage.Text += string.Join("\n", domsNotAdded.ToArray());
@@ -510,8 +510,8 @@ namespace BridgeTool.PL.UserControls
         /// </summary>
         private void txtBankCode_TextChanged(object sender, TextChangedEventArgs e)
         {
-            string str = txtBankCode.Text;
-            if (str != "")
+            string bankCode = txtBankCode.Text;
+            if (bankCode != "")
             {
                 try
                 {

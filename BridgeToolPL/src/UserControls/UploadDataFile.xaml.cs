@@ -168,8 +168,8 @@ namespace BridgeTool.PL.UserControls
                         // The "u" pattern produces "yyyy-MM-dd HH:mm:ssZ". Splitting on the space
                         // keeps only the date part. For example, 31 Mar 2024 gives "2024-03-31".
                         // This string is the key used to look up and store the files.
-                        string dt2 = String.Format("{0:u}", dateTime1);
-                        string sorhUid = dt2.Split(' ')[0];
+                        string reportingDateText = String.Format("{0:u}", dateTime1);
+                        string sorhUid = reportingDateText.Split(' ')[0];
                         List<UploadFilesBO> uploadedFilesForDate = dataLoaderBAL.GetUploadedFilesForDate(sorhUid, cmbxForm.SelectedValue.ToString());
                         //to remove EXCEL-TEXT files
                         if (ExcelText != null && uploadedFilesForDate != null)
@@ -348,13 +348,13 @@ namespace BridgeTool.PL.UserControls
                     bool uploadFile = false;
                     #region 'sorhUid declaration'
                     DateTime dateTime1 = dtSelectedDate.SelectedDate.Value;
-                    string dt2 = String.Format("{0:u}", dateTime1);
-                    string sorhUid = dt2.Split(' ')[0];
+                    string reportingDateText = String.Format("{0:u}", dateTime1);
+                    string sorhUid = reportingDateText.Split(' ')[0];
                     String dateTime2 = sorhUid;
                     if (chkPeriodType.IsChecked.Value)
                     {
-                        string dt3 = String.Format("{0:u}", dtSelectedDate2.SelectedDate.Value);
-                        dateTime2 = dt3.Split(' ')[0];
+                        string endDateText = String.Format("{0:u}", dtSelectedDate2.SelectedDate.Value);
+                        dateTime2 = endDateText.Split(' ')[0];
                     }
                     #endregion
                     // EXCEL-REPORT files are matched against the grid by their bare file name,
@@ -398,11 +398,11 @@ namespace BridgeTool.PL.UserControls
                     if (chkPeriodType.IsChecked.Value)
                     {
                         DateTime tempDate = dtSelectedDate2.SelectedDate.Value;
-                        string dt4 = String.Format("{0:u}", tempDate);
-                        uploadFileBO.ToDate = dt4.Split(' ')[0];
+                        string toDateText = String.Format("{0:u}", tempDate);
+                        uploadFileBO.ToDate = toDateText.Split(' ')[0];
                         tempDate = dtSelectedDate1.SelectedDate.Value;
-                        string dt5 = String.Format("{0:u}", tempDate);
-                        uploadFileBO.FromDate = dt5.Split(' ')[0];
+                        string fromDateText = String.Format("{0:u}", tempDate);
+                        uploadFileBO.FromDate = fromDateText.Split(' ')[0];
                     }
 
                     DataProperty propreader = new DataProperty();
@@ -577,13 +577,13 @@ namespace BridgeTool.PL.UserControls
                     bool uploadFile = false;
                     #region 'sorhUid declaration'
                     DateTime dateTime1 = dtSelectedDate.SelectedDate.Value;
-                    string dt6 = String.Format("{0:u}", dateTime1);
-                    string sorhUid = dt6.Split(' ')[0];
+                    string reportingDateText = String.Format("{0:u}", dateTime1);
+                    string sorhUid = reportingDateText.Split(' ')[0];
                     String dateTime2 = sorhUid;
                     if (chkPeriodType.IsChecked.Value)
                     {
-                        string dt7 = String.Format("{0:u}", dtSelectedDate2.SelectedDate.Value);
-                        dateTime2 = dt7.Split(' ')[0];
+                        string endDateText = String.Format("{0:u}", dtSelectedDate2.SelectedDate.Value);
+                        dateTime2 = endDateText.Split(' ')[0];
                     }
                     #endregion
                     // Text uploads are matched by a name built from the provider, the reporting
@@ -629,11 +629,11 @@ namespace BridgeTool.PL.UserControls
                     if (chkPeriodType.IsChecked.Value)
                     {
                         DateTime tempDate = dtSelectedDate2.SelectedDate.Value;
-                        string dt8 = String.Format("{0:u}", tempDate);
-                        uploadFileBO.ToDate = dt8.Split(' ')[0];
+                        string toDateText = String.Format("{0:u}", tempDate);
+                        uploadFileBO.ToDate = toDateText.Split(' ')[0];
                         tempDate = dtSelectedDate1.SelectedDate.Value;
-                        string dt9 = String.Format("{0:u}", tempDate);
-                        uploadFileBO.FromDate = dt9.Split(' ')[0];
+                        string fromDateText = String.Format("{0:u}", tempDate);
+                        uploadFileBO.FromDate = fromDateText.Split(' ')[0];
                     }
 
                     // Text files are saved only after the business layer accepts them. On
