@@ -148,9 +148,9 @@ namespace BridgeTool.BAL
 
                                         // convert column names to integer values and store in a list
                                         List<int> IntList = new List<int>();
-                                        foreach (var item3 in colstr.Split(','))
+                                        foreach (var colName in colstr.Split(','))
                                         {
-                                            int col = GetColumnNumber(item3.ToString());
+                                            int col = GetColumnNumber(colName.ToString());
                                             IntList.Add(col);
                                         }
 
@@ -640,7 +640,7 @@ namespace BridgeTool.BAL
                 string sebiUrl = "Northwind_MF_Taxonomy_SEBI/sebi-2010-09-30.xsd";
 
 
-                string str1 = "<xsd:schema targetNamespace='" + Head2 + "' elementFormDefault='" + strform + "' xmlns:xsd='" + Head1 + "' xmlns:lic='" + Head2 + "' xmlns:link='" + LinkbaseNs + "' xmlns:ref='" + RefNs + "' xmlns:xbrldt='" + DimensionsNs + "' xmlns:xl='" + XlNS + "' xmlns:xsi='" + XsiNs + "' xmlns:sebi='" + SebiNs + "' xmlns:xbrli='" + XbrliNs + "' xmlns:xlink='" + XlinkNs + "'>";
+                string strSchema = "<xsd:schema targetNamespace='" + Head2 + "' elementFormDefault='" + strform + "' xmlns:xsd='" + Head1 + "' xmlns:lic='" + Head2 + "' xmlns:link='" + LinkbaseNs + "' xmlns:ref='" + RefNs + "' xmlns:xbrldt='" + DimensionsNs + "' xmlns:xl='" + XlNS + "' xmlns:xsi='" + XsiNs + "' xmlns:sebi='" + SebiNs + "' xmlns:xbrli='" + XbrliNs + "' xmlns:xlink='" + XlinkNs + "'>";
                 string strAnn = "<xsd:annotation>";
                 string strInfo = "<xsd:appinfo>";
                 string stlinkp = "<link:linkbaseRef xlink:type='simple' xlink:href='" + CompanyName + "-presentation.xml' xlink:role='http://www.xbrl.org/2003/role/presentationLinkbaseRef' xlink:arcrole='http://www.w3.org/1999/xlink/properties/linkbase' />";
@@ -662,7 +662,7 @@ namespace BridgeTool.BAL
                 Xsdsb.Append("\n");
                 Xsdsb.Append(XMLCmnt);
                 Xsdsb.Append("\n");
-                Xsdsb.Append(str1);
+                Xsdsb.Append(strSchema);
                 Xsdsb.Append("\n");
                 Xsdsb.Append(strAnn);
                 Xsdsb.Append("\n");

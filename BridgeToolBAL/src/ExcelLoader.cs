@@ -1053,15 +1053,15 @@ namespace BridgeTool.BAL
                     {
                         if (club.Tables.Contains("ctx") == false)
                             continue;
-                        DataView dr7 = new DataView(club.Tables["ctx"], "Row_Id=" + dr1["Row_Id"], "", DataViewRowState.CurrentRows);
+                        DataView dvRowCtx = new DataView(club.Tables["ctx"], "Row_Id=" + dr1["Row_Id"], "", DataViewRowState.CurrentRows);
 
                         string strTemp = "";
-                        for (int itemCtx = 0; itemCtx < dr7.Count; itemCtx++)
+                        for (int itemCtx = 0; itemCtx < dvRowCtx.Count; itemCtx++)
                         {
                             if (itemCtx == 0)                            
-                                strTemp = strTemp + dr7[itemCtx]["Value"];
+                                strTemp = strTemp + dvRowCtx[itemCtx]["Value"];
                             else
-                                strTemp = strTemp + "_" + dr7[itemCtx]["Value"];
+                                strTemp = strTemp + "_" + dvRowCtx[itemCtx]["Value"];
                         }
 
                         lsDomsNotAdded.Add(strTemp);
@@ -1138,18 +1138,18 @@ namespace BridgeTool.BAL
                 // If the first column's text is a known counterparty element, the second column's
                 // domain must be one of its rating types. If it is not a known element, the second
                 // column must be empty or name a RiskWeight domain.
-                DataView dv5 = new DataView(ctrParties.Tables["Element"], "name='" + strVal[0].Split(';')[0] + "'", "", DataViewRowState.CurrentRows);
-                DataView dv6;
-                if (dv5.Count > 0)
+                DataView dvCtrPartyElement = new DataView(ctrParties.Tables["Element"], "name='" + strVal[0].Split(';')[0] + "'", "", DataViewRowState.CurrentRows);
+                DataView dvRatingTypes;
+                if (dvCtrPartyElement.Count > 0)
                 {
                     flagCtrParty = false;
                     if (strVal.Length > 1)
                     {
-                        dv6 = new DataView(ctrParties.Tables["RatingType"], "Element_Id='" + dv5[0]["Element_Id"] + "'", "", DataViewRowState.CurrentRows);
-                        if (dv6.Count > 0 && strVal[1] != "")
+                        dvRatingTypes = new DataView(ctrParties.Tables["RatingType"], "Element_Id='" + dvCtrPartyElement[0]["Element_Id"] + "'", "", DataViewRowState.CurrentRows);
+                        if (dvRatingTypes.Count > 0 && strVal[1] != "")
                         {
-                            DataView dv7 = new DataView(dv6.ToTable(), "name='" + strVal[1].Split(';')[1] + "'", "", DataViewRowState.CurrentRows);
-                            if (dv7.Count > 0)
+                            DataView dvRatingType = new DataView(dvRatingTypes.ToTable(), "name='" + strVal[1].Split(';')[1] + "'", "", DataViewRowState.CurrentRows);
+                            if (dvRatingType.Count > 0)
                                 flagCtrParty = true;
                         }
                     }
@@ -1290,11 +1290,11 @@ namespace BridgeTool.BAL
             foreach (DataRow dr1 in listDimensions.Tables[ifTab].Rows)
             {
                 string filter1 = "Dim='" + dr1[1] + "' and DomMem='" + dr1[2] + "'";
-                DataView dv1 = new DataView(club.Tables["ctx"].DefaultView.ToTable(), filter1, "", DataViewRowState.CurrentRows);
-                if (dv1.Count > 0)
+                DataView dvCtx = new DataView(club.Tables["ctx"].DefaultView.ToTable(), filter1, "", DataViewRowState.CurrentRows);
+                if (dvCtx.Count > 0)
                 {
                     found = true;
-                    ifTagValue = ifTagValue + ":" + dr1[0] + ";" + dr1[2] + ";" + dv1[0]["Value"];
+                    ifTagValue = ifTagValue + ":" + dr1[0] + ";" + dr1[2] + ";" + dvCtx[0]["Value"];
                     if (listDimensions.Tables.Count == ifTab + 1)
                     {
                         AddIfTag(currentRow, ifTab, ifTagValue, rowid);
@@ -1390,15 +1390,15 @@ namespace BridgeTool.BAL
                         {
                             DirectoryInfo di = new DirectoryInfo(new FolderPath().getPath("DataSource", formName) + repreDate + "\\" + item.Name);
                             FileInfo[] fi = di.GetFiles();//Get files in the date folder
-                            foreach (FileInfo item1 in fi)
+                            foreach (FileInfo sourceFile in fi)
                             {
-                                if (item1.Extension.ToUpper() == ".XLS" || item1.Extension.ToUpper() == ".XLSX")
+                                if (sourceFile.Extension.ToUpper() == ".XLS" || sourceFile.Extension.ToUpper() == ".XLSX")
                                 {
                                 }
                                 else
                                 {
                                     #region Read data from source csv files corresponding to a provider
-                                    string[,] data = csv.GetDataValueFromCSV(item1.FullName);
+                                    string[,] data = csv.GetDataValueFromCSV(sourceFile.FullName);
                                     //setting values in Intermediate
                                     inter = new Intermediate(new FolderPath().getPath("Intermediate", formName));
 

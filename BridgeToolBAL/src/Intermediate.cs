@@ -349,27 +349,27 @@ namespace BridgeTool.BAL
                             text4 = document.CreateTextNode(strArray[1]);
                             attribute2.AppendChild(text4);
                             ctxNode.Attributes.Append(attribute2);
-                            XmlAttribute attribute3 = document.CreateAttribute("DomMem");
-                            XmlText text5 = document.CreateTextNode(strArray[2]);
-                            attribute3.AppendChild(text5);
-                            ctxNode.Attributes.Append(attribute3);
-                            XmlAttribute attribute4 = document.CreateAttribute("Value");
-                            XmlText text6 = document.CreateTextNode(strArray[3]);
-                            attribute4.AppendChild(text6);
-                            ctxNode.Attributes.Append(attribute4);
+                            XmlAttribute domMemAttribute = document.CreateAttribute("DomMem");
+                            XmlText domMemText = document.CreateTextNode(strArray[2]);
+                            domMemAttribute.AppendChild(domMemText);
+                            ctxNode.Attributes.Append(domMemAttribute);
+                            XmlAttribute ctxValueAttribute = document.CreateAttribute("Value");
+                            XmlText ctxValueText = document.CreateTextNode(strArray[3]);
+                            ctxValueAttribute.AppendChild(ctxValueText);
+                            ctxNode.Attributes.Append(ctxValueAttribute);
                             rowNode.AppendChild(ctxNode);
                         }
                         else if ((strArray[0].ToString() == "Primary") && (previousRowNumber == strArray[3].ToString()))
                         {
                             XmlNode primEleNode = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
-                            XmlAttribute attribute5 = document.CreateAttribute("Tag");
-                            XmlText text7 = document.CreateTextNode(strArray[1]);
-                            attribute5.AppendChild(text7);
-                            primEleNode.Attributes.Append(attribute5);
-                            XmlAttribute attribute6 = document.CreateAttribute("Value");
-                            XmlText text8 = document.CreateTextNode(strArray[2]);
-                            attribute6.AppendChild(text8);
-                            primEleNode.Attributes.Append(attribute6);
+                            XmlAttribute tagAttribute = document.CreateAttribute("Tag");
+                            XmlText tagText = document.CreateTextNode(strArray[1]);
+                            tagAttribute.AppendChild(tagText);
+                            primEleNode.Attributes.Append(tagAttribute);
+                            XmlAttribute valueAttribute = document.CreateAttribute("Value");
+                            XmlText valueText = document.CreateTextNode(strArray[2]);
+                            valueAttribute.AppendChild(valueText);
+                            primEleNode.Attributes.Append(valueAttribute);
                             rowNode.AppendChild(primEleNode);
                         }
                         // The same Row is appended once per entry. AppendChild first removes a
@@ -429,14 +429,14 @@ namespace BridgeTool.BAL
                     attribute2.AppendChild(text2);
                     rowNode.Attributes.Append(attribute2);
                     XmlNode primEleNode = document.CreateNode(XmlNodeType.Element, "PrimEle", null);
-                    XmlAttribute attribute3 = document.CreateAttribute("Tag");
-                    XmlText text3 = document.CreateTextNode(row.PrimaryElement);
-                    attribute3.AppendChild(text3);
-                    primEleNode.Attributes.Append(attribute3);
-                    XmlAttribute attribute4 = document.CreateAttribute("Value");
-                    XmlText text4 = document.CreateTextNode(row.ActVal);
-                    attribute4.AppendChild(text4);
-                    primEleNode.Attributes.Append(attribute4);
+                    XmlAttribute tagAttribute = document.CreateAttribute("Tag");
+                    XmlText tagText = document.CreateTextNode(row.PrimaryElement);
+                    tagAttribute.AppendChild(tagText);
+                    primEleNode.Attributes.Append(tagAttribute);
+                    XmlAttribute valueAttribute = document.CreateAttribute("Value");
+                    XmlText valueText = document.CreateTextNode(row.ActVal);
+                    valueAttribute.AppendChild(valueText);
+                    primEleNode.Attributes.Append(valueAttribute);
                     rowNode.AppendChild(primEleNode);
                     foreach (BridgeTool.BO.DimensionDomain domain in row.Dimdom)
                     {
@@ -445,14 +445,14 @@ namespace BridgeTool.BAL
                         text2 = document.CreateTextNode(domain.Dimension);
                         attribute2.AppendChild(text2);
                         ctxNode.Attributes.Append(attribute2);
-                        XmlAttribute attribute5 = document.CreateAttribute("DomMem");
-                        XmlText text5 = document.CreateTextNode(domain.Domain);
-                        attribute5.AppendChild(text5);
-                        ctxNode.Attributes.Append(attribute5);
-                        XmlAttribute attribute6 = document.CreateAttribute("Value");
-                        XmlText text6 = document.CreateTextNode(domain.Value);
-                        attribute6.AppendChild(text6);
-                        ctxNode.Attributes.Append(attribute6);
+                        XmlAttribute domMemAttribute = document.CreateAttribute("DomMem");
+                        XmlText domMemText = document.CreateTextNode(domain.Domain);
+                        domMemAttribute.AppendChild(domMemText);
+                        ctxNode.Attributes.Append(domMemAttribute);
+                        XmlAttribute ctxValueAttribute = document.CreateAttribute("Value");
+                        XmlText ctxValueText = document.CreateTextNode(domain.Value);
+                        ctxValueAttribute.AppendChild(ctxValueText);
+                        ctxNode.Attributes.Append(ctxValueAttribute);
                         rowNode.AppendChild(ctxNode);
                     }
                     XmlNode documentElement = document.DocumentElement;

@@ -244,10 +244,10 @@ namespace BridgeTool.BAL
                 
                     // The "{0:u}" strings are parsed back to dates so that Oracle can be given the
                     // dd-MMM-yy text form; SQL Server gets the yyyy-MM-dd text as is.
-                    DateTime dt1 = Convert.ToDateTime(fromDate), dt2 = Convert.ToDateTime(toDateNotAct), dt3 = Convert.ToDateTime(toDate);
+                    DateTime fromDateValue = Convert.ToDateTime(fromDate), toDateNotActValue = Convert.ToDateTime(toDateNotAct), toDateValue = Convert.ToDateTime(toDate);
                     if (_dbType == "Oracle")
                     {
-                        fromDate = string.Format("{0:dd-MMM-yy}", dt1); toDateNotAct = string.Format("{0:dd-MMM-yy}", dt2); toDate =  string.Format("{0:dd-MMM-yy}", dt3);
+                        fromDate = string.Format("{0:dd-MMM-yy}", fromDateValue); toDateNotAct = string.Format("{0:dd-MMM-yy}", toDateNotActValue); toDate =  string.Format("{0:dd-MMM-yy}", toDateValue);
                     }
                     // The source line-item code for the GrossIncome tag is read from the primary
                     // mapping; if it is not mapped, the literal "GrossIncome" is taken as the
