@@ -344,7 +344,7 @@ namespace BridgeTool.BO
          private DataSet CreateDataSetForDomainMapped()
          {
             
-             string text = "<?xml version='1.0' encoding='UTF-8'?>" +
+             string xmlSchema = "<?xml version='1.0' encoding='UTF-8'?>" +
                  "<" + "Mapped" + ">" +
                      "<Domain Provider='p1'>" +
                          "<Element TagName='t1' XBRLValue='xval' " +
@@ -357,7 +357,7 @@ namespace BridgeTool.BO
                  "</" + "Mapped" + ">";
 
              DataSet dsSchema = new DataSet();
-             dsSchema.ReadXmlSchema(new StringReader(text));
+             dsSchema.ReadXmlSchema(new StringReader(xmlSchema));
              return dsSchema;
          }
 

@@ -129,7 +129,7 @@ namespace BridgeTool.BO
                 
         public string GetTaxonomyPrefix(string formName)
         {
-            string str;
+            string strTaxonomyPrefix;
             try
             {
                 FolderPath fol = new FolderPath();
@@ -138,19 +138,19 @@ namespace BridgeTool.BO
                 prefix = (from xele in xdoc.Descendants("Form")
                           where xele.Attribute("Name").Value == formName
                           select xele.Attribute("TaxonomyPrefix").Value).ToList();
-                str = prefix[0];
+                strTaxonomyPrefix = prefix[0];
             }
             catch (Exception ex)
             {
                 new ErrorLog().Save(ex);
-                str = "";
+                strTaxonomyPrefix = "";
             }
-            return str;
+            return strTaxonomyPrefix;
         }
 
         public string GetsegmentType(string formName)
         {
-            string str;
+            string strSegmentType;
             try
             {
                  FolderPath fol = new FolderPath();
@@ -159,14 +159,14 @@ namespace BridgeTool.BO
                  segmenttype = (from xele in xdoc.Descendants("Form")
                                 where xele.Attribute("Name").Value == formName
                                 select xele.Attribute("SegmentType").Value).ToList();
-                 str = segmenttype[0];
+                 strSegmentType = segmenttype[0];
             }
             catch (Exception ex)
             {
                 new ErrorLog().Save(ex);
-                str = "";
+                strSegmentType = "";
             }
-            return str;
+            return strSegmentType;
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace BridgeTool.BO
 
         public string GetPeriodType(string formName)
         {
-            string str;
+            string strPeriodType;
             try
             {
                 FolderPath fol = new FolderPath();
@@ -194,14 +194,14 @@ namespace BridgeTool.BO
                 qryGetperiodType = (from xele in xdoc.Descendants("Form")
                                     where xele.Attribute("Name").Value == formName
                                     select xele.Attribute("PeriodType").Value).ToList();
-                str = qryGetperiodType[0];
+                strPeriodType = qryGetperiodType[0];
             }
             catch (Exception ex)
             {
                 new ErrorLog().Save(ex);
-                str = "";
+                strPeriodType = "";
             }
-            return str;
+            return strPeriodType;
         }
         public List<string> GetStringPrimaryElements(string formName)
         {
@@ -386,7 +386,7 @@ namespace BridgeTool.BO
 
         public string GetFormRoot(string formName)
         {
-            string str;
+            string strFormRoot;
             try
             {
                 FolderPath fol = new FolderPath();
@@ -400,14 +400,14 @@ namespace BridgeTool.BO
                 {
                     return "HYR_Portfolio";
                 }
-                str = qryGetFormRoot[0];
+                strFormRoot = qryGetFormRoot[0];
             }
             catch (Exception ex)
             {
                 new ErrorLog().Save(ex);
-                str = "";
+                strFormRoot = "";
             }
-            return str;
+            return strFormRoot;
         }
         #region get label Linkbase properties from extension taxonomy
 
