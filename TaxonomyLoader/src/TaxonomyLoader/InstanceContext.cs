@@ -245,39 +245,39 @@ namespace TaxonomyLoader
         {
             bool Equal = false;
 
-            InstanceContext obj1 = obj as InstanceContext;
-            if (obj1 == null)
+            InstanceContext otherContext = obj as InstanceContext;
+            if (otherContext == null)
                 return false;
             else
             {
 
-                if (this.EntityIdentifier == obj1.EntityIdentifier && this.EntityScheme == obj1.EntityScheme)
+                if (this.EntityIdentifier == otherContext.EntityIdentifier && this.EntityScheme == otherContext.EntityScheme)
                 {
                     bool datesMatching = false;
 
                     if (this.IsInstant)
                     {
-                        if (this.InstanceDate == obj1.InstanceDate)
+                        if (this.InstanceDate == otherContext.InstanceDate)
                         {
                             datesMatching = true;
                         }
                     }
                     else
                     {
-                        if (this.PeriodStartDate == obj1.PeriodStartDate && this.PeriodEndDate == obj1.PeriodEndDate)
+                        if (this.PeriodStartDate == otherContext.PeriodStartDate && this.PeriodEndDate == otherContext.PeriodEndDate)
                         {
                             datesMatching = true;
                         }
                     }
                     if (datesMatching)
                     {
-                        if (this.explicitMembers.Count == obj1.explicitMembers.Count)
+                        if (this.explicitMembers.Count == otherContext.explicitMembers.Count)
                         {
                             bool isExplMemDifferent = false;
                             foreach (ExplicitMember expM in this.explicitMembers)
                             {
                                 bool matchFound = false;
-                                foreach (ExplicitMember expM1 in obj1.explicitMembers)
+                                foreach (ExplicitMember expM1 in otherContext.explicitMembers)
                                 {
                                     if (expM.prefixDimension == expM1.prefixDimension && expM.prefixDomain == expM1.prefixDomain)
                                     {

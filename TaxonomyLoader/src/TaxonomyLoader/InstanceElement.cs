@@ -131,23 +131,23 @@ namespace TaxonomyLoader
         /// </summary>
         public string GetXml()
         {
-            string str = "";
-            str = "<" + prefixElement + " contextRef='" + contextRef + "' ";
+            string xml = "";
+            xml = "<" + prefixElement + " contextRef='" + contextRef + "' ";
             if (unitRef != null && unitRef != "")
             {
-                str += "unitRef='" + unitRef + "' ";
+                xml += "unitRef='" + unitRef + "' ";
             }
             if (decimals != null && decimals != "")
             {
-                str += "decimals='" + decimals + "' ";
+                xml += "decimals='" + decimals + "' ";
             }
             if (footnoteId != null && footnoteId != "")
             {
-                str += "id='" + footnoteId + "' ";
+                xml += "id='" + footnoteId + "' ";
             }
-            str += ">" + value + "</" + prefixElement + ">";
+            xml += ">" + value + "</" + prefixElement + ">";
 
-            return str;
+            return xml;
         }
 
         /// <summary>
@@ -185,13 +185,13 @@ namespace TaxonomyLoader
         {
             bool Equal = false;
 
-            InstanceElement obj1 = obj as InstanceElement;
-            if (obj1 == null)
+            InstanceElement otherElement = obj as InstanceElement;
+            if (otherElement == null)
                 return false;
             else
             {
-                if (this.prefixElement == obj1.prefixElement && this.contextRef == obj1.contextRef
-                    && this.unitRef == obj1.unitRef)
+                if (this.prefixElement == otherElement.prefixElement && this.contextRef == otherElement.contextRef
+                    && this.unitRef == otherElement.unitRef)
                 {
                     Equal= true;
                 }
