@@ -809,8 +809,8 @@ namespace BridgeTool.PL.UserControls
         {
             try
             {
-                string str = (sender as System.Windows.Controls.Button).Content.ToString();
-                if (str == "Add")
+                string buttonText = (sender as System.Windows.Controls.Button).Content.ToString();
+                if (buttonText == "Add")
                 {
                     AddSelectedPrimary();
                 }
@@ -834,8 +834,8 @@ namespace BridgeTool.PL.UserControls
         {
             try
             {
-                string str = (sender as System.Windows.Controls.Button).Content.ToString();
-                if (str == "Add")
+                string buttonText = (sender as System.Windows.Controls.Button).Content.ToString();
+                if (buttonText == "Add")
                 {
                     AddSelectedContext();
                 }

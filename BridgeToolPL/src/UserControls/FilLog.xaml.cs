@@ -388,8 +388,8 @@ namespace BridgeTool.PL.UserControls
         {
             try
             {
-                string str = (sender as Button).Content.ToString();
-                if (str == "Add")
+                string buttonText = (sender as Button).Content.ToString();
+                if (buttonText == "Add")
                 {
                     AddSelectedContext();
                 }

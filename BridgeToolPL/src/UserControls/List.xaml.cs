@@ -185,10 +185,10 @@ namespace BridgeTool.PL.UserControls
                         errMessage.Add(new ErrorDispObj("Details deleted successfully", "info"));
                         MyRibbonWindow.setErr(errMessage);
 
-                        List<UserDetails> obj = dgList.ItemsSource as List<UserDetails>;
-                        obj.Remove(det);
+                        List<UserDetails> userList = dgList.ItemsSource as List<UserDetails>;
+                        userList.Remove(det);
                         dgList.ItemsSource = null;
-                        dgList.ItemsSource = obj;
+                        dgList.ItemsSource = userList;
                         dgList.ItemsSource = log.GetDetails("");
                     }
                 }
@@ -422,10 +422,10 @@ namespace BridgeTool.PL.UserControls
                                     errMessage.Clear();
                                     errMessage.Add(new ErrorDispObj("Details deleted successfully", "info"));
                                     MyRibbonWindow.setErr(errMessage);
-                                    List<UserDetails> obj = dgList.ItemsSource as List<UserDetails>;
-                                    obj.Remove(det);
+                                    List<UserDetails> userList = dgList.ItemsSource as List<UserDetails>;
+                                    userList.Remove(det);
                                     dgList.ItemsSource = null;
-                                    dgList.ItemsSource = obj;
+                                    dgList.ItemsSource = userList;
                                 }
                             }
                             // If a non-admin edits another user
@@ -437,10 +437,10 @@ namespace BridgeTool.PL.UserControls
                                     errMessage.Clear();
                                     errMessage.Add(new ErrorDispObj("Details deleted successfully", "info"));
                                     MyRibbonWindow.setErr(errMessage);
-                                    List<UserDetails> obj = dgList.ItemsSource as List<UserDetails>;
-                                    obj.Remove(det);
+                                    List<UserDetails> userList = dgList.ItemsSource as List<UserDetails>;
+                                    userList.Remove(det);
                                     dgList.ItemsSource = null;
-                                    dgList.ItemsSource = obj;
+                                    dgList.ItemsSource = userList;
                                 }                            
                         }
                       }

@@ -82,9 +82,9 @@ namespace BridgeTool.PL.UserControls
             try
             {
                 DateTime dateTime1 = dtSelectedDate.SelectedDate.Value;
-                string dt = String.Format("{0:dd-MMM-yyyy}", dateTime1);
-                string str = dt.Split(' ')[0];
-                dtSelectedDate.Text = str;
+                string formattedDate = String.Format("{0:dd-MMM-yyyy}", dateTime1);
+                string dateText = formattedDate.Split(' ')[0];
+                dtSelectedDate.Text = dateText;
                 DateTime? selectedDate = dtSelectedDate.SelectedDate;
                 DateTime now = DateTime.Now;
                 // This is true only when a date is chosen and it is later than the current moment.

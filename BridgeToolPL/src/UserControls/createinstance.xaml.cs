@@ -494,7 +494,7 @@ namespace BridgeTool.PL.UserControls
                     this.lblErrorType.Visibility = Visibility.Visible;
                     this.cmbxError.Visibility = Visibility.Visible;
 
-                    string str = "";
+                    string errorType = "";
                     // With any hard error, the instance is deleted from both the repository and
                     // ReportPath and is never registered. With warnings only, it is kept and
                     // registered.
@@ -504,7 +504,7 @@ namespace BridgeTool.PL.UserControls
                         File.Delete(desPath);
                         
                         // An empty type filter makes GetError list every entry regardless of type.
-                        this.dgViewFiles.ItemsSource = GetError(errorFile, str);
+                        this.dgViewFiles.ItemsSource = GetError(errorFile, errorType);
 
                         this.errMessage.Clear();
                         this.errMessage.Add(new ErrorDispObj("Errors or Warnings Found in Instance Validation", "error"));
@@ -516,7 +516,7 @@ namespace BridgeTool.PL.UserControls
                     else
                     {
                         SaveFileInReportMaster();
-                        this.dgViewFiles.ItemsSource = GetError(errorFile, str);
+                        this.dgViewFiles.ItemsSource = GetError(errorFile, errorType);
 
                         this.errMessage.Clear();
                         this.errMessage.Add(new ErrorDispObj("Errors or Warnings Found in Instance Validation", "error"));
