@@ -141,7 +141,7 @@ namespace BridgeTool.BAL
                 List<String> StringElements = fd.GetStringPrimaryElements(formName);
 
                 FilterLogBAL fb = new FilterLogBAL();
-                List<ContextListBO> list = fb.GetContexts(provider.Name, formName, "");
+                List<ContextListBO> contexts = fb.GetContexts(provider.Name, formName, "");
 
                 //dataset to get element collated with datatags
                 DataSet fieldMapped = null;
@@ -247,7 +247,7 @@ namespace BridgeTool.BAL
                             else if (hdrType[colCount] == "0" && fields[colCount] != "")
                             {
                                 validDimVal = false;
-                                foreach (ContextListBO l in list)
+                                foreach (ContextListBO l in contexts)
                                 {
                                     // A dimension value is accepted only if some context pairs
                                     // this column's header with exactly this value.
@@ -332,14 +332,14 @@ namespace BridgeTool.BAL
                 // dataValue directly until it is reassigned below.
                 string[,] wvalue = dataValue;
                 FilterLogBAL fb = new FilterLogBAL();
-                List<ContextListBO> list = null;
+                List<ContextListBO> contexts = null;
                 if (aliasName != "")
                 {
-                    list = fb.GetContexts(aliasName, formName, provider.Name);
+                    contexts = fb.GetContexts(aliasName, formName, provider.Name);
                 }
                 else
                 {
-                    list = fb.GetContexts(provider.Name, formName, "");
+                    contexts = fb.GetContexts(provider.Name, formName, "");
                 }
                 foreach (DataRowView dr in ds.Tables["Filter"].DefaultView)
                 {

@@ -96,7 +96,7 @@ namespace BridgeTool.BAL
                 appObj.DisplayAlerts = false;
                 appObj.EnableEvents = false;
 
-                Range obj = null;
+                Range cellRange = null;
 
                 //Get the process id of the Interop Excel
                 int id = CommonFunctions.GetWindowThreadProcessId(appObj.Hwnd, ref processid);
@@ -216,17 +216,17 @@ namespace BridgeTool.BAL
                                             // then row, for example Colno "D" and Rowno "12" give
                                             // "D12".
                                             string trTagIndex = tempRow + "," + tempCol;
-                                            obj = xlSheet.get_Range(tempCol + tempRow, tempCol + tempRow);
+                                            cellRange = xlSheet.get_Range(tempCol + tempRow, tempCol + tempRow);
                                             double mapValue = 0.0;
                                             bool boolean_value = false;
                                             // Empty cells produce no row at all, rather than a
                                             // zero.
-                                            if (obj.Value != null)
+                                            if (cellRange.Value != null)
                                             {
                                                 // A direct cast is used, so a text or date cell
                                                 // throws. The empty catch then drops only that row,
                                                 // and the block continues.
-                                                mapValue = (double)obj.Value;
+                                                mapValue = (double)cellRange.Value;
                                                 boolean_value = true;
                                             }
                                             if (boolean_value == true)
@@ -290,9 +290,9 @@ namespace BridgeTool.BAL
                                     {
                                         foreach (var node in xele.Nodes())
                                         {
-                                            string str = node.ToString();
-                                            str = str.Replace(" ", "");
-                                            collection.Add(str);
+                                            string nodeText = node.ToString();
+                                            nodeText = nodeText.Replace(" ", "");
+                                            collection.Add(nodeText);
                                         }
                                     }
 
@@ -341,7 +341,7 @@ namespace BridgeTool.BAL
                 List<string> usedDomainValues = new List<string>();
                 int startrowno = 0;
                 // General obj/vars used in the function
-                Range obj = null;
+                Range cellRange = null;
                 DateTime _reportingDate = Convert.ToDateTime(reportingDate);
                 string[] arrColHeaderPos = null;
                 // The file name is the provider, then the reporting date twice with dashes
@@ -420,7 +420,7 @@ namespace BridgeTool.BAL
                             rowStr = "";
                             for (int i = 0; i < arrColHeaderPos.Length; i++)
                             {
-                                obj = currentwrkSheeet.get_Range(arrColHeaderPos[i].ToString() + Rcount, arrColHeaderPos[i].ToString() + Rcount);
+                                cellRange = currentwrkSheeet.get_Range(arrColHeaderPos[i].ToString() + Rcount, arrColHeaderPos[i].ToString() + Rcount);
                                 mainDescription = "";
                                 object colValue = currentwrkSheeet.get_Range(arrColHeaderPos[i].ToString() + Rcount, Missing.Value).Value2;
                                 //final code to compare and select the contents from Value2 
@@ -726,8 +726,8 @@ namespace BridgeTool.BAL
                                 }
                                 catch (Exception ex)
                                 {
-                                    string str;
-                                    str = ex.Message;
+                                    string errorMessage;
+                                    errorMessage = ex.Message;
                                 }
 
                                 if (strprimaryKey.Length > 0)
@@ -1312,8 +1312,8 @@ namespace BridgeTool.BAL
             }
             catch (Exception ex)
             {
-                string str;
-                str = ex.Message;
+                string errorMessage;
+                errorMessage = ex.Message;
             }
             return appendFigureValues;
         }

@@ -330,7 +330,7 @@ namespace BridgeTool
                                                                 }
                                                                 catch (Exception ex)
                                                                 {
-                                                                    string str = ex.Message;
+                                                                    string errorMessage = ex.Message;
                                                                 }
                                                             }
                                                             else if (attrProperty == "Default")
@@ -481,7 +481,7 @@ namespace BridgeTool
                                                                 }
                                                                 catch (Exception ex)
                                                                 {
-                                                                    string str = ex.Message; ;
+                                                                    string errorMessage = ex.Message; ;
                                                                 }
                                                             }
 
@@ -547,7 +547,7 @@ namespace BridgeTool
                                                                 }
                                                                 catch (Exception ex)
                                                                 {
-                                                                    string str = ex.Message;
+                                                                    string errorMessage = ex.Message;
                                                                 }
                                                             }
                                                             else if (attrProperty == "General")
