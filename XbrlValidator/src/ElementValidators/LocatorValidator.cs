@@ -76,17 +76,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkLabel(Locator l)
 		{
 			LocatorValidatorLogger.log(Level.INFO, "Entering chkLabel, with Locator parameter, of LocatorValidator.");
-			string text = l.getLabel();
-			if (java.lang.String.instancehelper_equals(text, "") || java.lang.String.instancehelper_equals(text, "NULL"))
+			string locatorLabel = l.getLabel();
+			if (java.lang.String.instancehelper_equals(locatorLabel, "") || java.lang.String.instancehelper_equals(locatorLabel, "NULL"))
 			{
 				LocatorValidatorLogger.log(Level.INFO, "Exiting chkLabel, with Locator parameter, from first if of LocatorValidator.");
 				return 2;
 			}
-			if (java.lang.String.instancehelper_charAt(text, 0)<'A' || java.lang.String.instancehelper_charAt(text, 0)>'Z')
+			if (java.lang.String.instancehelper_charAt(locatorLabel, 0)<'A' || java.lang.String.instancehelper_charAt(locatorLabel, 0)>'Z')
 			{
-				if (java.lang.String.instancehelper_charAt(text, 0)<'a' || java.lang.String.instancehelper_charAt(text, 0)>'z')
+				if (java.lang.String.instancehelper_charAt(locatorLabel, 0)<'a' || java.lang.String.instancehelper_charAt(locatorLabel, 0)>'z')
 				{
-					if (!java.lang.String.instancehelper_startsWith(text, "_"))
+					if (!java.lang.String.instancehelper_startsWith(locatorLabel, "_"))
 					{
 						LocatorValidatorLogger.log(Level.INFO, "Exiting chkLabel, with Locator parameter, from second if of LocatorValidator.");
 						return 1;
@@ -104,7 +104,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chklocator(LinkbaseDocument txd)
 		{
 			LocatorValidatorLogger.log(Level.INFO, "Entering chklocator, with LinkBaseDocument parameter, of LocatorValidator.");
-			int num = 0;
+			int locatorTypeFound = 0;
 			if (txd.getArrExtendedLink() != null)
 			{
 				int i = 0;
@@ -112,14 +112,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					if (java.lang.String.instancehelper_equals(((ExtendedLink)txd.getArrExtendedLink().get(i)).getType(), "locator"))
 					{
-						num = 1;
+						locatorTypeFound = 1;
 					}
 					int j = 0;
 					while (j < ((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrResources().size())
 					{
 						if (java.lang.String.instancehelper_equals(((Resources)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrResources().get(j)).getType(), "locator"))
 						{
-							num = 1;
+							locatorTypeFound = 1;
 						}
 						j++;
 					}
@@ -128,7 +128,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						if (java.lang.String.instancehelper_equals(((Arcs)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrArcs().get(j2)).getType(), "locator"))
 						{
-							num = 1;
+							locatorTypeFound = 1;
 						}
 						j2++;
 					}
@@ -137,14 +137,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						if (java.lang.String.instancehelper_equals(((Reference)((ExtendedLink)txd.getArrExtendedLink().get(i)).getArrReference().get(j3)).getType(), "locator"))
 						{
-							num = 1;
+							locatorTypeFound = 1;
 						}
 						j3++;
 					}
 					i++;
 				}
 			}
-			if (num != 0)
+			if (locatorTypeFound != 0)
 			{
 				LocatorValidatorLogger.log(Level.INFO, "Exiting chklocator, with LinkBaseDocument parameter, from if condition of LocatorValidator.");
 				return 1;
@@ -204,121 +204,121 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkHrefURI(Locator locator)
 		{
 			LocatorValidatorLogger.log(Level.INFO, "Entering chkHrefURI, with Locator parameter, of LocatorValidator.");
-			int num = 0;
+			int targetFound = 0;
 			// The part before '#' names the target document and the part after it is the fragment.
 			// For "dir/c.xsd#elem" the document is "c.xsd" and the fragment is "elem".
-			int num2 = java.lang.String.instancehelper_indexOf(locator.getHref(), '#');
-			if (num2 == -1)
+			int hashIndex = java.lang.String.instancehelper_indexOf(locator.getHref(), '#');
+			if (hashIndex == -1)
 			{
 				return 1;
 			}
-			string text = java.lang.String.instancehelper_substring(locator.getHref(), 0, num2);
-			if (text != null)
+			string documentPath = java.lang.String.instancehelper_substring(locator.getHref(), 0, hashIndex);
+			if (documentPath != null)
 			{
 				string linkbaseDocName;
 				// Only the file name is kept, cut after the last '/'. A '\\' is looked for only
 				// when the path has no '/'.
-				if (text.Contains("/"))
+				if (documentPath.Contains("/"))
 				{
-					int num3 = java.lang.String.instancehelper_lastIndexOf(text, '/');
-					linkbaseDocName = java.lang.String.instancehelper_substring(text, num3+1);
+					int separatorIndex = java.lang.String.instancehelper_lastIndexOf(documentPath, '/');
+					linkbaseDocName = java.lang.String.instancehelper_substring(documentPath, separatorIndex+1);
 				}
 				else
 				{
-					if (text.Contains("\\"))
+					if (documentPath.Contains("\\"))
 					{
-						int num3 = java.lang.String.instancehelper_lastIndexOf(text, '\\');
-						linkbaseDocName = java.lang.String.instancehelper_substring(text, num3+1);
+						int separatorIndex = java.lang.String.instancehelper_lastIndexOf(documentPath, '\\');
+						linkbaseDocName = java.lang.String.instancehelper_substring(documentPath, separatorIndex+1);
 					}
 					else
 					{
-						linkbaseDocName = text;
+						linkbaseDocName = documentPath;
 					}
 				}
-				string text3 = java.lang.String.instancehelper_substring(locator.getHref(), num2+1);
-				int num5 = -1;
-				string text4 = null;
+				string fragment = java.lang.String.instancehelper_substring(locator.getHref(), hashIndex+1);
+				int lineNumber = -1;
+				string fragmentId = null;
 				// A fragment such as "element(/1/14)" gives the line number 14. A text that will
 				// not parse leaves -1, and the locator then fails.
-				string text5 = "element(/1/";
-				if (text3.Contains(text5))
+				string lineNumberPrefix = "element(/1/";
+				if (fragment.Contains(lineNumberPrefix))
 				{
 					try
 					{
-						string text7 = java.lang.String.instancehelper_substring(text3, java.lang.String.instancehelper_lastIndexOf(text3, text5)+text5.Length, java.lang.String.instancehelper_lastIndexOf(text3, ")"));
-						num5 = java.lang.Integer.parseInt(text7);
+						string lineNumberText = java.lang.String.instancehelper_substring(fragment, java.lang.String.instancehelper_lastIndexOf(fragment, lineNumberPrefix)+lineNumberPrefix.Length, java.lang.String.instancehelper_lastIndexOf(fragment, ")"));
+						lineNumber = java.lang.Integer.parseInt(lineNumberText);
 					}
 					catch (java.lang.NumberFormatException)
 					{
-						num5 = -1;
+						lineNumber = -1;
 					}
 				}
 				else
 				{
 					// "element(abc)" gives the id "abc". A fragment without "element(" is taken
 					// whole as the id.
-					if (text3.Contains("element("))
+					if (fragment.Contains("element("))
 					{
-						text4 = java.lang.String.instancehelper_substring(text3, java.lang.String.instancehelper_indexOf(text3, "(")+1, java.lang.String.instancehelper_indexOf(text3, ")"));
+						fragmentId = java.lang.String.instancehelper_substring(fragment, java.lang.String.instancehelper_indexOf(fragment, "(")+1, java.lang.String.instancehelper_indexOf(fragment, ")"));
 					}
 					else
 					{
-						text4 = text3;
+						fragmentId = fragment;
 					}
 				}
 				// The target counts as found when either the line number or the id matches.
-				if (num5 == -1 && text4 == null)
+				if (lineNumber == -1 && fragmentId == null)
 				{
 					return 1;
 				}
 				if (linkbaseDocName.Contains(".xml"))
 				{
-					int num6 = -1;
+					int linkbaseIndex = -1;
 					for (int i = 0;
 					     i < localDAO.getArrLinkbaseDocument().size();
 					     i++)
 					{
 						if (java.lang.String.instancehelper_equals(((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(i)).toString(), linkbaseDocName))
 						{
-							num6 = i;
+							linkbaseIndex = i;
 						}
 					}
 					// A document that is not yet loaded is read and appended to the shared DAO
 					// list, so later locators reuse it. Its index is then the last position.
-					if (num6 == -1)
+					if (linkbaseIndex == -1)
 					{
 						localDAO.getArrLinkbaseDocument().add(DiscoverFiles.readLinkbaseFile(linkbaseDocName, localDAO.getFILEPATH(), localDAO));
-						num6 = localDAO.getArrLinkbaseDocument().size() - 1;
+						linkbaseIndex = localDAO.getArrLinkbaseDocument().size() - 1;
 					}
-					if (num6 != -1)
+					if (linkbaseIndex != -1)
 					{
 						// Resources from every extended link of the target document are pooled.
 						// The line number is tried first, then the id.
-						List list = new ArrayList();
+						List resources = new ArrayList();
 						for (int j = 0;
-						     j < ((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(num6)).getArrExtendedLink().size();
+						     j < ((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(linkbaseIndex)).getArrExtendedLink().size();
 						     j++)
 						{
-							list.addAll(((ExtendedLink)((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(num6)).getArrExtendedLink().get(j)).getArrResources());
+							resources.addAll(((ExtendedLink)((LinkbaseDocument)localDAO.getArrLinkbaseDocument().get(linkbaseIndex)).getArrExtendedLink().get(j)).getArrResources());
 						}
-						if (num5 != -1)
+						if (lineNumber != -1)
 						{
 							for (int j = 0;
-							     j < list.size();
+							     j < resources.size();
 							     j++)
 							{
-								if (num5 == ((Resources)list.get(j)).getLinenumber())
+								if (lineNumber == ((Resources)resources.get(j)).getLinenumber())
 								{
-									num = 1;
+									targetFound = 1;
 									break;
 								}
 							}
 						}
-						for (int j = 0; j < list.size(); j++)
+						for (int j = 0; j < resources.size(); j++)
 						{
-							if (text4 != null && java.lang.String.instancehelper_equals(text4, ((Resources)list.get(j)).getId()))
+							if (fragmentId != null && java.lang.String.instancehelper_equals(fragmentId, ((Resources)resources.get(j)).getId()))
 							{
-								num = 1;
+								targetFound = 1;
 								break;
 							}
 						}
@@ -328,15 +328,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					if (linkbaseDocName.Contains(".xsd"))
 					{
-						int num7 = -1;
+						int schemaIndex = -1;
 						for (int k = 0; k < localDAO.getArrSchemaDocument().size(); k++)
 						{
 							if (java.lang.String.instancehelper_equals(((SchemaDocument)localDAO.getArrSchemaDocument().get(k)).toString(), linkbaseDocName))
 							{
-								num7 = k;
+								schemaIndex = k;
 							}
 						}
-						if (num7 == -1)
+						if (schemaIndex == -1)
 						{
 							try
 							{
@@ -349,31 +349,31 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							}
 							// The schema read above is appended, so its index is taken as the last
 							// position.
-							num7 = localDAO.getArrSchemaDocument().size() - 1;
+							schemaIndex = localDAO.getArrSchemaDocument().size() - 1;
 						}
-						if (num7 != -1 && ((SchemaDocument)localDAO.getArrSchemaDocument().get(num7)).getArrXsdElement().size() > 0)
+						if (schemaIndex != -1 && ((SchemaDocument)localDAO.getArrSchemaDocument().get(schemaIndex)).getArrXsdElement().size() > 0)
 						{
-							List arrXsdElement = ((SchemaDocument)localDAO.getArrSchemaDocument().get(num7)).getArrXsdElement();
+							List arrXsdElement = ((SchemaDocument)localDAO.getArrSchemaDocument().get(schemaIndex)).getArrXsdElement();
 							try
 							{
-								if (num5 != -1)
+								if (lineNumber != -1)
 								{
 									for (int k = 0;
 									     k < arrXsdElement.size();
 									     k++)
 									{
-										if (num5 == ((XsdElement)arrXsdElement.get(k)).getLinenumber())
+										if (lineNumber == ((XsdElement)arrXsdElement.get(k)).getLinenumber())
 										{
-											num = 1;
+											targetFound = 1;
 											break;
 										}
 									}
 								}
 								for (int k = 0; k < arrXsdElement.size(); k++)
 								{
-									if (java.lang.String.instancehelper_equals(text4, ((XsdElement)arrXsdElement.get(k)).getId()))
+									if (java.lang.String.instancehelper_equals(fragmentId, ((XsdElement)arrXsdElement.get(k)).getId()))
 									{
-										num = 1;
+										targetFound = 1;
 										break;
 									}
 								}
@@ -384,7 +384,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 					}
 				}
-				if (num == 0)
+				if (targetFound == 0)
 				{
 					return 1;
 				}
@@ -411,17 +411,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual int chkDuplicateLocHref(string href, ExtendedLink extendedlink)
 		{
-			int num = 0;
+			int sameHrefCount = 0;
 			for (int i = 0;
 			     i < extendedlink.getArrLocators().size();
 			     i++)
 			{
 				if (java.lang.String.instancehelper_equals(href, ((Locator)extendedlink.getArrLocators().get(i)).getHref()))
 				{
-					num++;
+					sameHrefCount++;
 				}
 			}
-			if (num > 1)
+			if (sameHrefCount > 1)
 			{
 				return 1;
 			}
