@@ -80,7 +80,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkRoleType(RoleType rt, java.util.List xdobj)
 		{
 			logger.log(Level.INFO, "Entering chkRoleType method,which takes RoleType and ArrayList as parameter, of RoleTypeValidator");
-			int num = 0;
+			int sameRoleTypeCount = 0;
 			for (int index1 = 0; index1 < xdobj.size(); ++index1)
 			{
 				if (((SchemaDocument) xdobj.get(index1)).getArrRoleType() != null)
@@ -88,11 +88,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					for (int index2 = 0; index2 < ((SchemaDocument) xdobj.get(index1)).getArrRoleType().size(); ++index2)
 					{
 						if (java.lang.String.instancehelper_equals(rt.getRoleURI(), ((RoleType) ((SchemaDocument) xdobj.get(index1)).getArrRoleType().get(index2)).getRoleURI()) && java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(rt.getDefinition()), java.lang.String.instancehelper_trim(((RoleType) ((SchemaDocument) xdobj.get(index1)).getArrRoleType().get(index2)).getDefinition())))
-							++num;
+							++sameRoleTypeCount;
 					}
 				}
 			}
-			if (num > 1)
+			if (sameRoleTypeCount > 1)
 			{
 				logger.log(Level.INFO, "Exiting for if statement chkRoleType method of RoleTypeValidator,return 1");
 				return 1;
@@ -113,16 +113,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkUSGAAPRoleType(RoleType rt, SchemaDocument xdobj)
 		{
 			logger.log(Level.INFO, "Entering chkRoleType method,which takes RoleType and ArrayList as parameter, of RoleTypeValidator");
-			int num = 0;
+			int sameRoleUriCount = 0;
 			if (xdobj.getArrRoleType() != null)
 			{
 				for (int index = 0; index < xdobj.getArrRoleType().size(); ++index)
 				{
 					if (java.lang.String.instancehelper_equals(rt.getRoleURI(), ((RoleType) xdobj.getArrRoleType().get(index)).getRoleURI()))
-						++num;
+						++sameRoleUriCount;
 				}
 			}
-			if (num > 1)
+			if (sameRoleUriCount > 1)
 			{
 				logger.log(Level.INFO, "Exiting for if statement chkRoleType method of RoleTypeValidator,return 1");
 				return 1;
@@ -179,14 +179,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					for (int index2 = index1 + 1; index2 < rt.getUsedOn().size(); ++index2)
 					{
 						string[] strArray1 = java.lang.String.instancehelper_split((string) rt.getUsedOn().get(index1), ":");
-						string str1 = strArray1[0];
-						string str2 = strArray1[1];
+						string firstPrefix = strArray1[0];
+						string firstLocalName = strArray1[1];
 						string[] strArray2 = java.lang.String.instancehelper_split((string) rt.getUsedOn().get(index2), ":");
-						string str3 = strArray2[0];
-						string str4 = strArray2[1];
-						if (!java.lang.String.instancehelper_equals(str1, "xlink") || !java.lang.String.instancehelper_equals(str3, "xlink"))
+						string secondPrefix = strArray2[0];
+						string secondLocalName = strArray2[1];
+						if (!java.lang.String.instancehelper_equals(firstPrefix, "xlink") || !java.lang.String.instancehelper_equals(secondPrefix, "xlink"))
 						{
-							if (java.lang.String.instancehelper_equals(str2, str4))
+							if (java.lang.String.instancehelper_equals(firstLocalName, secondLocalName))
 							{
 								if (rt.getUsedOnNamespaceList().size() != 0)
 								{
@@ -202,15 +202,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									{
 										for (int index4 = index3; index4 < sd.getRootObj().getArrAttributeName().size(); ++index4)
 										{
-											string str5 = (string) sd.getRootObj().getArrAttributeName().get(index3);
-											if (java.lang.String.instancehelper_contains(str5, java.lang.CharSequence.Cast(":")))
+											string firstAttributeName = (string) sd.getRootObj().getArrAttributeName().get(index3);
+											if (java.lang.String.instancehelper_contains(firstAttributeName, java.lang.CharSequence.Cast(":")))
 											{
-												string str6 = (string) sd.getRootObj().getArrAttributeName().get(index4);
-												if (java.lang.String.instancehelper_contains(str6, java.lang.CharSequence.Cast(":")) && java.lang.String.instancehelper_equals(java.lang.String.instancehelper_split((string) sd.getRootObj().getArrAttributeName().get(index3), ":")[1], str1) && java.lang.String.instancehelper_equals(java.lang.String.instancehelper_split((string) sd.getRootObj().getArrAttributeName().get(index4), ":")[1], str3))
+												string secondAttributeName = (string) sd.getRootObj().getArrAttributeName().get(index4);
+												if (java.lang.String.instancehelper_contains(secondAttributeName, java.lang.CharSequence.Cast(":")) && java.lang.String.instancehelper_equals(java.lang.String.instancehelper_split((string) sd.getRootObj().getArrAttributeName().get(index3), ":")[1], firstPrefix) && java.lang.String.instancehelper_equals(java.lang.String.instancehelper_split((string) sd.getRootObj().getArrAttributeName().get(index4), ":")[1], secondPrefix))
 												{
-													string str7 = (string) sd.getRootObj().getArrAttributeValue().get(index3);
-													string str8 = (string) sd.getRootObj().getArrAttributeValue().get(index4);
-													if (java.lang.String.instancehelper_equals(str7, str8))
+													string firstNamespaceUri = (string) sd.getRootObj().getArrAttributeValue().get(index3);
+													string secondNamespaceUri = (string) sd.getRootObj().getArrAttributeValue().get(index4);
+													if (java.lang.String.instancehelper_equals(firstNamespaceUri, secondNamespaceUri))
 													{
 														logger.log(Level.INFO, "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 1");
 														return 1;
@@ -232,8 +232,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			else if (rt.getUsedOn().size() == 1)
 			{
-				string str1 = (string) rt.getUsedOn().get(0);
-				if (java.lang.String.instancehelper_contains(str1, java.lang.CharSequence.Cast("xlink")))
+				string usedOn = (string) rt.getUsedOn().get(0);
+				if (java.lang.String.instancehelper_contains(usedOn, java.lang.CharSequence.Cast("xlink")))
 					return 2;
 			}
 			logger.log(Level.INFO, "Exiting for if statement chkUsedOn method of RoleTypeValidator,return 0");
@@ -253,64 +253,64 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[Signature("(Lcom/brarozo/xbrl/validator/dao/RoleType;Lcom/brarozo/xbrl/validator/dao/SchemaDocument;Ljava/util/TreeMap<Ljava/lang/String;Ljava/util/HashSet<Ljava/lang/String;>;>;Z)I")]
 		public virtual int USGAAPchkroleURI(RoleType rt, SchemaDocument schemaDocument, java.util.TreeMap localErrorHash, bool flag)
 		{
-			int num1 = flag ? 1 : 0;
+			int reportErrors = flag ? 1 : 0;
 			logger.log(Level.INFO, "Entering USGAAPchkroleURI method,which takes RoleType  and SchemaDocument as parameter, of RoleTypeValidator");
 			java.util.ArrayList arrAttributeName = schemaDocument.getRootObj().getArrAttributeName();
 			int index = arrAttributeName.indexOf("targetNamespace");
-			string str1 = (string) schemaDocument.getRootObj().getArrAttributeValue().get(index);
+			string targetNamespace = (string) schemaDocument.getRootObj().getArrAttributeValue().get(index);
 			string str2;
 			try
 			{
-				str2 = java.lang.String.instancehelper_substring(str1, 0, java.lang.String.instancehelper_lastIndexOf(str1, 47));
+				str2 = java.lang.String.instancehelper_substring(targetNamespace, 0, java.lang.String.instancehelper_lastIndexOf(targetNamespace, 47));
 			}
 			catch (System.Exception ex)
 			{
 				if (!(ikvm.runtime.Util.mapException(ex) is java.lang.Exception))
 					throw;
-				str2 = str1;
+				str2 = targetNamespace;
 			}
-			string str3 = java.lang.String.instancehelper_substring(rt.getRoleURI(), java.lang.String.instancehelper_lastIndexOf(rt.getRoleURI(), 47) + 1);
-			char[] charArray = java.lang.String.instancehelper_toCharArray(str3);
-			for (int index1 = 0; index1 < java.lang.String.instancehelper_length(str3); ++index1)
+			string roleName = java.lang.String.instancehelper_substring(rt.getRoleURI(), java.lang.String.instancehelper_lastIndexOf(rt.getRoleURI(), 47) + 1);
+			char[] charArray = java.lang.String.instancehelper_toCharArray(roleName);
+			for (int index1 = 0; index1 < java.lang.String.instancehelper_length(roleName); ++index1)
 			{
-				if (num1 != 0 && charArray[0] == '_')
+				if (reportErrors != 0 && charArray[0] == '_')
 				{
 					logger.log(Level.INFO, "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 2");
-					ErrorModel.addErrorCode("60709a", localErrorHash, new java.lang.StringBuilder().append(str3).append("!!").append(rt.getLinenumber()).toString());
+					ErrorModel.addErrorCode("60709a", localErrorHash, new java.lang.StringBuilder().append(roleName).append("!!").append(rt.getLinenumber()).toString());
 				}
-				else if (num1 != 0)
+				else if (reportErrors != 0)
 				{
 					if (charArray[0] < 'A' || charArray[0] > 'Z')
 					{
 						logger.log(Level.INFO, "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 3");
-						ErrorModel.addErrorCode("60709a", localErrorHash, new java.lang.StringBuilder().append(str3).append("!!").append(rt.getLinenumber()).toString());
+						ErrorModel.addErrorCode("60709a", localErrorHash, new java.lang.StringBuilder().append(roleName).append("!!").append(rt.getLinenumber()).toString());
 					}
 				}
 			}
 			string str4 = str2;
-			string str5;
+			string roleUriPrefix;
 			if (java.lang.String.instancehelper_contains(str4, java.lang.CharSequence.Cast("urn:")))
 			{
 				string[] strArray = java.lang.String.instancehelper_split(str2, ":");
-				str5 = new java.lang.StringBuilder().append(strArray[0]).append(":").append(strArray[1]).toString();
+				roleUriPrefix = new java.lang.StringBuilder().append(strArray[0]).append(":").append(strArray[1]).toString();
 			}
 			else
 			{
-				str5 = str2;
+				roleUriPrefix = str2;
 			}
-			str2 = new java.lang.StringBuilder().append(str2).append("/role/").append(str3).toString();
+			str2 = new java.lang.StringBuilder().append(str2).append("/role/").append(roleName).toString();
 			if (java.lang.String.instancehelper_equals(rt.getRoleURI(), str2))
 			{
 				logger.log(Level.INFO, "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 0");
 				return 0;
 			}
 			logger.log(Level.INFO, "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 1");
-			if (java.lang.String.instancehelper_startsWith(rt.getRoleURI(), str5))
+			if (java.lang.String.instancehelper_startsWith(rt.getRoleURI(), roleUriPrefix))
 			{
 				logger.log(Level.INFO, "Exiting for if statement USGAAPchkroleURI method of RoleTypeValidator,return 0");
 				return 0;
 			}
-			if (num1 != 0)
+			if (reportErrors != 0)
 				ErrorModel.addErrorCode("60709", localErrorHash, new java.lang.StringBuilder().append(rt.getId()).append("!!").append(rt.getLinenumber()).toString());
 			return 1;
 		}
@@ -327,22 +327,22 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int USGAAPchkUsedon(RoleType rt)
 		{
-			int num1 = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int hasCalculationLink = 0;
+			int hasPresentationLink = 0;
+			int hasDefinitionLink = 0;
 			for (int index = 0; index < rt.getUsedOn().size(); ++index)
 			{
 				string strC = (string) rt.getUsedOn().get(index);
 				if (java.lang.String.instancehelper_equalsIgnoreCase(strC, "link:calculationLink"))
-					num1 = 1;
+					hasCalculationLink = 1;
 				else if (java.lang.String.instancehelper_equalsIgnoreCase(strC, "link:presentationLink"))
-					num2 = 1;
+					hasPresentationLink = 1;
 				else if (java.lang.String.instancehelper_equalsIgnoreCase(strC, "link:definitionLink"))
-					num3 = 1;
+					hasDefinitionLink = 1;
 			}
-			if (num3 != 0 && num1 != 0 && num2 != 0)
+			if (hasDefinitionLink != 0 && hasCalculationLink != 0 && hasPresentationLink != 0)
 				return 0;
-			if (num3 == 0 && num1 == 0 && num2 == 0)
+			if (hasDefinitionLink == 0 && hasCalculationLink == 0 && hasPresentationLink == 0)
 				return 0;
 			return 1;
 		}
@@ -363,18 +363,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			java.util.regex.Matcher matcher1 = pattern1.matcher(java.lang.CharSequence.Cast(definition));
 			java.util.regex.Pattern pattern2 = java.util.regex.Pattern.compile("\\n");
 			java.util.regex.Matcher matcher2 = pattern2.matcher(java.lang.CharSequence.Cast(definition));
-			int num = java.lang.String.instancehelper_indexOf(definition, 45);
+			int dashIndex = java.lang.String.instancehelper_indexOf(definition, 45);
 			if (java.lang.String.instancehelper_charAt(definition, 0) == ' ' || java.lang.String.instancehelper_contains(definition, java.lang.CharSequence.Cast("  ")))
 				return 2;
 			if (java.lang.String.instancehelper_charAt(definition, java.lang.String.instancehelper_length(definition) - 1) == ' ')
 				return 2;
-			if (num != -1)
+			if (dashIndex != -1)
 			{
 				string[] strArray = java.lang.String.instancehelper_split(definition, "-");
-				string str1 = java.lang.String.instancehelper_substring(definition, 0, java.lang.String.instancehelper_indexOf(definition, 45));
+				string sortCode = java.lang.String.instancehelper_substring(definition, 0, java.lang.String.instancehelper_indexOf(definition, 45));
 				try
 				{
-					java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(str1));
+					java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(sortCode));
 				}
 				catch (System.Exception ex)
 				{
@@ -386,11 +386,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					return 1;
 				if (strArray.Length < 2)
 					return 2;
-				string str2 = strArray[1];
-				if (java.lang.String.instancehelper_contains(str2, java.lang.CharSequence.Cast("Document"))
-					|| java.lang.String.instancehelper_contains(str2, java.lang.CharSequence.Cast("Statement"))
-					|| java.lang.String.instancehelper_contains(str2, java.lang.CharSequence.Cast("Disclosure"))
-					|| java.lang.String.instancehelper_contains(str2, java.lang.CharSequence.Cast("Schedule")))
+				string category = strArray[1];
+				if (java.lang.String.instancehelper_contains(category, java.lang.CharSequence.Cast("Document"))
+					|| java.lang.String.instancehelper_contains(category, java.lang.CharSequence.Cast("Statement"))
+					|| java.lang.String.instancehelper_contains(category, java.lang.CharSequence.Cast("Disclosure"))
+					|| java.lang.String.instancehelper_contains(category, java.lang.CharSequence.Cast("Schedule")))
 					return 0;
 				return 2;
 			}
@@ -409,16 +409,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkBestPracticeCondition9and12(RoleType roleType)
 		{
 			string definition = roleType.getDefinition();
-			int num1 = java.lang.String.instancehelper_indexOf(definition, 45);
+			int dashIndex = java.lang.String.instancehelper_indexOf(definition, 45);
 			if (java.lang.String.instancehelper_equalsIgnoreCase(roleType.getId(), "DocumentAndEntityInformation") && !java.lang.String.instancehelper_startsWith(roleType.getDefinition(), "9999 - Document"))
 				return 1;
-			if (num1 != -1)
+			if (dashIndex != -1)
 			{
-				string str = java.lang.String.instancehelper_substring(definition, 0, java.lang.String.instancehelper_indexOf(definition, 45));
-				int length = java.lang.String.instancehelper_length(java.lang.String.instancehelper_trim(str));
+				string sortCode = java.lang.String.instancehelper_substring(definition, 0, java.lang.String.instancehelper_indexOf(definition, 45));
+				int length = java.lang.String.instancehelper_length(java.lang.String.instancehelper_trim(sortCode));
 				try
 				{
-					java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(str));
+					java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(sortCode));
 				}
 				catch (System.Exception ex)
 				{
@@ -426,17 +426,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						throw;
 					return 5;
 				}
-				if (java.lang.String.instancehelper_startsWith(roleType.getId(), "Disclosure") && (!java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(str) + " - " + "Disclosure - ") || length != 4))
+				if (java.lang.String.instancehelper_startsWith(roleType.getId(), "Disclosure") && (!java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(sortCode) + " - " + "Disclosure - ") || length != 4))
 					return 2;
-				if (java.lang.String.instancehelper_startsWith(roleType.getId(), "Statement") && (!java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(str) + " - " + "Statement - ") || length != 4))
+				if (java.lang.String.instancehelper_startsWith(roleType.getId(), "Statement") && (!java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(sortCode) + " - " + "Statement - ") || length != 4))
 					return 3;
-				if (length != 4 || !java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(str) + " - " + "Disclosure - ") && !java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(str) + " - " + "Statement - ") && !java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(str) + " - " + "Document - "))
+				if (length != 4 || !java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(sortCode) + " - " + "Disclosure - ") && !java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(sortCode) + " - " + "Statement - ") && !java.lang.String.instancehelper_startsWith(definition, java.lang.String.instancehelper_trim(sortCode) + " - " + "Document - "))
 					return 4;
-				if (java.lang.String.instancehelper_endsWith(roleType.getId(), "Details") && !java.lang.String.instancehelper_startsWith(str, "4"))
+				if (java.lang.String.instancehelper_endsWith(roleType.getId(), "Details") && !java.lang.String.instancehelper_startsWith(sortCode, "4"))
 					return 6;
-				if (java.lang.String.instancehelper_endsWith(roleType.getId(), "Tables") && !java.lang.String.instancehelper_startsWith(str, "3"))
+				if (java.lang.String.instancehelper_endsWith(roleType.getId(), "Tables") && !java.lang.String.instancehelper_startsWith(sortCode, "3"))
 					return 7;
-				if (java.lang.String.instancehelper_endsWith(roleType.getId(), "Policies") && !java.lang.String.instancehelper_startsWith(str, "2"))
+				if (java.lang.String.instancehelper_endsWith(roleType.getId(), "Policies") && !java.lang.String.instancehelper_startsWith(sortCode, "2"))
 					return 8;
 			}
 			return 0;
@@ -447,14 +447,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkBestPracticeCondition8(RoleType roleType)
 		{
 			string definition = roleType.getDefinition();
-			int num1 = java.lang.String.instancehelper_indexOf(definition, 45);
-			if (num1 != -1)
+			int dashIndex = java.lang.String.instancehelper_indexOf(definition, 45);
+			if (dashIndex != -1)
 			{
-				string str = java.lang.String.instancehelper_substring(definition, 0, java.lang.String.instancehelper_indexOf(definition, 45));
-				int length = java.lang.String.instancehelper_length(java.lang.String.instancehelper_trim(str));
+				string sortCode = java.lang.String.instancehelper_substring(definition, 0, java.lang.String.instancehelper_indexOf(definition, 45));
+				int length = java.lang.String.instancehelper_length(java.lang.String.instancehelper_trim(sortCode));
 				try
 				{
-					java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(str));
+					java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(sortCode));
 				}
 				catch (System.Exception ex)
 				{
@@ -470,11 +470,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 					else
 					{
-						string str1 = ((ExtendedLink) ((LinkbaseDocument) this.localDAO.getArrLinkbaseDocument().get(index)).getArrExtendedLink().get(0)).getLocalName();
-						if (java.lang.String.instancehelper_contains(str1, java.lang.CharSequence.Cast("presentationLink")))
+						string extendedLinkName = ((ExtendedLink) ((LinkbaseDocument) this.localDAO.getArrLinkbaseDocument().get(index)).getArrExtendedLink().get(0)).getLocalName();
+						if (java.lang.String.instancehelper_contains(extendedLinkName, java.lang.CharSequence.Cast("presentationLink")))
 						{
-							int num2 = ((LinkbaseDocument) this.localDAO.getArrLinkbaseDocument().get(index)).getArrExtendedLink().indexOf(new ExtendedLink(roleType.getRoleURI()));
-							if (num2 == -1 && length != 4 && !java.lang.String.instancehelper_startsWith(str, "8"))
+							int roleLinkIndex = ((LinkbaseDocument) this.localDAO.getArrLinkbaseDocument().get(index)).getArrExtendedLink().indexOf(new ExtendedLink(roleType.getRoleURI()));
+							if (roleLinkIndex == -1 && length != 4 && !java.lang.String.instancehelper_startsWith(sortCode, "8"))
 								return 1;
 						}
 					}
@@ -498,8 +498,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						{
 							try
 							{
-								string str = java.lang.String.instancehelper_substring(((RoleType) roleTypeList.get(index2)).getDefinition(), 0, java.lang.String.instancehelper_indexOf(((RoleType) roleTypeList.get(index2)).getDefinition(), 45));
-								java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(str));
+								string sortCode = java.lang.String.instancehelper_substring(((RoleType) roleTypeList.get(index2)).getDefinition(), 0, java.lang.String.instancehelper_indexOf(((RoleType) roleTypeList.get(index2)).getDefinition(), 45));
+								java.lang.Integer.parseInt(java.lang.String.instancehelper_trim(sortCode));
 							}
 							catch (System.Exception ex)
 							{
@@ -548,13 +548,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int chkXBRLRoleType(RoleType rt, SchemaDocument xdobj)
 		{
-			int num = 0;
+			int sameRoleUriCount = 0;
 			for (int index = 0; index < xdobj.getArrRoleType().size(); ++index)
 			{
 				if (((RoleType) xdobj.getArrRoleType().get(index)).getRoleURI() != null && java.lang.String.instancehelper_equals(rt.getRoleURI(), ((RoleType) xdobj.getArrRoleType().get(index)).getRoleURI()))
-					++num;
+					++sameRoleUriCount;
 			}
-			if (num > 1)
+			if (sameRoleUriCount > 1)
 				return 1;
 			return 0;
 		}
