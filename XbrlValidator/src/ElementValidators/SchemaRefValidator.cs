@@ -38,9 +38,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkSchemaRef(SchemaRef s)
 		{
 			SchemaRefValidator.logger.log(Level.INFO, "Entering chkSchemaRef method,which takes SchemaRef as parameter, of SchemaRefValidator");
-			bool flag = s.getHref().Equals("");
+			bool hrefEmpty = s.getHref().Equals("");
 			int result;
-			if (flag)
+			if (hrefEmpty)
 			{
 				SchemaRefValidator.logger.log(Level.INFO, "Exiting for if statement chkSchemaRef method,which takes SchemaRef as parameter, of SchemaRefValidator,return 1");
 				result = 1;
@@ -49,8 +49,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				// This is a case-sensitive match anywhere in the text, so "a.xsd?v=1" passes and
 				// "A.XSD" fails.
-				bool flag2 = !s.getHref().Contains(".xsd");
-				if (flag2)
+				bool hrefLacksXsd = !s.getHref().Contains(".xsd");
+				if (hrefLacksXsd)
 				{
 					SchemaRefValidator.logger.log(Level.INFO, "Exiting for if statement chkSchemaRef method,which takes SchemaRef as parameter, of SchemaRefValidator,return 2");
 					result = 2;
@@ -72,17 +72,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkType(SchemaRef s)
 		{
 			SchemaRefValidator.logger.log(Level.INFO, "Entering chkType method,which takes SchemaRef as parameter, of SchemaRefValidator");
-			bool flag = s.getType().Equals("");
+			bool typeEmpty = s.getType().Equals("");
 			int result;
-			if (flag)
+			if (typeEmpty)
 			{
 				SchemaRefValidator.logger.log(Level.INFO, "Exiting for if statement chkType method,which takes SchemaRef as parameter, of SchemaRefValidator,return 1");
 				result = 1;
 			}
 			else
 			{
-				bool flag2 = !s.getType().Contains("simple");
-				if (flag2)
+				bool typeLacksSimple = !s.getType().Contains("simple");
+				if (typeLacksSimple)
 				{
 					SchemaRefValidator.logger.log(Level.INFO, "Exiting for if statement chkType method,which takes SchemaRef as parameter, of SchemaRefValidator,return 2");
 					result = 2;
@@ -102,9 +102,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			SchemaRefValidator.logger.log(Level.INFO, "Entering chkType method,which takes SchemaRef as parameter, of SchemaRefValidator");
 			// A missing role attribute passes. Only a declared attribute whose value is null or
 			// empty yields 1.
-			bool flag = s.getRoleAttrName() != null && (s.getRoleValue() == null || s.getRoleValue().Equals(""));
+			bool roleValueEmpty = s.getRoleAttrName() != null && (s.getRoleValue() == null || s.getRoleValue().Equals(""));
 			int result;
-			if (flag)
+			if (roleValueEmpty)
 			{
 				SchemaRefValidator.logger.log(Level.INFO, "Exiting for if statement chkType method,which takes SchemaRef as parameter, of SchemaRefValidator,return 1");
 				result = 1;
@@ -131,12 +131,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			schemadocument.setFileName(s.getHref().Substring(s.getHref().LastIndexOf("/") + 1));
 			// contains and indexOf match through SchemaDocument's equals, so the result follows
 			// how that type defines equality.
-			bool flag = arrSchemaDocument.contains(schemadocument);
+			bool documentListed = arrSchemaDocument.contains(schemadocument);
 			int result;
-			if (flag)
+			if (documentListed)
 			{
-				bool flag2 = ((SchemaDocument)arrSchemaDocument.get(arrSchemaDocument.indexOf(schemadocument))).isXSDDocument();
-				if (flag2)
+				bool isXsdDocument = ((SchemaDocument)arrSchemaDocument.get(arrSchemaDocument.indexOf(schemadocument))).isXSDDocument();
+				if (isXsdDocument)
 				{
 					result = 0;
 				}
