@@ -296,8 +296,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         private int chkHypercubeChildInLabelLinkbase(List list, List linkBaseDocumentList)
         {
             Locator dummyLocator = new Locator();
-            int flag1 = 0;
-            int flag2 = 0;
+            int hasTableLabel = 0;
+            int hasLineItemsLabel = 0;
             int caseFlag = 0;
             Locator tablelocator = new Locator();
             string tableName = null;
@@ -341,12 +341,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                         {
                                             if (resource.getTextcontent().EndsWith("[Table]"))
                                             {
-                                                flag1 = 1;
+                                                hasTableLabel = 1;
                                                 tableName = resource.getTextcontent().Substring(0, resource.getTextcontent().LastIndexOf("["));
                                             }
                                             if (resource.getTextcontent().EndsWith("[Line Items]"))
                                             {
-                                                flag2 = 1;
+                                                hasLineItemsLabel = 1;
                                                 lineItemsName = resource.getTextcontent().Substring(0, resource.getTextcontent().LastIndexOf("["));
                                             }
                                         }
@@ -361,7 +361,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                         // tableName and lineItemsName are set together with their
                                         // flags, so they are non-null here. key may still be null,
                                         // which makes the last test false.
-                                        if (flag1 != 0 && flag2 != 0 && tableName.Equals(lineItemsName) && lineItemsName.Equals(key))
+                                        if (hasTableLabel != 0 && hasLineItemsLabel != 0 && tableName.Equals(lineItemsName) && lineItemsName.Equals(key))
                                         {
                                             return 0;
                                         }

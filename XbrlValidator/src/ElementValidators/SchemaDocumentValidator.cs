@@ -89,12 +89,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						return 1;
 					}
-					string text = definition.Substring(dash);
-					if (!text.Equals("") && !text.Equals(""))
+					string textFromDash = definition.Substring(dash);
+					if (!textFromDash.Equals("") && !textFromDash.Equals(""))
 					{
 						try
 						{
-							Integer.parseInt(text);
+							Integer.parseInt(textFromDash);
 						}
 						catch (NumberFormatException)
 						{

@@ -129,9 +129,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators{
 			List arrSchemaDocument = this.localDAO.getArrSchemaDocument();
 			// The probe has only its name set, so contains() finds an element by whatever
 			// XsdElement equality compares.
-			String text = s.Substring(s.IndexOf(':') + 1).Trim();
+			String localName = s.Substring(s.IndexOf(':') + 1).Trim();
 			XsdElement xsdElement = new XsdElement();
-			xsdElement.setName(text);
+			xsdElement.setName(localName);
 			for (int k = 0; k < arrSchemaDocument.size(); k++)
 			{
 				if (((SchemaDocument)arrSchemaDocument.get(k)).getArrXsdElement() != null && ((SchemaDocument)arrSchemaDocument.get(k)).getArrXsdElement().contains(xsdElement))

@@ -106,18 +106,18 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chktuple_item(com.brarozo.xbrl.validator.dao.InsElement @in, com.brarozo.xbrl.validator.dao.InstanceDocument inobj)
         {
             logger.log(Level.INFO, "Entering chktuple_item method,which takes InsElement and InstanceDocument as parameter, of TupleValidator");
-            int flag = 0;
+            int matchCount = 0;
             if (inobj.getArrElement() != null)
             {
                 for (int i = 0; i < inobj.getArrElement().size(); i++)
                 {
                     if (@in.getContextRef().Equals(((com.brarozo.xbrl.validator.dao.InsElement)inobj.getArrElement().get(i)).getContextRef()) && @in.getUnitRef().Equals(((com.brarozo.xbrl.validator.dao.InsElement)inobj.getArrElement().get(i)).getUnitRef()) && @in.getLocalName().Equals(((com.brarozo.xbrl.validator.dao.InsElement)inobj.getArrElement().get(i)).getLocalName()))
                     {
-                        flag++;
+                        matchCount++;
                     }
                 }
             }
-            if (flag > 0)
+            if (matchCount > 0)
             {
                 logger.log(Level.INFO, "Exiting chktuple_item method,which takes InsElement and InstanceDocument as parameter, of TupleValidator,return 1");
                 return 1;

@@ -372,7 +372,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkUnitSEqual(global::com.brarozo.xbrl.validator.dao.Unit u, global::com.brarozo.xbrl.validator.dao.InstanceDocument inobj)
 		{
 			global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Entering chkUnitSEqual method,which takes Unit and InstanceDocument as parameter, of UnitValidator");
-			int num = 0;
+			int sameMeasureCount = 0;
 			// Two units are equal here when both measure texts match exactly. Ids and divide are
 			// not compared. The unit matches itself, so a count above one means a second unit has
 			// the same measures.
@@ -380,10 +380,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				if (u.getMeasureTxt1().equals(((global::com.brarozo.xbrl.validator.dao.Unit)inobj.getArrUnit().get(i)).getMeasureTxt1()) && u.getMeasureTxt2().equals(((global::com.brarozo.xbrl.validator.dao.Unit)inobj.getArrUnit().get(i)).getMeasureTxt2()))
 				{
-					num++;
+					sameMeasureCount++;
 				}
 			}
-			if (num > 1)
+			if (sameMeasureCount > 1)
 			{
 				global::com.brarozo.xbrl.validator.ElementValidators.UnitValidator.logger.log(Level.INFO, "Exiting if statement chkUnitSEqual method,which takes Unit as parameter, of UnitValidator,return 1");
 				return 1;
