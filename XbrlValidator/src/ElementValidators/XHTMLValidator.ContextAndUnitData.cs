@@ -28,17 +28,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			// facts. With no facts, every context is reported.
 			for (int i = 0; i < arrCntxt.size(); i++)
 			{
-				int num = 0;
-				// num becomes 1 on the first matching fact; the break skips the remaining facts.
+				int contextUsed = 0;
+				// contextUsed becomes 1 on the first matching fact; the break skips the remaining facts.
 				for (int j = 0; j < arrIxbrlFact.size(); j++)
 				{
 					if (((Context)arrCntxt.get(i)).getId().Equals(((IxbrlFact)arrIxbrlFact.get(j)).getContextRef()))
 					{
-						num = 1;
+						contextUsed = 1;
 						break;
 					}
 				}
-				if (num == 0)
+				if (contextUsed == 0)
 				{
 					ErrorModel.addErrorCode("fris_2.4.2", checkDuplicate, ((Context)arrCntxt.get(i)).getId() + "!!" + ((Context)arrCntxt.get(i)).getLinenumber());
 				}
@@ -60,7 +60,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			// Returns one Context per xbrli:context element, in document order. Each one is also
 			// registered in this.contextDao.
-			ArrayList arrayList = new ArrayList();
+			ArrayList contexts = new ArrayList();
 			try
 			{
 				// Matches on the literal qualified name, so a context only counts if its element
@@ -114,7 +114,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					// on the Context does not change the ContextDao's copy.
 					contextDao.setContext(context);
 					contextDao.setContextId(context.getId());
-					arrayList.add(context);
+					contexts.add(context);
 					this.contextDao.add(contextDao);
 				}
 				xQResultSequence.close();
@@ -125,7 +125,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				// read before the failure, possibly none.
 				ex.printStackTrace();
 			}
-			return arrayList;
+			return contexts;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -148,7 +148,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[Signature("()Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/dao/Unit;>;")]
 		private ArrayList readUnitData()
 		{
-			ArrayList arrayList = new ArrayList();
+			ArrayList units = new ArrayList();
 			try
 			{
 				// Like readContextData, this only finds units whose element uses the "xbrli"
@@ -282,7 +282,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 						axisIterator.close();
 					}
-					arrayList.add(unit);
+					units.add(unit);
 				}
 				xQResultSequence.close();
 			}
@@ -292,7 +292,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				// returned.
 				ex.printStackTrace();
 			}
-			return arrayList;
+			return units;
 		}
 	}
 }

@@ -33,10 +33,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			global::java.lang.ClassLoader classLoader = global::ikvm.@internal.ClassLiteral<global::com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader();
 			global::java.net.URL uRL = classLoader.getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery");
-			string text = uRL.toString();
+			string xqueryUrl = uRL.toString();
 			try
 			{
-				global::javax.xml.xquery.XQResultSequence xQResultSequence = XHTMLValidator.expr.executeQuery(new StringBuilder("import module namespace validator = \"MyXQueryLib\" at \"").Append(text).Append("\"; \n").Append("declare variable $cdocs external; \n ").Append("let $inline :=('a','abbr','acronym','b','basefont','bdo','big','br','cite','code','dfn','em','font','i','img','input','kbd','label','q','s','samp','select','small','span','strike','strong','sub','sup','textarea','tt','u','var') \n")
+				global::javax.xml.xquery.XQResultSequence xQResultSequence = XHTMLValidator.expr.executeQuery(new StringBuilder("import module namespace validator = \"MyXQueryLib\" at \"").Append(xqueryUrl).Append("\"; \n").Append("declare variable $cdocs external; \n ").Append("let $inline :=('a','abbr','acronym','b','basefont','bdo','big','br','cite','code','dfn','em','font','i','img','input','kbd','label','q','s','samp','select','small','span','strike','strong','sub','sup','textarea','tt','u','var') \n")
 					.Append("let $tag := $cdocs//*[name()='h1' or name()='h2' or name()='h3' or name()='h4' or name()='h5' or name()='h6' or name()='hr' or name()='p']  \n")
 					.Append("for $i in 1 to count($tag),$j in 1 to count($inline) \n")
 					.Append("let $temp := $tag[$i][parent::*[name()=$inline[$j]]] \n")
@@ -58,7 +58,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		private void setixbrlfacts(global::java.util.TreeMap localErrorHash, string text)
 		{
-			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+			global::java.util.ArrayList ixbrlFacts = new global::java.util.ArrayList();
 			try
 			{
 				global::javax.xml.xquery.XQResultSequence xQResultSequence = XHTMLValidator.expr.executeQuery(new StringBuilder().Append("declare variable $cdocs external; \n").Append("let $temp := $cdocs//*[name() = 'ix:nonNumeric' or name() = 'ix:fraction' or name() = 'ix:nonFraction'] \n").Append("return $temp[not(attribute::*[name()='tupleRef'])]")
@@ -104,13 +104,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 					}
 					ixbrlFact.setReportValue(nodeInfo.getStringValue());
-					arrayList.add(ixbrlFact);
+					ixbrlFacts.add(ixbrlFact);
 				}
-				ixbrlFactDocument.setArrIxbrlFact(arrayList);
+				ixbrlFactDocument.setArrIxbrlFact(ixbrlFacts);
 				xQResultSequence.close();
-				for (int i = 0; i < arrayList.size(); i++)
+				for (int i = 0; i < ixbrlFacts.size(); i++)
 				{
-					chkduplicate_item_IXBRL((IxbrlFact)arrayList.get(i), localErrorHash);
+					chkduplicate_item_IXBRL((IxbrlFact)ixbrlFacts.get(i), localErrorHash);
 				}
 			}
 			catch (global::javax.xml.xquery.XQException)
@@ -176,7 +176,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual void checkIXBRL_5_1_2_1(global::java.util.TreeMap localErrorHash)
 		{
-			string text = null;
+			string footnoteId = null;
 			try
 			{
 				global::javax.xml.xquery.XQResultSequence xQResultSequence = XHTMLValidator.expr.executeQuery(new StringBuilder().Append(this.getImport()).Append("declare variable $cdocs external; \n").Append("let $ix_footnote := $cdocs//*[name() = 'ix:footnote'][attribute::*[name()='footnoteID']] \n")
@@ -198,10 +198,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						string displayName = nodeInfo2.getDisplayName();
 						if (displayName.Contains("footnoteID"))
 						{
-							text = nodeInfo2.getStringValue();
+							footnoteId = nodeInfo2.getStringValue();
 						}
 					}
-					ErrorModel.addErrorCode("IXBRL_5.1.2.1", localErrorHash, new StringBuilder().Append(nodeInfo.getDisplayName()).Append("  footnote id : ").Append(text).Append("!!").Append(nodeInfo.getLineNumber()).ToString());
+					ErrorModel.addErrorCode("IXBRL_5.1.2.1", localErrorHash, new StringBuilder().Append(nodeInfo.getDisplayName()).Append("  footnote id : ").Append(footnoteId).Append("!!").Append(nodeInfo.getLineNumber()).ToString());
 				}
 				xQResultSequence.close();
 			}
@@ -213,7 +213,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual void checkIXBRL_5_1_2_2(global::java.util.TreeMap localErrorHash)
 		{
-			string text = null;
+			string idValue = null;
 			try
 			{
 				global::javax.xml.xquery.XQResultSequence xQResultSequence = XHTMLValidator.expr.executeQuery(new StringBuilder().Append(this.getImport()).Append("declare variable $cdocs external; \n").Append("let $ix_footnote := $cdocs//*[name() = 'ix:footnote'][attribute::*[name()='id']] \n")
@@ -235,10 +235,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						string displayName = nodeInfo2.getDisplayName();
 						if (displayName.Contains("id"))
 						{
-							text = nodeInfo2.getStringValue();
+							idValue = nodeInfo2.getStringValue();
 						}
 					}
-					ErrorModel.addErrorCode("IXBRL_5.1.2.2", localErrorHash, new StringBuilder().Append(nodeInfo.getDisplayName()).Append(" id : ").Append(text).Append("!!").Append(nodeInfo.getLineNumber()).ToString());
+					ErrorModel.addErrorCode("IXBRL_5.1.2.2", localErrorHash, new StringBuilder().Append(nodeInfo.getDisplayName()).Append(" id : ").Append(idValue).Append("!!").Append(nodeInfo.getLineNumber()).ToString());
 				}
 				xQResultSequence.close();
 			}

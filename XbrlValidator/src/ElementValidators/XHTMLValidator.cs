@@ -113,16 +113,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             long freeMemory = global::java.lang.Runtime.getRuntime().freeMemory();
             long totalMemory = global::java.lang.Runtime.getRuntime().totalMemory();
             long maxMemory = global::java.lang.Runtime.getRuntime().maxMemory();
-            long num1 = totalMemory - freeMemory;
+            long usedMemory = totalMemory - freeMemory;
             global::java.io.PrintStream os = global::java.lang.System.@out;
             java.lang.StringBuilder stringBuilder1 = new java.lang.StringBuilder();
             // Both figures are divided by 1048576 (bytes per MB) and truncated. For example, total
             // 512 MB with 128 MB free and a 1024 MB maximum prints "384 of 1024 MB used".
-            string str1 = stringBuilder1.append(global::java.lang.String.valueOf(num1 / 1048576L)).append(" of ").toString();
+            string usedPart = stringBuilder1.append(global::java.lang.String.valueOf(usedMemory / 1048576L)).append(" of ").toString();
             java.lang.StringBuilder stringBuilder2 = new java.lang.StringBuilder();
-            string str2 = stringBuilder2.append(global::java.lang.String.valueOf(maxMemory / 1048576L)).append(" MB used").toString();
-            string str3 = str1 + str2;
-            os.println((object)str3);
+            string maxPart = stringBuilder2.append(global::java.lang.String.valueOf(maxMemory / 1048576L)).append(" MB used").toString();
+            string memoryReport = usedPart + maxPart;
+            os.println((object)memoryReport);
         }
 
         /// <summary>
@@ -367,17 +367,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // Reads the file from disk by path, apart from the item bound to $cdocs.
             global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader(new global::java.io.FileReader(filepath));
             global::java.lang.StringBuffer stringBuffer1 = new global::java.lang.StringBuffer();
-            int num = 0;
-            string str1;
-            // num counts lines read, so each marker matches the line numbering of the file as read
+            int lineNumber = 0;
+            string line;
+            // lineNumber counts lines read, so each marker matches the line numbering of the file as read
             // by BufferedReader.
-            while ((str1 = bufferedReader.readLine()) != null)
+            while ((line = bufferedReader.readLine()) != null)
             {
-                ++num;
+                ++lineNumber;
                 java.lang.StringBuilder stringBuilder1 = new java.lang.StringBuilder();
-                string str2 = stringBuilder1.append("~!").append(global::java.lang.Integer.toString(num)).append("^!").toString();
-                stringBuffer1.append(str2);
-                stringBuffer1.append(str1);
+                string lineMarker = stringBuilder1.append("~!").append(global::java.lang.Integer.toString(lineNumber)).append("^!").toString();
+                stringBuffer1.append(lineMarker);
+                stringBuffer1.append(line);
             }
             // The search starts at the beginning of the buffer, so markers and text before the
             // header end are included in the offset passed to condition_12.
