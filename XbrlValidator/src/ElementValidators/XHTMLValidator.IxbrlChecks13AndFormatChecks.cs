@@ -32,7 +32,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual void checkIXBRL_13_1_2_9(TreeMap localErrorHash)
 		{
-			string text = null;
+			string tupleRefValue = null;
 			try
 			{
 				// The general comparison passes if the tupleRef equals any tupleID in the
@@ -48,10 +48,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						if (nodeInfo2.getDisplayName().Contains("tupleRef"))
 						{
-							text = nodeInfo2.getStringValue();
+							tupleRefValue = nodeInfo2.getStringValue();
 						}
 					}
-					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.9", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  tupleRef : ").append(text).append("!!").append(nodeInfo.getLineNumber()).toString());
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_13.1.2.9", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  tupleRef : ").append(tupleRefValue).append("!!").append(nodeInfo.getLineNumber()).toString());
 				}
 				xqresultSequence.close();
 			}
@@ -63,7 +63,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual void checkIXBRL_Lowercase_Mandate(TreeMap localErrorHash)
 		{
-			string text = null;
+			string upperCaseAttributes = null;
 			try
 			{
 				// $div[2] is the second div of the whole document in document order. Only its
@@ -80,20 +80,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						if (this.isUpper(nodeInfo2.getDisplayName()))
 						{
-							if (text == null)
+							if (upperCaseAttributes == null)
 							{
-								text = "";
+								upperCaseAttributes = "";
 							}
 							else
 							{
-								text += " , ";
+								upperCaseAttributes += " , ";
 							}
-							text = text + " " + nodeInfo2.getDisplayName();
+							upperCaseAttributes = upperCaseAttributes + " " + nodeInfo2.getDisplayName();
 						}
 					}
-					if (text != null)
+					if (upperCaseAttributes != null)
 					{
-						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_Lowercase_Mandate", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Attribute Name : ").append(text).append("!!").append(nodeInfo.getLineNumber()).toString());
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_Lowercase_Mandate", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Attribute Name : ").append(upperCaseAttributes).append("!!").append(nodeInfo.getLineNumber()).toString());
 					}
 					else
 					{
@@ -102,7 +102,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					// This is reset for each element, so when no attribute is collected the
 					// element name itself is the offence. Two collected attributes A and B give "
 					// A ,  B".
-					text = null;
+					upperCaseAttributes = null;
 				}
 				xqresultSequence.close();
 			}
@@ -137,7 +137,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(this.getImport() + "declare variable $cdocs external; \nlet $ele_with_format := $cdocs//*[@format] \nreturn $ele_with_format");
 				while (xqresultSequence.next())
 				{
-					string text = null;
+					string formatValue = null;
 					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
 					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
 					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.ATTRIBUTE);
@@ -146,13 +146,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						if (nodeInfo2.getDisplayName().Contains("format"))
 						{
-							text = nodeInfo2.getStringValue();
+							formatValue = nodeInfo2.getStringValue();
 						}
 					}
 					string regexVlaue;
-					if (XHTMLValidator.formatMap.containsKey(text))
+					if (XHTMLValidator.formatMap.containsKey(formatValue))
 					{
-						regexVlaue = (string)XHTMLValidator.formatMap.get(text);
+						regexVlaue = (string)XHTMLValidator.formatMap.get(formatValue);
 					}
 					else
 					{
@@ -162,10 +162,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 					// The trimmed string value includes the text of all descendants, not just
 					// direct text.
-					string text2 = String.instancehelper_trim(nodeInfo.getStringValue());
-					if (this.validateValueWithPattern(text, regexVlaue, text2))
+					string elementValue = String.instancehelper_trim(nodeInfo.getStringValue());
+					if (this.validateValueWithPattern(formatValue, regexVlaue, elementValue))
 					{
-						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatAttribute", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Format : ").append(text).append("  Value : ").append(text2).append("!!").append(nodeInfo.getLineNumber()).toString());
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatAttribute", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Format : ").append(formatValue).append("  Value : ").append(elementValue).append("!!").append(nodeInfo.getLineNumber()).toString());
 					}
 				}
 				xqresultSequence.close();
@@ -178,7 +178,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual void checkFactID(TreeMap localErrorHash)
 		{
-			string text = null;
+			string factIdValue = null;
 			try
 			{
 				// Having a factid attribute at all is the failure, so each such element is
@@ -194,10 +194,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						if (nodeInfo2.getDisplayName().Contains("factid"))
 						{
-							text = nodeInfo2.getStringValue();
+							factIdValue = nodeInfo2.getStringValue();
 						}
 					}
-					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FactID", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append(" factid : ").append(text).append("!!").append(nodeInfo.getLineNumber()).toString());
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FactID", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append(" factid : ").append(factIdValue).append("!!").append(nodeInfo.getLineNumber()).toString());
 				}
 				xqresultSequence.close();
 			}
@@ -209,8 +209,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		public virtual void checkXsiNilForParticularElement(TreeMap localErrorHash)
 		{
-			string text = null;
-			string text2 = null;
+			string conceptName = null;
+			string xsiNilValue = null;
 			try
 			{
 				// Either director signature concept with an xsi:nil attribute is reported,
@@ -228,14 +228,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						// contains "name" replaces the value captured, and the last one wins.
 						if (nodeInfo2.getDisplayName().Contains("name"))
 						{
-							text = nodeInfo2.getStringValue();
+							conceptName = nodeInfo2.getStringValue();
 						}
 						if (nodeInfo2.getDisplayName().Contains("xsi:nil"))
 						{
-							text2 = nodeInfo2.getStringValue();
+							xsiNilValue = nodeInfo2.getStringValue();
 						}
 					}
-					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_xsinil", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append(" name : ").append(text).append(" xsi:nil :").append(text2).append("!!").append(nodeInfo.getLineNumber()).toString());
+					com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_xsinil", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append(" name : ").append(conceptName).append(" xsi:nil :").append(xsiNilValue).append("!!").append(nodeInfo.getLineNumber()).toString());
 				}
 				xqresultSequence.close();
 			}
@@ -260,7 +260,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					while (axisIterator.moveNext())
 					{
 						string regexVlaue = null;
-						string text = null;
+						string itemName = null;
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						AxisIterator axisIterator2 = nodeInfo2.iterateAxis(Axis.ATTRIBUTE);
 						while (axisIterator2.moveNext())
@@ -268,27 +268,27 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							NodeInfo nodeInfo3 = (NodeInfo)axisIterator2.current();
 							if (nodeInfo3.getDisplayName().Contains("name"))
 							{
-								text = nodeInfo3.getStringValue();
+								itemName = nodeInfo3.getStringValue();
 							}
 							if (nodeInfo3.getDisplayName().Contains("format"))
 							{
 								regexVlaue = nodeInfo3.getStringValue();
 							}
 						}
-						if (text != null)
+						if (itemName != null)
 						{
-							string itemType = this.getItemType(text, items);
+							string itemType = this.getItemType(itemName, items);
 							if (itemType != null && itemType.Contains("dateItemType"))
 							{
 								// A date item with no format, or with a format outside these eight
 								// (compared ignoring case), is reported under the same code.
 								if (regexVlaue == null)
 								{
-									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatMissing", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Item Name : ").append(text).append("  Type : ").append(itemType).append("  Format : ").append(regexVlaue).append("!!").append(nodeInfo.getLineNumber()).toString());
+									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatMissing", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Item Name : ").append(itemName).append("  Type : ").append(itemType).append("  Format : ").append(regexVlaue).append("!!").append(nodeInfo.getLineNumber()).toString());
 								}
 								else if (!String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datedoteu") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datedotus") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datelonguk") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:datelongus") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateshortuk") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateshortus") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateslasheu") && !String.instancehelper_equalsIgnoreCase(regexVlaue, "ixt:dateslashus"))
 								{
-									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatMissing", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Item Name : ").append(text).append("  Type : ").append(itemType).append("  Format : ").append(regexVlaue).append("!!").append(nodeInfo.getLineNumber()).toString());
+									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("IXBRL_FormatMissing", localErrorHash, new StringBuilder().append(nodeInfo.getDisplayName()).append("  Item Name : ").append(itemName).append("  Type : ").append(itemType).append("  Format : ").append(regexVlaue).append("!!").append(nodeInfo.getLineNumber()).toString());
 								}
 							}
 						}
@@ -313,10 +313,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					string tupeleName = null;
 					string tupleId = null;
-					List list = null;
+					List tupleSequence = null;
 					SaxonXQItem saxonXQItem = (SaxonXQItem)xqresultSequence.getItem();
 					NodeInfo nodeInfo = (NodeInfo)saxonXQItem.getSaxonItem();
-					HashMap hashMap = new HashMap();
+					HashMap orderByName = new HashMap();
 					AxisIterator axisIterator = nodeInfo.iterateAxis(Axis.CHILD);
 					while (axisIterator.moveNext())
 					{
@@ -339,29 +339,29 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									tupleId = nodeInfo3.getStringValue();
 								}
 							}
-							list = this.getTupleSequence(tupeleName, items);
+							tupleSequence = this.getTupleSequence(tupeleName, items);
 						}
 						else
 						{
 							AxisIterator axisIterator3 = nodeInfo2.iterateAxis(Axis.ATTRIBUTE);
-							string text = null;
-							string text2 = null;
+							string memberName = null;
+							string memberOrder = null;
 							while (axisIterator3.moveNext())
 							{
 								NodeInfo nodeInfo4 = (NodeInfo)axisIterator3.current();
 								if (String.instancehelper_equals(nodeInfo4.getDisplayName(), "name"))
 								{
-									text = nodeInfo4.getStringValue();
+									memberName = nodeInfo4.getStringValue();
 								}
 								else if (String.instancehelper_equals(nodeInfo4.getDisplayName(), "order"))
 								{
-									text2 = nodeInfo4.getStringValue();
+									memberOrder = nodeInfo4.getStringValue();
 								}
 							}
-							hashMap.put(text, text2);
+							orderByName.put(memberName, memberOrder);
 						}
 					}
-					this.chkTupleOrder(list, hashMap, localErrorHash, tupleId);
+					this.chkTupleOrder(tupleSequence, orderByName, localErrorHash, tupleId);
 				}
 			}
 			catch (XQException ex)

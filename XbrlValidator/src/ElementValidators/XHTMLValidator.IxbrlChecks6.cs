@@ -56,8 +56,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						string displayName = nodeInfo2.getDisplayName();
-						string text = "xbrli:";
-						if (displayName.Contains(text))
+						string xbrliPrefix = "xbrli:";
+						if (displayName.Contains(xbrliPrefix))
 						{
 							string prefix = nodeInfo2.getPrefix();
 							java.lang.System.@out.println(new StringBuilder("Prefix :").append(prefix).ToString());
@@ -78,7 +78,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual void checkIXBRL_6_1_1_5(TreeMap localErrorHash)
 		{
-			string text = null;
+			string signValue = null;
 			try
 			{
 				// Because of general comparison, an element without a sign attribute gives an
@@ -94,15 +94,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						string displayName = nodeInfo2.getDisplayName();
-						string text2 = "sign";
+						string attributeName = "sign";
 						// Any attribute whose name contains "sign" matches. The last such
 						// attribute in iteration order supplies the reported value.
-						if (displayName.Contains(text2))
+						if (displayName.Contains(attributeName))
 						{
-							text = nodeInfo2.getStringValue();
+							signValue = nodeInfo2.getStringValue();
 						}
 					}
-					ErrorModel.addErrorCode("IXBRL_6.1.1.5", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  Sign : ").append(text).append("!!").append(nodeInfo.getLineNumber()).ToString());
+					ErrorModel.addErrorCode("IXBRL_6.1.1.5", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  Sign : ").append(signValue).append("!!").append(nodeInfo.getLineNumber()).ToString());
 				}
 				xqresultSequence.close();
 			}
@@ -117,7 +117,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual void checkIXBRL_6_1_2_1(TreeMap localErrorHash)
 		{
-			string text = null;
+			string tupleRefValue = null;
 			try
 			{
 				// The = test is existential: a tupleRef passes if any ix:tuple has that tupleID.
@@ -133,13 +133,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						string displayName = nodeInfo2.getDisplayName();
-						string text2 = "tupleRef";
-						if (displayName.Contains(text2))
+						string attributeName = "tupleRef";
+						if (displayName.Contains(attributeName))
 						{
-							text = nodeInfo2.getStringValue();
+							tupleRefValue = nodeInfo2.getStringValue();
 						}
 					}
-					ErrorModel.addErrorCode("IXBRL_6.1.2.1", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  tupleRef : ").append(text).append("!!").append(nodeInfo.getLineNumber()).ToString());
+					ErrorModel.addErrorCode("IXBRL_6.1.2.1", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  tupleRef : ").append(tupleRefValue).append("!!").append(nodeInfo.getLineNumber()).ToString());
 				}
 				xqresultSequence.close();
 			}
@@ -155,7 +155,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual void checkIXBRL_6_1_2_2(TreeMap localErrorHash)
 		{
-			string text = null;
+			string contextRefValue = null;
 			try
 			{
 				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(new StringBuilder(String.valueOf(getImport())).append("declare variable $cdocs external; \n").append("let $context := $cdocs//*[name() = 'xbrli:context'] \n").append("let $Fraction_ele := $cdocs//*[name()='ix:fraction'] \n").append("let $contextRef :=$Fraction_ele[attribute::*[name() = 'contextRef']] \n").append("return $contextRef[not(attribute::*[name()='contextRef'] = $context/attribute::*[name()='id'])]").ToString());
@@ -168,13 +168,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						string displayName = nodeInfo2.getDisplayName();
-						string text2 = "contextRef";
-						if (displayName.Contains(text2))
+						string attributeName = "contextRef";
+						if (displayName.Contains(attributeName))
 						{
-							text = nodeInfo2.getStringValue();
+							contextRefValue = nodeInfo2.getStringValue();
 						}
 					}
-					ErrorModel.addErrorCode("IXBRL_6.1.2.2", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  ContextRef = ").append(text).append("!!").append(nodeInfo.getLineNumber()).ToString());
+					ErrorModel.addErrorCode("IXBRL_6.1.2.2", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  ContextRef = ").append(contextRefValue).append("!!").append(nodeInfo.getLineNumber()).ToString());
 				}
 				xqresultSequence.close();
 			}
@@ -189,7 +189,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual void checkIXBRL_6_1_2_3(TreeMap localErrorHash)
 		{
-			string text = null;
+			string unitRefValue = null;
 			try
 			{
 				XQResultSequence xqresultSequence = XHTMLValidator.expr.executeQuery(new StringBuilder(String.valueOf(getImport())).append("declare variable $cdocs external; \n").append("let $unit := $cdocs//*[name() = 'xbrli:unit'] \n").append("let $Fraction_ele := $cdocs//*[name()='ix:fraction'] \n").append("let $unitRef :=$Fraction_ele[attribute::*[name() = 'unitRef']] \n").append("return $unitRef[not(attribute::*[name()='unitRef'] = $unit/attribute::*[name()='id'])] ").ToString());
@@ -202,13 +202,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						string displayName = nodeInfo2.getDisplayName();
-						string text2 = "unitRef";
-						if (displayName.Contains(text2))
+						string attributeName = "unitRef";
+						if (displayName.Contains(attributeName))
 						{
-							text = nodeInfo2.getStringValue();
+							unitRefValue = nodeInfo2.getStringValue();
 						}
 					}
-					ErrorModel.addErrorCode("IXBRL_6.1.2.3", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  unitRef : ").append(text).append("!!").append(nodeInfo.getLineNumber()).ToString());
+					ErrorModel.addErrorCode("IXBRL_6.1.2.3", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  unitRef : ").append(unitRefValue).append("!!").append(nodeInfo.getLineNumber()).ToString());
 				}
 				xqresultSequence.close();
 			}
@@ -223,7 +223,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		/// </summary>
 		public virtual void checkIXBRL_6_1_2_4(TreeMap localErrorHash)
 		{
-			string text = null;
+			string formatValue = null;
 			try
 			{
 				// Codes are compared as prefixed strings, so a valid code under a prefix other
@@ -239,13 +239,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					{
 						NodeInfo nodeInfo2 = (NodeInfo)axisIterator.current();
 						string displayName = nodeInfo2.getDisplayName();
-						string text2 = "format";
-						if (displayName.Contains(text2))
+						string attributeName = "format";
+						if (displayName.Contains(attributeName))
 						{
-							text = nodeInfo2.getStringValue();
+							formatValue = nodeInfo2.getStringValue();
 						}
 					}
-					ErrorModel.addErrorCode("IXBRL_6.1.2.4", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  format : ").append(text).append("!!").append(nodeInfo.getLineNumber()).ToString());
+					ErrorModel.addErrorCode("IXBRL_6.1.2.4", localErrorHash, new StringBuilder(String.valueOf(nodeInfo.getDisplayName())).append("  format : ").append(formatValue).append("!!").append(nodeInfo.getLineNumber()).ToString());
 				}
 				xqresultSequence.close();
 			}
