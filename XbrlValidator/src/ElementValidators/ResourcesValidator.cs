@@ -150,7 +150,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         {
             List arrSchemaDocument = localDAO.getArrSchemaDocument();
             XsdElement element = null;
-            int flag = 0;
+            int definitionResult = 0;
             string[] source = src.Split("#".ToCharArray());
             for (int i = 0; i < arrSchemaDocument.size(); i++)
             {
@@ -171,11 +171,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // is checked whatever its type.
             if (typestr2.Equals("xbrldt:hypercubeItem", StringComparison.CurrentCultureIgnoreCase) || typestr2.Equals("xbrldt:dimensionItem", StringComparison.CurrentCultureIgnoreCase))
             {
-                flag = chkIsPresentInDefinition(source[1], arrLinkBaseDocument);
+                definitionResult = chkIsPresentInDefinition(source[1], arrLinkBaseDocument);
             }
             else if (typestr1.Equals("nonnum:domainItemType", StringComparison.CurrentCultureIgnoreCase))
             {
-                flag = chkIsPresentInDefinition(source[1], arrLinkBaseDocument);
+                definitionResult = chkIsPresentInDefinition(source[1], arrLinkBaseDocument);
             }
             else
             {
@@ -188,10 +188,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 }
                 if (typestr1.Equals("nonnum:domainItemType", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    flag = chkIsPresentInDefinition(source[1], arrLinkBaseDocument);
+                    definitionResult = chkIsPresentInDefinition(source[1], arrLinkBaseDocument);
                 }
             }
-            return flag;
+            return definitionResult;
         }
 
         /// <summary>
@@ -800,8 +800,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         {
             if (r.getRole().Equals("http://www.xbrl.org/2003/role/documentation"))
             {
-                string text = r.getTextcontent();
-                if (text.Contains("&"))
+                string textContent = r.getTextcontent();
+                if (textContent.Contains("&"))
                 {
                     return 1;
                 }
@@ -852,77 +852,77 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual int chkUSGAAPRole(Resources r)
         {
-            ArrayList list = new ArrayList();
-            list.add("http://www.xbrl.org/2003/role/label");
-            list.add("http://www.xbrl.org/2003/role/terseLabel");
-            list.add("http://www.xbrl.org/2003/role/verboseLabel");
-            list.add("http://www.xbrl.org/2003/role/positiveLabel");
-            list.add("http://www.xbrl.org/2003/role/positiveTerseLabel");
-            list.add("http://www.xbrl.org/2003/role/positiveVerboseLabel");
-            list.add("http://www.xbrl.org/2003/role/negativeLabel");
-            list.add("http://www.xbrl.org/2003/role/negativeTerseLabel");
-            list.add("http://www.xbrl.org/2003/role/negativeVerboseLabel");
-            list.add("http://www.xbrl.org/2003/role/zeroLabel");
-            list.add("http://www.xbrl.org/2003/role/zeroTerseLabel");
-            list.add("http://www.xbrl.org/2003/role/zeroVerboseLabel");
-            list.add("http://www.xbrl.org/2003/role/totalLabel");
-            list.add("http://www.xbrl.org/2003/role/periodStartLabel");
-            list.add("http://www.xbrl.org/2003/role/periodEndLabel");
-            list.add("http://www.xbrl.org/2003/role/documentationLabel");
-            list.add("http://www.xbrl.org/2003/role/documentation");
-            list.add("http://www.xbrl.org/2003/role/definitionGuidanceLabel");
-            list.add("http://www.xbrl.org/2003/role/disclosureGuidanceLabel");
-            list.add("http://www.xbrl.org/2003/role/presentationGuidanceLabel");
-            list.add("http://www.xbrl.org/2003/role/measurementGuidanceLabel");
-            list.add("http://www.xbrl.org/2003/role/commentaryGuidanceLabel");
-            list.add("http://www.xbrl.org/2003/role/exampleGuidanceLabel");
-            list.add("http://www.xbrl.org/2003/role/reference");
-            list.add("http://www.xbrl.org/2003/role/definitionRef");
-            list.add("http://www.xbrl.org/2003/role/disclosureRef");
-            list.add("http://www.xbrl.org/2003/role/mandatoryDisclosureRef");
-            list.add("http://www.xbrl.org/2003/role/recommendedDisclosureRef");
-            list.add("http://www.xbrl.org/2003/role/unspecifiedDisclosureGuidanceLabel");
-            list.add("http://www.xbrl.org/2003/role/presentationRef");
-            list.add("http://www.xbrl.org/2003/role/measurementRef");
-            list.add("http://www.xbrl.org/2003/role/commentaryRef");
-            list.add("http://www.xbrl.org/2003/role/exampleRef");
-            list.add("http://www.xbrl.org/2003/role/link");
-            list.add("http://xbrl.us/us-gaap/role/label/negated");
-            list.add("http://xbrl.us/us-gaap/role/label/negatedTotal");
-            list.add("http://www.xbrl.org/2006/role/restatedLabel");
-            list.add("http://xbrl.us/us-gaap/role/label/negatedPeriodEnd");
-            list.add("http://xbrl.us/us-gaap/role/label/negatedPeriodStart");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodStartNegativeLabel");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodEndNegativeLabel");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/positiveOrNegativeLabel");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodStartPositiveOrNegativeLabel");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodEndPositiveOrNegativeLabel");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/NotesNumber");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/NotesNumberPeriodStart");
-            list.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/NotesNumberPeriodEnd");
-            list.add("http://www.xbrl.org/2009/role/negatedPeriodEndLabel");
-            list.add("http://www.xbrl.org/2009/role/negatedLabel");
-            list.add("http://www.xbrl.org/2009/role/negatedPeriodStartLabel");
-            list.add("http://www.xbrl.org/2009/role/negatedTotalLabel");
-            list.add("http://www.xbrl.org/2009/role/negatedNetLabel");
-            list.add("http://www.xbrl.org/2009/role/negatedTerseLabel");
-            list.add("http://www.xbrl.org/2009/role/negativePeriodStartLabel");
-            list.add("http://www.xbrl.org/2009/role/negativePeriodEndLabel");
-            list.add("http://www.xbrl.org/2009/role/negativePeriodStartTotalLabel");
-            list.add("http://www.xbrl.org/2009/role/negativePeriodEndTotalLabel");
-            list.add("http://www.xbrl.org/2009/role/positivePeriodStartLabel");
-            list.add("http://www.xbrl.org/2009/role/positivePeriodEndLabel");
-            list.add("http://www.xbrl.org/2009/role/positivePeriodStartTotalLabel");
-            list.add("http://www.xbrl.org/2009/role/positivePeriodEndTotalLabel");
-            list.add("http://www.xbrl.org/2009/role/netLabel");
-            list.add("http://www.xbrl.org/2009/role/deprecatedLabel");
-            list.add("http://www.xbrl.org/2009/role/deprecatedDateLabel");
-            list.add("http://www.xbrl.org/2009/role/commonPracticeRef");
-            list.add("http://www.xbrl.org/2009/role/nonauthoritativeLiteratureRef");
-            list.add("http://www.xbrl.org/2009/role/recognitionRef");
-            list.add("http://www.xbrl.org/2003/role/definitionGuidance");
+            ArrayList allowedRoles = new ArrayList();
+            allowedRoles.add("http://www.xbrl.org/2003/role/label");
+            allowedRoles.add("http://www.xbrl.org/2003/role/terseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/verboseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/positiveLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/positiveTerseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/positiveVerboseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/negativeLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/negativeTerseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/negativeVerboseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/zeroLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/zeroTerseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/zeroVerboseLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/totalLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/periodStartLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/periodEndLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/documentationLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/documentation");
+            allowedRoles.add("http://www.xbrl.org/2003/role/definitionGuidanceLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/disclosureGuidanceLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/presentationGuidanceLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/measurementGuidanceLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/commentaryGuidanceLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/exampleGuidanceLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/reference");
+            allowedRoles.add("http://www.xbrl.org/2003/role/definitionRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/disclosureRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/mandatoryDisclosureRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/recommendedDisclosureRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/unspecifiedDisclosureGuidanceLabel");
+            allowedRoles.add("http://www.xbrl.org/2003/role/presentationRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/measurementRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/commentaryRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/exampleRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/link");
+            allowedRoles.add("http://xbrl.us/us-gaap/role/label/negated");
+            allowedRoles.add("http://xbrl.us/us-gaap/role/label/negatedTotal");
+            allowedRoles.add("http://www.xbrl.org/2006/role/restatedLabel");
+            allowedRoles.add("http://xbrl.us/us-gaap/role/label/negatedPeriodEnd");
+            allowedRoles.add("http://xbrl.us/us-gaap/role/label/negatedPeriodStart");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodStartNegativeLabel");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodEndNegativeLabel");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/positiveOrNegativeLabel");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodStartPositiveOrNegativeLabel");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/periodEndPositiveOrNegativeLabel");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/NotesNumber");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/NotesNumberPeriodStart");
+            allowedRoles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/role/NotesNumberPeriodEnd");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negatedPeriodEndLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negatedLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negatedPeriodStartLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negatedTotalLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negatedNetLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negatedTerseLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negativePeriodStartLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negativePeriodEndLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negativePeriodStartTotalLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/negativePeriodEndTotalLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/positivePeriodStartLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/positivePeriodEndLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/positivePeriodStartTotalLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/positivePeriodEndTotalLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/netLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/deprecatedLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/deprecatedDateLabel");
+            allowedRoles.add("http://www.xbrl.org/2009/role/commonPracticeRef");
+            allowedRoles.add("http://www.xbrl.org/2009/role/nonauthoritativeLiteratureRef");
+            allowedRoles.add("http://www.xbrl.org/2009/role/recognitionRef");
+            allowedRoles.add("http://www.xbrl.org/2003/role/definitionGuidance");
 
-            if (list.contains(r.getRole().Trim())) return 0;
+            if (allowedRoles.contains(r.getRole().Trim())) return 0;
 
             return 1;
         }
@@ -1287,8 +1287,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 for (int i = 0; i < locators.size(); i++)
                 {
-                    int flag = chkPresenceinPresentataion(((Locator)locators.get(i)).getHref(), arrLinkBaseDocument);
-                    if (flag == 1)
+                    int presentationResult = chkPresenceinPresentataion(((Locator)locators.get(i)).getHref(), arrLinkBaseDocument);
+                    if (presentationResult == 1)
                     {
                         string[] source = ((Locator)locators.get(i)).getHref().Split("#".ToCharArray());
                         ErrorModel.addErrorCode("inconsistency_400-0005", localErrorHash, source[1] + "!!" + ((Locator)locators.get(i)).getLinenumber());
@@ -1316,8 +1316,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 for (int i = 0; i < locators.size(); i++)
                 {
-                    int flag = chkPresenceinDefinition(((Locator)locators.get(i)).getHref(), arrLinkBaseDocument);
-                    if (flag == 1)
+                    int definitionResult = chkPresenceinDefinition(((Locator)locators.get(i)).getHref(), arrLinkBaseDocument);
+                    if (definitionResult == 1)
                     {
                         string[] source = ((Locator)locators.get(i)).getHref().Split("#".ToCharArray());
                         ErrorModel.addErrorCode("inconsistency_600-0014", localErrorHash, source[1] + "!!" + ((Locator)locators.get(i)).getLinenumber());
@@ -1609,13 +1609,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             for (int k = 0; k < calculationArcs.size(); k++)
                             {
                                 Arcs arc = (Arcs)calculationArcs.get(k);
-                                int flag = chkCalculationArcPresenceInPresentation(arc.getFromLocator().getHref().Substring(arc.getFromLocator().getHref().IndexOf("#") + 1), presentationArcs);
-                                if (flag == 1)
+                                int presentationResult = chkCalculationArcPresenceInPresentation(arc.getFromLocator().getHref().Substring(arc.getFromLocator().getHref().IndexOf("#") + 1), presentationArcs);
+                                if (presentationResult == 1)
                                 {
                                     ErrorModel.addErrorCode("inconsistency_500-0005", localErrorHash, "Extended link : " + extendedLink.getRole() + "  From : " + arc.getFrom() + "!!" + extendedLink.getLinenumber());
                                 }
-                                flag = chkCalculationArcPresenceInPresentation(arc.getToLocator().getHref().Substring(arc.getToLocator().getHref().IndexOf("#") + 1), presentationArcs);
-                                if (flag == 1)
+                                presentationResult = chkCalculationArcPresenceInPresentation(arc.getToLocator().getHref().Substring(arc.getToLocator().getHref().IndexOf("#") + 1), presentationArcs);
+                                if (presentationResult == 1)
                                 {
                                     ErrorModel.addErrorCode("inconsistency_500-0005", localErrorHash, "Extended link : " + extendedLink.getRole() + "  To : " + arc.getTo() + "!!" + extendedLink.getLinenumber());
                                 }
@@ -1648,8 +1648,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             ArrayList presentationArcs = presentationLink.getArrArcs();
                             for (int k = 0; k < definitionArcs.size(); k++)
                             {
-                                int flag = chkdefArcsInpre((Arcs)definitionArcs.get(k), presentationArcs);
-                                if (flag == 1)
+                                int presentationResult = chkdefArcsInpre((Arcs)definitionArcs.get(k), presentationArcs);
+                                if (presentationResult == 1)
                                 {
                                     ErrorModel.addErrorCode("inconsistency_600-0002", localErrorHash, "Extended link : " + extendedLink.getRole() + "  From : " + ((Arcs)definitionArcs.get(k)).getFrom() + "!!" + extendedLink.getLinenumber());
                                 }
@@ -1924,8 +1924,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     }
                     if (!hypercubeArcs.isEmpty() && hypercubeArcs.size() > 1)
                     {
-                        int flag = chkHypercubeChildInLabelLinkbase(hypercubeArcs, arrLinkBaseDocument);
-                        if (flag == 1)
+                        int labelResult = chkHypercubeChildInLabelLinkbase(hypercubeArcs, arrLinkBaseDocument);
+                        if (labelResult == 1)
                         {
                             ErrorModel.addErrorCode("inconsistency_600-0009", localErrorHash, ((Arcs)hypercubeArcs.get(0)).getFrom() + "!!" + ((Arcs)hypercubeArcs.get(0)).getLinenumber());
                         }
