@@ -355,16 +355,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 					if (i != -1)
 					{
-						ArrayList arrayList = new ArrayList();
+						ArrayList resources = new ArrayList();
 						for (int j = 0; j < ((LinkbaseDocument)this.localDAO.getArrLinkbaseDocument().get(i)).getArrExtendedLink().size(); j++)
 						{
 							// Resources from every extended link are pooled, and the fragment may
 							// match a resource id in any of them.
-							arrayList.addAll(((ExtendedLink)((LinkbaseDocument)this.localDAO.getArrLinkbaseDocument().get(i)).getArrExtendedLink().get(j)).getArrResources());
+							resources.addAll(((ExtendedLink)((LinkbaseDocument)this.localDAO.getArrLinkbaseDocument().get(i)).getArrExtendedLink().get(j)).getArrResources());
 						}
-						for (int j = 0; j < arrayList.size(); j++)
+						for (int j = 0; j < resources.size(); j++)
 						{
-							if (fragment.equals(((Resources)arrayList.get(j)).getId()))
+							if (fragment.equals(((Resources)resources.get(j)).getId()))
 							{
 								found = 1;
 								break;
