@@ -34,14 +34,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int chkTypedDimensionError(XsdElement xe, SchemaDocument schemaDocument)
         {
             XsdElementValidator.logger.log(Level.INFO, "Entering if statement chkTypedDimensionError method, which takes XsdElement and SchemaDocument as parameter,of XsdELementValidator");
-            String str = xe.getTypedDomainRef();
+            String typedDomainRef = xe.getTypedDomainRef();
             String text1 = "#";
             String targetStr = text1;
-            String text;
-            if (str.Contains(targetStr))
-                text = xe.getTypedDomainRef().Substring(xe.getTypedDomainRef().IndexOf('#') + 1);
+            String domainId;
+            if (typedDomainRef.Contains(targetStr))
+                domainId = xe.getTypedDomainRef().Substring(xe.getTypedDomainRef().IndexOf('#') + 1);
             else
-                text = xe.getTypedDomainRef();
+                domainId = xe.getTypedDomainRef();
             // A leading '#' means the id lives in the schema being validated, so only
             // schemaDocument is searched.
             if (xe.getTypedDomainRef().IndexOf('#') == 0)
@@ -49,7 +49,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 int i = 0;
                 while (i < schemaDocument.getArrXsdElement().size())
                 {
-                    if (text.Equals(((XsdElement)schemaDocument.getArrXsdElement().get(i)).getId()) && !((XsdElement)schemaDocument.getArrXsdElement().get(i)).getAbstrct().Equals("true"))
+                    if (domainId.Equals(((XsdElement)schemaDocument.getArrXsdElement().get(i)).getId()) && !((XsdElement)schemaDocument.getArrXsdElement().get(i)).getAbstrct().Equals("true"))
                     {
                         XsdElementValidator.logger.log(Level.INFO, "Exiting if statement chkTypedDimensionError method, which takes XsdElement and SchemaDocument as parameter,of XsdELementValidator,return 0");
                         return 0;
@@ -66,27 +66,27 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 // its last '/'. For example, "dir/other.xsd#Dom" gives uri "other.xsd" and id
                 // "Dom". Schemas are then matched by file name alone, so two schemas with the same
                 // name in different folders cannot be told apart.
-                String str1 = xe.getTypedDomainRef().Substring(0, xe.getTypedDomainRef().IndexOf('#'));
-                String str2 = str1;
+                String documentPath = xe.getTypedDomainRef().Substring(0, xe.getTypedDomainRef().IndexOf('#'));
+                String str2 = documentPath;
                 text1 = "/";
                 targetStr = text1;
-                String uri = !str2.Contains(targetStr) ? str1 : str1.Substring(str1.LastIndexOf('/') + 1);
-                SchemaDocument schemaDocument1 = null;
+                String uri = !str2.Contains(targetStr) ? documentPath : documentPath.Substring(documentPath.LastIndexOf('/') + 1);
+                SchemaDocument domainSchema = null;
                 int i = 0;
                 // The loop does not stop at a match, so if several loaded schemas share the name,
                 // the last one in the list is used.
                 while (i < localDAO.getArrSchemaDocument().size())
                 {
                     if (((SchemaDocument)localDAO.getArrSchemaDocument().get(i)).ToString().Equals(uri))
-                        schemaDocument1 = (SchemaDocument)localDAO.getArrSchemaDocument().get(i);
+                        domainSchema = (SchemaDocument)localDAO.getArrSchemaDocument().get(i);
                     i++;
                 }
-                if (schemaDocument1 != null)
+                if (domainSchema != null)
                 {
                     i = 0;
-                    while (i < schemaDocument1.getArrXsdElement().size())
+                    while (i < domainSchema.getArrXsdElement().size())
                     {
-                        if (text.Equals(((XsdElement)schemaDocument1.getArrXsdElement().get(i)).getId()) && !((XsdElement)schemaDocument1.getArrXsdElement().get(i)).getAbstrct().Equals("true"))
+                        if (domainId.Equals(((XsdElement)domainSchema.getArrXsdElement().get(i)).getId()) && !((XsdElement)domainSchema.getArrXsdElement().get(i)).getAbstrct().Equals("true"))
                         {
                             XsdElementValidator.logger.log(Level.INFO, "Exiting if statement chkTypedDimensionError method, which takes XsdElement and SchemaDocument as parameter,of XsdELementValidator,return 0");
                             return 0;
@@ -101,23 +101,23 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     // localDAO's list. A later reference to the same file can then be found by the
                     // loop above instead of being read again.
                     String filePath = FileStructure.getFilePath(uri, localDAO.getFILEPATH());
-                    schemaDocument1 = new SchemaDocument();
-                    // If preparing the model throws, schemaDocument1 stays the newly constructed
+                    domainSchema = new SchemaDocument();
+                    // If preparing the model throws, domainSchema stays the newly constructed
                     // SchemaDocument. That object is the one added to the list and searched below.
                     try
                     {
                         PrepareDataModel.vm();
                         PrepareDataModel prepareDataModel = new PrepareDataModel();
-                        schemaDocument1 = prepareDataModel.prepareSchemaModel(filePath, localDAO);
+                        domainSchema = prepareDataModel.prepareSchemaModel(filePath, localDAO);
                     }
                     catch (Exception ex)
                     {
                     }
-                    localDAO.getArrSchemaDocument().add(schemaDocument1);
+                    localDAO.getArrSchemaDocument().add(domainSchema);
                     i = 0;
-                    while (i < schemaDocument1.getArrXsdElement().size())
+                    while (i < domainSchema.getArrXsdElement().size())
                     {
-                        if (text.Equals(((XsdElement)schemaDocument1.getArrXsdElement().get(i)).getId()) && !((XsdElement)schemaDocument1.getArrXsdElement().get(i)).getAbstrct().Equals("true"))
+                        if (domainId.Equals(((XsdElement)domainSchema.getArrXsdElement().get(i)).getId()) && !((XsdElement)domainSchema.getArrXsdElement().get(i)).getAbstrct().Equals("true"))
                         {
                             XsdElementValidator.logger.log(Level.INFO, "Exiting if statement chkTypedDimensionError method, which takes XsdElement and SchemaDocument as parameter,of XsdELementValidator,return 0");
                             return 0;
@@ -160,23 +160,23 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int dimension_chkhypercubeElement(XsdElement xe)
         {
             XsdElementValidator.logger.log(Level.INFO, "Entering if statement dimension_chkhypercubeElement method, which takes XsdElement as parameter,of XsdELementValidator");
-            String str = xe.getSubstitutionGroup();
+            String substitutionGroup = xe.getSubstitutionGroup();
             // Groups other than the four base groups are replaced by the group of the element that
             // getBaseSubstitutiongroup returns, so a custom group that derives from hypercubeItem
             // is still caught. If that lookup throws, the original group string is kept.
-            if (!str.Equals("xbrli:item") && !str.Equals("xbrli:tuple") && (!str.Equals("xbrldt:dimensionItem") && !str.Equals("xbrldt:hypercubeItem")))
+            if (!substitutionGroup.Equals("xbrli:item") && !substitutionGroup.Equals("xbrli:tuple") && (!substitutionGroup.Equals("xbrldt:dimensionItem") && !substitutionGroup.Equals("xbrldt:hypercubeItem")))
             {
                 try
                 {
-                    str = getBaseSubstitutiongroup(str).getSubstitutionGroup();
+                    substitutionGroup = getBaseSubstitutiongroup(substitutionGroup).getSubstitutionGroup();
                 }
                 catch (Exception ex)
                 {
                 }
             }
-            String text1 = str;
-            String text2 = "xbrldt:hypercubeItem";
-            String targetStr = text2;
+            String text1 = substitutionGroup;
+            String hypercubeItemGroup = "xbrldt:hypercubeItem";
+            String targetStr = hypercubeItemGroup;
             // This is a substring test, so any group containing "xbrldt:hypercubeItem" counts. The
             // abstract test is case-sensitive, so "TRUE" is treated as not abstract here.
             if (text1.Contains(targetStr) && !xe.getAbstrct().Equals("true"))
@@ -196,12 +196,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int USGAAPchkTypedSubstitutionalGroup(XsdElement xe)
         {
             XsdElementValidator.logger.log(Level.INFO, "Entering if statement chkTypedDimensionErrorUSGAAPchkTypedSubstitutionalGroup method, which takes XsdElement as parameter,of XsdELementValidator");
-            String str = xe.getSubstitutionGroup();
-            String text1 = "tuple";
-            String targetStr = text1;
+            String substitutionGroup = xe.getSubstitutionGroup();
+            String tupleGroup = "tuple";
+            String targetStr = tupleGroup;
             // Any substitution group containing "tuple" returns 1, whatever its prefix, for
             // example "xbrli:tuple".
-            if (str.Contains(targetStr) || xe.getSubstitutionGroup().Contains("xbrli:tuple"))
+            if (substitutionGroup.Contains(targetStr) || xe.getSubstitutionGroup().Contains("xbrli:tuple"))
             {
                 XsdElementValidator.logger.log(Level.INFO, "Exiting if statement USGAAPchkTypedSubstitutionalGroup method, which takes XsdElement as parameter,of XsdELementValidator,return 0");
                 return 1;
@@ -238,12 +238,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         public virtual int InconsistencychkPeriodType(XsdElement xe)
         {
             XsdElementValidator.logger.log(Level.INFO, "Entering if statement USGAAPchkPeriodType method, which takes XsdElement as parameter,of XsdELementValidator");
-            String str = xe.getType();
-            String text1 = "stringItemType";
-            String targetStr = text1;
+            String elementType = xe.getType();
+            String stringItemType = "stringItemType";
+            String targetStr = stringItemType;
             // This is the same rule as USGAAPchkPeriodType, narrowed to types whose name contains
             // "stringItemType", such as "xbrli:stringItemType".
-            if (str.Contains(targetStr) && xe.getAbstrct().Equals("true", StringComparison.OrdinalIgnoreCase) && !xe.getPeriodType().Equals("duration", StringComparison.OrdinalIgnoreCase))
+            if (elementType.Contains(targetStr) && xe.getAbstrct().Equals("true", StringComparison.OrdinalIgnoreCase) && !xe.getPeriodType().Equals("duration", StringComparison.OrdinalIgnoreCase))
             {
                 XsdElementValidator.logger.log(Level.INFO, "Exiting if statement USGAAPchkPeriodType method, which takes XsdElement as parameter,of XsdELementValidator,return 0");
                 return 1;
@@ -372,16 +372,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             // A type that is not written as either domain type is first resolved through
             // CommonElementValidator.chkTypeDomain, so a derived type can still be recognised as a
             // domain type.
-            String str = !xe.getType().Equals("us-types:domainItemType") && !xe.getType().Equals("nonnum:domainItemType") ? CommonElementValidator.chkTypeDomain(xe.getType(), localDAO) : xe.getType();
+            String resolvedType = !xe.getType().Equals("us-types:domainItemType") && !xe.getType().Equals("nonnum:domainItemType") ? CommonElementValidator.chkTypeDomain(xe.getType(), localDAO) : xe.getType();
             // Both rules return 1, so a caller cannot tell which one failed. Domain-typed elements
             // must end in "Domain" or "Member", and elements ending in either suffix must be
             // domain-typed.
-            if ((str.Equals("us-types:domainItemType") || str.Equals("nonnum:domainItemType")) && !xe.getName().EndsWith("Domain") && !xe.getName().EndsWith("Member"))
+            if ((resolvedType.Equals("us-types:domainItemType") || resolvedType.Equals("nonnum:domainItemType")) && !xe.getName().EndsWith("Domain") && !xe.getName().EndsWith("Member"))
             {
                 XsdElementValidator.logger.log(Level.INFO, "Exiting if statement USGAAPchkEndsWithLineItem method, which takes XsdElement as parameter,of XsdELementValidator,return 0");
                 return 1;
             }
-            if (!str.Equals("nonnum:domainItemType") && !str.Equals("us-types:domainItemType") && (xe.getName().EndsWith("Domain") || xe.getName().EndsWith("Member")))
+            if (!resolvedType.Equals("nonnum:domainItemType") && !resolvedType.Equals("us-types:domainItemType") && (xe.getName().EndsWith("Domain") || xe.getName().EndsWith("Member")))
             {
                 XsdElementValidator.logger.log(Level.INFO, "Exiting if statement USGAAPchkEndsWithLineItem method, which takes XsdElement as parameter,of XsdELementValidator,return 0");
                 return 1;
@@ -400,8 +400,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             XsdElementValidator.logger.log(Level.INFO, "Entering if statement USGAAPchkEndsWithLineItem method, which takes XsdElement as parameter,of XsdELementValidator");
             // The type is resolved the same way as in USGAAPchkEndsWithDomainMember. Any element
             // of a domain type whose period type is not "duration" returns 1.
-            String str = !xe.getType().Equals("us-types:domainItemType") && !xe.getType().Equals("nonnum:domainItemType") ? CommonElementValidator.chkTypeDomain(xe.getType(), localDAO) : xe.getType();
-            if ((str.Equals("us-types:domainItemType") || str.Equals("nonnum:domainItemType")) && !xe.getPeriodType().Equals("duration", StringComparison.OrdinalIgnoreCase))
+            String resolvedType = !xe.getType().Equals("us-types:domainItemType") && !xe.getType().Equals("nonnum:domainItemType") ? CommonElementValidator.chkTypeDomain(xe.getType(), localDAO) : xe.getType();
+            if ((resolvedType.Equals("us-types:domainItemType") || resolvedType.Equals("nonnum:domainItemType")) && !xe.getPeriodType().Equals("duration", StringComparison.OrdinalIgnoreCase))
             {
                 XsdElementValidator.logger.log(Level.INFO, "Exiting if statement USGAAPchkEndsWithLineItem method, which takes XsdElement as parameter,of XsdELementValidator,return 0");
                 return 1;
