@@ -130,8 +130,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual void chkStdLabelOfHypercubeItem(XsdElement xsdElement, java.util.List arrLinkBaseDocument, java.util.TreeMap localErrorHash)
         {
-            int flag1 = 0;
-            int flag2 = 0;
+            int locatorFound = 0;
+            int standardLabelFound = 0;
             try
             {
                 for (int j = 0; j < arrLinkBaseDocument.size(); j++)
@@ -144,20 +144,20 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
                         for (int i = 0; i < locators.size(); i++)
                         {
-                            flag1 = 0;
+                            locatorFound = 0;
                             if (xsdElement.getId().Equals(((Locator)locators.get(i)).getHref().Substring(((Locator)locators.get(i)).getHref().IndexOf('#') + 1)))
                             {
                                 String label = ((Locator)locators.get(i)).getLabel();
-                                flag1 = 1;
+                                locatorFound = 1;
                                 for (int z = 0; z < resources.size(); z++)
                                 {
-                                    flag2 = 0;
+                                    standardLabelFound = 0;
                                     // Only standard-role labels count. The resource label is cut
                                     // after its first '_', so "label_Foo" is compared with locator
                                     // label "Foo".
                                     if (((Resources)resources.get(z)).getRole().Equals("http://www.xbrl.org/2003/role/label") && (label.Equals(((Resources)resources.get(z)).getLabel().Substring(((Resources)resources.get(z)).getLabel().IndexOf('_') + 1))))
                                     {
-                                        flag2 = 1;
+                                        standardLabelFound = 1;
                                         if (!((Resources)resources.get(z)).getTextcontent().EndsWith("[Table]", StringComparison.Ordinal) && (!((Resources)resources.get(z)).getTextcontent().EndsWith("[table]", StringComparison.Ordinal)))
                                         {
                                             // The error value has the form "id!!line", for example
@@ -167,7 +167,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                             ErrorModel.addErrorCode("inconsistency_200-0013", localErrorHash, (xsdElement.getId() + "!!" + xsdElement.getLinenumber()));
                                             break;
                                         }
-                                        else if (flag2 != 0)
+                                        else if (standardLabelFound != 0)
                                         {
                                             break;
                                         }
@@ -176,13 +176,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                 // Both flags are set only when a standard label for this locator
                                 // was found and checked. That ends the search across all remaining
                                 // locators and links.
-                                if (flag1 != 0 && flag2 != 0)
+                                if (locatorFound != 0 && standardLabelFound != 0)
                                 {
                                     break;
                                 }
                             }
                         }
-                        if (flag1 != 0 && flag2 != 0)
+                        if (locatorFound != 0 && standardLabelFound != 0)
                         {
                             break;
                         }
@@ -301,8 +301,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// </summary>
         public virtual void chkStdLabelOfDimensionItem(XsdElement xsdElement, java.util.List arrLinkBaseDocument, java.util.TreeMap localErrorHash)
         {
-            int flag1 = 0;
-            int flag2 = 0;
+            int locatorFound = 0;
+            int standardLabelFound = 0;
             try
             {
                 for (int j = 0; j < arrLinkBaseDocument.size(); j++)
@@ -315,35 +315,35 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
                         for (int i = 0; i < locators.size(); i++)
                         {
-                            flag1 = 0;
+                            locatorFound = 0;
                             if (xsdElement.getId().Equals(((Locator)locators.get(i)).getHref().Substring(((Locator)locators.get(i)).getHref().IndexOf('#') + 1)))
                             {
                                 String label = ((Locator)locators.get(i)).getLabel();
-                                flag1 = 1;
+                                locatorFound = 1;
                                 for (int z = 0; z < resources.size(); z++)
                                 {
-                                    flag2 = 0;
+                                    standardLabelFound = 0;
                                     if (((Resources)resources.get(z)).getRole().Equals("http://www.xbrl.org/2003/role/label") && (label.Equals(((Resources)resources.get(z)).getLabel().Substring(((Resources)resources.get(z)).getLabel().IndexOf('_') + 1))))
                                     {
-                                        flag2 = 1;
+                                        standardLabelFound = 1;
                                         if (!((Resources)resources.get(z)).getTextcontent().EndsWith("[Axis]", StringComparison.Ordinal) && (!((Resources)resources.get(z)).getTextcontent().EndsWith("[axis]", StringComparison.Ordinal)))
                                         {
                                             ErrorModel.addErrorCode("inconsistency_200-0012", localErrorHash, (xsdElement.getId() + "!!" + xsdElement.getLinenumber()));
                                             break;
                                         }
-                                        else if (flag2 != 0)
+                                        else if (standardLabelFound != 0)
                                         {
                                             break;
                                         }
                                     }
                                 }
-                                if (flag1 != 0 && flag2 != 0)
+                                if (locatorFound != 0 && standardLabelFound != 0)
                                 {
                                     break;
                                 }
                             }
                         }
-                        if (flag1 != 0 && flag2 != 0)
+                        if (locatorFound != 0 && standardLabelFound != 0)
                         {
                             break;
                         }
