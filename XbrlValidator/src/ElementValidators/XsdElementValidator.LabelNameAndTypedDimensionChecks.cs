@@ -14,12 +14,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkStandardLabel(XsdElement xe, java.util.TreeMap localErrorHash, java.util.TreeMap localErrorHashInconsistency)
 		{
 			logger.log(org.apache.log4j.Level.INFO, "Entering if statement chkStandardLabel method, which takes XsdElement as parameter,of XsdELementValidator");
-			string text = xe.getId();
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
-			java.util.HashSet hashSet = new java.util.HashSet();
+			string elementId = xe.getId();
+			int labelLacksSuffix = 0;
+			int sameRoleLabelCount = 0;
+			int standardLabelFound = 0;
+			int labelLinkFound = 0;
+			java.util.HashSet labelLanguages = new java.util.HashSet();
 			java.util.List arrLinkbaseDocument = localDAO.getArrLinkbaseDocument();
 			for (int i = 0; i < arrLinkbaseDocument.size(); i++)
 			{
@@ -27,48 +27,48 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				for (int j = 0; j < arrExtendedLink.size(); j++)
 				{
 					string result = ((ExtendedLink)arrExtendedLink.get(j)).getLocalName();
-					// num4 records that at least one label link exists. Without one, a missing
+					// labelLinkFound records that at least one label link exists. Without one, a missing
 					// standard label is not reported.
 					if (result.Contains("labelLink"))
 					{
-						num4 = 1;
+						labelLinkFound = 1;
 						java.util.List arrLocators = ((ExtendedLink)arrExtendedLink.get(j)).getArrLocators();
 						for (int num5 = 0; num5 < arrLocators.size(); num5++)
 						{
 							// Compares the href fragment with the element id. An href without '#'
 							// is compared whole, since IndexOf gives -1 and the substring starts
 							// at 0.
-							if (text.Equals(((Locator)arrLocators.get(num5)).getHref().Substring(((Locator)arrLocators.get(num5)).getHref().IndexOf('#') + 1)))
+							if (elementId.Equals(((Locator)arrLocators.get(num5)).getHref().Substring(((Locator)arrLocators.get(num5)).getHref().IndexOf('#') + 1)))
 							{
-								java.util.ArrayList arraylist4 = getArcLabelConcept((ExtendedLink)arrExtendedLink.get(j), ((Locator)arrLocators.get(num5)).getLabel());
+								java.util.ArrayList conceptLabels = getArcLabelConcept((ExtendedLink)arrExtendedLink.get(j), ((Locator)arrLocators.get(num5)).getLabel());
 								java.util.List arrResources = ((ExtendedLink)arrExtendedLink.get(j)).getArrResources();
 								if (arrResources.size() > 0)
 								{
-									java.util.ArrayList arraylist5 = new java.util.ArrayList();
+									java.util.ArrayList labelResources = new java.util.ArrayList();
 									for (int k = 0; k < arrResources.size(); k++)
 									{
 										string role = ((Resources)arrResources.get(k)).getRole();
 										// Every label reached from this element's locator is kept,
-										// but only a standard-role or role-less one sets num3. The
+										// but only a standard-role or role-less one sets standardLabelFound. The
 										// continue stops the next test from adding it a second
 										// time.
-										if (arraylist4.contains(((Resources)arrResources.get(k)).getLabel()))
+										if (conceptLabels.contains(((Resources)arrResources.get(k)).getLabel()))
 										{
 											if (role.Equals("http://www.xbrl.org/2003/role/label") || role.Equals(""))
 											{
 												logger.log(org.apache.log4j.Level.INFO, "Exiting if statement chkStandardLabel method, which takes XsdElement as parameter,of XsdELementValidator,return 0");
-												num3 = 1;
-												arraylist5.add(arrResources.get(k));
+												standardLabelFound = 1;
+												labelResources.add(arrResources.get(k));
 												continue;
 											}
 										}
-										if (arraylist4.contains(((Resources)arrResources.get(k)).getLabel()))
+										if (conceptLabels.contains(((Resources)arrResources.get(k)).getLabel()))
 										{
 											logger.log(org.apache.log4j.Level.INFO, "Exiting if statement chkStandardLabel method, which takes XsdElement as parameter,of XsdELementValidator,return 0");
-											arraylist5.add(arrResources.get(k));
+											labelResources.add(arrResources.get(k));
 										}
 									}
-									num = 0;
+									labelLacksSuffix = 0;
 									int m;
 									// Any abstract value other than empty or "false" counts as
 									// abstract. Such an element needs a standard-role label
@@ -78,32 +78,32 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									if (!xe.getAbstrct().Equals("") && !xe.getAbstrct().Equals("false"))
 									{
 										m = 0;
-										while (m < arraylist5.size())
+										while (m < labelResources.size())
 										{
-											if (((Resources)arraylist5.get(m)).getRole().Equals("http://www.xbrl.org/2003/role/label"))
+											if (((Resources)labelResources.get(m)).getRole().Equals("http://www.xbrl.org/2003/role/label"))
 											{
-												string s = org.apache.commons.lang.StringEscapeUtils.escapeXml(((Resources)arraylist5.get(m)).getTextcontent());
+												string s = org.apache.commons.lang.StringEscapeUtils.escapeXml(((Resources)labelResources.get(m)).getTextcontent());
 												if (!s.Contains("[Line Items]") && !s.Contains("line items]") && !s.Contains("[Abstract]") && !s.Contains("[abstract]") && !s.Contains("[Table]") && !s.Contains("[table]") && !s.Contains("[Member]") && !s.Contains("[member]") && !s.Contains("[Axis]") && !s.Contains("[axis]"))
 												{
-													num = 1;
+													labelLacksSuffix = 1;
 													break;
 												}
 											}
 											m++;
 										}
 									}
-									for (m = 0; m < arraylist5.size(); m++)
+									for (m = 0; m < labelResources.size(); m++)
 									{
-										num2 = 0;
-										for (int l = 0; l < arraylist5.size(); l++)
+										sameRoleLabelCount = 0;
+										for (int l = 0; l < labelResources.size(); l++)
 										{
-											if (((Resources)arraylist5.get(m)).getRole().Equals(((Resources)arraylist5.get(l)).getRole()) && arraylist4.contains(((Resources)arraylist5.get(l)).getLabel()))
+											if (((Resources)labelResources.get(m)).getRole().Equals(((Resources)labelResources.get(l)).getRole()) && conceptLabels.contains(((Resources)labelResources.get(l)).getLabel()))
 											{
-												num2++;
-												hashSet.add(((Resources)arraylist5.get(l)).getLang());
+												sameRoleLabelCount++;
+												labelLanguages.add(((Resources)labelResources.get(l)).getLang());
 											}
 										}
-										if (num2 > 1)
+										if (sameRoleLabelCount > 1)
 										{
 											break;
 										}
@@ -115,7 +115,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 			}
 			logger.log(org.apache.log4j.Level.INFO, "Exiting if statement chkStandardLabel method, which takes XsdElement as parameter,of XsdELementValidator,return 1");
-			if (num4 != 0 && num3 == 0)
+			if (labelLinkFound != 0 && standardLabelFound == 0)
 			{
 				if (localDAO.isCHKFRTA())
 				{
@@ -126,14 +126,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					ErrorModel.addErrorCode("inconsistency_200-0005", localErrorHashInconsistency, xe.getName() + "!!" + xe.getLinenumber());
 				}
 			}
-			if (num != 0 && localDAO.isInconsistency())
+			if (labelLacksSuffix != 0 && localDAO.isInconsistency())
 			{
 				ErrorModel.addErrorCode("inconsistency_200-0006", localErrorHashInconsistency, xe.getId() + "!!" + xe.getLinenumber());
 			}
 			// Fires when the last duplicate count is above one and every counted label carried the
-			// same language. hashSet is never cleared between locators, and num2 holds only the
+			// same language. labelLanguages is never cleared between locators, and sameRoleLabelCount holds only the
 			// value from the final pass.
-			if (num2 > 1 && hashSet.size() == 1 && localDAO.isCHKFRTA())
+			if (sameRoleLabelCount > 1 && labelLanguages.size() == 1 && localDAO.isCHKFRTA())
 			{
 				ErrorModel.addErrorCode("frta_2.1.18", localErrorHash, xe.getName() + "!!" + xe.getLinenumber());
 			}
@@ -144,8 +144,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual void checkEleNameId(XsdElement xe, java.util.TreeMap localErrorHash)
 		{
 			logger.log(org.apache.log4j.Level.INFO, "Entering if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator");
-			char[] array = xe.getName().ToCharArray();
-			char[] array2 = xe.getId().ToCharArray();
+			char[] nameChars = xe.getName().ToCharArray();
+			char[] idChars = xe.getId().ToCharArray();
 			string name = xe.getName();
 			string id = xe.getId();
 			// An empty name or id skips every check, which also keeps the [0] indexing in range.
@@ -166,12 +166,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				// name-length errors, so a name starting with '_' is never length-checked. Only
 				// ASCII 'A' to 'Z' pass the first-letter test. The id length is checked on its
 				// own.
-				if (array[0] == '_' || array2[0] == '_')
+				if (nameChars[0] == '_' || idChars[0] == '_')
 				{
 					logger.log(org.apache.log4j.Level.INFO, "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 2");
 					ErrorModel.addErrorCode("60805b", localErrorHash, xe.getId() + "!!" + xe.getLinenumber());
 				}
-				else if (array[0] < 'A' || array[0] > 'Z')
+				else if (nameChars[0] < 'A' || nameChars[0] > 'Z')
 				{
 					logger.log(org.apache.log4j.Level.INFO, "Exiting if statement checkEleNameId method, which takes XsdElement as parameter,of XsdELementValidator,return 3");
 					ErrorModel.addErrorCode("60805c", localErrorHash, xe.getId() + "!!" + xe.getLinenumber());
@@ -220,14 +220,14 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		public virtual int chkOutOfDTSSchema(XsdElement xe)
 		{
 			logger.log(org.apache.log4j.Level.INFO, "Entering if statement chkOutOfDTSSchema method, which takes XsdElement as parameter,of XsdELementValidator");
-			int num = xe.getTypedDomainRef().IndexOf('#');
+			int hashIndex = xe.getTypedDomainRef().IndexOf('#');
 			// A reference starting with '#' points into the same document and is accepted without
 			// a lookup.
-			if (num == 0)
+			if (hashIndex == 0)
 			{
 				return 0;
 			}
-			if (num == -1)
+			if (hashIndex == -1)
 			{
 				return 1;
 			}
