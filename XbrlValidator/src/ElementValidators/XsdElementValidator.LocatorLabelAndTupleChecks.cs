@@ -22,13 +22,13 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			logger.log(Level.INFO, "Entering if statement chkStandardLabel method, which takes XsdElement as parameter,of XsdELementValidator");
 			// The concept id is the href fragment after '#'; with no '#', IndexOf gives -1, so the
 			// whole href is used.
-			string text = locator.getHref().Substring(locator.getHref().IndexOf("#") + 1);
+			string conceptId = locator.getHref().Substring(locator.getHref().IndexOf("#") + 1);
 			XsdElement xsdElement = null;
 			int num;
 			// The first schema document that yields the element wins.
 			for (num = 0; num < localDAO.getArrSchemaDocument().size(); num++)
 			{
-				xsdElement = InsElementValidator.getXsdElement(text, (SchemaDocument)localDAO.getArrSchemaDocument().get(num));
+				xsdElement = InsElementValidator.getXsdElement(conceptId, (SchemaDocument)localDAO.getArrSchemaDocument().get(num));
 				if (xsdElement != null)
 				{
 					break;
@@ -48,7 +48,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						ArrayList arrLocators = ((ExtendedLink)arrExtendedLink.get(i)).getArrLocators();
 						for (int j = 0; j < arrLocators.size(); j++)
 						{
-							if (text.Equals(((Locator)arrLocators.get(j)).getHref().Substring(((Locator)arrLocators.get(j)).getHref().IndexOf('#') + 1)))
+							if (conceptId.Equals(((Locator)arrLocators.get(j)).getHref().Substring(((Locator)arrLocators.get(j)).getHref().IndexOf('#') + 1)))
 							{
 								ArrayList arrLabelArcSelectedLabelRefId = getArcLabelConcept((ExtendedLink)arrExtendedLink.get(i), ((Locator)arrLocators.get(j)).getLabel());
 								ArrayList arrResources = ((ExtendedLink)arrExtendedLink.get(i)).getArrResources();
@@ -79,27 +79,27 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 											{
 												// The error detail is the concept id followed by
 												// "!!".
-												ErrorModel.addErrorCode("suffixes", localErrorHash, text + "!!");
+												ErrorModel.addErrorCode("suffixes", localErrorHash, conceptId + "!!");
 											}
 											else if (xsdElement.getType().EndsWith(":domainItemType") && xsdElement.getName().EndsWith("Domain") && !resource.getTextcontent().EndsWith("[Domain]"))
 											{
-												ErrorModel.addErrorCode("suffixes", localErrorHash, text + "!!");
+												ErrorModel.addErrorCode("suffixes", localErrorHash, conceptId + "!!");
 											}
 											else if (xsdElement.getSubstitutionGroup().EndsWith(":dimensionItem") && !resource.getTextcontent().EndsWith("[Axis]"))
 											{
-												ErrorModel.addErrorCode("suffixes", localErrorHash, text + "!!");
+												ErrorModel.addErrorCode("suffixes", localErrorHash, conceptId + "!!");
 											}
 											else if (xsdElement.getSubstitutionGroup().EndsWith(":hypercubeItem") && !resource.getTextcontent().EndsWith("[Table]"))
 											{
-												ErrorModel.addErrorCode("suffixes", localErrorHash, text + "!!");
+												ErrorModel.addErrorCode("suffixes", localErrorHash, conceptId + "!!");
 											}
 											else if (xsdElement.getType().EndsWith(":domainItemType") && xsdElement.getName().EndsWith("Member") && !resource.getTextcontent().EndsWith("[Member]"))
 											{
-												ErrorModel.addErrorCode("suffixes", localErrorHash, text + "!!");
+												ErrorModel.addErrorCode("suffixes", localErrorHash, conceptId + "!!");
 											}
 											else if (xsdElement.getType().EndsWith(":domainItemType") && !resource.getTextcontent().EndsWith("[Member]") && !resource.getTextcontent().EndsWith("[Domain]"))
 											{
-												ErrorModel.addErrorCode("suffixes", localErrorHash, text + "!!");
+												ErrorModel.addErrorCode("suffixes", localErrorHash, conceptId + "!!");
 											}
 										}
 										catch (System.Exception)
@@ -107,7 +107,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 											// Any exception while reading the element or the
 											// label, including an element found in no schema, is
 											// recorded as a suffix error rather than thrown.
-											ErrorModel.addErrorCode("suffixes", localErrorHash, text + "!!");
+											ErrorModel.addErrorCode("suffixes", localErrorHash, conceptId + "!!");
 										}
 										// Only the first standard label reached from this concept
 										// is checked; any further labels are ignored.
@@ -126,23 +126,23 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 			if (xsdElement.getName().EndsWith("LineItems"))
 			{
-				ErrorModel.addErrorCode("standardLabel", localErrorHash, text + "!!");
+				ErrorModel.addErrorCode("standardLabel", localErrorHash, conceptId + "!!");
 			}
 			else if (xsdElement.getType().EndsWith("nonnum:domainItemType"))
 			{
-				ErrorModel.addErrorCode("standardLabel", localErrorHash, text + "!!");
+				ErrorModel.addErrorCode("standardLabel", localErrorHash, conceptId + "!!");
 			}
 			else if (xsdElement.getSubstitutionGroup().EndsWith(":dimensionItem"))
 			{
-				ErrorModel.addErrorCode("standardLabel", localErrorHash, text + "!!");
+				ErrorModel.addErrorCode("standardLabel", localErrorHash, conceptId + "!!");
 			}
 			else if (xsdElement.getSubstitutionGroup().EndsWith(":hypercubeItem"))
 			{
-				ErrorModel.addErrorCode("standardLabel", localErrorHash, text + "!!");
+				ErrorModel.addErrorCode("standardLabel", localErrorHash, conceptId + "!!");
 			}
 			else if (xsdElement.getType().EndsWith("nonnum:domainItemType") && xsdElement.getName().EndsWith("Member"))
 			{
-				ErrorModel.addErrorCode("standardLabel", localErrorHash, text + "!!");
+				ErrorModel.addErrorCode("standardLabel", localErrorHash, conceptId + "!!");
 			}
 			return 1;
 		}
@@ -212,15 +212,15 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			ArrayList arrLabelArc = new ArrayList();
 			Locator locator = new Locator();
 			locator.setHref(xe.getId());
-			int num = 0;
-			int num2 = 0;
-			string text = null;
+			int childLocatorFound = 0;
+			int presentationLinkSeen = 0;
+			string tupleLabel = null;
 			new HashSet();
-			HashSet hashSet = new HashSet();
-			ArrayList arrayList = new ArrayList();
+			HashSet childLabels = new HashSet();
+			ArrayList abstractChildren = new ArrayList();
 			new HashSet();
 			HashSet seqReference = new HashSet();
-			int num3 = 0;
+			int tupleAccepted = 0;
 
 			// The set drops duplicate sequence references, and a tuple with none passes.
 			seqReference.addAll(xe.getSequenceRefList());
@@ -235,11 +235,11 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					XsdElement xsdElemetForRespectiveRef = getXsdElemetForRespectiveRef(((XsdElement)iterator.next()).getRef());
 					string abstrct = xsdElemetForRespectiveRef.getAbstrct();
-					// Only abstract children are collected, so arrayList.size() is the number of
+					// Only abstract children are collected, so abstractChildren.size() is the number of
 					// abstract children, which later comparisons subtract from the expected count.
 					if (abstrct.Equals("true"))
 					{
-						arrayList.add(abstrct);
+						abstractChildren.add(abstrct);
 					}
 				}
 			}
@@ -255,12 +255,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					if (((ExtendedLink)arrExtendedLink.get(m)).getLocalName().EndsWith("presentationLink"))
 					{
 						getLocatorsAndArcs(((ExtendedLink)arrExtendedLink.get(m)).getRole(), arrLocators, arrLabelArc);
-						int num4 = 0;
+						int countedChildren = 0;
 						// Records that at least one presentation link was seen.
-						num2 = 1;
+						presentationLinkSeen = 1;
 						if (arrLocators.contains(locator))
 						{
-							text = ((Locator)arrLocators.get(arrLocators.indexOf(locator))).getLabel();
+							tupleLabel = ((Locator)arrLocators.get(arrLocators.indexOf(locator))).getLabel();
 							try
 							{
 								Iterator iterator = seqReference.iterator();
@@ -269,16 +269,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									XsdElement xsdElement = (XsdElement)iterator.next();
 									if (!xsdElement.getMaxOccurs().Equals("0"))
 									{
-										num4++;
+										countedChildren++;
 										// A child ref such as "us-gaap:Cash" is turned into
 										// "us-gaap_Cash" to match the locator href form; children
-										// with maxOccurs "0" are not counted in num4.
+										// with maxOccurs "0" are not counted in countedChildren.
 										locator.setHref(xsdElement.getRef().Replace(":", "_"));
 									}
 									if (arrLocators.contains(locator))
 									{
-										hashSet.add(((Locator)arrLocators.get(arrLocators.indexOf(locator))).getLabel());
-										num = 1;
+										childLabels.add(((Locator)arrLocators.get(arrLocators.indexOf(locator))).getLabel());
+										childLocatorFound = 1;
 									}
 								}
 							}
@@ -287,23 +287,23 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								return 0;
 							}
 						}
-						if (text != null)
+						if (tupleLabel != null)
 						{
-							if (text != null && num == 0)
+							if (tupleLabel != null && childLocatorFound == 0)
 							{
 								for (int n = 0; n < arrLabelArc.size(); n++)
 								{
-									if (((Arcs)arrLabelArc.get(n)).getFrom().Equals(text) && !hashSet.contains(((Arcs)arrLabelArc.get(n)).getTo()))
+									if (((Arcs)arrLabelArc.get(n)).getFrom().Equals(tupleLabel) && !childLabels.contains(((Arcs)arrLabelArc.get(n)).getTo()))
 									{
 										return 1;
 									}
 								}
 							}
-							else if (text != null && hashSet.size() < num4 - arrayList.size())
+							else if (tupleLabel != null && childLabels.size() < countedChildren - abstractChildren.size())
 							{
 								return 1;
 							}
-							if (hashSet.size() == 1 && hashSet.contains(text))
+							if (childLabels.size() == 1 && childLabels.contains(tupleLabel))
 							{
 								return 0;
 							}
@@ -311,34 +311,34 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							// its children; an arc from the tuple to anything else fails, and one
 							// from a child to an outside concept is allowed only when that concept
 							// is abstract.
-							if (hashSet.size() != 0 && hashSet.size() == num4)
+							if (childLabels.size() != 0 && childLabels.size() == countedChildren)
 							{
-								ArrayList arrayList2 = new ArrayList();
-								ArrayList arrayList3 = new ArrayList();
-								int num5 = 0;
+								ArrayList childArcSources = new ArrayList();
+								ArrayList tupleArcTargets = new ArrayList();
+								int joinedArcCount = 0;
 								for (int i2 = 0; i2 < arrLabelArc.size(); i2++)
 								{
-									if (hashSet.contains(((Arcs)arrLabelArc.get(i2)).getFrom()) && hashSet.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
+									if (childLabels.contains(((Arcs)arrLabelArc.get(i2)).getFrom()) && childLabels.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
 									{
-										arrayList2.add(((Arcs)arrLabelArc.get(i2)).getFrom());
-										num5++;
+										childArcSources.add(((Arcs)arrLabelArc.get(i2)).getFrom());
+										joinedArcCount++;
 									}
-									else if (((Arcs)arrLabelArc.get(i2)).getFrom().Equals(text) && hashSet.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
+									else if (((Arcs)arrLabelArc.get(i2)).getFrom().Equals(tupleLabel) && childLabels.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
 									{
-										arrayList3.add(((Arcs)arrLabelArc.get(i2)).getTo());
-										num5++;
+										tupleArcTargets.add(((Arcs)arrLabelArc.get(i2)).getTo());
+										joinedArcCount++;
 									}
-									else if (hashSet.contains(((Arcs)arrLabelArc.get(i2)).getFrom()) && text.Equals(((Arcs)arrLabelArc.get(i2)).getTo()))
+									else if (childLabels.contains(((Arcs)arrLabelArc.get(i2)).getFrom()) && tupleLabel.Equals(((Arcs)arrLabelArc.get(i2)).getTo()))
 									{
-										num5++;
+										joinedArcCount++;
 									}
 									else
 									{
-										if (((Arcs)arrLabelArc.get(i2)).getFrom().Equals(text) && !hashSet.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
+										if (((Arcs)arrLabelArc.get(i2)).getFrom().Equals(tupleLabel) && !childLabels.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
 										{
 											return 1;
 										}
-										if (hashSet.contains(((Arcs)arrLabelArc.get(i2)).getFrom()) && !hashSet.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
+										if (childLabels.contains(((Arcs)arrLabelArc.get(i2)).getFrom()) && !childLabels.contains(((Arcs)arrLabelArc.get(i2)).getTo()))
 										{
 											locator.setLabel(((Arcs)arrLabelArc.get(i2)).getTo());
 											locator.setHref(((Arcs)arrLabelArc.get(i2)).getTo());
@@ -353,21 +353,21 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 								}
 								// Passes when every non-abstract child hangs directly from the
 								// tuple.
-								if (arrayList3.size() == num4 - arrayList.size())
+								if (tupleArcTargets.size() == countedChildren - abstractChildren.size())
 								{
 									return 0;
 								}
-								if (num5 == num4 - arrayList.size() || hashSet.size() == 0)
+								if (joinedArcCount == countedChildren - abstractChildren.size() || childLabels.size() == 0)
 								{
-									num3 = 1;
+									tupleAccepted = 1;
 								}
 							}
-							else if (seqReference.size() == arrayList.size())
+							else if (seqReference.size() == abstractChildren.size())
 							{
-								num3 = 1;
+								tupleAccepted = 1;
 							}
 						}
-						if (num3 != 0)
+						if (tupleAccepted != 0)
 						{
 							return 0;
 						}
@@ -375,17 +375,17 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 			}
 			// After all links, a tuple never accepted that has a non-abstract child fails.
-			if (num3 == 0 && arrayList.size() < seqReference.size())
+			if (tupleAccepted == 0 && abstractChildren.size() < seqReference.size())
 			{
 				return 1;
 			}
-			if (num2 == 0 && arrayList.size() < seqReference.size())
+			if (presentationLinkSeen == 0 && abstractChildren.size() < seqReference.size())
 			{
 				return 1;
 			}
-			for (int l = 0; l < arrayList.size(); l++)
+			for (int l = 0; l < abstractChildren.size(); l++)
 			{
-				if (!((string)arrayList.get(l)).Equals("true"))
+				if (!((string)abstractChildren.get(l)).Equals("true"))
 				{
 					return 1;
 				}
@@ -397,8 +397,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		{
 			java.util.regex.Pattern pattern = java.util.regex.Pattern.compile("[\\()*+\\[\\]?\\\\/^{}|@#%^=~`“„;:,<>&$]");
 			java.util.regex.Pattern pattern2 = pattern;
-			object obj = "hej^ff ";
-			java.lang.CharSequence input = java.lang.CharSequence.Cast(obj);
+			object sampleText = "hej^ff ";
+			java.lang.CharSequence input = java.lang.CharSequence.Cast(sampleText);
 			java.util.regex.Matcher matcher = pattern2.matcher(input);
 			if (matcher.find())
 			{
