@@ -293,7 +293,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         /// leading part is "Sales " with its trailing space, so the arcs pass. Anything else
         /// returns 1.
         /// </summary>
-        private int chkHypercubeChildInLabelLinkbase(List list, List linkBaseDocumentList)
+        private int chkHypercubeChildInLabelLinkbase(List hypercubeArcs, List linkBaseDocumentList)
         {
             Locator dummyLocator = new Locator();
             int hasTableLabel = 0;
@@ -312,9 +312,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                     {
                         List locators = extendedLink.getArrLocators();
                         List labels = extendedLink.getArrResources();
-                        for (int l = 0; l < list.size(); l++)
+                        for (int l = 0; l < hypercubeArcs.size(); l++)
                         {
-                            string fromLabel = ((Arcs)list.get(l)).getFrom();
+                            string fromLabel = ((Arcs)hypercubeArcs.get(l)).getFrom();
                             tablelocator.setLabel(fromLabel);
                             // The source locator is resolved only once, from the first arc whose
                             // source label is found. caseFlag then keeps that locator for all
@@ -326,7 +326,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             }
                             if (tablelocator != null && tablelocator.getConcept().getAbstrct().Equals("true"))
                             {
-                                dummyLocator.setHref(((Arcs)list.get(l)).getToLocator().getHref());
+                                dummyLocator.setHref(((Arcs)hypercubeArcs.get(l)).getToLocator().getHref());
                                 if (locators.contains(dummyLocator))
                                 {
                                     string arcfrom = ((Locator)locators.get(locators.indexOf(dummyLocator))).getLabel();

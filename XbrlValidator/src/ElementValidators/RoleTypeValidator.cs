@@ -178,12 +178,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				{
 					for (int index2 = index1 + 1; index2 < rt.getUsedOn().size(); ++index2)
 					{
-						string[] strArray1 = java.lang.String.instancehelper_split((string) rt.getUsedOn().get(index1), ":");
-						string firstPrefix = strArray1[0];
-						string firstLocalName = strArray1[1];
-						string[] strArray2 = java.lang.String.instancehelper_split((string) rt.getUsedOn().get(index2), ":");
-						string secondPrefix = strArray2[0];
-						string secondLocalName = strArray2[1];
+						string[] firstUsedOnParts = java.lang.String.instancehelper_split((string) rt.getUsedOn().get(index1), ":");
+						string firstPrefix = firstUsedOnParts[0];
+						string firstLocalName = firstUsedOnParts[1];
+						string[] secondUsedOnParts = java.lang.String.instancehelper_split((string) rt.getUsedOn().get(index2), ":");
+						string secondPrefix = secondUsedOnParts[0];
+						string secondLocalName = secondUsedOnParts[1];
 						if (!java.lang.String.instancehelper_equals(firstPrefix, "xlink") || !java.lang.String.instancehelper_equals(secondPrefix, "xlink"))
 						{
 							if (java.lang.String.instancehelper_equals(firstLocalName, secondLocalName))
@@ -291,8 +291,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			string roleUriPrefix;
 			if (java.lang.String.instancehelper_contains(str4, java.lang.CharSequence.Cast("urn:")))
 			{
-				string[] strArray = java.lang.String.instancehelper_split(str2, ":");
-				roleUriPrefix = new java.lang.StringBuilder().append(strArray[0]).append(":").append(strArray[1]).toString();
+				string[] urnParts = java.lang.String.instancehelper_split(str2, ":");
+				roleUriPrefix = new java.lang.StringBuilder().append(urnParts[0]).append(":").append(urnParts[1]).toString();
 			}
 			else
 			{
@@ -370,7 +370,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				return 2;
 			if (dashIndex != -1)
 			{
-				string[] strArray = java.lang.String.instancehelper_split(definition, "-");
+				string[] definitionParts = java.lang.String.instancehelper_split(definition, "-");
 				string sortCode = java.lang.String.instancehelper_substring(definition, 0, java.lang.String.instancehelper_indexOf(definition, 45));
 				try
 				{
@@ -384,9 +384,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				if (matcher1.find() || matcher2.find())
 					return 1;
-				if (strArray.Length < 2)
+				if (definitionParts.Length < 2)
 					return 2;
-				string category = strArray[1];
+				string category = definitionParts[1];
 				if (java.lang.String.instancehelper_contains(category, java.lang.CharSequence.Cast("Document"))
 					|| java.lang.String.instancehelper_contains(category, java.lang.CharSequence.Cast("Statement"))
 					|| java.lang.String.instancehelper_contains(category, java.lang.CharSequence.Cast("Disclosure"))

@@ -56,7 +56,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			}
 		}
 
-		private void setixbrlfacts(global::java.util.TreeMap localErrorHash, string text)
+		private void setixbrlfacts(global::java.util.TreeMap localErrorHash, string filepath)
 		{
 			global::java.util.ArrayList ixbrlFacts = new global::java.util.ArrayList();
 			try

@@ -84,21 +84,21 @@ public partial class XsdElementValidator : java.lang.Object
     }
 
 
-    private int chkstndardlabelLcator(List list, LinkbaseDocument linkbase, string textcontent, string label, List lstLabels, List lstResources)
+    private int chkstndardlabelLcator(List locators, LinkbaseDocument linkbase, string textcontent, string label, List lstLabels, List lstResources)
     {
         Locator currentlable = new Locator();
 
-        for (int i = 0; i < list.size(); i++)
+        for (int i = 0; i < locators.size(); i++)
         {
-            string[] id = java.lang.String.instancehelper_split(((Locator)list.get(i)).getHref(), "#");
+            string[] id = java.lang.String.instancehelper_split(((Locator)locators.get(i)).getHref(), "#");
 
             if (java.lang.String.instancehelper_equals(id[1], label))
             {
-                currentlable = (Locator)list.get(i);
+                currentlable = (Locator)locators.get(i);
 
-                for (int j = 0; j < list.size(); j++)
+                for (int j = 0; j < locators.size(); j++)
                 {
-                    java.lang.String.instancehelper_equals(currentlable.getHref(), ((Locator)list.get(j)).getHref());
+                    java.lang.String.instancehelper_equals(currentlable.getHref(), ((Locator)locators.get(j)).getHref());
                 }
             }
         }
