@@ -359,10 +359,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int chkUSGAAPsortCodeforDefinition(string definition)
 		{
-			java.util.regex.Pattern pattern1 = java.util.regex.Pattern.compile("\\t");
-			java.util.regex.Matcher matcher1 = pattern1.matcher(java.lang.CharSequence.Cast(definition));
-			java.util.regex.Pattern pattern2 = java.util.regex.Pattern.compile("\\n");
-			java.util.regex.Matcher matcher2 = pattern2.matcher(java.lang.CharSequence.Cast(definition));
+			java.util.regex.Pattern tabPattern = java.util.regex.Pattern.compile("\\t");
+			java.util.regex.Matcher tabMatcher = tabPattern.matcher(java.lang.CharSequence.Cast(definition));
+			java.util.regex.Pattern newlinePattern = java.util.regex.Pattern.compile("\\n");
+			java.util.regex.Matcher newlineMatcher = newlinePattern.matcher(java.lang.CharSequence.Cast(definition));
 			int dashIndex = java.lang.String.instancehelper_indexOf(definition, 45);
 			if (java.lang.String.instancehelper_charAt(definition, 0) == ' ' || java.lang.String.instancehelper_contains(definition, java.lang.CharSequence.Cast("  ")))
 				return 2;
@@ -382,7 +382,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						throw;
 					return 1;
 				}
-				if (matcher1.find() || matcher2.find())
+				if (tabMatcher.find() || newlineMatcher.find())
 					return 1;
 				if (definitionParts.Length < 2)
 					return 2;

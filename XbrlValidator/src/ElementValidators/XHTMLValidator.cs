@@ -366,7 +366,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
         {
             // Reads the file from disk by path, apart from the item bound to $cdocs.
             global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader(new global::java.io.FileReader(filepath));
-            global::java.lang.StringBuffer stringBuffer1 = new global::java.lang.StringBuffer();
+            global::java.lang.StringBuffer markedContent = new global::java.lang.StringBuffer();
             int lineNumber = 0;
             string line;
             // lineNumber counts lines read, so each marker matches the line numbering of the file as read
@@ -376,16 +376,16 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                 ++lineNumber;
                 java.lang.StringBuilder stringBuilder1 = new java.lang.StringBuilder();
                 string lineMarker = stringBuilder1.append("~!").append(global::java.lang.Integer.toString(lineNumber)).append("^!").toString();
-                stringBuffer1.append(lineMarker);
-                stringBuffer1.append(line);
+                markedContent.append(lineMarker);
+                markedContent.append(line);
             }
             // The search starts at the beginning of the buffer, so markers and text before the
             // header end are included in the offset passed to condition_12.
             int startIndex = 0;
             // indexOf returns -1 when the file has no "</ix:header>", and that -1 is passed on
             // unchanged. The search is case-sensitive and finds only the first occurrence.
-            int fromIndex = stringBuffer1.indexOf("</ix:header>", startIndex);
-            new com.brarozo.xbrl.validator.datamodel.XhtmlDocument().condition_12(localErrorHash, fromIndex, stringBuffer1);
+            int fromIndex = markedContent.indexOf("</ix:header>", startIndex);
+            new com.brarozo.xbrl.validator.datamodel.XhtmlDocument().condition_12(localErrorHash, fromIndex, markedContent);
         }
 
         public virtual void condition_1(
