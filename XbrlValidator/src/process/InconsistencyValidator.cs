@@ -75,27 +75,27 @@ namespace com.brarozo.xbrl.validator.process {
                 List arrRoleType = ((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrRoleType();
                 // The namespace prefix read here is the base of the expected concept id in the
                 // id/name check below. Its lookup may itself record findings into this file's map.
-                string str = xsdElementValidator.getNamespacePrefex(((SchemaDocument)this.arrSchemaDocument.@get(i)), localErrorHash);
+                string namespacePrefix = xsdElementValidator.getNamespacePrefex(((SchemaDocument)this.arrSchemaDocument.@get(i)), localErrorHash);
                 for (int i2 = 0; i2 < arrRoleType.size(); i2++) {
                     // Each role type is checked three ways against its usage: its usedOn values,
                     // whether its URI is used in the linkbases, and its id against its URI. Every
                     // finding carries the role type's line number after "!!".
-                    int num2 = roleRefValidator.chkroleref_usedon((RoleType)arrRoleType.@get(i2));
-                    if (num2 == 1) {
+                    int roleTypeCheckResult = roleRefValidator.chkroleref_usedon((RoleType)arrRoleType.@get(i2));
+                    if (roleTypeCheckResult == 1) {
                         ErrorModel.addErrorCode("inconsistency_30", localErrorHash, new StringBuilder().append(((RoleType)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
-                    num2 = roleRefValidator.chkrolerefUriUsedOn(((RoleType)arrRoleType.@get(i2)).getRoleURI(), this.arrLinkBaseDocument);
-                    if (num2 == 1) {
+                    roleTypeCheckResult = roleRefValidator.chkrolerefUriUsedOn(((RoleType)arrRoleType.@get(i2)).getRoleURI(), this.arrLinkBaseDocument);
+                    if (roleTypeCheckResult == 1) {
                         ErrorModel.addErrorCode("inconsistency_27", localErrorHash, new StringBuilder().append(((RoleType)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
-                    num2 = roleTypeValidator.chkRoleTypeIDWithRoleURI((RoleType)arrRoleType.@get(i2));
-                    if (num2 == 1) {
+                    roleTypeCheckResult = roleTypeValidator.chkRoleTypeIDWithRoleURI((RoleType)arrRoleType.@get(i2));
+                    if (roleTypeCheckResult == 1) {
                         ErrorModel.addErrorCode("inconsistency_900-0015", localErrorHash, new StringBuilder().append("ID : ").append(((RoleType)arrRoleType.@get(i2)).getId()).append(" Role URI : ").append(((RoleType)arrRoleType.@get(i2)).getRoleURI()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
-                    string obj8 = ((RoleType)arrRoleType.@get(i2)).getDefinition();
+                    string roleDefinition = ((RoleType)arrRoleType.@get(i2)).getDefinition();
                     // A role definition containing an em dash character is flagged. Other dash
                     // characters are not checked here.
-                    if (obj8.Contains("—")) {
+                    if (roleDefinition.Contains("—")) {
                         ErrorModel.addErrorCode("inconsistency_900-0013", localErrorHash, new StringBuilder().append(" roleType ID : ").append(((RoleType)arrRoleType.@get(i2)).getId()).append("!!").append(((RoleType)arrRoleType.@get(i2)).getLinenumber()).ToString());
                     }
                 }
@@ -118,29 +118,29 @@ namespace com.brarozo.xbrl.validator.process {
                     if (insElementValidator.chkUSGAAPPreferredlabel(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()) == 1) {
                         ErrorModel.addErrorCode("inconsistency_400-0003", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    // num3 is reused for each following check. Each result is tested straight
+                    // conceptCheckResult is reused for each following check. Each result is tested straight
                     // after its call, so the earlier value is never read again.
-                    int num3 = xsdElementValidator.chkReferenceForConcept((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
-                    if (num3 == 1) {
+                    int conceptCheckResult = xsdElementValidator.chkReferenceForConcept((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
+                    if (conceptCheckResult == 1) {
                         ErrorModel.addErrorCode("inconsistency_300-0001", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     // The abstract test here is case-sensitive. "True" does not enter this block,
                     // but the string check further down uses equalsIgnoreCase and does accept it.
                     if (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true")) {
-                        num3 = xsdElementValidator.chkreferenceforAbstractconcept((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
-                        if (num3 == 1) {
+                        conceptCheckResult = xsdElementValidator.chkreferenceforAbstractconcept((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrLinkBaseDocument);
+                        if (conceptCheckResult == 1) {
                             ErrorModel.addErrorCode("inconsistency_100-0025", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                         // The 100-0009 rule is applied only to abstract concepts.
-                        num3 = xsdElementValidator.condition1000009A((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument);
-                        if (num3 == 1) {
+                        conceptCheckResult = xsdElementValidator.condition1000009A((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument);
+                        if (conceptCheckResult == 1) {
                             ErrorModel.addErrorCode("inconsistency_100-0009", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
-                    num3 = xsdElementValidator.chkelement_PresenceIn_presentation(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), this.arrLinkBaseDocument);
+                    conceptCheckResult = xsdElementValidator.chkelement_PresenceIn_presentation(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), this.arrLinkBaseDocument);
                     // 400-0001 needs both results to be 1. The element must fail the presentation
                     // presence check, and its typed domain check must also return 1.
-                    if (((num3 == 1) 
+                    if (((conceptCheckResult == 1) 
                                 && (xsdElementValidator.checkTypeyDomainRefValue(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), ((SchemaDocument)this.arrSchemaDocument.@get(i)).getFileName(), this.arrSchemaDocument) == 1))) {
                         ErrorModel.addErrorCode("inconsistency_400-0001", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
@@ -156,12 +156,12 @@ namespace com.brarozo.xbrl.validator.process {
                         ErrorModel.addErrorCode("inconsistency_100-0003", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
                     else {
-                        string str2;
+                        string expectedId;
                         // The expected id is prefix + "_" + name. With prefix "abc" and name
                         // "Revenue", the id must be exactly "abc_Revenue", and any other id raises
                         // 100-0003.
-                        StringBuilder builder = new StringBuilder().append(str).append("_").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName());
-                        if (!(str2 = builder.ToString()).Equals(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId())) {
+                        StringBuilder builder = new StringBuilder().append(namespacePrefix).append("_").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getName());
+                        if (!(expectedId = builder.ToString()).Equals(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId())) {
                             ErrorModel.addErrorCode("inconsistency_100-0003", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
@@ -194,23 +194,23 @@ namespace com.brarozo.xbrl.validator.process {
                                 && (xsdElementValidator.chkLabelforEscapedItemType(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId(), this.arrLinkBaseDocument) == 1))) {
                         ErrorModel.addErrorCode("inconsistency_200-0007", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                     }
-                    string obj4 = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
+                    string substitutionGroupForHypercubeLabel = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
                     // The substitution group is matched by substring, so any group text containing
                     // "hypercubeItem" gets the hypercube label check.
-                    if (obj4.Contains("hypercubeItem")) {
+                    if (substitutionGroupForHypercubeLabel.Contains("hypercubeItem")) {
                         xsdElementValidator.chkStdLabelOfHypercubeItem(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), this.arrLinkBaseDocument, localErrorHash);
                     }
-                    string obj5 = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
+                    string substitutionGroupForDimensionLabel = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
                     // Any substitution group containing "dimension" gets the dimension label
                     // check. This is independent of the hypercube test above, so a group matching
                     // both runs both checks.
-                    if (obj5.Contains("dimension")) {
+                    if (substitutionGroupForDimensionLabel.Contains("dimension")) {
                         xsdElementValidator.chkStdLabelOfDimensionItem(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)), this.arrLinkBaseDocument, localErrorHash);
                     }
-                    string obj6 = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
+                    string substitutionGroupForHypercubeType = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getSubstitutionGroup();
                     // A hypercube item must be both "xbrli:stringItemType" and "duration". Either
                     // mismatch alone raises 100-0008.
-                    if (obj6.Contains("hypercubeItem") 
+                    if (substitutionGroupForHypercubeType.Contains("hypercubeItem") 
                                 && (!((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:stringItemType") 
                                 || !((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("duration"))) {
                         ErrorModel.addErrorCode("inconsistency_100-0008", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
@@ -219,8 +219,8 @@ namespace com.brarozo.xbrl.validator.process {
                     // calculation link.
                     if ((((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType().Equals("xbrli:monetaryItemType") 
                                 && ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getPeriodType().Equals("instant"))) {
-                        num3 = xsdElementValidator.chkMonetaryConceptInCalculation((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument, localErrorHash);
-                        if (num3 == 1) {
+                        conceptCheckResult = xsdElementValidator.chkMonetaryConceptInCalculation((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3), this.arrLinkBaseDocument, localErrorHash);
+                        if (conceptCheckResult == 1) {
                             ErrorModel.addErrorCode("inconsistency_100-0020", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                         }
                     }
@@ -232,9 +232,9 @@ namespace com.brarozo.xbrl.validator.process {
                     // "nonnum:domainItemType". Substring matching lets a type with extra text
                     // around it pass.
                     if (((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getAbstrct().Equals("true")) {
-                        string obj = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType();
-                        if (!obj.Contains("xbrli:stringItemType")) {
-                            if (!obj.Contains("nonnum:domainItemType")) {
+                        string abstractConceptType = ((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getType();
+                        if (!abstractConceptType.Contains("xbrli:stringItemType")) {
+                            if (!abstractConceptType.Contains("nonnum:domainItemType")) {
                                 ErrorModel.addErrorCode("inconsistency_100-0001", localErrorHash, new StringBuilder().append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getId()).append("!!").append(((XsdElement)((SchemaDocument)this.arrSchemaDocument.@get(i)).getArrXsdElement().@get(i3)).getLinenumber()).ToString());
                             }
                         }
@@ -380,18 +380,18 @@ namespace com.brarozo.xbrl.validator.process {
                         ErrorModel.addErrorCode("inconsistency_29", localErrorHash, new StringBuilder().append(((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getFileName()).append("!!").append(((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).isCommentPresent()).ToString());
                     }
                     for (int i3 = 0; i3 < ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().size(); i3++) {
-                        int num2 = roleRefValidator.chkrolerefURI(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI());
-                        if (num2 == 1) {
+                        int roleRefCheckResult = roleRefValidator.chkrolerefURI(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI());
+                        if (roleRefCheckResult == 1) {
                             ErrorModel.addErrorCode("inconsistency_900-0025", localErrorHash, ((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI());
                         }
                         // A roleRef must be matched by an extended link in this same file, and a
                         // roleRef URI repeated within the file raises 900-0016.
-                        num2 = roleRefValidator.chkRoleRef(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink());
-                        if (num2 == 1) {
+                        roleRefCheckResult = roleRefValidator.chkRoleRef(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink());
+                        if (roleRefCheckResult == 1) {
                             ErrorModel.addErrorCode("inconsistency_900-0002", localErrorHash, new StringBuilder().append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI()).append("!!").append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getLinenumber()).ToString());
                         }
-                        num2 = roleRefValidator.chkDuplicateRoleURI(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref());
-                        if (num2 == 1) {
+                        roleRefCheckResult = roleRefValidator.chkDuplicateRoleURI(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI(), ((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref());
+                        if (roleRefCheckResult == 1) {
                             ErrorModel.addErrorCode("inconsistency_900-0016", localErrorHash, new StringBuilder().append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getRoleURI()).append("!!").append(((RoleRef)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrRoleref().@get(i3)).getLinenumber()).ToString());
                         }
                     }
@@ -418,19 +418,19 @@ namespace com.brarozo.xbrl.validator.process {
                             if (java.lang.String.instancehelper_equalsIgnoreCase(arc.getUse(), "optional")) {
                                 ErrorModel.addErrorCode("inconsistency_900-0030", localErrorHash, new StringBuilder().append(arc.getLocalName()).append(" Use : ").append(arc.getUse()).append("!!").append(arc.getLinenumber()).ToString());
                             }
-                            string str = arc.getLocalName();
+                            string arcLocalName = arc.getLocalName();
                             // The order of presentation, calculation and definition arcs must end
                             // in "0.0". So "10.0", "20.0" and "100.0" pass, while "1.0", "15.0"
                             // and "10" are flagged. The local name is matched by substring, so a
                             // prefixed name such as "link:presentationArc" is covered.
-                            if (((str.Contains("presentation") || arc.getLocalName().Contains("calculation")) || arc.getLocalName().Contains("definition")) 
+                            if (((arcLocalName.Contains("presentation") || arc.getLocalName().Contains("calculation")) || arc.getLocalName().Contains("definition")) 
                                         && !arc.getOrder().EndsWith("0.0")) {
                                 ErrorModel.addErrorCode("inconsistency_900-0034", localErrorHash, new StringBuilder().append(arc.getLocalName()).append(" Order : ").append(arc.getOrder()).append("!!").append(arc.getLinenumber()).ToString());
                             }
-                            string str2 = arc.getLocalName();
+                            string resourceArcLocalName = arc.getLocalName();
                             // Label and reference arcs must carry no order at all. Any non-empty
                             // value is flagged.
-                            if (((str2.Contains("reference") || arc.getLocalName().Contains("label")) 
+                            if (((resourceArcLocalName.Contains("reference") || arc.getLocalName().Contains("label")) 
                                         && arc.getOrder() != null) 
                                         && !arc.getOrder().Equals("")) {
                                 ErrorModel.addErrorCode("inconsistency_900-0035", localErrorHash, new StringBuilder().append(arc.getLocalName()).append(" Order : ").append(arc.getOrder()).append("!!").append(arc.getLinenumber()).ToString());
@@ -480,8 +480,8 @@ namespace com.brarozo.xbrl.validator.process {
                         // must use the 2008 reference role.
                         if (((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getLocalName().Contains("gen")) {
                             for (int i8 = 0; i8 < arrLocators.size(); i8++) {
-                                int num5 = resourcesValidator.chkGenericLabelForElement(this.localDAO.getArrSchemaDocument(), (Locator)arrLocators.@get(i8), arrLocators, ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), arrResources);
-                                if (num5 == 1) {
+                                int resourceCheckResult = resourcesValidator.chkGenericLabelForElement(this.localDAO.getArrSchemaDocument(), (Locator)arrLocators.@get(i8), arrLocators, ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), arrResources);
+                                if (resourceCheckResult == 1) {
                                     ErrorModel.addErrorCode("inconsistency_700-0001", localErrorHash, new StringBuilder().append(((Locator)arrLocators.@get(i8)).getLabel()).append("!!").append(((Locator)arrLocators.@get(i8)).getLinenumber()).ToString());
                                 }
                             }
@@ -490,11 +490,11 @@ namespace com.brarozo.xbrl.validator.process {
                                     ErrorModel.addErrorCode("inconsistency_700-0003", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i9)).getLabel()).append("!!").append(((Resources)arrResources.@get(i9)).getLinenumber()).ToString());
                                 }
                             }
-                            List list = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference();
-                            if (!list.isEmpty()) {
-                                for (int i10 = 0; i10 < list.size(); i10++) {
-                                    if (!((Reference)list.@get(i10)).getRole().Equals("http://www.xbrl.org/2008/role/reference")) {
-                                        ErrorModel.addErrorCode("inconsistency_700-0004", localErrorHash, new StringBuilder().append(((Reference)list.@get(i10)).getLabel()).append("!!").append(((Reference)list.@get(i10)).getLinenumber()).ToString());
+                            List linkReferences = ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrReference();
+                            if (!linkReferences.isEmpty()) {
+                                for (int i10 = 0; i10 < linkReferences.size(); i10++) {
+                                    if (!((Reference)linkReferences.@get(i10)).getRole().Equals("http://www.xbrl.org/2008/role/reference")) {
+                                        ErrorModel.addErrorCode("inconsistency_700-0004", localErrorHash, new StringBuilder().append(((Reference)linkReferences.@get(i10)).getLabel()).append("!!").append(((Reference)linkReferences.@get(i10)).getLinenumber()).ToString());
                                     }
                                 }
                             }
@@ -515,13 +515,13 @@ namespace com.brarozo.xbrl.validator.process {
                                 // The element id is the text after the first '#' of the href.
                                 // "abc.xsd#abc_Revenue" gives "abc_Revenue". If there is no '#',
                                 // indexOf returns -1, so the whole href is used.
-                                string str3 = ((Locator)arrLocators.@get(i11)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)arrLocators.@get(i11)).getHref(), "#") + 1);
+                                string elementId = ((Locator)arrLocators.@get(i11)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)arrLocators.@get(i11)).getHref(), "#") + 1);
                                 // Only element ids ending in one of these suffixes get the
                                 // bracket-tag check, and the suffix match is case-sensitive.
-                                if (str3.EndsWith("Abstract") || str3.EndsWith("TextBlock") || str3.EndsWith("Table") || str3.EndsWith("Axis") || str3.EndsWith("LineItems") || str3.EndsWith("Member")) {
-                                    List list2 = this.getLocatorByElement(str3, arrLocators);
-                                    List list3 = this.getReferenceIds(list2, arrArcs);
-                                    for (int i12 = 0; i12 < list3.size(); i12++) {
+                                if (elementId.EndsWith("Abstract") || elementId.EndsWith("TextBlock") || elementId.EndsWith("Table") || elementId.EndsWith("Axis") || elementId.EndsWith("LineItems") || elementId.EndsWith("Member")) {
+                                    List locatorLabels = this.getLocatorByElement(elementId, arrLocators);
+                                    List referenceLabels = this.getReferenceIds(locatorLabels, arrArcs);
+                                    for (int i12 = 0; i12 < referenceLabels.size(); i12++) {
                                         for (int i13 = 0; i13 < arrResources.size(); i13++) {
                                             // Each label reached from a structural element must
                                             // end in one of the six bracket tags. Any of the six
@@ -529,14 +529,14 @@ namespace com.brarozo.xbrl.validator.process {
                                             // matched. For example, element "abc_SegmentAxis" with
                                             // the label text "Segment [member]" passes, and
                                             // "Segment" alone is flagged.
-                                            if (((Resources)arrResources.@get(i13)).getLabel().Equals(list3.@get(i12)) 
+                                            if (((Resources)arrResources.@get(i13)).getLabel().Equals(referenceLabels.@get(i12)) 
                                                         && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[abstract]") 
                                                         && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[text block]") 
                                                         && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[table]") 
                                                         && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[member]") 
                                                         && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[axis]") 
                                                         && !((Resources)arrResources.@get(i13)).getTextcontent().EndsWith("[line items]")) {
-                                                ErrorModel.addErrorCode("inconsistency_addition_8", localErrorHash, new StringBuilder().append(str3).append("!!").append(((Resources)arrResources.@get(i13)).getLinenumber()).ToString());
+                                                ErrorModel.addErrorCode("inconsistency_addition_8", localErrorHash, new StringBuilder().append(elementId).append("!!").append(((Resources)arrResources.@get(i13)).getLinenumber()).ToString());
                                             }
                                         }
                                     }
@@ -547,8 +547,8 @@ namespace com.brarozo.xbrl.validator.process {
                             resourcesValidator.condition2000025(arrLocators, arrResources, this.arrSchemaDocument, localErrorHash);
                             resourcesValidator.condition1000009(arrResources, arrLocators, this.arrSchemaDocument, localErrorHash);
                             for (int i14 = 0; i14 < arrResources.size(); i14++) {
-                                int num5 = resourcesValidator.chkConceptForLabel((Resources)arrResources.@get(i14), arrArcs, arrLocators, this.arrSchemaDocument, localErrorHash);
-                                if (num5 == 1) {
+                                int resourceCheckResult = resourcesValidator.chkConceptForLabel((Resources)arrResources.@get(i14), arrArcs, arrLocators, this.arrSchemaDocument, localErrorHash);
+                                if (resourceCheckResult == 1) {
                                     ErrorModel.addErrorCode("inconsistency_200-0018", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                 }
                                 // A net label must start with "Net", case-sensitive. The message
@@ -563,13 +563,13 @@ namespace com.brarozo.xbrl.validator.process {
                                     // "abc_Revenue", and a label with no '_' is used whole. The
                                     // presentation check runs only when a locator with that label
                                     // exists in this link.
-                                    Locator locator2 = new Locator();
-                                    locator2.setLabel(((Resources)arrResources.@get(i14)).getLabel().Substring(java.lang.String.instancehelper_indexOf(((Resources)arrResources.@get(i14)).getLabel(), "_") + 1));
+                                    Locator labelLocator = new Locator();
+                                    labelLocator.setLabel(((Resources)arrResources.@get(i14)).getLabel().Substring(java.lang.String.instancehelper_indexOf(((Resources)arrResources.@get(i14)).getLabel(), "_") + 1));
                                     // Only the label is set on this probe, so the contains and
                                     // indexOf lookups depend on how Locator compares by label.
-                                    if (arrLocators.contains(locator2)) {
-                                        num5 = resourcesValidator.chkTerseLabelInPresentation((Locator)arrLocators.@get(arrLocators.indexOf(locator2)), this.arrLinkBaseDocument);
-                                        if (num5 == 1) {
+                                    if (arrLocators.contains(labelLocator)) {
+                                        resourceCheckResult = resourcesValidator.chkTerseLabelInPresentation((Locator)arrLocators.@get(arrLocators.indexOf(labelLocator)), this.arrLinkBaseDocument);
+                                        if (resourceCheckResult == 1) {
                                             ErrorModel.addErrorCode("inconsistency_900-0011b", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                         }
                                     }
@@ -577,8 +577,8 @@ namespace com.brarozo.xbrl.validator.process {
                                 // Every label whose role is not the standard label role is checked
                                 // for use as a preferred label in presentation.
                                 if (!((Resources)arrResources.@get(i14)).getRole().Equals("http://www.xbrl.org/2003/role/label")) {
-                                    num5 = resourcesValidator.chkPrefferdLabelinPresentation(arrLocators, ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), (Resources)arrResources.@get(i14), ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrLinkBaseDocument, localErrorHash);
-                                    if (num5 == 1) {
+                                    resourceCheckResult = resourcesValidator.chkPrefferdLabelinPresentation(arrLocators, ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getArrArcs(), (Resources)arrResources.@get(i14), ((ExtendedLink)((LinkbaseDocument)this.arrLinkBaseDocument.@get(i)).getArrExtendedLink().@get(i4)).getRole(), this.arrLinkBaseDocument, localErrorHash);
+                                    if (resourceCheckResult == 1) {
                                         ErrorModel.addErrorCode("inconsistency_200-0023", localErrorHash, new StringBuilder().append(((Resources)arrResources.@get(i14)).getLabel()).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                     }
                                 }
@@ -692,11 +692,11 @@ namespace com.brarozo.xbrl.validator.process {
                                 }
                             }
                             for (int i21 = 0; i21 < arrArcs.size(); i21++) {
-                                string str6 = ((Arcs)arrArcs.@get(i21)).getWeight();
+                                string weight = ((Arcs)arrArcs.@get(i21)).getWeight();
                                 // The weight must be one of "1.0", "-1.0", "1" or "-1", or empty.
                                 // The comparison is textual, so "1.00" or "+1" is flagged as
                                 // 500-0002.
-                                if (!str6.Equals("1.0") && !str6.Equals("-1.0") && !str6.Equals("1") && !str6.Equals("-1") && !str6.Equals("")) {
+                                if (!weight.Equals("1.0") && !weight.Equals("-1.0") && !weight.Equals("1") && !weight.Equals("-1") && !weight.Equals("")) {
                                     ErrorModel.addErrorCode("inconsistency_500-0002", localErrorHash, new StringBuilder().append(((Arcs)arrArcs.@get(i21)).getArcRole()).append("!!").append(((Arcs)arrArcs.@get(i21)).getLinenumber()).ToString());
                                 }
                                 if (arcsValidator.USGAAPchkPeriodTypeforArc((Arcs)arrArcs.@get(i21), (LinkbaseDocument)this.arrLinkBaseDocument.@get(i)) == 1) {
@@ -733,13 +733,13 @@ namespace com.brarozo.xbrl.validator.process {
                                     }
                                 }
                             }
-                            List list7 = resourcesValidator.chkPresentationExtendedLinkRoot(arrArcs);
+                            List rootArcs = resourcesValidator.chkPresentationExtendedLinkRoot(arrArcs);
                             // A presentation link must have a single root. When there are two or
                             // more, every root arc is reported and numbered from 1. Three roots
                             // give entries "1 Arc From :: ...", "2 ..." and "3 ...".
-                            if ((!list7.isEmpty() && (list7.size() > 1))) {
-                                for (int i24 = 0; i24 < list7.size(); i24++) {
-                                    ErrorModel.addErrorCode("inconsistency_400-0007", localErrorHash, new StringBuilder().append(i24 + 1).append(" Arc From :: ").append(((Arcs)list7.@get(i24)).getFrom()).append("!!").append(((Arcs)list7.@get(i24)).getLinenumber()).ToString());
+                            if ((!rootArcs.isEmpty() && (rootArcs.size() > 1))) {
+                                for (int i24 = 0; i24 < rootArcs.size(); i24++) {
+                                    ErrorModel.addErrorCode("inconsistency_400-0007", localErrorHash, new StringBuilder().append(i24 + 1).append(" Arc From :: ").append(((Arcs)rootArcs.@get(i24)).getFrom()).append("!!").append(((Arcs)rootArcs.@get(i24)).getLinenumber()).ToString());
                                 }
                             }
                         }
@@ -766,13 +766,13 @@ namespace com.brarozo.xbrl.validator.process {
         [LineNumberTable(new byte[] {
                 164, 132, 102, 103, 127, 31, 24, 237, 69})]
         public virtual List getLocatorByElement(string element, List locatorList) {
-            ArrayList list = new ArrayList();
+            ArrayList labels = new ArrayList();
             for (int i = 0; i < locatorList.size(); i++) {
                 if (((Locator)locatorList.@get(i)).getHref().Substring(java.lang.String.instancehelper_indexOf(((Locator)locatorList.@get(i)).getHref(), "#") + 1).Equals(element)) {
-                    list.add(((Locator)locatorList.@get(i)).getLabel());
+                    labels.add(((Locator)locatorList.@get(i)).getLabel());
                 }
             }
-            return list;
+            return labels;
         }
         
         // Returns the "to" labels of arcs whose "from" is any of the given labels. Each target
@@ -782,16 +782,16 @@ namespace com.brarozo.xbrl.validator.process {
         [LineNumberTable(new byte[] {
                 164, 142, 102, 103, 103, 127, 3, 124, 248, 61, 45, 237, 72})]
         public virtual List getReferenceIds(List labelList, List arcsList) {
-            ArrayList list = new ArrayList();
+            ArrayList referenceIds = new ArrayList();
             for (int i = 0; i < arcsList.size(); i++) {
                 for (int j = 0; j < labelList.size(); j++) {
                     if (((Arcs)arcsList.@get(i)).getFrom().Equals(labelList.@get(j)) 
-                                && !list.contains((string)(object)((Arcs)arcsList.@get(i)).getTo())) {
-                        list.add((string)(object)((Arcs)arcsList.@get(i)).getTo());
+                                && !referenceIds.contains((string)(object)((Arcs)arcsList.@get(i)).getTo())) {
+                        referenceIds.add((string)(object)((Arcs)arcsList.@get(i)).getTo());
                     }
                 }
             }
-            return list;
+            return referenceIds;
         }
         
         // Picks at most one Reference per name, the first in refList order. matchedNames records the
@@ -801,18 +801,18 @@ namespace com.brarozo.xbrl.validator.process {
         [LineNumberTable(new byte[] {
                 164, 155, 102, 102, 103, 103, 127, 21, 115, 243, 61, 45, 237, 74})]
         public virtual List getReference(List refNames, List refList) {
-            ArrayList list = new ArrayList();
+            ArrayList references = new ArrayList();
             ArrayList matchedNames = new ArrayList();
             for (int i = 0; i < refList.size(); i++) {
                 for (int j = 0; j < refNames.size(); j++) {
                     if (((Reference)refList.@get(i)).getLabel().Equals(refNames.@get(j)) 
                                 && !matchedNames.contains((string)refNames.@get(j))) {
-                        list.add((Reference)refList.@get(i));
+                        references.add((Reference)refList.@get(i));
                         matchedNames.add((string)refNames.@get(j));
                     }
                 }
             }
-            return list;
+            return references;
         }
         
         // Compares every unordered pair of references once, i before j. Four references give six
@@ -852,13 +852,13 @@ namespace com.brarozo.xbrl.validator.process {
             // "schemas/abc.xsd#abc_SegmentAxis" gives file "abc.xsd" and id "abc_SegmentAxis". The
             // href must contain '#'. If it does not, the substring end is -1 and the call throws.
             // That throw is caught below, and the method then returns 1.
-            string text = java.lang.String.instancehelper_substring(loc.getHref(), java.lang.String.instancehelper_lastIndexOf(loc.getHref(), "/") + 1, java.lang.String.instancehelper_indexOf(loc.getHref(), "#"));
+            string fileName = java.lang.String.instancehelper_substring(loc.getHref(), java.lang.String.instancehelper_lastIndexOf(loc.getHref(), "/") + 1, java.lang.String.instancehelper_indexOf(loc.getHref(), "#"));
             try {
                 // Only the id is set on the probe, so the contains and indexOf lookups below
                 // depend on how XsdElement compares by id.
                 element.setId(id);
                 for (int i = 0; i < listSchemaDoc.size(); i++) {
-                    if (text.Equals(((SchemaDocument)listSchemaDoc.@get(i)).getFileName()) 
+                    if (fileName.Equals(((SchemaDocument)listSchemaDoc.@get(i)).getFileName()) 
                                 && ((SchemaDocument)listSchemaDoc.@get(i)).getArrXsdElement().contains(element)) {
                         int index = ((SchemaDocument)listSchemaDoc.@get(i)).getArrXsdElement().indexOf(element);
                         element = (XsdElement)((SchemaDocument)listSchemaDoc.@get(i)).getArrXsdElement().@get(index);
@@ -894,38 +894,38 @@ namespace com.brarozo.xbrl.validator.process {
         public virtual void chkInconsistencyPrefferedLabel(List locatorList, List arrarcs, TreeMap localErrorHash) {
             for (int i = 0; i < locatorList.size(); i++) {
                 HashSet set = new HashSet();
-                string str = ((Locator)locatorList.@get(i)).getHref();
+                string href = ((Locator)locatorList.@get(i)).getHref();
                 for (int j = 0; j < locatorList.size(); j++) {
-                    if (str.Equals(((Locator)locatorList.@get(j)).getHref())) {
+                    if (href.Equals(((Locator)locatorList.@get(j)).getHref())) {
                         set.add(((Locator)locatorList.@get(j)).getLabel());
                     }
                 }
-                ArrayList list = new ArrayList();
-                ArrayList list2 = new ArrayList();
+                ArrayList parents = new ArrayList();
+                ArrayList preferredLabels = new ArrayList();
                 // Only arcs from the first parent met in arc order are collected. Arcs to the same
                 // concept from any other parent are ignored, so a repeated preferred label under
                 // two different parents is not counted.
                 for (int k = 0; k < arrarcs.size(); k++) {
                     if (set.contains(((Arcs)arrarcs.@get(k)).getTo())) {
-                        if (list.size() == 0) {
-                            list.add(((Arcs)arrarcs.@get(k)).getFrom());
-                            list2.add(((Arcs)arrarcs.@get(k)).getPreferedLabel());
+                        if (parents.size() == 0) {
+                            parents.add(((Arcs)arrarcs.@get(k)).getFrom());
+                            preferredLabels.add(((Arcs)arrarcs.@get(k)).getPreferedLabel());
                         }
-                        else if (list.contains(((Arcs)arrarcs.@get(k)).getFrom())) {
-                            list2.add(((Arcs)arrarcs.@get(k)).getPreferedLabel());
+                        else if (parents.contains(((Arcs)arrarcs.@get(k)).getFrom())) {
+                            preferredLabels.add(((Arcs)arrarcs.@get(k)).getPreferedLabel());
                         }
                     }
                 }
-                for (int l = 0; l < list2.size(); l++) {
-                    int num3 = 0;
-                    for (int m = 0; m < list2.size(); m++) {
-                        if (((string)list2.@get(m)).Equals(list2.@get(l))) {
-                            num3++;
+                for (int l = 0; l < preferredLabels.size(); l++) {
+                    int occurrences = 0;
+                    for (int m = 0; m < preferredLabels.size(); m++) {
+                        if (((string)preferredLabels.@get(m)).Equals(preferredLabels.@get(l))) {
+                            occurrences++;
                         }
                     }
                     // The finding is raised once per duplicated entry. A label that appears twice
                     // produces the same message twice, once for each position l.
-                    if (num3 > 1) {
+                    if (occurrences > 1) {
                         ErrorModel.addErrorCode("inconsistency_400-0003", localErrorHash, new StringBuilder().append(java.lang.String.instancehelper_substring(((Locator)locatorList.@get(i)).getHref(), java.lang.String.instancehelper_indexOf(((Locator)locatorList.@get(i)).getHref(), "#") + 1, ((Locator)locatorList.@get(i)).getHref().Length)).append("!!").append(((Locator)locatorList.@get(i)).getLinenumber()).ToString());
                     }
                 }
