@@ -79,11 +79,11 @@ public class XhtmlDocument : global::java.lang.Object
             // remainder truncated. For example, total 268435456 and free 104857600 give 163577856
             // bytes, printed as 156. The figure after "of" is the heap ceiling, not the current
             // heap size.
-            long num = global::java.lang.Runtime.getRuntime().freeMemory();
-            long num2 = global::java.lang.Runtime.getRuntime().totalMemory();
-            long num4 = global::java.lang.Runtime.getRuntime().maxMemory();
-            long num3 = num2 - num;
-            global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append(num3 / 1048576L).append(" of ").append(num4 / 1048576L).append(" MB used").toString());
+            long freeMemory = global::java.lang.Runtime.getRuntime().freeMemory();
+            long totalMemory = global::java.lang.Runtime.getRuntime().totalMemory();
+            long maxMemory = global::java.lang.Runtime.getRuntime().maxMemory();
+            long usedMemory = totalMemory - freeMemory;
+            global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append(usedMemory / 1048576L).append(" of ").append(maxMemory / 1048576L).append(" MB used").toString());
 		}
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -124,53 +124,53 @@ public class XhtmlDocument : global::java.lang.Object
             // as written, not parsed content.
             global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader(new global::java.io.FileReader(filepath));
             global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer();
-            string text;
+            string line;
             // readLine drops line terminators, so the end of one line is joined directly to the
             // start of the next with nothing in between. A space is only seen if it sits inside a
             // line.
-            while ((text = bufferedReader.readLine()) != null)
+            while ((line = bufferedReader.readLine()) != null)
             {
-                stringBuffer.append(text);
+                stringBuffer.append(line);
             }
             bufferedReader.close();
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int position = 0;
+            int divIndex = 0;
+            int pass = 0;
             // Each pass restarts the search at the previous match, so all three passes return the
-            // same index. num ends as the position of the first "<div>", or -1 when there is none.
+            // same index. position ends as the index of the first "<div>", or -1 when there is none.
             // A start of -1 behaves like 0 in the searches below, because indexOf treats a
             // negative start as 0.
-            while (num3 <= 2)
+            while (pass <= 2)
             {
-                num2 = stringBuffer.indexOf("<div>", num2);
-                if (num3 == 2)
+                divIndex = stringBuffer.indexOf("<div>", divIndex);
+                if (pass == 2)
                 {
-                    num = num2;
+                    position = divIndex;
                 }
-				num3++;
+				pass++;
 			}
-            condition_12(localErrorHash, num, stringBuffer);
-            while (num < stringBuffer.length())
+            condition_12(localErrorHash, position, stringBuffer);
+            while (position < stringBuffer.length())
             {
-                int num5 = stringBuffer.indexOf(">", num);
-                int num4 = stringBuffer.indexOf("<", num5);
-                if (num5 < 0 || num4 < 0)
+                int tagEndIndex = stringBuffer.indexOf(">", position);
+                int tagStartIndex = stringBuffer.indexOf("<", tagEndIndex);
+                if (tagEndIndex < 0 || tagStartIndex < 0)
                 {
                     break;
                 }
                 // Moving to the '<' keeps the next '>' search strictly ahead of the last one. Each
                 // pass advances, and the loop stops once no later tag pair is found.
-                num = num4;
+                position = tagStartIndex;
                 // Only runs of at least two characters between a '>' and the next '<' are
                 // examined. For example, ">a b<" gives "a b", which has a space and word
                 // characters, so it passes. ">  <" or "> -<" has a space and no word character, so
                 // it raises xhtml_7.
-                if (num4 - (num5 + 1) > 1)
+                if (tagStartIndex - (tagEndIndex + 1) > 1)
                 {
-                    string text2 = stringBuffer.substring(num5 + 1, num4);
-                    string text3 = text2;
+                    string textBetweenTags = stringBuffer.substring(tagEndIndex + 1, tagStartIndex);
+                    string text3 = textBetweenTags;
                     global::java.lang.CharSequence charSequence = global::java.lang.CharSequence.Cast(" ");
-                    if (global::java.lang.String.instancehelper_contains(text3, charSequence) && !checkbetweentags(text2))
+                    if (global::java.lang.String.instancehelper_contains(text3, charSequence) && !checkbetweentags(textBetweenTags))
                     {
                         // Only the first offending run is recorded, with no element name or line
                         // number.
@@ -647,13 +647,13 @@ public class XhtmlDocument : global::java.lang.Object
         {
             while (index < str.length())
             {
-                int num = str.indexOf("<tr>", index);
-                if (num < 0)
+                int rowIndex = str.indexOf("<tr>", index);
+                if (rowIndex < 0)
                 {
                     break;
                 }
-                str.indexOf("<td>", num);
-                index = num + 1;
+                str.indexOf("<td>", rowIndex);
+                index = rowIndex + 1;
             }
         }
 
@@ -672,11 +672,11 @@ public class XhtmlDocument : global::java.lang.Object
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void startXHTMLValidation(string file, global::com.brarozo.xbrl.validator.dao.LocalDAO localDAO, global::java.util.TreeMap localErrorHash)
         {
-            string text = file;
+            string filePath = file;
             // A new instance is made for each file, so the connection field and bound expression
             // never carry over from one file to the next.
             global::com.brarozo.xbrl.validator.datamodel.XhtmlDocument xhtmlDocument = new global::com.brarozo.xbrl.validator.datamodel.XhtmlDocument();
-            xhtmlDocument.loadCombinedFile(text, localErrorHash);
+            xhtmlDocument.loadCombinedFile(filePath, localErrorHash);
             // Memory use is printed only after all checks have finished, and then a collection is
             // requested.
             getMemory();
@@ -695,18 +695,18 @@ public class XhtmlDocument : global::java.lang.Object
                 xQResultSequence = expr.executeQuery("declare variable $cdocs external; let $temp :=$cdocs//text() \nreturn $temp");
                 string sequenceAsString = xQResultSequence.getSequenceAsString(null);
                 // The presence of any one of these characters is enough to raise xhtml_21.
-                char[] array = new char[]
+                char[] prohibitedChars = new char[]
                 {
             '€','‡','Ž','•','š','‚','ˆ','‘','–','›','ƒ','‰','’','—','œ','„','Š',
             '“','˜','ž','”','™','Ÿ'
                 };
-                foreach (char c in array)
+                foreach (char c in prohibitedChars)
                 {
-                    string text = global::java.lang.Character.toString(c);
-                    string text2 = sequenceAsString;
-                    object obj = text;
+                    string prohibitedChar = global::java.lang.Character.toString(c);
+                    string documentText = sequenceAsString;
+                    object obj = prohibitedChar;
                     global::java.lang.CharSequence charSequence = global::java.lang.CharSequence.Cast(obj);
-                    if (global::java.lang.String.instancehelper_contains(text2, charSequence))
+                    if (global::java.lang.String.instancehelper_contains(documentText, charSequence))
                     {
                         global::java.lang.System.@out.println("prohibited char present");
                         global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("xhtml_21", localErrorHash, "21.No special character should be present in document.");
