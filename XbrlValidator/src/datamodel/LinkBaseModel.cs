@@ -261,14 +261,14 @@ namespace com.brarozo.xbrl.validator.datamodel
         public virtual bool chkbaseAttribute()
         {
             logger.log(Level.INFO, "Entering chkbaseAttribute method of InstanceModel");
-            bool flag = false;
+            bool baseAttributePresent = false;
             try
             {
                 // True when any element, root included, carries xml:base. One hit is enough.
                 XQResultSequence sequence = xqe.executeQuery("let $x := //*/@xml:base return $x");
                 if (sequence.next())
                 {
-                    flag = true;
+                    baseAttributePresent = true;
                 }
                 sequence.close();
             }
@@ -277,7 +277,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                 exception.printStackTrace();
             }
             logger.log(Level.INFO, "Exiting chkbaseAttribute method of InstanceModel");
-            return flag;
+            return baseAttributePresent;
         }
 
         public virtual bool isRequired()
@@ -351,7 +351,7 @@ namespace com.brarozo.xbrl.validator.datamodel
             logger.log(Level.INFO, "Entering readRoleRefData method,which takes NodeList as parameter, of LinkBaseModel");
             SchemaDocument schemaDoc = new SchemaDocument();
             LinkbaseDocument linkDoc = new LinkbaseDocument();
-            ArrayList list = new ArrayList();
+            ArrayList roleRefs = new ArrayList();
             try
             {
                 // Only role references that are direct children of the root are read.
@@ -359,10 +359,10 @@ namespace com.brarozo.xbrl.validator.datamodel
                 while (sequence.next())
                 {
                     RoleRef item = new RoleRef();
-                    SaxonXQItem item2 = (SaxonXQItem) sequence.getItem();
-                    if (item2.getSaxonItem() is NodeInfo)
+                    SaxonXQItem sequenceItem = (SaxonXQItem) sequence.getItem();
+                    if (sequenceItem.getSaxonItem() is NodeInfo)
                     {
-                        NodeInfo saxonItem = (NodeInfo) item2.getSaxonItem();
+                        NodeInfo saxonItem = (NodeInfo) sequenceItem.getSaxonItem();
                         AxisIterator iterator = saxonItem.iterateAxis(Axis.ATTRIBUTE);
                         while (iterator.moveNext())
                         {
@@ -450,7 +450,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                         }
                         iterator.close();
                     }
-                    list.add(item);
+                    roleRefs.add(item);
                 }
                 sequence.close();
             }
@@ -459,13 +459,13 @@ namespace com.brarozo.xbrl.validator.datamodel
                 exception.printStackTrace();
             }
             logger.log(Level.INFO, "Exiting from readRoleRefData method of LinkBaseModel ");
-            return list;
+            return roleRefs;
         }
 
         public virtual ArrayList readExtendedLinkData(LocalDAO localDAO, LinkbaseDocument linkbaseDocument)
         {
             logger.log(Level.INFO, "Entering readExtendedLinkData method,which takes NodeList as parameter, of LinkBaseModel");
-            ArrayList list = new ArrayList();
+            ArrayList extendedLinks = new ArrayList();
             try
             {
                 // Selects children of the root whose xlink:type or unprefixed type is "extended".
@@ -474,10 +474,10 @@ namespace com.brarozo.xbrl.validator.datamodel
                 while (sequence.next())
                 {
                     ExtendedLink item = new ExtendedLink();
-                    SaxonXQItem item2 = (SaxonXQItem) sequence.getItem();
-                    if (item2.getSaxonItem() is NodeInfo)
+                    SaxonXQItem sequenceItem = (SaxonXQItem) sequence.getItem();
+                    if (sequenceItem.getSaxonItem() is NodeInfo)
                     {
-                        NodeInfo saxonItem = (NodeInfo) item2.getSaxonItem();
+                        NodeInfo saxonItem = (NodeInfo) sequenceItem.getSaxonItem();
                         AxisIterator iterator = saxonItem.iterateAxis(Axis.ATTRIBUTE);
                         while (iterator.moveNext())
                         {
@@ -535,30 +535,30 @@ namespace com.brarozo.xbrl.validator.datamodel
                             }
                         }
                     }
-                    ArrayList list2 = new ArrayList();
-                    list2.add("us-gaap-lab-2011-01-31.xml");
-                    list2.add("dei-lab-2011-01-31.xml");
-                    list2.add("country-lab-2011-01-31.xml");
-                    list2.add("currency-lab-2011-01-31.xml");
-                    list2.add("stpr-lab-2011-01-31.xml");
-                    list2.add("invest-lab-2011-01-31.xml");
-                    list2.add("exch-lab-2011-01-31.xml");
-                    list2.add("naics-lab-2011-01-31.xml");
-                    list2.add("sic-lab-2011-01-31.xml");
-                    list2.add("country-lab-2012-01-31.xml");
-                    list2.add("currency-lab-2012-01-31.xml");
-                    list2.add("dei-lab-2012-01-31.xml");
-                    list2.add("exch-lab-2012-01-31.xml");
-                    list2.add("rr-lab-2012-01-31.xml");
-                    list2.add("us-gaap-lab-2012-01-31.xml");
+                    ArrayList standardLabelFiles = new ArrayList();
+                    standardLabelFiles.add("us-gaap-lab-2011-01-31.xml");
+                    standardLabelFiles.add("dei-lab-2011-01-31.xml");
+                    standardLabelFiles.add("country-lab-2011-01-31.xml");
+                    standardLabelFiles.add("currency-lab-2011-01-31.xml");
+                    standardLabelFiles.add("stpr-lab-2011-01-31.xml");
+                    standardLabelFiles.add("invest-lab-2011-01-31.xml");
+                    standardLabelFiles.add("exch-lab-2011-01-31.xml");
+                    standardLabelFiles.add("naics-lab-2011-01-31.xml");
+                    standardLabelFiles.add("sic-lab-2011-01-31.xml");
+                    standardLabelFiles.add("country-lab-2012-01-31.xml");
+                    standardLabelFiles.add("currency-lab-2012-01-31.xml");
+                    standardLabelFiles.add("dei-lab-2012-01-31.xml");
+                    standardLabelFiles.add("exch-lab-2012-01-31.xml");
+                    standardLabelFiles.add("rr-lab-2012-01-31.xml");
+                    standardLabelFiles.add("us-gaap-lab-2012-01-31.xml");
                     // For the fixed standard label files listed here, arcs keep null from and to
                     // locators. The test is an exact, case-sensitive match on the stored file
                     // name, so any other spelling of the name still gets its locators resolved.
-                    if (!list2.contains(linkbaseDocument.getFileName()))
+                    if (!standardLabelFiles.contains(linkbaseDocument.getFileName()))
                     {
                         this.getLocatorForArcs(item);
                     }
-                    list.add(item);
+                    extendedLinks.add(item);
                 }
                 sequence.close();
             }
@@ -567,7 +567,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                 exception.printStackTrace();
             }
             logger.log(Level.INFO, "Exiting from readExtendedLinkData method of LinkBaseModel ");
-            return list;
+            return extendedLinks;
         }
 
         private void getLocatorForArcs(ExtendedLink extendedLink)
@@ -577,23 +577,23 @@ namespace com.brarozo.xbrl.validator.datamodel
             ArrayList arrLocators = new ArrayList();
             // The search runs on a copy, so nothing done here changes the link's own locator list.
             arrLocators.addAll(extendedLink.getArrLocators());
-            int num = 0;
-            while (num < ((List) arrArcs).size())
+            int arcIndex = 0;
+            while (arcIndex < ((List) arrArcs).size())
             {
                 // Arcs are matched to locators by xlink:label. If two locators share a label, the
                 // first in document order wins. A label with no locator leaves null.
-                locator = this.getlocatoetemp(((Arcs) ((List) arrArcs).get(num)).getFrom(), arrLocators);
-                ((Arcs) ((List) arrArcs).get(num)).setFromLocator(locator);
+                locator = this.getlocatoetemp(((Arcs) ((List) arrArcs).get(arcIndex)).getFrom(), arrLocators);
+                ((Arcs) ((List) arrArcs).get(arcIndex)).setFromLocator(locator);
                 string localName = extendedLink.getLocalName();
                 // Label arcs run from a locator to a label resource, not to another locator. So in
                 // any link whose local name contains "labelLink" only the from side is resolved,
                 // and the to locator stays null.
                 if (!localName.Contains("labelLink"))
                 {
-                    locator = this.getlocatoetemp(((Arcs) ((List) arrArcs).get(num)).getTo(), arrLocators);
-                    ((Arcs) ((List) arrArcs).get(num)).setToLocator(locator);
+                    locator = this.getlocatoetemp(((Arcs) ((List) arrArcs).get(arcIndex)).getTo(), arrLocators);
+                    ((Arcs) ((List) arrArcs).get(arcIndex)).setToLocator(locator);
                 }
-                num++;
+                arcIndex++;
             }
         }
 
@@ -619,7 +619,7 @@ namespace com.brarozo.xbrl.validator.datamodel
             logger.log(Level.INFO, "Entering readArcRoleRef method of InstanceModel");
             SchemaDocument schemaDoc = new SchemaDocument();
             LinkbaseDocument linkDoc = new LinkbaseDocument();
-            ArrayList list = new ArrayList();
+            ArrayList arcRoleRefs = new ArrayList();
             try
             {
                 // Arc-role references that are direct children of the root only. Unlike
@@ -628,10 +628,10 @@ namespace com.brarozo.xbrl.validator.datamodel
                 while (sequence.next())
                 {
                     ArcRoleRef item = new ArcRoleRef();
-                    SaxonXQItem item2 = (SaxonXQItem) sequence.getItem();
-                    if (item2.getSaxonItem() is NodeInfo)
+                    SaxonXQItem sequenceItem = (SaxonXQItem) sequence.getItem();
+                    if (sequenceItem.getSaxonItem() is NodeInfo)
                     {
-                        NodeInfo saxonItem = (NodeInfo) item2.getSaxonItem();
+                        NodeInfo saxonItem = (NodeInfo) sequenceItem.getSaxonItem();
                         AxisIterator iterator = saxonItem.iterateAxis(Axis.ATTRIBUTE);
                         while (iterator.moveNext())
                         {
@@ -687,7 +687,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                         }
                         iterator.close();
                     }
-                    list.add(item);
+                    arcRoleRefs.add(item);
                 }
                 sequence.close();
             }
@@ -696,7 +696,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                 exception.printStackTrace();
             }
             logger.log(Level.INFO, "Exiting readArcRoleRef method of InstanceModel");
-            return list;
+            return arcRoleRefs;
         }
 
         /// <summary>
@@ -706,7 +706,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         /// </summary>
         public virtual List chkItemName()
         {
-            ArrayList list = new ArrayList();
+            ArrayList misnamedElements = new ArrayList();
             try
             {
                 // name() includes the prefix, so only the prefixed and unprefixed forms spelled
@@ -719,13 +719,13 @@ namespace com.brarozo.xbrl.validator.datamodel
                     // The reported type comes from xlink:type only. An element typed through an
                     // unprefixed type attribute shows an empty type, since DOM getAttribute
                     // returns an empty string for a missing attribute.
-                    list.add(new StringBuilder().append("name : ").append(node.getNodeName()).append(" type : ").append(node.getAttribute("xlink:type")).toString());
+                    misnamedElements.add(new StringBuilder().append("name : ").append(node.getNodeName()).append(" type : ").append(node.getAttribute("xlink:type")).toString());
                 }
             }
             catch (XQException)
             {
             }
-            return list;
+            return misnamedElements;
         }
 
         /// <summary>
@@ -735,7 +735,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         /// </summary>
         public virtual List chkType()
         {
-            ArrayList list = new ArrayList();
+            ArrayList invalidTypeElements = new ArrayList();
             try
             {
                 XQResultSequence sequence = this.xqe.executeQuery("let $x := /link:linkbase | /linkbase \nlet $linkbase_doc := $x//* \nlet $linkbase_with_type_attr := $linkbase_doc[not(empty(@xlink:type | @type))] \nreturn $linkbase_with_type_attr[not(@xlink:type | @type = 'simple' or @xlink:type | @type = 'extended' or @xlink:type | @type = 'arc' or @xlink:type | @type = 'resource' or @xlink:type | @type = 'locator')]");
@@ -743,13 +743,13 @@ namespace com.brarozo.xbrl.validator.datamodel
                 {
                     SaxonXQItem item = (SaxonXQItem) sequence.getItem();
                     ElementOverNodeInfo node = (ElementOverNodeInfo) item.getNode();
-                    list.add(new StringBuilder().append("name : ").append(node.getNodeName()).append(" type : ").append(node.getAttribute("xlink:type")).toString());
+                    invalidTypeElements.add(new StringBuilder().append("name : ").append(node.getNodeName()).append(" type : ").append(node.getAttribute("xlink:type")).toString());
                 }
             }
             catch (XQException)
             {
             }
-            return list;
+            return invalidTypeElements;
         }
 
         private int chkCommnetPresense(string xmlFile)
@@ -757,11 +757,11 @@ namespace com.brarozo.xbrl.validator.datamodel
             BufferedReader _in = new BufferedReader(new FileReader(xmlFile));
             try
             {
-                int num2 = 0;
+                int lineNumber = 0;
                 string line;
                 while ((line = _in.readLine()) != null)
                 {
-                    num2++;
+                    lineNumber++;
                     // Lines are not trimmed. An indented root, or a root with no prefix or another
                     // prefix, does not stop the scan, so comments after such a root are still
                     // examined.
@@ -773,7 +773,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                     {
                         if (line.Contains("Generated by Fujitsu XWand"))
                         {
-                            return num2;
+                            return lineNumber;
                         }
                     }
                 }
@@ -813,28 +813,28 @@ namespace com.brarozo.xbrl.validator.datamodel
                 else if (info.getDisplayName().Equals("href") || info.getDisplayName().Equals("xlink:href"))
                 {
                     locator.setHref(info.getStringValue());
-                    string str2;
+                    string documentPath;
                     try
                     {
                         // An href without '#' throws here, and the whole href is then used as the
                         // document part.
-                        str2 = locator.getHref().Substring(0, locator.getHref().IndexOf('#'));
+                        documentPath = locator.getHref().Substring(0, locator.getHref().IndexOf('#'));
                     }
                     catch (global::System.Exception)
                     {
-                        str2 = locator.getHref();
+                        documentPath = locator.getHref();
                     }
                     string fileName;
                     // Example: "../a/b.xsd#x_Y" gives file "b.xsd" and fragment "x_Y". The
                     // fragment fills both name and id of the probe element used for the concept
                     // lookup.
-                    if (str2.Contains("/"))
+                    if (documentPath.Contains("/"))
                     {
-                        fileName = str2.Substring(str2.LastIndexOf('/') + 1);
+                        fileName = documentPath.Substring(documentPath.LastIndexOf('/') + 1);
                     }
                     else
                     {
-                        fileName = str2;
+                        fileName = documentPath;
                     }
                     schemaDocument.setFileName(fileName);
                     linkbaseDocument.setFileName(fileName);
