@@ -134,21 +134,21 @@ namespace com.brarozo.xbrl.validator.process
 					TreeMap treeMap = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((SchemaDocument)arrSchemaDocument.get(i)).getFileName()), localErrorDetail);
 					// This compares each id with every later one, so an id that appears n times is
 					// reported n-1 times, but never at its last occurrence. Ids [a, b, a, a]
-					// report index 0 (num 2) and index 2 (num 1). Empty ids are skipped. The outer
+					// report index 0 (duplicateCount 2) and index 2 (duplicateCount 1). Empty ids are skipped. The outer
 					// bound is size-1, so an empty list never enters the loop.
 					for (int j = 0; j < ((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().size() - 1; j++)
 					{
-						int num = 0;
+						int duplicateCount = 0;
 						if (!String.instancehelper_equals(((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(j)).getId(), ""))
 						{
 							for (int k = j + 1; k < ((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().size(); k++)
 							{
 								if (String.instancehelper_equals(((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(j)).getId(), ((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(k)).getId()))
 								{
-									num++;
+									duplicateCount++;
 								}
 							}
-							if (num > 0)
+							if (duplicateCount > 0)
 							{
 								// The detail is "id!!linenumber". The "!!" separator is used for
 								// all element-level details in this class.
@@ -157,18 +157,18 @@ namespace com.brarozo.xbrl.validator.process
 						}
 					}
 					XsdElement result = new XsdElement();
-					string text = null;
-					ArrayList arrayList = new ArrayList();
+					string baseSubstitutionGroup = null;
+					ArrayList checkedRefs = new ArrayList();
 					for (int l = 0; l < ((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().size(); l++)
 					{
-						ArrayList arrayList2 = new ArrayList();
+						ArrayList itemTypeReferences = new ArrayList();
 						XsdElement xsdElement = (XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l);
-						xsdElementValidator.setItemTypeReference(xsdElement, arrayList2);
+						xsdElementValidator.setItemTypeReference(xsdElement, itemTypeReferences);
 						try
 						{
 							// A failure while merging the item type references is ignored, and the
 							// rest of the element's checks still run.
-							xsdElement.getSequenceRefList().addAll(arrayList2);
+							xsdElement.getSequenceRefList().addAll(itemTypeReferences);
 						}
 						catch (System.Exception)
 						{
@@ -185,7 +185,7 @@ namespace com.brarozo.xbrl.validator.process
 							{
 								try
 								{
-									text = xsdElementValidator.getBaseSubstitutiongroup(xsdElement.getSubstitutionGroup()).getSubstitutionGroup();
+									baseSubstitutionGroup = xsdElementValidator.getBaseSubstitutiongroup(xsdElement.getSubstitutionGroup()).getSubstitutionGroup();
 								}
 								catch (System.Exception)
 								{
@@ -193,12 +193,12 @@ namespace com.brarozo.xbrl.validator.process
 							}
 							else
 							{
-								text = xsdElement.getSubstitutionGroup();
+								baseSubstitutionGroup = xsdElement.getSubstitutionGroup();
 							}
-							// A null text makes endsWith throw into the empty catch. Only the
+							// A null baseSubstitutionGroup makes endsWith throw into the empty catch. Only the
 							// tuple checks are skipped; the form and period checks below are
 							// outside that try and still run.
-							if (String.instancehelper_endsWith(text, "tuple"))
+							if (String.instancehelper_endsWith(baseSubstitutionGroup, "tuple"))
 							{
 								if (xsdElementValidator.chkTuple(xsdElement) == 1)
 								{
@@ -208,9 +208,9 @@ namespace com.brarozo.xbrl.validator.process
 								{
 									ErrorModel.addErrorCode("frta_2.3.7", treeMap, xsdElement.getName() + "!!" + xsdElement.getLinenumber());
 								}
-								// result and arrayList are created once per schema, so every tuple
+								// result and checkedRefs are created once per schema, so every tuple
 								// in the same schema shares them across calls.
-								if (xsdElementValidator.chkTupleReference(xsdElement, ((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement(), result, arrayList) == 1)
+								if (xsdElementValidator.chkTupleReference(xsdElement, ((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement(), result, checkedRefs) == 1)
 								{
 									ErrorModel.addErrorCode("frta_2.3.6", treeMap, xsdElement.getName() + "!!" + xsdElement.getLinenumber());
 								}
@@ -229,13 +229,13 @@ namespace com.brarozo.xbrl.validator.process
 						}
 						// One return value of chkPeriodType maps to two codes: 1 to frta_2.2.6a
 						// and 2 to frta_2.2.6.
-						int num2 = xsdElementValidator.chkPeriodType((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l));
-						if (num2 == 1)
+						int periodTypeResult = xsdElementValidator.chkPeriodType((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l));
+						if (periodTypeResult == 1)
 						{
 							ErrorModel.addErrorCode("frta_2.2.6a", treeMap, ((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l)).getId() + "!!" + ((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l)).getLinenumber());
 						}
-						num2 = xsdElementValidator.chkPeriodType((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l));
-						if (num2 == 2)
+						periodTypeResult = xsdElementValidator.chkPeriodType((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l));
+						if (periodTypeResult == 2)
 						{
 							ErrorModel.addErrorCode("frta_2.2.6", treeMap, ((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l)).getId() + "!!" + ((XsdElement)((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement().get(l)).getLinenumber());
 						}
@@ -333,7 +333,7 @@ namespace com.brarozo.xbrl.validator.process
 			{
 				for (int i = 0; i < arrLinkBaseDocument.size(); i++)
 				{
-					string text = null;
+					string linkbaseRefRole = null;
 					if (((LinkbaseDocument)arrLinkBaseDocument.get(i)).isFlag() && !localDAO.isIMPORT())
 					{
 						continue;
@@ -350,22 +350,22 @@ namespace com.brarozo.xbrl.validator.process
 								// and refs wins.
 								if (String.instancehelper_endsWith(((LinkBaseRef)((SchemaDocument)arrSchemaDocument.get(j)).getArrlinkBaseRef().get(k)).getHref(), ((LinkbaseDocument)arrLinkBaseDocument.get(i)).getFileName()))
 								{
-									text = ((LinkBaseRef)((SchemaDocument)arrSchemaDocument.get(j)).getArrlinkBaseRef().get(k)).getRole();
+									linkbaseRefRole = ((LinkBaseRef)((SchemaDocument)arrSchemaDocument.get(j)).getArrlinkBaseRef().get(k)).getRole();
 								}
 							}
 						}
 					}
-					ArrayList arrayList = new ArrayList();
-					ArrayList arrayList2 = new ArrayList();
-					string text2 = null;
+					ArrayList fileArcs = new ArrayList();
+					ArrayList fileLocators = new ArrayList();
+					string expectedLinkKind = null;
 					try
 					{
 						// The role of the matching linkbaseRef gives the expected link kind: the
 						// text after the last "/" up to "LinkbaseRef", so a role ending in
 						// "/calculationLinkbaseRef" gives "calculation". If no schema references
-						// this file, text stays null, the substring throws into the empty catch
-						// and text2 stays null.
-						text2 = String.instancehelper_substring(text, String.instancehelper_lastIndexOf(text, "/") + 1, String.instancehelper_lastIndexOf(text, "LinkbaseRef"));
+						// this file, linkbaseRefRole stays null, the substring throws into the empty catch
+						// and expectedLinkKind stays null.
+						expectedLinkKind = String.instancehelper_substring(linkbaseRefRole, String.instancehelper_lastIndexOf(linkbaseRefRole, "/") + 1, String.instancehelper_lastIndexOf(linkbaseRefRole, "LinkbaseRef"));
 					}
 					catch (System.Exception)
 					{
@@ -379,7 +379,7 @@ namespace com.brarozo.xbrl.validator.process
 								// The local name must start with the derived kind, with or without
 								// the "link:" prefix. For "calculation", both "calculationLink"
 								// and "link:calculationLink" pass.
-								if (!String.instancehelper_startsWith(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)).getLocalName(), new StringBuilder().append("link:").append(text2).ToString()) && !String.instancehelper_startsWith(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)).getLocalName(), text2))
+								if (!String.instancehelper_startsWith(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)).getLocalName(), new StringBuilder().append("link:").append(expectedLinkKind).ToString()) && !String.instancehelper_startsWith(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)).getLocalName(), expectedLinkKind))
 								{
 									ErrorModel.addErrorCode("frta_4.2.6", treeMap, ((LinkbaseDocument)arrLinkBaseDocument.get(i)).getFileName());
 								}
@@ -391,14 +391,14 @@ namespace com.brarozo.xbrl.validator.process
 							// Locators and arcs build up across every extended link of the file,
 							// so an arc's from/to label can match a locator collected from an
 							// earlier link in the same file.
-							arrayList2.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)).getArrLocators());
-							arrayList.addAll(arrArcs);
+							fileLocators.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)).getArrLocators());
+							fileArcs.addAll(arrArcs);
 							try
 							{
 								// The parent-child check runs only when the derived kind is
 								// presentation, so it is skipped whenever no referencing role was
 								// found.
-								if (text2 != null && String.instancehelper_equalsIgnoreCase(text2, "presentation"))
+								if (expectedLinkKind != null && String.instancehelper_equalsIgnoreCase(expectedLinkKind, "presentation"))
 								{
 									for (int m = 0; m < arrArcs.size(); m++)
 									{
@@ -414,7 +414,7 @@ namespace com.brarozo.xbrl.validator.process
 										// arcs.
 										locator.setLabel(((Arcs)arrArcs.get(m)).getFrom());
 										locator2.setLabel(((Arcs)arrArcs.get(m)).getTo());
-										if (arcsValidator.chkFRTAParentChildRelationShip((Locator)arrayList2.get(arrayList2.indexOf(locator)), (Locator)arrayList2.get(arrayList2.indexOf(locator2)), (Arcs)arrArcs.get(m), (ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)) == 1)
+										if (arcsValidator.chkFRTAParentChildRelationShip((Locator)fileLocators.get(fileLocators.indexOf(locator)), (Locator)fileLocators.get(fileLocators.indexOf(locator2)), (Arcs)arrArcs.get(m), (ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l)) == 1)
 										{
 											ErrorModel.addErrorCode("frta_3.2.3", treeMap, "from: " + ((Arcs)arrArcs.get(m)).getFrom() + " to: " + ((Arcs)arrArcs.get(m)).getTo() + "!!");
 										}
@@ -433,7 +433,7 @@ namespace com.brarozo.xbrl.validator.process
 									{
 										locator.setLabel(((Arcs)arrArcs.get(n)).getFrom());
 										locator2.setLabel(((Arcs)arrArcs.get(n)).getTo());
-										if (arcsValidator.chkFRTADistinctPriorityValue((Locator)arrayList2.get(arrayList2.indexOf(locator)), (Locator)arrayList2.get(arrayList2.indexOf(locator2)), (Arcs)arrArcs.get(n), (ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l), ((LinkbaseDocument)arrLinkBaseDocument.get(i)).getFileName()) == 1)
+										if (arcsValidator.chkFRTADistinctPriorityValue((Locator)fileLocators.get(fileLocators.indexOf(locator)), (Locator)fileLocators.get(fileLocators.indexOf(locator2)), (Arcs)arrArcs.get(n), (ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(l), ((LinkbaseDocument)arrLinkBaseDocument.get(i)).getFileName()) == 1)
 										{
 											ErrorModel.addErrorCode("frta_5.1.9", treeMap, "from: " + ((Arcs)arrArcs.get(n)).getFrom() + " to: " + ((Arcs)arrArcs.get(n)).getTo() + "!!");
 										}
@@ -447,15 +447,15 @@ namespace com.brarozo.xbrl.validator.process
 						// This runs over the arcs of all extended links in the file together. An
 						// exception here ends it for this file only; the next linkbase is still
 						// checked.
-						for (int num = 0; num < arrayList.size(); num++)
+						for (int num = 0; num < fileArcs.size(); num++)
 						{
-							if (!SharedDAO.getArcroleList().contains(((Arcs)arrayList.get(num)).getArcRole()))
+							if (!SharedDAO.getArcroleList().contains(((Arcs)fileArcs.get(num)).getArcRole()))
 							{
-								ErrorModel.addErrorCode("frta_3.1.2", treeMap, ((Arcs)arrayList.get(num)).getTo() + "!!" + ((Arcs)arrayList.get(num)).getLinenumber());
+								ErrorModel.addErrorCode("frta_3.1.2", treeMap, ((Arcs)fileArcs.get(num)).getTo() + "!!" + ((Arcs)fileArcs.get(num)).getLinenumber());
 							}
-							if (((Arcs)arrayList.get(num)).getLocalName().Contains("calculationArc") && arcsValidator.chkPeriodType((Arcs)arrayList.get(num), (LinkbaseDocument)arrLinkBaseDocument.get(i)) == 1)
+							if (((Arcs)fileArcs.get(num)).getLocalName().Contains("calculationArc") && arcsValidator.chkPeriodType((Arcs)fileArcs.get(num), (LinkbaseDocument)arrLinkBaseDocument.get(i)) == 1)
 							{
-								ErrorModel.addErrorCode("frta_arc_3", treeMap, ((Arcs)arrayList.get(num)).getTo() + "!!" + ((Arcs)arrayList.get(num)).getLinenumber());
+								ErrorModel.addErrorCode("frta_arc_3", treeMap, ((Arcs)fileArcs.get(num)).getTo() + "!!" + ((Arcs)fileArcs.get(num)).getLinenumber());
 							}
 						}
 					}
@@ -481,16 +481,16 @@ namespace com.brarozo.xbrl.validator.process
 				for (int i = 0; i < arrLinkBaseDocument.size(); i++)
 				{
 					TreeMap treeMap = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)arrLinkBaseDocument.get(i)).getFileName()), localErrorDetail);
-					ArrayList arrayList = new ArrayList();
+					ArrayList fileResources = new ArrayList();
 					for (int j = 0; j < ((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().size(); j++)
 					{
-						arrayList.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(j)).getArrResources());
+						fileResources.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(i)).getArrExtendedLink().get(j)).getArrResources());
 					}
-					for (int j = 0; j < arrayList.size(); j++)
+					for (int j = 0; j < fileResources.size(); j++)
 					{
-						if (resourcesValidator.chkFRTARole((Resources)arrayList.get(j)) == 1)
+						if (resourcesValidator.chkFRTARole((Resources)fileResources.get(j)) == 1)
 						{
-							ErrorModel.addErrorCode("frta_3.1.3", treeMap, ((Resources)arrayList.get(j)).getLabel() + " role : " + ((Resources)arrayList.get(j)).getRole() + "!!" + ((Resources)arrayList.get(j)).getLinenumber());
+							ErrorModel.addErrorCode("frta_3.1.3", treeMap, ((Resources)fileResources.get(j)).getLabel() + " role : " + ((Resources)fileResources.get(j)).getRole() + "!!" + ((Resources)fileResources.get(j)).getLinenumber());
 						}
 					}
 				}
@@ -501,19 +501,19 @@ namespace com.brarozo.xbrl.validator.process
 						continue;
 					}
 					TreeMap treeMap2 = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)arrLinkBaseDocument.get(k)).getFileName()), localErrorDetail);
-					ArrayList arrayList2 = new ArrayList();
-					ArrayList arrayList3 = new ArrayList();
+					ArrayList fileResources = new ArrayList();
+					ArrayList fileLocators = new ArrayList();
 					for (int l = 0; l < ((LinkbaseDocument)arrLinkBaseDocument.get(k)).getArrExtendedLink().size(); l++)
 					{
-						arrayList2.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(k)).getArrExtendedLink().get(l)).getArrResources());
-						arrayList3.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(k)).getArrExtendedLink().get(l)).getArrLocators());
+						fileResources.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(k)).getArrExtendedLink().get(l)).getArrResources());
+						fileLocators.addAll(((ExtendedLink)((LinkbaseDocument)arrLinkBaseDocument.get(k)).getArrExtendedLink().get(l)).getArrLocators());
 					}
 					// Resources and locators are gathered over all extended links of the file, so
 					// label uniqueness is judged per file and not per link.
-					resourcesValidator.chkUniqueLabel(arrayList2, treeMap2);
-					for (int m = 0; m < arrayList2.size(); m++)
+					resourcesValidator.chkUniqueLabel(fileResources, treeMap2);
+					for (int m = 0; m < fileResources.size(); m++)
 					{
-						if (arrayList2.size() > 0 && resourcesValidator.chkFRTALang((LinkbaseDocument)arrLinkBaseDocument.get(k)) == 1)
+						if (fileResources.size() > 0 && resourcesValidator.chkFRTALang((LinkbaseDocument)arrLinkBaseDocument.get(k)) == 1)
 						{
 							ErrorModel.addErrorCode("frta_resource_2", treeMap2, " ");
 						}
