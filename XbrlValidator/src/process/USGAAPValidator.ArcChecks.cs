@@ -15,7 +15,7 @@ namespace com.brarozo.xbrl.validator.process
 		{
 			logger.log(Level.INFO,"Entering arcsValidation method ");
 			ArcsValidator arcsValidator = new ArcsValidator(localDAO);
-			ArrayList arrayList = new ArrayList();
+			ArrayList checkedParents = new ArrayList();
 			XsdElementValidator xsdElementValidator = new XsdElementValidator(localDAO);
 			// These two locators are reused as lookup keys. Only their label is set before each
 			// indexOf, and each branch below reassigns which of them holds the arc's from and
@@ -37,12 +37,12 @@ namespace com.brarozo.xbrl.validator.process
 						ArrayList arrExtendedLink = ((LinkbaseDocument)linkBaseDocument.get(i)).getArrExtendedLink();
 						if (((LinkbaseDocument)linkBaseDocument.get(i)).getSchemaLocation() != null)
 						{
-							ArrayList arrayList2 = new ArrayList();
+							ArrayList schemaLocations = new ArrayList();
 							// The schemaLocation value is turned into a "$"-separated list. Double
 							// spaces are replaced before single ones, so a two-space gap becomes
 							// one separator instead of two. For example, "ns1 a.xsd  ns2 b.xsd"
 							// becomes "ns1$a.xsd$ns2$b.xsd".
-							string text = ((LinkbaseDocument)linkBaseDocument.get(i)).getSchemaLocation().Replace("  ", "$").Replace(" ", "$");
+							string schemaLocation = ((LinkbaseDocument)linkBaseDocument.get(i)).getSchemaLocation().Replace("  ", "$").Replace(" ", "$");
 							while (true)
 							{
 								// Each pass drops everything up to and including the next "$", so
@@ -50,39 +50,39 @@ namespace com.brarozo.xbrl.validator.process
 								// the value has no "$" at all, IndexOf gives -1 and the whole
 								// string is kept as the only candidate. For "ns1$a.xsd$ns2$b.xsd"
 								// the candidates are "a.xsd", "ns2" and "b.xsd".
-								text = text.Substring(text.IndexOf("$") + 1);
-								string text2;
-								if (text.Contains("$"))
+								schemaLocation = schemaLocation.Substring(schemaLocation.IndexOf("$") + 1);
+								string locationToken;
+								if (schemaLocation.Contains("$"))
 								{
-									text2 = text.Substring(0, text.IndexOf("$"));
+									locationToken = schemaLocation.Substring(0, schemaLocation.IndexOf("$"));
 								}
 								else
 								{
-									text2 = text;
+									locationToken = schemaLocation;
 								}
 								// A token is treated as a location only if it contains "xml" or
 								// "xsd" anywhere. From the example, "a.xsd" and "b.xsd" are kept
 								// and "ns2" is skipped, as are empty tokens produced by runs of
 								// spaces.
-								if (text2.Contains("xml") || text2.Contains("xsd"))
+								if (locationToken.Contains("xml") || locationToken.Contains("xsd"))
 								{
-									arrayList2.add(text2);
+									schemaLocations.add(locationToken);
 								}
-								if (!text.Contains("$"))
+								if (!schemaLocation.Contains("$"))
 								{
 									break;
 								}
-								if (text.Length <= 0)
+								if (schemaLocation.Length <= 0)
 								{
 									break;
 								}
 							}
 							int j = 0;
-							while (j < arrayList2.size())
+							while (j < schemaLocations.size())
 							{
-								if (chkUSGAAPhref((string)arrayList2.get(j)) == 1)
+								if (chkUSGAAPhref((string)schemaLocations.get(j)) == 1)
 								{
-									ErrorModel.addErrorCode("60306", treeMap, (string)arrayList2.get(j));
+									ErrorModel.addErrorCode("60306", treeMap, (string)schemaLocations.get(j));
 								}
 								j++;
 							}
@@ -126,9 +126,9 @@ namespace com.brarozo.xbrl.validator.process
 									// seen from each parent label across all files and calculation
 									// links. A parent reused in a later link or file is not
 									// checked again.
-									if (!arrayList.contains(((Arcs)arrArcs.get(l)).getFrom()))
+									if (!checkedParents.contains(((Arcs)arrArcs.get(l)).getFrom()))
 									{
-										arrayList.add(((Arcs)arrArcs.get(l)).getFrom());
+										checkedParents.add(((Arcs)arrArcs.get(l)).getFrom());
 										if (arcsValidator.USGAAPchksummationItem((Arcs)arrArcs.get(l), (ExtendedLink)arrExtendedLink.get(k)) == 1)
 										{
 											ErrorModel.addErrorCode("61404", treeMap, ((Arcs)arrArcs.get(l)).getFrom() + "!!" + ((Arcs)arrArcs.get(l)).getLinenumber());
@@ -173,12 +173,12 @@ namespace com.brarozo.xbrl.validator.process
 									}
 									// A result of 1 records 61601 with the arc's line number. A
 									// result of 2 records 61601a with no line number.
-									int num = arcsValidator.chkUSGAAPDefinitionOrder((Arcs)arrArcs2.get(l), (ExtendedLink)arrExtendedLink.get(k));
-									if (num == 1)
+									int definitionOrderResult = arcsValidator.chkUSGAAPDefinitionOrder((Arcs)arrArcs2.get(l), (ExtendedLink)arrExtendedLink.get(k));
+									if (definitionOrderResult == 1)
 									{
 										ErrorModel.addErrorCode("61601", treeMap, " from: " + ((Arcs)arrArcs2.get(l)).getFrom() + " order: " + ((Arcs)arrArcs2.get(l)).getOrder() + "!!" + ((Arcs)arrArcs2.get(l)).getLinenumber());
 									}
-									if (num == 2)
+									if (definitionOrderResult == 2)
 									{
 										ErrorModel.addErrorCode("61601a", treeMap, " from: " + ((Arcs)arrArcs2.get(l)).getFrom() + " order: " + ((Arcs)arrArcs2.get(l)).getOrder() + "!!");
 									}
@@ -200,7 +200,7 @@ namespace com.brarozo.xbrl.validator.process
 										// The href comes from the arc's from locator. The element
 										// name is everything after the first "_" in the href, so
 										// "x.xsd#p_Name" looks up "Name".
-										string text3 = ((Locator)((ExtendedLink)arrExtendedLink.get(k)).getArrLocators().get(((ExtendedLink)arrExtendedLink.get(k)).getArrLocators().indexOf(locator))).getHref();
+										string fromHref = ((Locator)((ExtendedLink)arrExtendedLink.get(k)).getArrLocators().get(((ExtendedLink)arrExtendedLink.get(k)).getArrLocators().indexOf(locator))).getHref();
 										// Schemas are searched in order and the first match ends
 										// the search. A lookup that throws is printed and the next
 										// schema is tried. A matched element is flagged if it is
@@ -210,7 +210,7 @@ namespace com.brarozo.xbrl.validator.process
 										{
 											try
 											{
-												XsdElement xsdElement = InsElementValidator.getXsdElement(text3.Substring(text3.IndexOf("_") + 1), (SchemaDocument)localDAO.getArrSchemaDocument().get(m));
+												XsdElement xsdElement = InsElementValidator.getXsdElement(fromHref.Substring(fromHref.IndexOf("_") + 1), (SchemaDocument)localDAO.getArrSchemaDocument().get(m));
 												if (xsdElement != null)
 												{
 													if (xsdElement.getAbstrct().CompareTo("true") != 0)

@@ -75,8 +75,8 @@ namespace com.brarozo.xbrl.validator.process
 								ErrorModel.addErrorCode("60534", treeMap, new StringBuilder().append(((FootNote)arrFootNote.get(k)).getLabel()).append(" - ").append(String.instancehelper_replace(role, CharSequence.Cast(">"), CharSequence.Cast("/>"))).append("!!").append(((FootNote)arrFootNote.get(k)).getLinenumber()).toString());
 							}
 						}
-						HashSet hashSet = CommonValidator.isValidateASCII(((FootNote)arrFootNote.get(k)).getTextcontent());
-						if (hashSet.size() > 0)
+						HashSet nonAscii = CommonValidator.isValidateASCII(((FootNote)arrFootNote.get(k)).getTextcontent());
+						if (nonAscii.size() > 0)
 						{
 							ErrorModel.addErrorCode("5020101", treeMap, new StringBuilder().append(((FootNote)arrFootNote.get(k)).getLabel()).append("!!").append(((FootNote)arrFootNote.get(k)).getLinenumber()).toString());
 						}

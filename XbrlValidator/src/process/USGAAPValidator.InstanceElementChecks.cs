@@ -37,7 +37,7 @@ namespace com.brarozo.xbrl.validator.process
             {
                 InsElementValidator insElementValidator = new InsElementValidator(localDAO);
                 java.util.List arrElement = instanceDocument.getArrElement();
-                HashSet hashSet = new HashSet();
+                HashSet checkedLocalNames = new HashSet();
                 // The file name is HTML-escaped before use as the key, so both maps must be looked
                 // up with the escaped form.
                 TreeMap errorFor = ErrorModel.addFile(StringEscapeUtils.escapeHtml(instanceDocument.getFileName()), localErrorDetail);
@@ -58,8 +58,8 @@ namespace com.brarozo.xbrl.validator.process
                     // a single 5020101 per fact.
                     if (!((InsElement)arrElement.get(i2)).getReportValue().Equals(""))
                     {
-                        HashSet hashSet2 = CommonValidator.isValidateASCII(((InsElement)arrElement.get(i2)).getReportValue());
-                        if (hashSet2.size() > 0)
+                        HashSet nonAscii = CommonValidator.isValidateASCII(((InsElement)arrElement.get(i2)).getReportValue());
+                        if (nonAscii.size() > 0)
                         {
                             ErrorModel.addErrorCode("5020101", errorFor, ((InsElement)arrElement.get(i2)).getLocalName() + "!!" + ((InsElement)arrElement.get(i2)).getLinenumber());
                         }
@@ -67,9 +67,9 @@ namespace com.brarozo.xbrl.validator.process
                     // The checks in this block run once per distinct local name. Only the first
                     // occurrence's line number is reported, and later duplicates skip these
                     // checks.
-                    if (!hashSet.contains(((InsElement)arrElement.get(i2)).getLocalName()))
+                    if (!checkedLocalNames.contains(((InsElement)arrElement.get(i2)).getLocalName()))
                     {
-                        hashSet.add(((InsElement)arrElement.get(i2)).getLocalName());
+                        checkedLocalNames.add(((InsElement)arrElement.get(i2)).getLocalName());
                         if (insElementValidator.chkDepricated(((InsElement)arrElement.get(i2)).getLocalName()) == 1)
                         {
                             string localName2 = ((InsElement)arrElement.get(i2)).getLocalName();
@@ -139,8 +139,8 @@ namespace com.brarozo.xbrl.validator.process
                         // The finding string's first character is dropped, along with everything
                         // from its last '>' onward. For example, "<body>" yields "body"
                         // (Substring(1, 5 - 1)).
-                        string text = insElementValidator.chkUSGAAPfactTextBlockBody(((InsElement)arrElement.get(i2)).getReportValue());
-                        ErrorModel.addErrorCode("60516", errorFor, ((InsElement)arrElement.get(i2)).getLocalName() + "-" + text.Substring(1, text.LastIndexOf('>') - 1) + "!!" + ((InsElement)arrElement.get(i2)).getLinenumber());
+                        string textBlockFinding = insElementValidator.chkUSGAAPfactTextBlockBody(((InsElement)arrElement.get(i2)).getReportValue());
+                        ErrorModel.addErrorCode("60516", errorFor, ((InsElement)arrElement.get(i2)).getLocalName() + "-" + textBlockFinding.Substring(1, textBlockFinding.LastIndexOf('>') - 1) + "!!" + ((InsElement)arrElement.get(i2)).getLinenumber());
                     }
                     // Facts without an id are not checked against the footnote links.
                     if (!((InsElement)instanceDocument.getArrElement().get(i2)).getId().Equals("") && insElementValidator.chkUSGAAPFactIdinLocator(((InsElement)instanceDocument.getArrElement().get(i2)).getId(), instanceDocument.getArrFootNoteLink()) == 1)
@@ -189,19 +189,19 @@ namespace com.brarozo.xbrl.validator.process
                     }
                 }
                 // The distinct-name set is only used inside the fact loop.
-                hashSet.clear();
+                checkedLocalNames.clear();
                 // This variant receives errorFor and may record errors itself, besides the 60520
                 // below.
                 if (insElementValidator.USGAAPchkElement("dei:DocumentType", arrElement, errorFor) == 1)
                 {
                     ErrorModel.addErrorCode("60520", errorFor, "dei:DocumentType");
                 }
-                string text2 = insElementValidator.USGAAPchkDocumentTypeElement("dei:DocumentType", arrElement);
+                string documentTypeResult = insElementValidator.USGAAPchkDocumentTypeElement("dei:DocumentType", arrElement);
                 // The first character of the result is a status flag and the rest is the document
                 // type. For example, "010-K " gives flag '0' and type "10-K".
-                string documentType = text2.Substring(1).Trim();
+                string documentType = documentTypeResult.Substring(1).Trim();
                 // A flag of '1' reports 60520 and skips every per-type cover-page check.
-                if (text2[0] == '1')
+                if (documentTypeResult[0] == '1')
                 {
                     ErrorModel.addErrorCode("60520", errorFor, "dei:DocumentType");
                 }
@@ -218,14 +218,14 @@ namespace com.brarozo.xbrl.validator.process
                         else if (insElementValidator.USGAAPchkElement("dei:EntityCentralIndexKey", arrElement) == 0)
                         {
                             // The value comes back as two parts joined by '~' and is split at the
-                            // first '~'. For example, "a~b" gives text3 "a" and text4 "b". Note
-                            // that text4 is passed first.
+                            // first '~'. For example, "a~b" gives contextRef "a" and centralIndexKey "b". Note
+                            // that centralIndexKey is passed first.
                             string reportValue = insElementValidator.getReportValue("dei:EntityCentralIndexKey", arrElement);
-                            string text3 = reportValue.Substring(0, reportValue.IndexOf('~'));
-                            string text4 = reportValue.Substring(reportValue.IndexOf('~') + 1);
-                            if (insElementValidator.USGAAPchkEntityCentralIndexKey(text4, text3, instanceDocument.getArrContext()) == 1)
+                            string contextRef = reportValue.Substring(0, reportValue.IndexOf('~'));
+                            string centralIndexKey = reportValue.Substring(reportValue.IndexOf('~') + 1);
+                            if (insElementValidator.USGAAPchkEntityCentralIndexKey(centralIndexKey, contextRef, instanceDocument.getArrContext()) == 1)
                             {
-                                ErrorModel.addErrorCode("60523", errorFor, text3 + " value: " + text4);
+                                ErrorModel.addErrorCode("60523", errorFor, contextRef + " value: " + centralIndexKey);
                             }
                         }
                         if (insElementValidator.USGAAPchkElement("dei:EntityRegistrantName", arrElement) == 1)

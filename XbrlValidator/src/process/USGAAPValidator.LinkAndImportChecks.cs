@@ -18,7 +18,7 @@ namespace com.brarozo.xbrl.validator.process
         {
             new ExtendedLinkValidator(localDAO);
             new InsElementValidator(localDAO);
-            HashSet hashSet = new HashSet();
+            HashSet locatorDocuments = new HashSet();
             try
             {
                 for (int i = 0; i < linkBaseDocument.size(); i++)
@@ -43,7 +43,7 @@ namespace com.brarozo.xbrl.validator.process
                             // document name, e.g. "a.xsd#b" gives "a.xsd".
                             if (((Locator)arrLocators.get(k)).getHref().IndexOf('#') >= 0)
                             {
-                                hashSet.add(((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
+                                locatorDocuments.add(((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
                             }
                             if (chkUSGAAPhref(((Locator)arrLocators.get(k)).getHref()) == 1)
                             {
@@ -55,7 +55,7 @@ namespace com.brarozo.xbrl.validator.process
                             // the error is swallowed and the loop moves on to the next locator.
                             try
                             {
-                                string text = ((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#'));
+                                string hrefDocument = ((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#'));
                                 // An href containing "http" is treated as absolute, and its
                                 // document part must match an entry of the shared href list
                                 // exactly.
@@ -66,18 +66,18 @@ namespace com.brarozo.xbrl.validator.process
                                         ErrorModel.addErrorCode("60309", treeMap, ((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
                                     }
                                 }
-                                else if (text.EndsWith(".xml", StringComparison.Ordinal))
+                                else if (hrefDocument.EndsWith(".xml", StringComparison.Ordinal))
                                 {
-                                    int num2 = 0;
+                                    int foundInHrefList = 0;
                                     for (int l = 0; l < SharedDAO.getHrefList().size(); l++)
                                     {
-                                        if (((string)SharedDAO.getHrefList().get(l)).EndsWith(text, StringComparison.Ordinal))
+                                        if (((string)SharedDAO.getHrefList().get(l)).EndsWith(hrefDocument, StringComparison.Ordinal))
                                         {
-                                            num2 = 1;
+                                            foundInHrefList = 1;
                                             break;
                                         }
                                     }
-                                    if (num2 == 0)
+                                    if (foundInHrefList == 0)
                                     {
                                         ErrorModel.addErrorCode("60309", treeMap, ((Locator)arrLocators.get(k)).getHref().Substring(0, ((Locator)arrLocators.get(k)).getHref().IndexOf('#')));
                                     }
@@ -109,7 +109,7 @@ namespace com.brarozo.xbrl.validator.process
             new LinkBaseRefValidator();
             // This is the instance file name up to its first '-', e.g. "abc-x.xml" gives "abc". A
             // name without '-' throws here, before the try, so the exception reaches the caller.
-            string text = localDAO.getInstanceDocument().getFileName().Substring(0, localDAO.getInstanceDocument().getFileName().IndexOf('-'));
+            string prefix = localDAO.getInstanceDocument().getFileName().Substring(0, localDAO.getInstanceDocument().getFileName().IndexOf('-'));
             try
             {
                 for (int i = 0; i < schemaDoc.size(); i++)
@@ -129,26 +129,26 @@ namespace com.brarozo.xbrl.validator.process
                         // Each role is tested with its own Contains, so a role holding several of
                         // these words is checked against several suffixes. A return of 1 from
                         // chkfileName is what raises 60303.
-                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("presentation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "pre", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("presentation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "pre", prefix) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
-                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("calculation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "cal", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("calculation") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "cal", prefix) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
-                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("definition") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "def", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("definition") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "def", prefix) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
-                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("label") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "lab", text) == 1)
+                        if (((LinkBaseRef)arrlinkBaseRef.get(j)).getRole().Contains("label") && chkfileName(((LinkBaseRef)arrlinkBaseRef.get(j)).getHref(), "lab", prefix) == 1)
                         {
                             ErrorModel.addErrorCode("60303", treeMap, new java.lang.StringBuilder().append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getHref()).append((object)"!!").append((object)((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber()).toString());
                         }
                     }
                     // The schema file's own name is checked with an empty suffix, against the same
                     // prefix as its linkbase references.
-                    if (chkfileName(((SchemaDocument)schemaDoc.get(i)).getFileName(), "", text) == 1)
+                    if (chkfileName(((SchemaDocument)schemaDoc.get(i)).getFileName(), "", prefix) == 1)
                     {
                         ErrorModel.addErrorCode("60303", treeMap, ((SchemaDocument)schemaDoc.get(i)).getFileName());
                     }
@@ -212,8 +212,8 @@ namespace com.brarozo.xbrl.validator.process
                         // and ends the whole pass through the outer catch.
                         if (!((RoleType)arrRoleType.get(j)).getDefinition().Equals(""))
                         {
-                            HashSet hashSet = CommonValidator.isValidateASCII(((RoleType)arrRoleType.get(j)).getDefinition());
-                            if (hashSet.size() > 0)
+                            HashSet nonAscii = CommonValidator.isValidateASCII(((RoleType)arrRoleType.get(j)).getDefinition());
+                            if (nonAscii.size() > 0)
                             {
                                 ErrorModel.addErrorCode("5020101", treeMap, new java.lang.StringBuilder().append((object)((RoleType)arrRoleType.get(j)).getDefinition()).append((object)"!!").append((object)((RoleType)arrRoleType.get(j)).getLinenumber()).toString());
                             }

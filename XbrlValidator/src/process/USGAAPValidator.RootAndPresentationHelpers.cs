@@ -73,9 +73,9 @@ namespace com.brarozo.xbrl.validator.process
 			{
 				if (href.Contains("#"))
 				{
-					string text2 = href.Substring(href.LastIndexOf('#') + 1);
+					string fragment = href.Substring(href.LastIndexOf('#') + 1);
 					href = href.Substring(0, href.IndexOf('#'));
-					if (text2.Contains("(") || text2.Contains("\\") || text2.Contains("/"))
+					if (fragment.Contains("(") || fragment.Contains("\\") || fragment.Contains("/"))
 					{
 						this.uriList.put(href, Integer.valueOf(1));
 						return 1;
@@ -194,26 +194,26 @@ namespace com.brarozo.xbrl.validator.process
 				if (!suffix.Equals(""))
 				{
 					SimpleDateFormat simpleDateFormat = new SimpleDateFormat("yyyyMMdd");
-					string text = fileName.Substring(fileName.IndexOf('-') + 1, fileName.IndexOf('_') - fileName.IndexOf('-') - 1);
-					simpleDateFormat.parse(text);
+					string dateText = fileName.Substring(fileName.IndexOf('-') + 1, fileName.IndexOf('_') - fileName.IndexOf('-') - 1);
+					simpleDateFormat.parse(dateText);
 				}
 				else
 				{
 					SimpleDateFormat simpleDateFormat = new SimpleDateFormat("yyyyMMdd");
-					string text = fileName.Substring(fileName.IndexOf('-') + 1);
-					simpleDateFormat.parse(text);
+					string dateText = fileName.Substring(fileName.IndexOf('-') + 1);
+					simpleDateFormat.parse(dateText);
 				}
 			}
 			catch (Exception)
 			{
 				return 1;
 			}
-			string text2 = fileName.Substring(fileName.IndexOf('_') + 1, fileName.IndexOf('.') - fileName.IndexOf('_') - 1);
-			if (!text2.Equals(null))
+			string fileSuffix = fileName.Substring(fileName.IndexOf('_') + 1, fileName.IndexOf('.') - fileName.IndexOf('_') - 1);
+			if (!fileSuffix.Equals(null))
 			{
 				if (!suffix.Equals(""))
 				{
-					if (!suffix.Equals(text2))
+					if (!suffix.Equals(fileSuffix))
 					{
 						return 1;
 					}
@@ -232,7 +232,7 @@ namespace com.brarozo.xbrl.validator.process
 		[Signature("(Lcom/brarozo/xbrl/validator/dao/LinkbaseDocument;)Ljava/util/List<Ljava/lang/String;>;")]
 		public virtual List getopenHypercubeElement(LinkbaseDocument defLinkbaseDocument)
 		{
-			ArrayList arrayList = new ArrayList();
+			ArrayList openHypercubeElements = new ArrayList();
 			try
 			{
 				ArrayList toLabels = new ArrayList();
@@ -260,7 +260,7 @@ namespace com.brarozo.xbrl.validator.process
 						if (((List)arrLocators).contains(locator))
 						{
 							string href = ((Locator)((List)arrLocators).get(((List)arrLocators).indexOf(locator))).getHref();
-							((List)arrayList).add(href.Substring(href.IndexOf('#') + 1));
+							((List)openHypercubeElements).add(href.Substring(href.IndexOf('#') + 1));
 						}
 					}
 				}
@@ -268,7 +268,7 @@ namespace com.brarozo.xbrl.validator.process
 			catch (Exception)
 			{
 			}
-			return arrayList;
+			return openHypercubeElements;
 		}
 
 		[LineNumberTable(new byte[]
@@ -305,12 +305,12 @@ namespace com.brarozo.xbrl.validator.process
 		{
 			try
 			{
-				string text = targetNameSpace.Substring(0, targetNameSpace.LastIndexOf('/'));
+				string namespaceBase = targetNameSpace.Substring(0, targetNameSpace.LastIndexOf('/'));
 
 				List nameSpaceList = SharedDAO.getNameSpaceList();
 				for (int i = 0; i < nameSpaceList.size(); i++)
 				{
-					if (((string)nameSpaceList.get(i)).Contains(text))
+					if (((string)nameSpaceList.get(i)).Contains(namespaceBase))
 					{
 						return 1;
 					}

@@ -82,10 +82,10 @@ namespace com.brarozo.xbrl.validator.process
 				SegmentValidator segmentValidator = new SegmentValidator(this.localDAO);
 				ContextValidator contextValidator = new ContextValidator();
 				TreeMap treeMap = ErrorModel.addFile(StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), this.localErrorDetail);
-				HashSet hashSet = new HashSet();
+				HashSet identifierValues = new HashSet();
 				List arrContext = this.instanceDocument.getArrContext();
-				var arrayList = new ArrayList();
-				var arrayList2 = new ArrayList();
+				var endDates = new ArrayList();
+				var startDates = new ArrayList();
 				// This is a flag, not an amount. It becomes 1 once any context with a non-empty
 				// start date has no explicit members in its entity segment. If no such context
 				// exists, 60519 is recorded once.
@@ -98,8 +98,8 @@ namespace com.brarozo.xbrl.validator.process
 				{
 					if (((Context)arrContext.get(i)).getPeriod().getStartDate() != null && !((Context)arrContext.get(i)).getPeriod().getStartDate().Equals(""))
 					{
-						arrayList.add(((Context)arrContext.get(i)).getPeriod().getEndDate());
-						arrayList2.add(((Context)arrContext.get(i)).getPeriod().getStartDate());
+						endDates.add(((Context)arrContext.get(i)).getPeriod().getEndDate());
+						startDates.add(((Context)arrContext.get(i)).getPeriod().getStartDate());
 						if (((Context)arrContext.get(i)).getEntity().getSegment().getArrExplicitMember().size() == 0)
 						{
 							minRevenue = 1;
@@ -115,18 +115,18 @@ namespace com.brarozo.xbrl.validator.process
 					Context context = (Context)this.instanceDocument.getArrContext().get(i);
 					// Distinct entity identifier values across all contexts are collected here.
 					// More than one distinct value triggers 60503 after the loop.
-					hashSet.add(context.getEntity().getIdentifier().getValue());
-					var arrayList3 = new ArrayList();
-					var arrayList4 = new ArrayList();
-					var list = new java.util.ArrayList();
+					identifierValues.add(context.getEntity().getIdentifier().getValue());
+					var contextDimList = new ArrayList();
+					var contextDomainList = new ArrayList();
+					var contextTypedDimList = new java.util.ArrayList();
 					// getDimension fills the passed lists. The extra list is merged into
-					// arrayList3, so the 60506 check below covers both.
-					context.getDimension(context.getSegm(), context.getEntity(), arrayList3, arrayList4, list);
-					((List)arrayList3).addAll(list);
-					var list2 = new ArrayList();
+					// contextDimList, so the 60506 check below covers both.
+					context.getDimension(context.getSegm(), context.getEntity(), contextDimList, contextDomainList, contextTypedDimList);
+					((List)contextDimList).addAll(contextTypedDimList);
+					var explicitMemberNames = new ArrayList();
 					for (int j = 0; j < context.getSegm().getArrExplicitMember().size(); j++)
 					{
-						list2.add(((ExplicitMember)context.getSegm().getArrExplicitMember().get(j)).getLocalName());
+						explicitMemberNames.add(((ExplicitMember)context.getSegm().getArrExplicitMember().get(j)).getLocalName());
 					}
 					List arrExplicitMember = context.getEntity().getSegment().getArrExplicitMember();
 					InsElementValidator insElementValidator = new InsElementValidator(this.localDAO);
@@ -140,7 +140,7 @@ namespace com.brarozo.xbrl.validator.process
 						}
 						if (arrExplicitMember.get(j) != null)
 						{
-							list2.add(((ExplicitMember)arrExplicitMember.get(j)).getLocalName());
+							explicitMemberNames.add(((ExplicitMember)arrExplicitMember.get(j)).getLocalName());
 						}
 						string dimensionName = ((ExplicitMember)arrExplicitMember.get(j)).getDimensionName();
 						if (insElementValidator.chkUSGAAPexplicitmember(dimensionName) == 1)
@@ -163,9 +163,9 @@ namespace com.brarozo.xbrl.validator.process
 							ErrorModel.addErrorCode("61203", treeMap, ((ExplicitMember)arrExplicitMember.get(j)).getTextContent() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 						}
 					}
-					for (int j = 0; j < ((List)arrayList3).size(); j++)
+					for (int j = 0; j < ((List)contextDimList).size(); j++)
 					{
-						if (segmentValidator.chkUSGAAPDimensionValue((string)((List)arrayList3).get(j)) == 1)
+						if (segmentValidator.chkUSGAAPDimensionValue((string)((List)contextDimList).get(j)) == 1)
 						{
 							ErrorModel.addErrorCode("60506", treeMap, context.getId() + "!!" + context.getLinenumber());
 						}
@@ -189,9 +189,9 @@ namespace com.brarozo.xbrl.validator.process
 						ErrorModel.addErrorCode("60502", treeMap, context.getId() + " - " + context.getEntity().getIdentifier().getValue() + "!!" + context.getLinenumber());
 					}
 				}
-				if (hashSet.size() > 1)
+				if (identifierValues.size() > 1)
 				{
-					ErrorModel.addErrorCode("60503", treeMap, hashSet + "!!");
+					ErrorModel.addErrorCode("60503", treeMap, identifierValues + "!!");
 				}
 			}
 			catch (Exception exception)

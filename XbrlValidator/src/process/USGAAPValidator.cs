@@ -106,18 +106,18 @@ namespace com.brarozo.xbrl.validator.process
 				// The file is registered under its HTML-escaped name before any reference is
 				// examined. So a checked document gets an entry even when it has no findings.
 				java.util.TreeMap treeMap = com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(org.apache.commons.lang.StringEscapeUtils.escapeHtml(((com.brarozo.xbrl.validator.dao.LinkbaseDocument)this.linkBaseDocument.get(i)).getFileName()), this.localErrorDetail);
-				java.util.ArrayList arrayList = ((com.brarozo.xbrl.validator.dao.LinkbaseDocument)this.linkBaseDocument.get(i)).getArrArcRoleRef();
-				for (int j = 0; j < arrayList.size(); j++)
+				java.util.ArrayList arrArcRoleRef = ((com.brarozo.xbrl.validator.dao.LinkbaseDocument)this.linkBaseDocument.get(i)).getArrArcRoleRef();
+				for (int j = 0; j < arrArcRoleRef.size(); j++)
 				{
-					if (this.chkUSGAAPhref(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrayList.get(j)).getHref()) == 1)
+					if (this.chkUSGAAPhref(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrArcRoleRef.get(j)).getHref()) == 1)
 					{
-						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60306", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrayList.get(j)).getHref()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrayList.get(j)).getLinenumber()).toString());
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60306", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrArcRoleRef.get(j)).getHref()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrArcRoleRef.get(j)).getLinenumber()).toString());
 					}
 					// This check is independent of the href check above, so one arc-role reference
 					// can record both 60306 and 60906.
-					if (arcroleRefValidator.chkUSGAAPArcrole((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrayList.get(j)) == 1)
+					if (arcroleRefValidator.chkUSGAAPArcrole((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrArcRoleRef.get(j)) == 1)
 					{
-						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60906", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrayList.get(j)).getHref()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrayList.get(j)).getLinenumber()).toString());
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60906", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrArcRoleRef.get(j)).getHref()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleRef)arrArcRoleRef.get(j)).getLinenumber()).toString());
 					}
 				}
 			}
@@ -157,12 +157,12 @@ namespace com.brarozo.xbrl.validator.process
 					continue;
 				}
 				java.util.TreeMap treeMap = com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(org.apache.commons.lang.StringEscapeUtils.escapeHtml(((com.brarozo.xbrl.validator.dao.LinkbaseDocument)this.linkBaseDocument.get(i)).getFileName()), this.localErrorDetail);
-				java.util.ArrayList arrayList = ((com.brarozo.xbrl.validator.dao.LinkbaseDocument)this.linkBaseDocument.get(i)).getArrRoleref();
-				for (int j = 0; j < arrayList.size(); j++)
+				java.util.ArrayList arrRoleref = ((com.brarozo.xbrl.validator.dao.LinkbaseDocument)this.linkBaseDocument.get(i)).getArrRoleref();
+				for (int j = 0; j < arrRoleref.size(); j++)
 				{
-					if (this.chkUSGAAPhref(((com.brarozo.xbrl.validator.dao.RoleRef)arrayList.get(j)).getHref()) == 1)
+					if (this.chkUSGAAPhref(((com.brarozo.xbrl.validator.dao.RoleRef)arrRoleref.get(j)).getHref()) == 1)
 					{
-						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60306", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.RoleRef)arrayList.get(j)).getHref()).append("!!").append(((com.brarozo.xbrl.validator.dao.RoleRef)arrayList.get(j)).getLinenumber()).toString());
+						com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60306", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.RoleRef)arrRoleref.get(j)).getHref()).append("!!").append(((com.brarozo.xbrl.validator.dao.RoleRef)arrRoleref.get(j)).getLinenumber()).toString());
 					}
 				}
 			}
@@ -291,19 +291,19 @@ namespace com.brarozo.xbrl.validator.process
 					{
 						continue;
 					}
-					java.util.List list = ((com.brarozo.xbrl.validator.dao.SchemaDocument)this.schemaDoc.get(i)).getArrArcRoleType();
+					java.util.List arrArcRoleType = ((com.brarozo.xbrl.validator.dao.SchemaDocument)this.schemaDoc.get(i)).getArrArcRoleType();
 					// Schema findings are keyed by the schema file name, escaped the same way as
 					// linkbase names.
 					java.util.TreeMap treeMap = com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(org.apache.commons.lang.StringEscapeUtils.escapeHtml(((com.brarozo.xbrl.validator.dao.SchemaDocument)this.schemaDoc.get(i)).getFileName()), this.localErrorDetail);
-					for (int j = 0; j < list.size(); j++)
+					for (int j = 0; j < arrArcRoleType.size(); j++)
 					{
-						if (arcRoleTypeValidator.chkUSGAAParcroleURI((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j), (com.brarozo.xbrl.validator.dao.SchemaDocument)this.schemaDoc.get(i)) == 1)
+						if (arcRoleTypeValidator.chkUSGAAParcroleURI((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j), (com.brarozo.xbrl.validator.dao.SchemaDocument)this.schemaDoc.get(i)) == 1)
 						{
-							com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60713", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getId()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getLinenumber()).toString());
+							com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60713", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getId()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getLinenumber()).toString());
 						}
-						if (arcRoleTypeValidator.chkUSGAAParcroletypedefinition((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)) == 1)
+						if (arcRoleTypeValidator.chkUSGAAParcroletypedefinition((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)) == 1)
 						{
-							com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60715", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getId()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getLinenumber()).toString());
+							com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("60715", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getId()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getLinenumber()).toString());
 						}
 						// The type check runs only when an arc-role URI is present. It receives
 						// the whole schema list so it can look beyond the current schema.
@@ -313,19 +313,19 @@ namespace com.brarozo.xbrl.validator.process
 						}
 						// An arc-role type can carry several definitions, and each one is checked
 						// separately.
-						for (int k = 0; k < ((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getDefinition().size(); k++)
+						for (int k = 0; k < ((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getDefinition().size(); k++)
 						{
 							// Empty definitions are skipped and never reported as non-ASCII.
-							if (!((string)((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getDefinition().get(k)).Equals(""))
+							if (!((string)((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getDefinition().get(k)).Equals(""))
 							{
-								java.util.HashSet hashSet = CommonValidator.isValidateASCII((string)((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getDefinition().get(k));
+								java.util.HashSet nonAscii = CommonValidator.isValidateASCII((string)((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getDefinition().get(k));
 								// A non-empty result set marks the definition as failing.
-								if (hashSet.size() > 0)
+								if (nonAscii.size() > 0)
 								{
 									// Each failing definition adds its own 5020101 entry, and
 									// every such entry carries the whole definition list rather
 									// than the single offending text.
-									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("5020101", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getDefinition()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleType)list.get(j)).getLinenumber()).toString());
+									com.brarozo.xbrl.validator.datamodel.ErrorModel.addErrorCode("5020101", treeMap, new java.lang.StringBuilder().append(((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getDefinition()).append("!!").append(((com.brarozo.xbrl.validator.dao.ArcRoleType)arrArcRoleType.get(j)).getLinenumber()).toString());
 								}
 							}
 						}
