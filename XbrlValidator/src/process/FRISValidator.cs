@@ -71,7 +71,7 @@ namespace com.brarozo.xbrl.validator.process
 			try
 			{
 				global::java.util.HashMap hashMap = global::com.brarozo.xbrl.validator.datamodel.ErrorModel.addFile(this.instanceDocument.getFileName(), this.localErrorDetail);
-				string text2;
+				string baseName;
 				// The backslash is tested first, so a path holding both separators is cut only at
 				// its last backslash.
 				if (fileName.Contains("\\"))
@@ -79,23 +79,23 @@ namespace com.brarozo.xbrl.validator.process
 					// Keeps the text after the last separator and then everything before its first
 					// dot. For example, "C:\in\ab-1.v2.xbrl" gives "ab-1".
 					string text = global::java.lang.String.instancehelper_substring(fileName, fileName.LastIndexOf('\\') + 1);
-					text2 = global::java.lang.String.instancehelper_substring(text, 0, text.IndexOf('.'));
+					baseName = global::java.lang.String.instancehelper_substring(text, 0, text.IndexOf('.'));
 				}
 				else if (fileName.Contains("/"))
 				{
 					string text = global::java.lang.String.instancehelper_substring(fileName, fileName.LastIndexOf('/') + 1);
-					text2 = global::java.lang.String.instancehelper_substring(text, 0, text.IndexOf('.'));
+					baseName = global::java.lang.String.instancehelper_substring(text, 0, text.IndexOf('.'));
 				}
 				else
 				{
-					text2 = global::java.lang.String.instancehelper_substring(fileName, 0, fileName.IndexOf('.'));
+					baseName = global::java.lang.String.instancehelper_substring(fileName, 0, fileName.IndexOf('.'));
 				}
 				// Only ASCII letters, digits, '_' and '-' pass. The first other character records
 				// one fris_primary_1 code with an empty detail and returns 1, so later bad
 				// characters add nothing more.
-				for (int i = 0; i < text2.Length; i++)
+				for (int i = 0; i < baseName.Length; i++)
 				{
-					char c = text2[i];
+					char c = baseName[i];
 					if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '_' || c == '-')
 					{
 						continue;

@@ -101,17 +101,17 @@ namespace com.brarozo.xbrl.validator.process
 				{
 					for (int i = 0; i < arrSchemaRef.size(); i++)
 					{
-						int num = schemaRefValidator.chkType((SchemaRef)arrSchemaRef.get(i));
-						if (num == 1)
+						int schemaRefCheckResult = schemaRefValidator.chkType((SchemaRef)arrSchemaRef.get(i));
+						if (schemaRefCheckResult == 1)
 						{
 							ErrorModel.addErrorCode("xbrl_schemaref_3", treeMap, "schemaRef" + "!!" + ((SchemaRef)arrSchemaRef.get(i)).getLinenumber());
 						}
-						else if (num == 2)
+						else if (schemaRefCheckResult == 2)
 						{
 							ErrorModel.addErrorCode("xbrl_schemaref_4", treeMap, "schemaRef" + "!!" + ((SchemaRef)arrSchemaRef.get(i)).getLinenumber());
 						}
-						num = schemaRefValidator.chkRole((SchemaRef)arrSchemaRef.get(i));
-						if (num == 1)
+						schemaRefCheckResult = schemaRefValidator.chkRole((SchemaRef)arrSchemaRef.get(i));
+						if (schemaRefCheckResult == 1)
 						{
 							ErrorModel.addErrorCode("xbrl_2.1_4.2.4", treeMap, "schemaRef" + "!!" + ((SchemaRef)arrSchemaRef.get(i)).getLinenumber());
 						}
@@ -139,12 +139,12 @@ namespace com.brarozo.xbrl.validator.process
 				}
 				for (int i = 0; i < arrLinkBaseRef.size(); i++)
 				{
-					int num = instLinkBaseRefValidator.chkType((LinkBaseRef)arrLinkBaseRef.get(i));
-					if (num == 1)
+					int linkbaseRefCheckResult = instLinkBaseRefValidator.chkType((LinkBaseRef)arrLinkBaseRef.get(i));
+					if (linkbaseRefCheckResult == 1)
 					{
 						ErrorModel.addErrorCode("xbrl_linkbaseref_3", treeMap, "linkbaseRef" + "!!" + ((LinkBaseRef)arrLinkBaseRef.get(i)).getLinenumber());
 					}
-					else if (num == 2)
+					else if (linkbaseRefCheckResult == 2)
 					{
 						ErrorModel.addErrorCode("xbrl_linkbaseref_4", treeMap, "linkbaseRef" + "!!" + ((LinkBaseRef)arrLinkBaseRef.get(i)).getLinenumber());
 					}
@@ -182,17 +182,17 @@ namespace com.brarozo.xbrl.validator.process
 					catch (java.lang.Exception)
 					{
 					}
-					int num = contextValidator.chkId((Context)arrContext.get(i), localDAO.getInstanceDocument());
+					int contextCheckResult = contextValidator.chkId((Context)arrContext.get(i), localDAO.getInstanceDocument());
 					if (!((Context)arrContext.get(i)).getPeriod().isPeriodFlag())
 					{
 						ErrorModel.addErrorCode("xbrl_2.1_4.7.2", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getPeriod().getLinenumber());
 					}
-					if (num == 1)
+					if (contextCheckResult == 1)
 					{
 						ErrorModel.addErrorCode("xbrl_context_1", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 					}
-					num = contextValidator.chkId((Context)arrContext.get(i), localDAO.getInstanceDocument());
-					if (num == 2)
+					contextCheckResult = contextValidator.chkId((Context)arrContext.get(i), localDAO.getInstanceDocument());
+					if (contextCheckResult == 2)
 					{
 						ErrorModel.addErrorCode("xbrl_context_2", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 					}
@@ -204,12 +204,12 @@ namespace com.brarozo.xbrl.validator.process
 					{
 						ErrorModel.addErrorCode("xbrl_context_4", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 					}
-					num = contextValidator.chkPeriodType((Context)arrContext.get(i));
-					if (num == 2)
+					contextCheckResult = contextValidator.chkPeriodType((Context)arrContext.get(i));
+					if (contextCheckResult == 2)
 					{
 						ErrorModel.addErrorCode("xbrl_context_5", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 					}
-					if (num == 1)
+					if (contextCheckResult == 1)
 					{
 						ErrorModel.addErrorCode("xbrl_context_6", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 					}
@@ -231,11 +231,11 @@ namespace com.brarozo.xbrl.validator.process
 					}
 					if (((Context)arrContext.get(i)).getSegm() != null)
 					{
-						int num2 = 1;
+						int segmentValid = 1;
 						if (((Context)arrContext.get(i)).getEntity().getSegment().isInvalidElementFlag() || ((Context)arrContext.get(i)).getSegm().isInvalidElementFlag())
 						{
 							ErrorModel.addErrorCode("xbrl_context_12", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
-							num2 = 0;
+							segmentValid = 0;
 						}
 						java.util.List arrExplicitMember = ((Context)arrContext.get(i)).getSegm().getArrExplicitMember();
 						for (int j = 0; j < arrExplicitMember.size(); j++)
@@ -244,7 +244,7 @@ namespace com.brarozo.xbrl.validator.process
 							{
 								ErrorModel.addErrorCode("xbrl_context_11", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 							}
-							if (num2 != 0 && segmentValidator.chkSegmentSubstitutiongrp(((ExplicitMember)arrExplicitMember.get(j)).getTextContent(), arrSchemaDocument) == 1)
+							if (segmentValid != 0 && segmentValidator.chkSegmentSubstitutiongrp(((ExplicitMember)arrExplicitMember.get(j)).getTextContent(), arrSchemaDocument) == 1)
 							{
 								ErrorModel.addErrorCode("xbrl_context_12", treeMap, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
 							}
@@ -270,11 +270,11 @@ namespace com.brarozo.xbrl.validator.process
 			FootNoteLinkValidator footNoteLinkValidator = new FootNoteLinkValidator();
 			FootNoteValidator footNoteValidator = new FootNoteValidator(localDAO);
 			java.util.List arrFootNoteLink = instanceDocument.getArrFootNoteLink();
-			java.util.ArrayList arrayList = new java.util.ArrayList();
-			arrayList.addAll(instanceDocument.getArrElement());
+			java.util.ArrayList instanceItems = new java.util.ArrayList();
+			instanceItems.addAll(instanceDocument.getArrElement());
 			for (int i = 0; i < instanceDocument.getTupleElement().size(); i++)
 			{
-				arrayList.addAll(((Tuple)instanceDocument.getTupleElement().get(i)).getTupleItem());
+				instanceItems.addAll(((Tuple)instanceDocument.getTupleElement().get(i)).getTupleItem());
 			}
 			TreeMap treeMap = ErrorModel.addFile(StringEscapeUtils.escapeHtml(instanceDocument.getFileName()), localErrorDetail);
 			try
@@ -288,7 +288,7 @@ namespace com.brarozo.xbrl.validator.process
 						java.util.ArrayList arrFootNote = ((FootNoteLink)arrFootNoteLink.get(i)).getArrFootNote();
 						for (int j = 0; j < arrLocator.size(); j++)
 						{
-							if (footNoteLinkValidator.chkFootNoteLinkLocator((Locator)arrLocator.get(j), arrayList) == 1)
+							if (footNoteLinkValidator.chkFootNoteLinkLocator((Locator)arrLocator.get(j), instanceItems) == 1)
 							{
 								ErrorModel.addErrorCode("xbrl_footnote_1", treeMap, ((Locator)arrLocator.get(j)).getHref() + "!!" + ((Locator)arrLocator.get(j)).getLinenumber());
 							}
@@ -404,21 +404,21 @@ namespace com.brarozo.xbrl.validator.process
 					{
 						for (int j = 0; j < arrlinkBaseRef.size(); j++)
 						{
-							int num = linkBaseRefValidator.chkhref((LinkBaseRef)arrlinkBaseRef.get(j));
-							if (num == 1)
+							int linkbaseRefCheckResult = linkBaseRefValidator.chkhref((LinkBaseRef)arrlinkBaseRef.get(j));
+							if (linkbaseRefCheckResult == 1)
 							{
 								ErrorModel.addErrorCode("xbrl__xsd_linkbaseref_1", treeMap, "linkbaseRef" + "!!" + ((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber());
 							}
-							else if (num == 2)
+							else if (linkbaseRefCheckResult == 2)
 							{
 								ErrorModel.addErrorCode("xbrl__xsd_linkbaseref_2", treeMap, "linkbaseRef" + "!!" + ((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber());
 							}
-							num = linkBaseRefValidator.chktype((LinkBaseRef)arrlinkBaseRef.get(j));
-							if (num == 1)
+							linkbaseRefCheckResult = linkBaseRefValidator.chktype((LinkBaseRef)arrlinkBaseRef.get(j));
+							if (linkbaseRefCheckResult == 1)
 							{
 								ErrorModel.addErrorCode("xbrl__xsd_linkbaseref_3", treeMap, "linkbaseRef" + "!!" + ((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber());
 							}
-							else if (num == 2)
+							else if (linkbaseRefCheckResult == 2)
 							{
 								ErrorModel.addErrorCode("xbrl__xsd_linkbaseref_4", treeMap, "linkbaseRef" + "!!" + ((LinkBaseRef)arrlinkBaseRef.get(j)).getLinenumber());
 							}
