@@ -63,25 +63,25 @@ namespace com.brarozo.xbrl.validator.datamodel
 
 		private void loadSchema()
 		{
-			string text = null;
-			string text2 = null;
+			string schemaPath = null;
+			string schemaRefHref = null;
 			try
 			{
 				java.util.List arrSchemaRef = this.localDAO.getInstanceDocument().getArrSchemaRef();
 				for (int i = 0; i < arrSchemaRef.size(); i++)
 				{
-					text2 = ((SchemaRef)arrSchemaRef.get(i)).getHref();
-					text = DiscoverFiles.lookForFile(text2, this.localDAO.getFILEPATH());
-					if (!text.Equals("NULL"))
+					schemaRefHref = ((SchemaRef)arrSchemaRef.get(i)).getHref();
+					schemaPath = DiscoverFiles.lookForFile(schemaRefHref, this.localDAO.getFILEPATH());
+					if (!schemaPath.Equals("NULL"))
 					{
-						this.loadedDocs.add(FileStructure.getFileName(text));
+						this.loadedDocs.add(FileStructure.getFileName(schemaPath));
 						// the instance model has already loaded the schemas it refers to
-						if (!this.localDAO.getArrSchemaDocument().contains(new SchemaDocument(FileStructure.getFileName(text))))
-						this.localDAO.getArrSchemaDocument().add(this.prepareDataModel.prepareSchemaModel(text, this.localDAO));
+						if (!this.localDAO.getArrSchemaDocument().contains(new SchemaDocument(FileStructure.getFileName(schemaPath))))
+						this.localDAO.getArrSchemaDocument().add(this.prepareDataModel.prepareSchemaModel(schemaPath, this.localDAO));
 					}
 					else
 					{
-						this.localDAO.getArrDocNotFound().add(FileStructure.getFileName(text2));
+						this.localDAO.getArrDocNotFound().add(FileStructure.getFileName(schemaRefHref));
 					}
 				}
 			}
@@ -93,15 +93,15 @@ namespace com.brarozo.xbrl.validator.datamodel
 					throw;
 				}
 				exception.printStackTrace();
-				java.util.HashMap dictionary = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
-				java.util.HashMap dictionary2 = ErrorModel.addFile(text, dictionary);
-				ErrorModel.addErrorCode("invalid_file", dictionary2, text2);
+				java.util.HashMap usgaapErrors = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
+				java.util.HashMap fileErrors = ErrorModel.addFile(schemaPath, usgaapErrors);
+				ErrorModel.addErrorCode("invalid_file", fileErrors, schemaRefHref);
 			}
 		}
 
 		private void loadLinkbase()
 		{
-			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.ArrayList linkbasePaths = new java.util.ArrayList();
 			string text = null;
 			try
 			{
@@ -113,7 +113,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 						text = DiscoverFiles.lookForFile(text, this.localDAO.getFILEPATH());
 						if (!text.Equals("NULL"))
 						{
-							arrayList.add(text);
+							linkbasePaths.add(text);
 						}
 						else
 						{
@@ -130,7 +130,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 						text = DiscoverFiles.lookForFile(text, this.localDAO.getFILEPATH());
 						if (!text.Equals("NULL"))
 						{
-							arrayList.add(text);
+							linkbasePaths.add(text);
 						}
 						else
 						{
@@ -138,9 +138,9 @@ namespace com.brarozo.xbrl.validator.datamodel
 						}
 					}
 				}
-				for (int l = 0; l < arrayList.size(); l++)
+				for (int l = 0; l < linkbasePaths.size(); l++)
 				{
-					text = (string)arrayList.get(l);
+					text = (string)linkbasePaths.get(l);
 					this.loadedDocs.add(FileStructure.getFileName(text));
 					LinkbaseDocument linkbaseDocument = this.prepareDataModel.prepareLinkbaseModel(text, this.localDAO);
 					this.localDAO.getArrLinkbaseDocument().add(linkbaseDocument);
@@ -154,21 +154,21 @@ namespace com.brarozo.xbrl.validator.datamodel
 					throw;
 				}
 				exception.printStackTrace();
-				java.util.HashMap dictionary = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
-				java.util.HashMap dictionary2 = ErrorModel.addFile(text, dictionary);
-				ErrorModel.addErrorCode("invalid_file", dictionary2, exception.getMessage());
+				java.util.HashMap usgaapErrors = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
+				java.util.HashMap fileErrors = ErrorModel.addFile(text, usgaapErrors);
+				ErrorModel.addErrorCode("invalid_file", fileErrors, exception.getMessage());
 			}
 		}
 
 		public static string lookForFile(string fileName, string path)
 		{
-			string text = FileStructure.getFilePath(FileStructure.getFileName(fileName), path);
-			if (text.Equals("NULL") && fileName.Contains("http"))
+			string filePath = FileStructure.getFilePath(FileStructure.getFileName(fileName), path);
+			if (filePath.Equals("NULL") && fileName.Contains("http"))
 			{
 				FileDownload.download(fileName, SharedDAO.getAPPPATH() + java.io.File.separator);
-				text = (SharedDAO.getAPPPATH() + java.io.File.separator).Replace('\\', '/') + FileStructure.getFileName(fileName);
+				filePath = (SharedDAO.getAPPPATH() + java.io.File.separator).Replace('\\', '/') + FileStructure.getFileName(fileName);
 			}
-			return text;
+			return filePath;
 		}
 
 		private void loadImport()
@@ -184,36 +184,36 @@ namespace com.brarozo.xbrl.validator.datamodel
 		[Signature("(Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/Import;>;)V")]
 		private void loadImportSchema(java.util.List arrImport)
 		{
-			string text = null;
+			string importFileName = null;
 			try
 			{
 				for (int i = 0; i < arrImport.size(); i++)
 				{
 					if (!((Import)arrImport.get(i)).toString().Equals(""))
 					{
-						text = FileStructure.getFileName(((Import)arrImport.get(i)).toString());
-						if (!this.loadedDocs.contains(text) && !this.localDAO.getArrDocNotFound().contains(text))
+						importFileName = FileStructure.getFileName(((Import)arrImport.get(i)).toString());
+						if (!this.loadedDocs.contains(importFileName) && !this.localDAO.getArrDocNotFound().contains(importFileName))
 						{
-							if (SharedDAO.getSharedHash().containsKey(text))
+							if (SharedDAO.getSharedHash().containsKey(importFileName))
 							{
-								SchemaDocument schemaDocument = (SchemaDocument)SharedDAO.getSharedHash().get(text);
+								SchemaDocument schemaDocument = (SchemaDocument)SharedDAO.getSharedHash().get(importFileName);
 								this.localDAO.getArrSchemaDocument().add(schemaDocument);
-								this.loadedDocs.add(FileStructure.getFileName(text));
+								this.loadedDocs.add(FileStructure.getFileName(importFileName));
 								this.loadImportSchema(schemaDocument.getArrImport());
 							}
 							else
 							{
-								string text2 = DiscoverFiles.lookForFile(text, this.localDAO.getFILEPATH());
-								if (!text2.Equals("NULL"))
+								string schemaPath = DiscoverFiles.lookForFile(importFileName, this.localDAO.getFILEPATH());
+								if (!schemaPath.Equals("NULL"))
 								{
-									SchemaDocument schemaDocument = this.prepareDataModel.prepareSchemaModel(text2, this.localDAO);
+									SchemaDocument schemaDocument = this.prepareDataModel.prepareSchemaModel(schemaPath, this.localDAO);
 									this.localDAO.getArrSchemaDocument().add(schemaDocument);
-									this.loadedDocs.add(FileStructure.getFileName(text));
+									this.loadedDocs.add(FileStructure.getFileName(importFileName));
 									this.loadImportSchema(schemaDocument.getArrImport());
 								}
 								else
 								{
-									this.localDAO.getArrDocNotFound().add(FileStructure.getFileName(text));
+									this.localDAO.getArrDocNotFound().add(FileStructure.getFileName(importFileName));
 								}
 							}
 						}
@@ -228,41 +228,41 @@ namespace com.brarozo.xbrl.validator.datamodel
 					throw;
 				}
 				exception.printStackTrace();
-				java.util.HashMap dictionary = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
-				java.util.HashMap dictionary2 = ErrorModel.addFile(text, dictionary);
-				ErrorModel.addErrorCode("invalid_file", dictionary2, exception.getMessage());
+				java.util.HashMap usgaapErrors = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
+				java.util.HashMap fileErrors = ErrorModel.addFile(importFileName, usgaapErrors);
+				ErrorModel.addErrorCode("invalid_file", fileErrors, exception.getMessage());
 			}
 		}
 
 		[Signature("(Ljava/util/List<Lcom/brarozo/xbrl/validator/dao/LinkBaseRef;>;)V")]
 		private void loadImportLinkbase(java.util.List arrImport)
 		{
-			string text = null;
+			string linkbaseFileName = null;
 			try
 			{
 				for (int i = 0; i < arrImport.size(); i++)
 				{
-					text = FileStructure.getFileName(((LinkBaseRef)arrImport.get(i)).toString());
-					if (!this.loadedDocs.contains(text) && !this.localDAO.getArrDocNotFound().contains(text))
+					linkbaseFileName = FileStructure.getFileName(((LinkBaseRef)arrImport.get(i)).toString());
+					if (!this.loadedDocs.contains(linkbaseFileName) && !this.localDAO.getArrDocNotFound().contains(linkbaseFileName))
 					{
-						if (SharedDAO.getSharedHash().containsKey(text))
+						if (SharedDAO.getSharedHash().containsKey(linkbaseFileName))
 						{
-							LinkbaseDocument linkbaseDocument = (LinkbaseDocument)SharedDAO.getSharedHash().get(text);
+							LinkbaseDocument linkbaseDocument = (LinkbaseDocument)SharedDAO.getSharedHash().get(linkbaseFileName);
 							this.localDAO.getArrLinkbaseDocument().add(linkbaseDocument);
-							this.loadedDocs.add(FileStructure.getFileName(text));
+							this.loadedDocs.add(FileStructure.getFileName(linkbaseFileName));
 						}
 						else
 						{
-							string text2 = DiscoverFiles.lookForFile(text, this.localDAO.getFILEPATH());
-							if (!text2.Equals("NULL"))
+							string linkbasePath = DiscoverFiles.lookForFile(linkbaseFileName, this.localDAO.getFILEPATH());
+							if (!linkbasePath.Equals("NULL"))
 							{
-								LinkbaseDocument linkbaseDocument = this.prepareDataModel.prepareLinkbaseModel(text2, this.localDAO);
+								LinkbaseDocument linkbaseDocument = this.prepareDataModel.prepareLinkbaseModel(linkbasePath, this.localDAO);
 								this.localDAO.getArrLinkbaseDocument().add(linkbaseDocument);
-								this.loadedDocs.add(FileStructure.getFileName(text));
+								this.loadedDocs.add(FileStructure.getFileName(linkbaseFileName));
 							}
 							else
 							{
-								this.localDAO.getArrDocNotFound().add(FileStructure.getFileName(text));
+								this.localDAO.getArrDocNotFound().add(FileStructure.getFileName(linkbaseFileName));
 							}
 						}
 					}
@@ -276,9 +276,9 @@ namespace com.brarozo.xbrl.validator.datamodel
 					throw;
 				}
 				exception.printStackTrace();
-				java.util.HashMap dictionary = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
-				java.util.HashMap dictionary2 = ErrorModel.addFile(text, dictionary);
-				ErrorModel.addErrorCode("invalid_file", dictionary2, exception.getMessage());
+				java.util.HashMap usgaapErrors = ErrorModel.addErrorType("USGAAP", this.localDAO.getErrorDetail());
+				java.util.HashMap fileErrors = ErrorModel.addFile(linkbaseFileName, usgaapErrors);
+				ErrorModel.addErrorCode("invalid_file", fileErrors, exception.getMessage());
 			}
 		}
 
@@ -298,8 +298,8 @@ namespace com.brarozo.xbrl.validator.datamodel
 			javax.xml.xquery.XQItem xqItemType = XQueryFunctions.getXQItem(fileName);
 			try
 			{
-				string text = DiscoverFiles.checkFileType(XQueryFunctions.getRoot(xqItemType));
-				if (text.Equals("instance"))
+				string fileType = DiscoverFiles.checkFileType(XQueryFunctions.getRoot(xqItemType));
+				if (fileType.Equals("instance"))
 				{
 					loadedDocs.add(FileStructure.getFileName(fileName));
 					localDAO.setInstanceDocument(prepareDataModel.prepareInstanceModel(xqItemType, fileName, localDAO));
@@ -307,7 +307,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 					loadLinkbase();
 					loadImport();
 				}
-				else if (text.Equals("xsd"))
+				else if (fileType.Equals("xsd"))
 				{
 					loadedDocs.add(FileStructure.getFileName(fileName));
 					localDAO.getArrSchemaDocument().add(prepareDataModel.prepareSchemaModel(xqItemType, fileName, localDAO));
