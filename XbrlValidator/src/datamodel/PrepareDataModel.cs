@@ -172,8 +172,8 @@ namespace com.brarozo.xbrl.validator.datamodel
                     {
                         NodeInfo nodeInfo = (NodeInfo)(saxonXQItem.getSaxonItem());
                         AxisIterator axisIterator = nodeInfo.iterateAxis(3);
-                        string text = null;
-                        string text2 = null;
+                        string langCode = null;
+                        string langDetails = null;
                         // If a langValue has more than one langCode or langdetails node, the last
                         // one read wins.
                         while (axisIterator.moveNext())
@@ -181,16 +181,16 @@ namespace com.brarozo.xbrl.validator.datamodel
                             NodeInfo childNode = (NodeInfo)(axisIterator.current());
                             if (childNode.getDisplayName().Equals("langCode"))
                             {
-                                text = childNode.getStringValue().Trim();
+                                langCode = childNode.getStringValue().Trim();
                             }
                             if (childNode.getDisplayName().Equals("langdetails"))
                             {
-                                text2 = childNode.getStringValue().Trim();
+                                langDetails = childNode.getStringValue().Trim();
                             }
                         }
                         // A missing langdetails gives a null value for that code instead of
                         // skipping the entry.
-                        hashMap.put(text, text2);
+                        hashMap.put(langCode, langDetails);
                     }
                 }
                 xQResultSequence.close();
@@ -217,7 +217,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         {
             PrepareDataModel.logger.log(Level.INFO, "Entering readlangfile method with ItemType as return type,which takes String as parameter, of ItemType");
             string filePath = FileStructure.getFilePath("type.xml", SharedDAO.getAPPPATH());
-            HashSet hashSet = new HashSet();
+            HashSet itemTypes = new HashSet();
             filePath.Replace('\\', '/');
             java.lang.System.@out.println(filePath);
             try
@@ -233,7 +233,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                     if (saxonXQItem.getSaxonItem() is NodeInfo)
                     {
                         NodeInfo nodeInfo = (NodeInfo)(saxonXQItem.getSaxonItem());
-                        hashSet.add(nodeInfo.getStringValue().Trim());
+                        itemTypes.add(nodeInfo.getStringValue().Trim());
                     }
                 }
                 xQResultSequence.close();
@@ -244,7 +244,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                 exception.printStackTrace();
             }
             PrepareDataModel.logger.log(Level.INFO, "Exiting readlangfile method of ItemType");
-            return hashSet;
+            return itemTypes;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         {
             PrepareDataModel.logger.log(Level.INFO, "Entering readCurrencyCode method  of Validator.");
             string filePath = FileStructure.getFilePath("currencyCodes.xml", SharedDAO.getAPPPATH());
-            ArrayList arrayList = new ArrayList();
+            ArrayList currencyCodes = new ArrayList();
             filePath.Replace('\\', '/');
             java.lang.System.@out.println(filePath);
             try
@@ -276,7 +276,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                     if (saxonXQItem.getSaxonItem() is NodeInfo)
                     {
                         NodeInfo nodeInfo = (NodeInfo)(saxonXQItem.getSaxonItem());
-                        arrayList.add(nodeInfo.getStringValue().Trim());
+                        currencyCodes.add(nodeInfo.getStringValue().Trim());
                     }
                 }
                 xQResultSequence.close();
@@ -287,7 +287,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                 exception.printStackTrace();
             }
             PrepareDataModel.logger.log(Level.INFO, "Exiting readCurrencyCode method, of Validator");
-            return arrayList;
+            return currencyCodes;
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace com.brarozo.xbrl.validator.datamodel
         {
             PrepareDataModel.logger.log(Level.INFO, "Entering readCurrencyCode method  of Validator.");
             string filePath = FileStructure.getFilePath("StandardTaxonomies.xml", SharedDAO.getAPPPATH());
-            ArrayList arrayList = new ArrayList();
+            ArrayList taxonomiesDetails = new ArrayList();
             filePath.Replace('\\', '/');
             java.lang.System.@out.println(filePath);
             try
@@ -341,7 +341,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                         }
                         // An Element with none of the expected children is still added, with all
                         // its fields unset.
-                        arrayList.add(taxonomiesDetail);
+                        taxonomiesDetails.add(taxonomiesDetail);
                     }
                 }
                 xQResultSequence.close();
@@ -352,7 +352,7 @@ namespace com.brarozo.xbrl.validator.datamodel
                 exception.printStackTrace();
             }
             PrepareDataModel.logger.log(Level.INFO, "Exiting readCurrencyCode method, of Validator");
-            return arrayList;
+            return taxonomiesDetails;
         }
 
         /// <summary>
@@ -375,8 +375,8 @@ namespace com.brarozo.xbrl.validator.datamodel
         {
             PrepareDataModel.logger.log(Level.INFO, "Entering readlangfile method with ItemType as return type,which takes String as parameter, of ItemType");
             string filePath = FileStructure.getFilePath("edgartaxonomies.xml", SharedDAO.getAPPPATH());
-            ArrayList arrayList = new ArrayList();
-            ArrayList arrayList2 = new ArrayList();
+            ArrayList hrefs = new ArrayList();
+            ArrayList nameSpaces = new ArrayList();
             filePath.Replace('\\', '/');
             java.lang.System.@out.println(filePath);
             try
@@ -403,12 +403,12 @@ namespace com.brarozo.xbrl.validator.datamodel
                             // entries use "Namespace" and Element entries use "Namespacename".
                             if (childNode.getDisplayName().Equals("Href"))
                             {
-                                arrayList.add(childNode.getStringValue().Trim());
+                                hrefs.add(childNode.getStringValue().Trim());
                                 taxonomiesDetail.setLocation(childNode.getStringValue().Trim());
                             }
                             if (childNode.getDisplayName().Equals("Namespace"))
                             {
-                                arrayList2.add(childNode.getStringValue().Trim());
+                                nameSpaces.add(childNode.getStringValue().Trim());
                                 taxonomiesDetail.setNameSpace(childNode.getStringValue().Trim());
                             }
                         }
@@ -434,12 +434,12 @@ namespace com.brarozo.xbrl.validator.datamodel
                             NodeInfo childNode2 = (NodeInfo)(axisIterator2.current());
                             if (childNode2.getDisplayName().Equals("Href"))
                             {
-                                arrayList.add(childNode2.getStringValue().Trim());
+                                hrefs.add(childNode2.getStringValue().Trim());
                                 taxonomiesDetail2.setLocation(childNode2.getStringValue().Trim());
                             }
                             if (childNode2.getDisplayName().Equals("Namespacename"))
                             {
-                                arrayList2.add(childNode2.getStringValue().Trim());
+                                nameSpaces.add(childNode2.getStringValue().Trim());
                                 taxonomiesDetail2.setNameSpace(childNode2.getStringValue().Trim());
                             }
                         }
@@ -456,8 +456,8 @@ namespace com.brarozo.xbrl.validator.datamodel
             PrepareDataModel.logger.log(Level.INFO, "Exiting readlangfile method of ItemType");
             // This runs even after a caught XQException, so the stored namespace list may be
             // partial or empty.
-            SharedDAO.setNameSpaceList(arrayList2);
-            return arrayList;
+            SharedDAO.setNameSpaceList(nameSpaces);
+            return hrefs;
         }
 
         /// <summary>
@@ -472,33 +472,33 @@ namespace com.brarozo.xbrl.validator.datamodel
         }), MethodImpl(MethodImplOptions.NoInlining)]
         public static List readArcrole()
         {
-            ArrayList arrayList = new ArrayList();
-            arrayList.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-Net");
-            arrayList.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-Allowance");
-            arrayList.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-AccumulatedDepreciation");
-            arrayList.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-AccumulatedImpairmentLoss");
-            arrayList.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-AccumulatedDepreciationAndImpairmentLoss");
-            arrayList.add("http://www.xbrl.org/2009/arcrole/fact-explanatoryFact");
-            arrayList.add("http://www.xbrl.org/2009/arcrole/dep-concept-deprecatedConcept");
-            arrayList.add("http://www.xbrl.org/2009/arcrole/dep-aggregateConcept-deprecatedPartConcept");
-            arrayList.add("http://www.xbrl.org/2009/arcrole/dep-dimensionallyQualifiedConcept-deprecatedConcept");
-            arrayList.add("http://www.xbrl.org/2009/arcrole/dep-mutuallyExclusiveConcept-deprecatedConcept");
-            arrayList.add("http://www.xbrl.org/2009/arcrole/dep-partConcept-deprecatedAggregateConcept");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/summation-item");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/parent-child");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/concept-label");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/general-special");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/essence-alias");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/similar-tuples");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/requires-element");
-            arrayList.add("http://www.xbrl.org/2003/arcrole/concept-reference");
-            arrayList.add("http://xbrl.org/int/dim/arcrole/hypercube-dimension");
-            arrayList.add("http://xbrl.org/int/dim/arcrole/dimension-default");
-            arrayList.add("http://xbrl.org/int/dim/arcrole/dimension-domain");
-            arrayList.add("http://xbrl.org/int/dim/arcrole/all");
-            arrayList.add("http://xbrl.org/int/dim/arcrole/notAll");
-            arrayList.add("http://xbrl.org/int/dim/arcrole/domain-member");
-            return arrayList;
+            ArrayList arcroles = new ArrayList();
+            arcroles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-Net");
+            arcroles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-Allowance");
+            arcroles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-AccumulatedDepreciation");
+            arcroles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-AccumulatedImpairmentLoss");
+            arcroles.add("http://info.edinet-fsa.go.jp/jp/fr/gaap/arcrole/Gross-AccumulatedDepreciationAndImpairmentLoss");
+            arcroles.add("http://www.xbrl.org/2009/arcrole/fact-explanatoryFact");
+            arcroles.add("http://www.xbrl.org/2009/arcrole/dep-concept-deprecatedConcept");
+            arcroles.add("http://www.xbrl.org/2009/arcrole/dep-aggregateConcept-deprecatedPartConcept");
+            arcroles.add("http://www.xbrl.org/2009/arcrole/dep-dimensionallyQualifiedConcept-deprecatedConcept");
+            arcroles.add("http://www.xbrl.org/2009/arcrole/dep-mutuallyExclusiveConcept-deprecatedConcept");
+            arcroles.add("http://www.xbrl.org/2009/arcrole/dep-partConcept-deprecatedAggregateConcept");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/summation-item");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/parent-child");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/concept-label");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/general-special");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/essence-alias");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/similar-tuples");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/requires-element");
+            arcroles.add("http://www.xbrl.org/2003/arcrole/concept-reference");
+            arcroles.add("http://xbrl.org/int/dim/arcrole/hypercube-dimension");
+            arcroles.add("http://xbrl.org/int/dim/arcrole/dimension-default");
+            arcroles.add("http://xbrl.org/int/dim/arcrole/dimension-domain");
+            arcroles.add("http://xbrl.org/int/dim/arcrole/all");
+            arcroles.add("http://xbrl.org/int/dim/arcrole/notAll");
+            arcroles.add("http://xbrl.org/int/dim/arcrole/domain-member");
+            return arcroles;
         }
 
         private static Logger logger;
