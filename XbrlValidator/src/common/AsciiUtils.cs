@@ -39,15 +39,15 @@ namespace com.brarozo.xbrl.validator.common
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder();
 			for (int i = 0, length = s.Length; i < length; i++)
 			{
-				int num = (int)s[i];
-				int num2 = UNICODE.IndexOf((char)num);
-				if (num2 > -1)
+				int charCode = (int)s[i];
+				int unicodeIndex = UNICODE.IndexOf((char)charCode);
+				if (unicodeIndex > -1)
 				{
-					stringBuilder.append(PLAIN_ASCII[num2]);
+					stringBuilder.append(PLAIN_ASCII[unicodeIndex]);
 				}
 				else
 				{
-					stringBuilder.append((char)num);
+					stringBuilder.append((char)charCode);
 				}
 			}
 

@@ -68,16 +68,16 @@ namespace com.brarozo.xbrl.validator.util
 			logger.log(Level.INFO, "Entering getFilePath method which has a String as return type ,which takes a String" +
 				" parameter, of FileStructure");
 			// The literal string "NULL" marks not found, not a null reference.
-			string text = listFilesAndFolders(filePath, fileName);
-			if (java.lang.String.instancehelper_equals(text, "NULL"))
+			string foundPath = listFilesAndFolders(filePath, fileName);
+			if (java.lang.String.instancehelper_equals(foundPath, "NULL"))
 			{
 				// Falls back to the application path only after the given folder yields no match.
-				text = listFilesAndFolders(SharedDAO.getAPPPATH(), fileName);
+				foundPath = listFilesAndFolders(SharedDAO.getAPPPATH(), fileName);
 			}
 			FileStructure.flag = false;
 			logger.log(Level.INFO, "Exiting from getFilePath method of FileStructure ");
 			// Returns "NULL" unchanged when neither search finds the file.
-			return java.lang.String.instancehelper_replace(text, '\\', '/');
+			return java.lang.String.instancehelper_replace(foundPath, '\\', '/');
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/io/File;Ljava/util/List<Ljava/lang/String;>;)I")]
@@ -111,26 +111,26 @@ namespace com.brarozo.xbrl.validator.util
 				logger.log(Level.INFO, "Exit from listFilesAndFolders of FileUploadAction return null");
 				return 0;
 			}
-			java.io.File[] array = folder.listFiles();
-			for (int num = 0; num < array.Length; num++)
+			java.io.File[] entries = folder.listFiles();
+			for (int i = 0; i < entries.Length; i++)
 			{
-				if (array[num].isDirectory())
+				if (entries[i].isDirectory())
 				{
 					// The return value of the recursive call is ignored, so an unreadable
 					// subfolder is skipped quietly.
-					FileStructure.getFileList(array[num], files);
+					FileStructure.getFileList(entries[i], files);
 				}
 				else
 				{
-					string text = array[num].getName();
+					string entryName = entries[i].getName();
 					java.lang.CharSequence value = java.lang.CharSequence.Cast(".zip");
 					// Any name containing ".zip" anywhere is skipped, not just names ending with
 					// it.
-					if (!java.lang.String.instancehelper_contains(text, value))
+					if (!java.lang.String.instancehelper_contains(entryName, value))
 					{
 						// Only bare names are stored, so files of the same name in different
 						// folders appear as duplicates.
-						files.add(array[num].getName());
+						files.add(entries[i].getName());
 					}
 				}
 			}
@@ -165,7 +165,7 @@ namespace com.brarozo.xbrl.validator.util
 		{
 			logger.log(Level.INFO, "Entering listFilesAndFolders method which takes two String parameters, of FileStruct" +
 				"ure");
-			string text = "NULL";
+			string foundPath = "NULL";
 			java.io.File file = new java.io.File(folder);
 			int num = 0;
 			if (!file.exists() || !file.isDirectory())
@@ -173,30 +173,30 @@ namespace com.brarozo.xbrl.validator.util
 				return "NULL";
 			}
 			// listFiles can return null for an unreadable folder, which would throw here.
-			java.io.File[] array = file.listFiles();
-			for (int num2 = 0; num2 < array.Length; num2++)
+			java.io.File[] entries = file.listFiles();
+			for (int i = 0; i < entries.Length; i++)
 			{
 				// num is never changed, so this reduces to: stop searching once a match has been
 				// found.
-				if (num == 0 && java.lang.String.instancehelper_equals(text, "NULL"))
+				if (num == 0 && java.lang.String.instancehelper_equals(foundPath, "NULL"))
 				{
-					if (array[num2].isDirectory())
+					if (entries[i].isDirectory())
 					{
 						// Depth-first: a subfolder listed before a matching file is searched
 						// first, so the first hit in listing order wins; that order is not
 						// guaranteed to be sorted.
-						text = FileStructure.listFilesAndFolders(array[num2].getAbsolutePath(), filename);
+						foundPath = FileStructure.listFilesAndFolders(entries[i].getAbsolutePath(), filename);
 					}
-					else if (java.lang.String.instancehelper_equals(filename, array[num2].getName()))
+					else if (java.lang.String.instancehelper_equals(filename, entries[i].getName()))
 					{
 						// Name comparison is exact and case-sensitive.
-						text = array[num2].getAbsolutePath();
+						foundPath = entries[i].getAbsolutePath();
 						break;
 					}
 				}
 			}
 			logger.log(Level.INFO, "Exiting from listFilesAndFolders method of FileStructure ");
-			return text;
+			return foundPath;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable((ushort)16)]
@@ -222,7 +222,7 @@ namespace com.brarozo.xbrl.validator.util
 		})]
 		public static List getRequiredFileList(string fileName)
 		{
-			List list = new java.util.ArrayList();
+			List requiredFiles = new java.util.ArrayList();
 			try
 			{
 				Document reader = XMLReader.getReader(fileName);
@@ -238,7 +238,7 @@ namespace com.brarozo.xbrl.validator.util
 				Exception e = ex;
 				java.lang.Throwable.instancehelper_printStackTrace(e);
 			}
-			return list;
+			return requiredFiles;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[]
@@ -266,13 +266,13 @@ namespace com.brarozo.xbrl.validator.util
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Ljava/lang/String;>;)Ljava/util/List<Ljava/lang/String;>;")]
 		public static List getFileName(List list)
 		{
-			List list2 = new java.util.ArrayList();
-			for (int num = 0; num < list.size(); num++)
+			List fileNames = new java.util.ArrayList();
+			for (int i = 0; i < list.size(); i++)
 			{
 				// Each entry is cut to its last path segment, so order and duplicates are kept.
-				list2.add(FileStructure.getFileName((string)list.get(num)));
+				fileNames.add(FileStructure.getFileName((string)list.get(i)));
 			}
-			return list2;
+			return fileNames;
 		}
 		public static bool isFlag()
 		{
