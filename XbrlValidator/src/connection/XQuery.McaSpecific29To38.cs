@@ -20,7 +20,7 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific29()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
 				// The type test is case-insensitive, so "equity" and "EQUITY" both count. sum() of
@@ -28,7 +28,7 @@ namespace com.brarozo.xbrl.validator.connection
 				// is itself 0. The sum is cast to xs:long, which drops any fraction: classes of
 				// 1000.5 and 2000 give 3000. Each mismatch yields an r element carrying the
 				// instance id and the offending fact; no output means the filing passes.
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfSubscribedShares'] \n" + "let $EquityShareCapitalSubscribed := $all_elements[name() = 'in-gaap:EquityShareCapitalSubscribed'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Equity')])then($x)else() \n" + "for $x in $EquityShareCapitalSubscribed \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfSubscribedShares'] \n" + "let $EquityShareCapitalSubscribed := $all_elements[name() = 'in-gaap:EquityShareCapitalSubscribed'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Equity')])then($x)else() \n" + "for $x in $EquityShareCapitalSubscribed \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
 			}
 			catch (System.Exception baseException)
 			{
@@ -43,9 +43,9 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific29");
 				ex2.printStackTrace();
 			}
-			// Stays null if building the text failed, since text is assigned only after the whole
+			// Stays null if building the text failed, since result is assigned only after the whole
 			// concatenation succeeds.
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -56,12 +56,12 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific30()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
 				// Classes are matched to the total only by equal contextRef, so a class reported
 				// in another context never adds to it.
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfSubscribedShares'] \n" + "let $PreferenceShareCapitalSubscribed := $all_elements[name() = 'in-gaap:PreferenceShareCapitalSubscribed'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Preference')])then($x)else() \n" + "for $x in $PreferenceShareCapitalSubscribed \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfSubscribedShares'] \n" + "let $PreferenceShareCapitalSubscribed := $all_elements[name() = 'in-gaap:PreferenceShareCapitalSubscribed'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Preference')])then($x)else() \n" + "for $x in $PreferenceShareCapitalSubscribed \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
 			}
 			catch (System.Exception baseException)
 			{
@@ -74,7 +74,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific30");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -85,10 +85,10 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific31()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfPaidupShares'] \n" + "let $PaidupEquityShareCapital := $all_elements[name() = 'in-gaap:PaidupEquityShareCapital'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Equity')])then($x)else() \n" + "for $x in $PaidupEquityShareCapital \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfPaidupShares'] \n" + "let $PaidupEquityShareCapital := $all_elements[name() = 'in-gaap:PaidupEquityShareCapital'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Equity')])then($x)else() \n" + "for $x in $PaidupEquityShareCapital \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
 			}
 			catch (System.Exception baseException)
 			{
@@ -101,7 +101,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific31");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -112,10 +112,10 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific32()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfPaidupShares'] \n" + "let $PaidupPreferenceShareCapital := $all_elements[name() = 'in-gaap:PaidupPreferenceShareCapital'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Preference')])then($x)else() \n" + "for $x in $PaidupPreferenceShareCapital \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_elements := $elements|$elements/child::* \n" + "let $tuple := $all_elements[name() = 'in-gaap:DetailsOfEveryClassOfShareCapital'] \n" + "let $available_ele := $tuple/child::*[name() = 'in-gaap:ValueOfPaidupShares'] \n" + "let $PaidupPreferenceShareCapital := $all_elements[name() = 'in-gaap:PaidupPreferenceShareCapital'] \n" + "let $chk_type_of_share := for $x in $available_ele \n" + "return if($x/parent::node()/*[name() = 'in-gaap:TypeOfShare' and upper-case(text())=upper-case('Preference')])then($x)else() \n" + "for $x in $PaidupPreferenceShareCapital \n" + "let $total := xs:long(sum($chk_type_of_share[@contextRef = $x/@contextRef]/text())) \n" + "return if($x = $total)then()else(<r id='{$doc_ins/@id}'>{$x}</r>)";
 			}
 			catch (System.Exception baseException)
 			{
@@ -128,7 +128,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific32");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -138,12 +138,12 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific33()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
 				// Every holding CIN is paired with every candidate, but a pair counts only when
 				// both share a contextRef. Values compare as text.
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $ele := validator:getInstaceElementTag($doc_ins) \n" + "let $elements := $ele|$ele/child::* \n" + "let $available_ele := $elements[name() = 'in-ca:CINOfHoldingCompany'] \n" + "let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber' or name() = 'in-ca:CINOfSubsidiaryCompany'] \n" + "for $x in $available_ele,$y in $available_ele1 \n" + "return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $ele := validator:getInstaceElementTag($doc_ins) \n" + "let $elements := $ele|$ele/child::* \n" + "let $available_ele := $elements[name() = 'in-ca:CINOfHoldingCompany'] \n" + "let $available_ele1 := $elements[name() = 'in-ca:CorporateIdentityNumber' or name() = 'in-ca:CINOfSubsidiaryCompany'] \n" + "for $x in $available_ele,$y in $available_ele1 \n" + "return if($x[text() = $y/text() and @contextRef = $y/@contextRef]) then(<r id='{$doc_ins/@id}'>{$x}</r>) else ()";
 			}
 			catch (System.Exception baseException)
 			{
@@ -156,7 +156,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific33");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 		
 		
@@ -168,7 +168,7 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific34()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
 				// Facts come from contexts matched by the pattern from getCurrentYear and also by
@@ -177,7 +177,7 @@ namespace com.brarozo.xbrl.validator.connection
 				// contextRef containing a match is taken. Dates written with slashes are rewritten
 				// with hyphens before the xs:date cast: "2015/03/31" becomes "2015-03-31". Equal
 				// dates pass because the test is strict.
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateOfSigningAuditReportByAuditors' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateOfSigningAuditReportByAuditors' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateOfSigningAuditReportByAuditors' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateOfSigningAuditReportByAuditors' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
 			}
 			catch (System.Exception baseException)
 			{
@@ -190,7 +190,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific34");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -201,12 +201,12 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific35()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
 				// Uses <= where the neighbouring checks use <, so a report signed on the meeting
 				// day itself is flagged.
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateOfSigningBoardReport' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateOfSigningBoardReport' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateOfBoardOfDirectorsMeetingInWhichBoardReportReferredToUnderSection217WasApproved' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateOfBoardOfDirectorsMeetingInWhichBoardReportReferredToUnderSection217WasApproved' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "<= xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateOfSigningBoardReport' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateOfSigningBoardReport' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateOfBoardOfDirectorsMeetingInWhichBoardReportReferredToUnderSection217WasApproved' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateOfBoardOfDirectorsMeetingInWhichBoardReportReferredToUnderSection217WasApproved' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "<= xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
 			}
 			catch (System.Exception baseException)
 			{
@@ -219,7 +219,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific35");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -230,13 +230,13 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific36()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
 				// Auditors' facts are searched in $all_ele, which adds the children of each
 				// element, while officers' facts are searched only in $elements. An auditors' date
 				// is flagged only where its contextRef matches one of the latest officer facts.
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_ele := $elements|$elements/child::* \n" + "let $cur_dateofsigning_ele := $all_ele[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_dateofsigning_ele := $all_ele[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_dateofsigning_ele := ($cur_dateofsigning_ele,$ins_cur_dateofsigning_ele) \n" + "let $cur_dateofsigning_ele1 := $elements[((name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByManager') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByCompanySecretary')) \n" + "and (matches(attribute::contextRef,validator:getCurrentYear($context_element)))] \n" + "let $ins_cur_dateofsigning_ele1 := $elements[((name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByManager') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByCompanySecretary')) \n" + "and  (matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I')))] \n" + "let $all_dateofsigning_ele1 := ($cur_dateofsigning_ele1,$ins_cur_dateofsigning_ele1) \n" + "let $max_date_ele := $all_dateofsigning_ele1[if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text()) = (max(xs:date(if(contains($all_dateofsigning_ele1/text(),'/')) \n" + "then(replace($all_dateofsigning_ele1/text(),'/','-')) \n" + "else($all_dateofsigning_ele1/text()))))] \n" + "for $x in $all_dateofsigning_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($max_date_ele/text(),'/')) \n" + "then(replace($max_date_ele/text(),'/','-')) \n" + "else($max_date_ele/text())) and @contextRef = $max_date_ele/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $all_ele := $elements|$elements/child::* \n" + "let $cur_dateofsigning_ele := $all_ele[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_dateofsigning_ele := $all_ele[name() = 'in-ca:DateOfSigningOfBalanceSheetByAuditors' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_dateofsigning_ele := ($cur_dateofsigning_ele,$ins_cur_dateofsigning_ele) \n" + "let $cur_dateofsigning_ele1 := $elements[((name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByManager') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByCompanySecretary')) \n" + "and (matches(attribute::contextRef,validator:getCurrentYear($context_element)))] \n" + "let $ins_cur_dateofsigning_ele1 := $elements[((name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByManager') or \n" + "(name()='in-ca:DateOfSigningOfBalanceSheetByCompanySecretary')) \n" + "and  (matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I')))] \n" + "let $all_dateofsigning_ele1 := ($cur_dateofsigning_ele1,$ins_cur_dateofsigning_ele1) \n" + "let $max_date_ele := $all_dateofsigning_ele1[if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text()) = (max(xs:date(if(contains($all_dateofsigning_ele1/text(),'/')) \n" + "then(replace($all_dateofsigning_ele1/text(),'/','-')) \n" + "else($all_dateofsigning_ele1/text()))))] \n" + "for $x in $all_dateofsigning_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($max_date_ele/text(),'/')) \n" + "then(replace($max_date_ele/text(),'/','-')) \n" + "else($max_date_ele/text())) and @contextRef = $max_date_ele/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
 			}
 			catch (System.Exception baseException)
 			{
@@ -249,7 +249,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific36");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -260,10 +260,10 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific37()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateOfBoardMeetingWhenFinalAccountsWereApproved' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateOfBoardMeetingWhenFinalAccountsWereApproved' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateOfSigningOfBalanceSheetByDirector' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateOfBoardMeetingWhenFinalAccountsWereApproved' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateOfBoardMeetingWhenFinalAccountsWereApproved' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
 			}
 			catch (System.Exception baseException)
 			{
@@ -276,7 +276,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific37");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -287,10 +287,10 @@ namespace com.brarozo.xbrl.validator.connection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string mca_Specific38()
 		{
-			string text = null;
+			string result = null;
 			try
 			{
-				text = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateTillWhichRegisterOfMembersRemainedClosed' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateTillWhichRegisterOfMembersRemainedClosed' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateFromWhichRegisterOfMembersRemainedClosed' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateFromWhichRegisterOfMembersRemainedClosed' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
+				result = XQuery.getImport() + "declare variable $docs external; \n" + "let $doc_ins := $docs/result[@type = 'Instance'] \n" + "let $context_element := $doc_ins/xbrli:xbrl/xbrli:context \n" + "let $elements := validator:getInstaceElementTag($doc_ins) \n" + "let $cur_endofyear_ele := $elements[name() = 'in-ca:DateTillWhichRegisterOfMembersRemainedClosed' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_endofyear := $elements[name() = 'in-ca:DateTillWhichRegisterOfMembersRemainedClosed' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_endofyear_ele := ($cur_endofyear_ele,$ins_cur_endofyear) \n" + "let $cur_startyear_ele := $elements[name() = 'in-ca:DateFromWhichRegisterOfMembersRemainedClosed' and matches(attribute::contextRef,validator:getCurrentYear($context_element))] \n" + "let $ins_cur_startyear := $elements[name() = 'in-ca:DateFromWhichRegisterOfMembersRemainedClosed' and  matches(attribute::contextRef,replace(validator:getCurrentYear($context_element),'D','I'))] \n" + "let $all_startyear_ele := ($cur_startyear_ele,$ins_cur_startyear) \n" + "for $x in $all_endofyear_ele,$y in $all_startyear_ele \n" + "return if($x[xs:date(if(contains(text(),'/')) \n" + "then(replace(text(),'/','-')) \n" + "else(text())) \n" + "< xs:date(if(contains($y/text(),'/')) \n" + "then(replace($y/text(),'/','-')) \n" + "else($y/text())) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
 			}
 			catch (System.Exception baseException)
 			{
@@ -303,7 +303,7 @@ namespace com.brarozo.xbrl.validator.connection
 				Console.WriteLine("Exception in mca_Specific38");
 				ex2.printStackTrace();
 			}
-			return text;
+			return result;
 		}
 	}
 }
