@@ -224,9 +224,9 @@ namespace com.brarozo.xbrl.validator.process
 													break;
 												}
 											}
-											catch (Exception ex7)
+											catch (Exception ex)
 											{
-												ex7.printStackTrace();
+												ex.printStackTrace();
 											}
 										}
 									}
@@ -389,11 +389,11 @@ namespace com.brarozo.xbrl.validator.process
 					}
 				}
 			}
-			catch (Exception ex20)
+			catch (Exception ex)
 			{
 				// An exception from any file ends the loop over all files, so files after it get
 				// no checks. Errors already added to the maps are kept.
-				ex20.printStackTrace();
+				ex.printStackTrace();
 			}
 			logger.log(Level.INFO,"Exiting arcsValidation method ");
 		}

@@ -215,12 +215,12 @@ namespace com.brarozo.xbrl.validator.process
 			{
 				// Java exceptions are printed and end the loop, so the remaining documents go
 				// unchecked; other CLR exceptions are rethrown.
-				java.lang.Exception ex3 = global::ikvm.runtime.Util.mapException(ex) as java.lang.Exception;
-				if (ex3 == null)
+				java.lang.Exception javaException = global::ikvm.runtime.Util.mapException(ex) as java.lang.Exception;
+				if (javaException == null)
 				{
 					throw;
 				}
-				ex3.printStackTrace();
+				javaException.printStackTrace();
 			}
 		}
 
@@ -334,12 +334,12 @@ namespace com.brarozo.xbrl.validator.process
 			}
 			catch (global::System.Exception ex)
 			{
-				java.lang.Exception ex3 = global::ikvm.runtime.Util.mapException(ex) as java.lang.Exception;
-				if (ex3 == null)
+				java.lang.Exception javaException = global::ikvm.runtime.Util.mapException(ex) as java.lang.Exception;
+				if (javaException == null)
 				{
 					throw;
 				}
-				ex3.printStackTrace();
+				javaException.printStackTrace();
 			}
 		}
 

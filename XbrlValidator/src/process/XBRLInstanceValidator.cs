@@ -252,9 +252,9 @@ namespace com.brarozo.xbrl.validator.process
 					}
 				}
 			}
-			catch (java.lang.Exception ex2)
+			catch (java.lang.Exception ex)
 			{
-				ex2.printStackTrace();
+				ex.printStackTrace();
 			}
 			XbrlValidatorLogger.log(Level.INFO, "Exiting validateContext method of XBRLValidator.");
 		}

@@ -28,13 +28,13 @@ namespace com.brarozo.xbrl.validator.util
 			{
 				ex.printStackTrace();
 			}
-			catch (java.lang.NullPointerException ex2)
+			catch (java.lang.NullPointerException ex)
 			{
-				ex2.printStackTrace();
+				ex.printStackTrace();
 			}
-			catch (IOException ex3)
+			catch (IOException ex)
 			{
-				ex3.printStackTrace();
+				ex.printStackTrace();
 			}
 			return inputStreamReader;
 		}
@@ -88,9 +88,9 @@ namespace com.brarozo.xbrl.validator.util
 			{
 				factoryConfigurationError.printStackTrace();
 			}
-			catch (XMLStreamException ex2)
+			catch (XMLStreamException ex)
 			{
-				ex2.printStackTrace();
+				ex.printStackTrace();
 			}
 			return xmlStreamReader;
 		}
