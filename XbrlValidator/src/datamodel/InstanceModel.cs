@@ -155,7 +155,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 			// validator:chkcast) from this resource. getResource returns null when the resource is
 			// absent, and toString then throws an exception that the XQException handler below
 			// does not catch.
-			string text = classLoader.getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
+			string moduleLocation = classLoader.getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
 			try
 			{
 				// Each context at position x is compared with every later one (j > x), so n
@@ -166,7 +166,7 @@ namespace com.brarozo.xbrl.validator.datamodel
 				// scenario content and any explicitMember or typedMember children agree.
 				// days-from-duration keeps only whole days, so two instants 18 hours apart still
 				// count as equal. A matching pair yields the items id1, "$", id2, "~".
-				global::javax.xml.xquery.XQResultSequence xQResultSequence = this.xqe.executeQuery("import module namespace validator = \"MyXQueryLib\" at \"" + text + "\"; \n"
+				global::javax.xml.xquery.XQResultSequence xQResultSequence = this.xqe.executeQuery("import module namespace validator = \"MyXQueryLib\" at \"" + moduleLocation + "\"; \n"
 					+ "let $context := /xbrli:xbrl/xbrli:context \n"
 					+ "let $temp1 := if(count($context)>1) \n"
 					+ "then( \n"

@@ -214,11 +214,11 @@ public class XhtmlDocument : global::java.lang.Object
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void xhtmlTry(global::java.util.TreeMap localErrorHash)
         {
-            string text = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
+            string moduleLocation = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
             global::javax.xml.xquery.XQResultSequence xQResultSequence = null;
             try
             {
-                string query = new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(text).append("\"; \n").append("declare variable $cdocs external; \n").append("let $img := $cdocs//*[lower-case(name())='body'] \n")
+                string query = new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(moduleLocation).append("\"; \n").append("declare variable $cdocs external; \n").append("let $img := $cdocs//*[lower-case(name())='body'] \n")
                     .append("let $attr := $img[validator:contains-word(attribute::*/lower-case(name()),'link') or \n")
                     .append("validator:contains-word(attribute::*/lower-case(name()),'vlink') or \n")
                     .append("validator:contains-word(attribute::*/lower-case(name()),'scroll') or \n")
@@ -296,14 +296,14 @@ public class XhtmlDocument : global::java.lang.Object
             // The module location is looked up on the class path at each call and spliced into the
             // query as a URL string. The import prefix must stay validator to match the calls
             // below.
-            string text = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
+            string moduleLocation = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
             global::javax.xml.xquery.XQResultSequence xQResultSequence = null;
             try
             {
                 // An img is reported when validator:contains-word over its attribute names is
                 // false for 'alt'. Names are not lowercased here, unlike condition_5, so the
                 // attribute's case matters.
-                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(text).append("\"; \n").append("declare variable $cdocs external; \n ")
+                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(moduleLocation).append("\"; \n").append("declare variable $cdocs external; \n ")
                     .append("let $img := $cdocs//*[name()='img'] \n")
                     .append("let $attr := $img[not(validator:contains-word(attribute::*/name(),'alt'))]  \n")
                     .append("return $attr").toString());
@@ -326,13 +326,13 @@ public class XhtmlDocument : global::java.lang.Object
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void condition_5(global::java.util.TreeMap localErrorHash)
         {
-            string text = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
+            string moduleLocation = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
             global::javax.xml.xquery.XQResultSequence xQResultSequence = null;
             try
             {
                 // Attribute names are lowercased before the test, so BORDER, HSpace and Align are
                 // reported as well.
-                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(text).append("\"; \n").append("declare variable $cdocs external; \n ")
+                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(moduleLocation).append("\"; \n").append("declare variable $cdocs external; \n ")
                     .append("let $img := $cdocs//*[name()='img'] \n")
                     .append("let $attr := $img[validator:contains-word(attribute::*/lower-case(name()),'border') or \n")
                     .append("validator:contains-word(attribute::*/lower-case(name()),'hspace') or \n")
@@ -433,13 +433,13 @@ public class XhtmlDocument : global::java.lang.Object
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void condition_10(global::java.util.TreeMap localErrorHash)
         {
-            string text = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
+            string moduleLocation = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
             global::javax.xml.xquery.XQResultSequence xQResultSequence = null;
             try
             {
                 // A body carrying link, vlink, scroll or lang, with the attribute name in any
                 // case, is reported.
-                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(text).append("\"; \n").append("declare variable $cdocs external; \n ")
+                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(moduleLocation).append("\"; \n").append("declare variable $cdocs external; \n ")
                     .append("let $img := $cdocs//*[lower-case(name())='body'] \n")
                     .append("let $attr := $img[validator:contains-word(attribute::*/lower-case(name()),'link') or \n")
                     .append("validator:contains-word(attribute::*/lower-case(name()),'vlink') or \n")
@@ -465,14 +465,14 @@ public class XhtmlDocument : global::java.lang.Object
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void condition_11(global::java.util.TreeMap localErrorHash)
         {
-            string text = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
+            string moduleLocation = global::ikvm.@internal.ClassLiteral<com.brarozo.xbrl.validator.connection.XQuery>.Value.getClassLoader().getResource("com/brarozo/xbrl/validator/connection/XQuery18.xquery").toString();
             global::javax.xml.xquery.XQResultSequence xQResultSequence = null;
             try
             {
                 // The comparison is to the literal value "blank", so a target of "_blank" or
                 // "BLANK" is not reported. The element name is matched in any case, but the
                 // attribute name in the return clause must be exactly 'target'.
-                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(text).append("\"; \n").append("declare variable $cdocs external; \n ")
+                xQResultSequence = expr.executeQuery(new global::java.lang.StringBuilder().append("import module namespace validator = \"MyXQueryLib\" at \"").append(moduleLocation).append("\"; \n").append("declare variable $cdocs external; \n ")
                     .append("let $a := $cdocs//*[lower-case(name())='a'] \n")
                     .append("let $targe_attr := $a[validator:contains-word(attribute::*/name(),'target')] \n ")
                     .append("for $i in $targe_attr \n")

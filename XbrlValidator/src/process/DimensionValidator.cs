@@ -100,13 +100,13 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
             var segmentValidator = new SegmentValidator(localDAO);
             // The instance's errors are filed under its HTML-escaped file name. Each recorded
             // value has the form "item!!linenumber", used throughout this class.
-            var localErrorDetail1 = ErrorModel.addFile(StringEscapeUtils.escapeHtml(instanceDocument.getFileName()), localErrorDetail);
+            var localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(instanceDocument.getFileName()), localErrorDetail);
             i = 0;
             for (; i < arrContext.size(); i++) {
                 // Result 1 records dim_context_1 against the context id alone, without a line
                 // number.
                 if (contextValidator.chkRepeatedDimensionInInstanceError((Context)arrContext.get(i)) == 1)
-                    ErrorModel.addErrorCode("dim_context_1", localErrorDetail1, ((Context)arrContext.get(i)).getId());
+                    ErrorModel.addErrorCode("dim_context_1", localErrorHash, ((Context)arrContext.get(i)).getId());
                 int j = 0;
                 for (; j < ((Context)arrContext.get(i)).getEntity().getSegment().getArrTypedMember().size(); j++) {
                     var localTypedMember = (TypedMember)((Context)arrContext.get(i)).getEntity().getSegment().getArrTypedMember().get(j);
@@ -118,11 +118,11 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                         // "ex:CodeDomain" is compared as "CodeDomain". A name without ':' is
                         // compared whole, since IndexOf gives -1 and the substring starts at 0.
                         if (type == null)
-                            ErrorModel.addErrorCode("dim_context_2", localErrorDetail1, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
+                            ErrorModel.addErrorCode("dim_context_2", localErrorHash, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
                         else if (!string.Equals(localTypedMember.getChildNode().getDisplayName().Substring(localTypedMember.getChildNode().getDisplayName().IndexOf(':') + 1), type, System.StringComparison.OrdinalIgnoreCase))
-                            ErrorModel.addErrorCode("dim_illegalTypedDimensionContent", localErrorDetail1, localTypedMember.getChildNode().getDisplayName() + "!!" + localTypedMember.getLinenumber());
+                            ErrorModel.addErrorCode("dim_illegalTypedDimensionContent", localErrorHash, localTypedMember.getChildNode().getDisplayName() + "!!" + localTypedMember.getLinenumber());
                     } else if (segmentValidator.checkSegmentDomain(((ExplicitMember)((Context)arrContext.get(i)).getEntity().getSegment().getArrExplicitMember().get(j)).getTextContent()) == 1) {
-                        ErrorModel.addErrorCode("dim_context_4", localErrorDetail1, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
+                        ErrorModel.addErrorCode("dim_context_4", localErrorHash, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
                     }
                 }
                 j = 0;
@@ -132,7 +132,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                     try {
                         var localExplicitMember = (ExplicitMember)((Context)arrContext.get(i)).getSegm().getArrExplicitMember().get(j);
                         if (!localExplicitMember.getLocalName().Contains("typedMember") && segmentValidator.checkSegmentDomain(localExplicitMember.getTextContent()) == 1)
-                            ErrorModel.addErrorCode("dim_context_4", localErrorDetail1, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
+                            ErrorModel.addErrorCode("dim_context_4", localErrorHash, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
                     } catch (System.Exception) {
                     }
                 }
@@ -144,7 +144,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                 ((Context)arrContext.get(i)).getDimension(((Context)arrContext.get(i)).getSegm(), ((Context)arrContext.get(i)).getEntity(), arrSegment, arrScenario, arrExplicitMemberObj);
                 for (int k = 0; k < arrSegment.size(); k++) {
                     if (segmentValidator.checkSegment((string)arrSegment.get(k)) == 1) {
-                        ErrorModel.addErrorCode("dim_context_3", localErrorDetail1, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
+                        ErrorModel.addErrorCode("dim_context_3", localErrorHash, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
                     }
                 }
             }
@@ -159,7 +159,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
         try {
             var insElementValidator = new InsElementValidator(localDAO);
             var arrElement = instanceDocument.getArrElement();
-            var localErrorDetail1 = ErrorModel.addFile(StringEscapeUtils.escapeHtml(instanceDocument.getFileName()), localErrorDetail);
+            var localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(instanceDocument.getFileName()), localErrorDetail);
             List arrHyperCubeAll = new ArrayList();
             List arrHyperCubeNotAll = new ArrayList();
             var arrDefinitionLinkBaseDocument = localDAO.getArrDefinitionLinkbaseDocument();
@@ -251,7 +251,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
             java.lang.System.@out.println("primaryItem validation start: " + java.lang.System.currentTimeMillis() / 1000);
             // Both hypercube lists are passed even when empty, as when no serialized file was
             // found.
-            insElementValidator.chkPrimaryItemUpdated(arrElement, instanceDocument, localErrorDetail1, arrHyperCubeAll, arrHyperCubeNotAll, listOfPrimary);
+            insElementValidator.chkPrimaryItemUpdated(arrElement, instanceDocument, localErrorHash, arrHyperCubeAll, arrHyperCubeNotAll, listOfPrimary);
             java.lang.System.@out.println("primaryItem validation end: " + java.lang.System.currentTimeMillis() / 1000);
             
         }
@@ -278,7 +278,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                     if (!localDAO.isIMPORT())
                         continue;
                 }
-                TreeMap localErrorDetail1 = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i)).getFileName()), localErrorDetail);
+                TreeMap localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i)).getFileName()), localErrorDetail);
                 ArrayList arrExtendedLink1 = ((LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i)).getArrExtendedLink();
                 for (int j = 0; j < arrExtendedLink1.size(); j++) {
                     ArrayList arrArcs = ((ExtendedLink)arrExtendedLink1.get(j)).getArrArcs();
@@ -287,16 +287,16 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                         if (((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/notAll") || ((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/all")) {
                             // Records any codes itself into this file's error map; no result is
                             // read back.
-                            xsdElementValidator.chkPrimaryItemPolymorphism((Arcs)arrArcs.get(k), (ExtendedLink)arrExtendedLink1.get(j), (LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i), localErrorDetail1);
+                            xsdElementValidator.chkPrimaryItemPolymorphism((Arcs)arrArcs.get(k), (ExtendedLink)arrExtendedLink1.get(j), (LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i), localErrorHash);
                             //Error check for context element usable
                             int context_result = xsdElementValidator.chkContextElement((Arcs)arrArcs.get(k));
                             // chkContextElement returns 1 for dim_arc_9 and 2 for dim_arc_10. Any
                             // other value records nothing.
                             if (context_result == 1) {
-                                ErrorModel.addErrorCode("dim_arc_9", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_9", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                             if (context_result == 2) {
-                                ErrorModel.addErrorCode("dim_arc_10", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_10", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                             if (((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/all")) {
                                 // Locators are looked up by label through tempLocator. A label
@@ -304,21 +304,21 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                                 // ends the pass over all remaining linkbases.
                                 tempLocator.setLabel(((Arcs)arrArcs.get(k)).getFrom());
                                 if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "xbrli", "item") == 1) {
-                                    ErrorModel.addErrorCode("dim_arc_1", localErrorDetail1, ((Arcs)arrArcs.get(k)).getFrom() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                    ErrorModel.addErrorCode("dim_arc_1", localErrorHash, ((Arcs)arrArcs.get(k)).getFrom() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                                 }
                                 tempLocator.setLabel(((Arcs)arrArcs.get(k)).getTo());
                                 if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "", "hypercubeItem") == 1) {
-                                    ErrorModel.addErrorCode("dim_arc_2", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                    ErrorModel.addErrorCode("dim_arc_2", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                                 }
                             }
                             if (((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/notAll")) {
                                 tempLocator.setLabel(((Arcs)arrArcs.get(k)).getFrom());
                                 if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "xbrli", "item") == 1) {
-                                    ErrorModel.addErrorCode("dim_arc_3", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                    ErrorModel.addErrorCode("dim_arc_3", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                                 }
                                 tempLocator.setLabel(((Arcs)arrArcs.get(k)).getTo());
                                 if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "", "hypercubeItem") == 1) {
-                                    ErrorModel.addErrorCode("dim_arc_4", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                    ErrorModel.addErrorCode("dim_arc_4", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                                 }
                             }
                         } 
@@ -326,30 +326,30 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                             tempLocator.setLabel(((Arcs)arrArcs.get(k)).getTo());
                             tempLocator.setLabel(((Arcs)arrArcs.get(k)).getFrom());
                             if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "xbrli", "item") == 1) {
-                                ErrorModel.addErrorCode("dim_arc_14", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_14", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                             tempLocator.setLabel(((Arcs)arrArcs.get(k)).getTo());
                             if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "xbrli", "item") == 1) {
-                                ErrorModel.addErrorCode("dim_arc_15", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_15", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                         } 
                         else if (((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/dimension-domain")) {
                             // Receives the links of all files as well as the current one, so
                             // relationships outside this extended link are taken into account.
-                            xsdElementValidator.chkUSGAAPCyclesAllowedN((Arcs)arrArcs.get(k), (ExtendedLink)arrExtendedLink1.get(j), arrExtendedLink, localErrorDetail1);
+                            xsdElementValidator.chkUSGAAPCyclesAllowedN((Arcs)arrArcs.get(k), (ExtendedLink)arrExtendedLink1.get(j), arrExtendedLink, localErrorHash);
                             tempLocator.setLabel(((Arcs)arrArcs.get(k)).getFrom());
                             if (xsdElementValidator.chkDimensionSourceItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "", "dimensionItem") == 1) {
-                                ErrorModel.addErrorCode("dim_arc_7", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_7", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                         } 
                         else if (((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/hypercube-dimension")) {
                             tempLocator.setLabel(((Arcs)arrArcs.get(k)).getFrom());
                             if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "", "hypercubeItem") == 1) {
-                                ErrorModel.addErrorCode("dim_arc_5", localErrorDetail1, ((Arcs)arrArcs.get(k)).getFrom() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_5", localErrorHash, ((Arcs)arrArcs.get(k)).getFrom() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                             tempLocator.setLabel(((Arcs)arrArcs.get(k)).getTo());
                             if (xsdElementValidator.chkDimensionItemType(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getConcept(), "", "dimensionItem") == 1) {
-                                ErrorModel.addErrorCode("dim_arc_6", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_6", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                         } 
                         else if (((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/dimension-default")) {
@@ -357,30 +357,30 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                             // checks against the instance held by localDAO.
                             tempLocator.setLabel(((Arcs)arrArcs.get(k)).getFrom());
                             if (xsdElementValidator.chkTooManyDefaultMembers(((Locator)arrLocators.get(arrLocators.indexOf(tempLocator))).getHref(), (Arcs)arrArcs.get(k), (LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i)) == 1) {
-                                ErrorModel.addErrorCode("dim_arc_16", localErrorDetail1, "from: " + ((Arcs)arrArcs.get(k)).getFrom() + " to: " + ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_16", localErrorHash, "from: " + ((Arcs)arrArcs.get(k)).getFrom() + " to: " + ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                             if (xsdElementValidator.chkDimensionSource((Arcs)arrArcs.get(k), (LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i)) == 1) {
-                                ErrorModel.addErrorCode("dim_arc_17", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arc_17", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
-                            xsdElementValidator.chkDefaultValueUsedInInstance((Arcs)arrArcs.get(k), (LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i), localDAO.getInstanceDocument(), localErrorDetail1);
+                            xsdElementValidator.chkDefaultValueUsedInInstance((Arcs)arrArcs.get(k), (LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i), localDAO.getInstanceDocument(), localErrorHash);
                         }
                         // The target-role and usable checks run on every arc, whatever its
                         // arcrole. Result 1 reports the target role itself, and result 2 reports
                         // the arc's to-label.
                         int result = xsdElementValidator.chkTargetRole((Arcs)arrArcs.get(k), (LinkbaseDocument)arrDefinitionLinkBaseDocument.get(i));
                         if (result == 1) {
-                            ErrorModel.addErrorCode("dim_arc_13a", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTargetRole() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                            ErrorModel.addErrorCode("dim_arc_13a", localErrorHash, ((Arcs)arrArcs.get(k)).getTargetRole() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                         }
                         if (result == 2) {
-                            ErrorModel.addErrorCode("dim_arc_13", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                            ErrorModel.addErrorCode("dim_arc_13", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                         }
                         if (xsdElementValidator.chkUsable((Arcs)arrArcs.get(k)) == 1) {
-                            ErrorModel.addErrorCode("dim_arc_19", localErrorDetail1, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                            ErrorModel.addErrorCode("dim_arc_19", localErrorHash, ((Arcs)arrArcs.get(k)).getTo() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                         }
                         // The cycle check runs only for hypercube-dimension arcs.
                         if (((Arcs)arrArcs.get(k)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/hypercube-dimension")) {
                             if (xsdElementValidator.chkCycles((Arcs)arrArcs.get(k)) == 1) {
-                                ErrorModel.addErrorCode("dim_arcroletype_1", localErrorDetail1, ((Arcs)arrArcs.get(k)).getArcRole() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
+                                ErrorModel.addErrorCode("dim_arcroletype_1", localErrorHash, ((Arcs)arrArcs.get(k)).getArcRole() + "!!" + ((Arcs)arrArcs.get(k)).getLinenumber());
                             }
                         }
                     }
@@ -405,7 +405,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                       continue;
                }
 
-               TreeMap localErrorDetail1 = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((SchemaDocument)arrSchemaDocument.get(i)).getFileName()), localErrorDetail);
+               TreeMap localErrorHash = ErrorModel.addFile(StringEscapeUtils.escapeHtml(((SchemaDocument)arrSchemaDocument.get(i)).getFileName()), localErrorDetail);
 
                List arrXsdElement = ((SchemaDocument)arrSchemaDocument.get(i)).getArrXsdElement();
 
@@ -413,36 +413,36 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                for (; j < arrXsdElement.size(); j++) {
 
                   if (xsdElementValidator.chkDimensionElementIsNotAbstract((XsdElement)arrXsdElement.get(j)) == 1) {
-                     ErrorModel.addErrorCode("dim_xsd_element_1", localErrorDetail1, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
+                     ErrorModel.addErrorCode("dim_xsd_element_1", localErrorHash, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
                   }
 
                   if (xsdElementValidator.dimension_chkhypercubeElement((XsdElement)arrXsdElement.get(j)) == 1) {
-                     ErrorModel.addErrorCode("dim_xsd_element_2", localErrorDetail1, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
+                     ErrorModel.addErrorCode("dim_xsd_element_2", localErrorHash, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
                   }
 
                   // Typed-dimension checks run only for elements with a non-empty typedDomainRef.
                   if (!((XsdElement)arrXsdElement.get(j)).getTypedDomainRef().Equals("")) {
                      if (xsdElementValidator.chkOutOfDTSSchema((XsdElement)arrXsdElement.get(j)) == 1) {
-                        ErrorModel.addErrorCode("dim_xsd_element_3", localErrorDetail1, ((XsdElement)arrXsdElement.get(j)).getTypedDomainRef() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
+                        ErrorModel.addErrorCode("dim_xsd_element_3", localErrorHash, ((XsdElement)arrXsdElement.get(j)).getTypedDomainRef() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
                      }
 
                      if (xsdElementValidator.chkTypedDimensionfURI((XsdElement)arrXsdElement.get(j)) == 1) {
-                        ErrorModel.addErrorCode("dim_xsd_element_4", localErrorDetail1, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
+                        ErrorModel.addErrorCode("dim_xsd_element_4", localErrorHash, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
                      }
 
                      if (xsdElementValidator.chkTypedDomainRef((XsdElement)arrXsdElement.get(j)) == 1) {
-                        ErrorModel.addErrorCode("dim_xsd_element_5", localErrorDetail1, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
+                        ErrorModel.addErrorCode("dim_xsd_element_5", localErrorHash, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
                      }
 
                      if (xsdElementValidator.chkTypedDomainRefURI((XsdElement)arrXsdElement.get(j)) == 1) {
-                        ErrorModel.addErrorCode("dim_xsd_element_6", localErrorDetail1, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
+                        ErrorModel.addErrorCode("dim_xsd_element_6", localErrorHash, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
                      }
 
                      // A failure here skips only this check for this element. The other elements
                      // of the schema are still checked.
                      try {
                         if (xsdElementValidator.chkTypedDimensionError((XsdElement)arrXsdElement.get(j), (SchemaDocument)arrSchemaDocument.get(i)) == 1) {
-                           ErrorModel.addErrorCode("dim_xsd_element_7", localErrorDetail1, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
+                           ErrorModel.addErrorCode("dim_xsd_element_7", localErrorHash, ((XsdElement)arrXsdElement.get(j)).getId() + "!!" + ((XsdElement)arrXsdElement.get(j)).getLinenumber());
                         }
                      } 
                      catch (System.Exception ex) {

@@ -602,8 +602,8 @@ namespace com.brarozo.xbrl.validator.process {
                                 // Empty text is skipped. A non-empty set returned by
                                 // isValidateASCII raises 200-0001.
                                 if (!((Resources)arrResources.@get(i14)).getTextcontent().Equals("")) {
-                                    HashSet hashSet = CommonValidator.isValidateASCII(((Resources)arrResources.@get(i14)).getTextcontent());
-                                    if (hashSet.size() > 0) {
+                                    HashSet nonAscii = CommonValidator.isValidateASCII(((Resources)arrResources.@get(i14)).getTextcontent());
+                                    if (nonAscii.size() > 0) {
                                         ErrorModel.addErrorCode("inconsistency_200-0001", localErrorHash, new StringBuilder().append(StringEscapeUtils.escapeXml(((Resources)arrResources.@get(i14)).getTextcontent())).append("!!").append(((Resources)arrResources.@get(i14)).getLinenumber()).ToString());
                                     }
                                 }
