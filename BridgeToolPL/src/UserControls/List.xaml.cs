@@ -397,7 +397,10 @@ namespace BridgeTool.PL.UserControls
             {
 
                 string mode = txtMode.Text == "Add UserDetails" ? "Add" : "Edit";
-                if (ValidateProvider(mode) == true)
+                bool isValid = ValidateProvider(mode);
+                if (!isValid)
+                    return;
+                if (isValid == true)
                 {
 
                     UserDetails det = dgList.SelectedItem as UserDetails;
