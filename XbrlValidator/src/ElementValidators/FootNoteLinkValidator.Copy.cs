@@ -175,7 +175,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 
 		/// <summary>
 		/// Returns 0 when some arc points to a footnote's label. foundInLocator is set only after
-		/// found is already true, so the locator lookup has no effect on the result.
+		/// found is already true, and a locator must also reference the fact for the check to pass.
 		/// </summary>
 		public virtual int chkEDGAARFootNoteLinkMustContainFact (global::com.brarozo.xbrl.validator.dao.FootNoteLink fl, global::com.brarozo.xbrl.validator.dao.InsElement inselement)
 		{
@@ -202,7 +202,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 					}
 				}
 			}
-			if (!found && !foundInLocator) {
+			if (!found || !foundInLocator) {
 				return 1;
 			}
 			return 0;
