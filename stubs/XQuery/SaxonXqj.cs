@@ -50,15 +50,22 @@ namespace net.sf.saxon.xqj
 		}
 	}
 
-	/// <summary>A connection: its static context is shared by the expressions created after a change to it.</summary>
+	/// <summary>A connection: getStaticContext gives a copy, so a change takes effect for the expressions created
+	/// after it only once setStaticContext hands it back.</summary>
 	public class SaxonXQConnection : Closable, XQConnection
 	{
-		private readonly SaxonXQStaticContext staticContext = new SaxonXQStaticContext();
+		private SaxonXQStaticContext staticContext = new SaxonXQStaticContext();
 
 		public virtual XQStaticContext getStaticContext()
 		{
 			checkNotClosed();
-			return staticContext;
+			return staticContext.copy();
+		}
+
+		public virtual void setStaticContext(XQStaticContext properties)
+		{
+			checkNotClosed();
+			staticContext = ((SaxonXQStaticContext)properties).copy();
 		}
 
 		/// <summary>The expression takes the static context as it is now.</summary>

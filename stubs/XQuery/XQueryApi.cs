@@ -44,6 +44,7 @@ namespace javax.xml.xquery
 	public interface XQConnection
 	{
 		XQStaticContext getStaticContext();
+		void setStaticContext(XQStaticContext properties);
 		XQExpression createExpression();
 		void close();
 	}

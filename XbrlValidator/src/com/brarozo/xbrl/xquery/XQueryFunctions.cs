@@ -105,12 +105,14 @@ namespace com.brarozo.xbrl.xquery
 		{
 			try
 			{
+				javax.xml.xquery.XQStaticContext staticContext = con.getStaticContext();
 				java.util.Iterator iterator = namespacePrefixList.keySet().iterator();
 				while (iterator.hasNext())
 				{
 					string prefix = (string)iterator.next();
-					con.getStaticContext().declareNamespace(prefix, (string)namespacePrefixList.get(prefix));
+					staticContext.declareNamespace(prefix, (string)namespacePrefixList.get(prefix));
 				}
+				con.setStaticContext(staticContext);
 			}
 			catch (javax.xml.xquery.XQException ex)
 			{
@@ -121,7 +123,9 @@ namespace com.brarozo.xbrl.xquery
 		{
 			try
 			{
-				con.getStaticContext().declareNamespace(prefix, uri);
+				javax.xml.xquery.XQStaticContext staticContext = con.getStaticContext();
+				staticContext.declareNamespace(prefix, uri);
+				con.setStaticContext(staticContext);
 			}
 			catch (javax.xml.xquery.XQException ex)
 			{
@@ -174,13 +178,15 @@ namespace com.brarozo.xbrl.xquery
 				net.sf.saxon.xqj.SaxonXQConnection saxonXQConnection = (net.sf.saxon.xqj.SaxonXQConnection)XQueryConnection.getConnection();
 				// These declarations must come before createExpression, because an XQJ expression
 				// takes the connection's static context as it is when the expression is created.
-				saxonXQConnection.getStaticContext().declareNamespace("xlink", "http://www.w3.org/1999/xlink");
-				saxonXQConnection.getStaticContext().declareNamespace("link", "http://www.xbrl.org/2003/linkbase");
-				saxonXQConnection.getStaticContext().declareNamespace("xbrli", "http://www.xbrl.org/2003/instance");
-				saxonXQConnection.getStaticContext().declareNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
+				javax.xml.xquery.XQStaticContext staticContext = saxonXQConnection.getStaticContext();
+				staticContext.declareNamespace("xlink", "http://www.w3.org/1999/xlink");
+				staticContext.declareNamespace("link", "http://www.xbrl.org/2003/linkbase");
+				staticContext.declareNamespace("xbrli", "http://www.xbrl.org/2003/instance");
+				staticContext.declareNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
 				// Unprefixed element names in queries on this connection now resolve to the XBRL
 				// instance namespace. Lexical name() comparisons are not affected.
-				saxonXQConnection.getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				saxonXQConnection.setStaticContext(staticContext);
 				javax.xml.xquery.XQItem contextItem = saxonXQConnection.createItemFromDocument(inputStreamReader, null, null);
 				result = (net.sf.saxon.xqj.SaxonXQExpression)saxonXQConnection.createExpression();
 				result.bindItem(javax.xml.xquery.XQConstants.CONTEXT_ITEM, contextItem);
