@@ -63,6 +63,10 @@ namespace WebiDEAL.Controllers
                     {
                         ClsObj.PropPubBlStatus = false;
                     }
+                    else
+                    {
+                        ClsObj.PropPubBlStatus = true;
+                    }
                 }
                 else
                 {
