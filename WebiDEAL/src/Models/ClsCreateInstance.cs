@@ -717,6 +717,7 @@ namespace WebiDEAL.Models
                             foreach (ClsColumnMapping ObjCellChanneling in FillingRowsDT)
                             {
                                 ColEnd = ColEnd + 1;
+                                ObjTagDetails.PropPubStrValue = null;
                                 // Staged rows are elements whose attribute names are the
                                 // upper-cased mapping column names. Only the first matching
                                 // attribute is used.
