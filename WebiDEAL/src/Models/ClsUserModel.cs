@@ -636,7 +636,7 @@ namespace WebiDEAL.Models
 
             bool isApprove = (from xdocUser in xUser.Descendants("Row")
                               where xdocUser.Attribute("LoginId").Value == StrLocLoginId
-                              select Convert.ToBoolean(xdocUser.Attribute("Approve").Value)).First();
+                              select Convert.ToBoolean((string)xdocUser.Attribute("Approve"))).First();
 
             return isApprove;
         }
