@@ -302,6 +302,7 @@ namespace BridgeTool.PL.UserControls
                     // its branches.
                     MyRibbonWindow.setLoading(1, "Generating instance document, please wait...");
 
+                    this.IsEnabled = false;
                     _backgroundWorker.RunWorkerAsync(oDetails);
 
 
@@ -348,11 +349,21 @@ namespace BridgeTool.PL.UserControls
 
         /// <summary>
         /// This runs on the thread that started the worker (the UI thread), which is why it can
-        /// read the combo box, text boxes and date picker directly. Those values are read now, not
-        /// when generation began, so edits made during generation change the file name and folder.
+        /// read the combo box, text boxes and date picker directly. The control is disabled while
+        /// generation runs, so those values are still the ones generation began with.
         /// </summary>
         private void _backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            this.IsEnabled = true;
+            if (e.Error != null)
+            {
+                this.errMessage.Clear();
+                this.errMessage.Add(new ErrorDispObj(e.Error.Message, "error"));
+                MyRibbonWindow.setErr(this.errMessage);
+                new ErrorLog().Save(e.Error);
+                MyRibbonWindow.setLoading(0, "");
+                return;
+            }
             string result = e.Result as string;
             if (result.Contains("error:"))
             {
@@ -502,6 +513,8 @@ namespace BridgeTool.PL.UserControls
                     {
                         File.Delete(regPath);
                         File.Delete(desPath);
+                        File.Delete(filetoCreate);
+                        ZipUtil.PackageZipFiles(monthname, filetoCreate);
                         
                         // An empty type filter makes GetError list every entry regardless of type.
                         this.dgViewFiles.ItemsSource = GetError(errorFile, errorType);
@@ -608,10 +621,9 @@ namespace BridgeTool.PL.UserControls
                             }
                         }
                     }
-                    // The entry is built as raw XML text. A quote, apostrophe, ampersand or angle
-                    // bracket in the company name or code makes XElement.Parse throw, which the
-                    // catch below turns into a message and a false return.
-                    var val = "<filename FundName='" + txtCompanyName.Text + "' FundCode='" + this.txtCmpName.Text.Replace("/", "-") + "' Type='" + this.cmbxForm.SelectedValue.ToString() + "' Month='" + rdate.ToString("MMM").ToUpper() + "' Year='" + rdate.Year.ToString() + "'  Rdate='" + rdate.ToString("yyyy-MM-dd") + "'> C:\\BridgeRepository\\" + this.cmbxForm.SelectedValue.ToString() +"\\Reports\\" + rdate.Year.ToString() + "\\" + rdate.ToString("MMMM") + "\\" + instanceName + " </filename>";
+                    // The entry is built as raw XML text, with the company name, code and file
+                    // name escaped before they are placed in it.
+                    var val = "<filename FundName='" + System.Security.SecurityElement.Escape(txtCompanyName.Text) + "' FundCode='" + System.Security.SecurityElement.Escape(this.txtCmpName.Text.Replace("/", "-")) + "' Type='" + this.cmbxForm.SelectedValue.ToString() + "' Month='" + rdate.ToString("MMM").ToUpper() + "' Year='" + rdate.Year.ToString() + "'  Rdate='" + rdate.ToString("yyyy-MM-dd") + "'> C:\\BridgeRepository\\" + this.cmbxForm.SelectedValue.ToString() +"\\Reports\\" + rdate.Year.ToString() + "\\" + rdate.ToString("MMMM") + "\\" + System.Security.SecurityElement.Escape(instanceName) + " </filename>";
                     XElement xele_1 = XElement.Parse(val);
                     // Only the first FilePath element receives the new entry.
                     xele.Add(xele_1);
@@ -626,7 +638,7 @@ namespace BridgeTool.PL.UserControls
                 {
                     foreach (XElement xele in xd.Descendants("FilePath"))
                     {
-                        var val = "<filename FundName='" + txtCompanyName.Text + "' FundCode='" + this.txtCmpName.Text.Replace("/", "-") + "' Type='" + this.cmbxForm.SelectedValue.ToString() + "' Month='" + rdate.ToString("MMM").ToUpper() + "' Year='" + rdate.Year.ToString() + "'  Rdate='" + rdate.ToString("yyyy-MM-dd") + "'> C:\\BridgeRepository\\" + this.cmbxForm.SelectedValue.ToString() + "\\Reports\\" + rdate.Year.ToString() + "\\" + rdate.ToString("MMMM") + "\\" + instanceName + " </filename>";
+                        var val = "<filename FundName='" + System.Security.SecurityElement.Escape(txtCompanyName.Text) + "' FundCode='" + System.Security.SecurityElement.Escape(this.txtCmpName.Text.Replace("/", "-")) + "' Type='" + this.cmbxForm.SelectedValue.ToString() + "' Month='" + rdate.ToString("MMM").ToUpper() + "' Year='" + rdate.Year.ToString() + "'  Rdate='" + rdate.ToString("yyyy-MM-dd") + "'> C:\\BridgeRepository\\" + this.cmbxForm.SelectedValue.ToString() + "\\Reports\\" + rdate.Year.ToString() + "\\" + rdate.ToString("MMMM") + "\\" + System.Security.SecurityElement.Escape(instanceName) + " </filename>";
                         XElement xele_1 = XElement.Parse(val);
                         xele.Add(xele_1);
                         xd.Save(xmlPath);
