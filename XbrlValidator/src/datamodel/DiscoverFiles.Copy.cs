@@ -723,7 +723,9 @@ namespace com.brarozo.xbrl.validator.datamodel
 			try
 			{
 				javax.xml.xquery.XQItem item = com.brarozo.xbrl.validator.datamodel.DiscoverFiles.getXQItem(fileName);
-				com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				javax.xml.xquery.XQStaticContext staticContext = com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection().getStaticContext();
+				staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				com.brarozo.xbrl.validator.connection.XQueryConnection.getConnection().setStaticContext(staticContext);
 				expr = (net.sf.saxon.xqj.SaxonXQExpression) con.createExpression();
 				expr.bindItem(javax.xml.xquery.XQConstants.CONTEXT_ITEM, item);
 				javax.xml.xquery.XQResultSequence result = expr.executeQuery("let $x := /xbrli:xbrl/link:schemaRef | /xbrli:xbrl/schemaRef return $x");

@@ -105,7 +105,9 @@ namespace com.brarozo.xbrl.validator.datamodel
 				// that unprefixed names in the queries below, such as /xbrl/schemaRef, resolve to
 				// the XBRL instance namespace. This connection is shared, so the setting also
 				// applies to any later expression made from it.
-				XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+				staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				XQueryConnection.getConnection().setStaticContext(staticContext);
 				xqe = (SaxonXQExpression) XQueryConnection.getConnection().createExpression();
 				// Every read method queries this context item through xqe, so they may only run
 				// after this binding and before xqe.close() below.

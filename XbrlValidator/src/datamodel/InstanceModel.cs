@@ -75,7 +75,9 @@ namespace com.brarozo.xbrl.validator.datamodel
 				// Backslashes become forward slashes before the stored file name is taken; the
 				// console message above still shows the path as it was passed in.
 				fileName = fileName.Replace('\\', '/');
-				global::com.brarozo.xbrl.xquery.XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				global::javax.xml.xquery.XQStaticContext staticContext = global::com.brarozo.xbrl.xquery.XQueryConnection.getConnection().getStaticContext();
+				staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				global::com.brarozo.xbrl.xquery.XQueryConnection.getConnection().setStaticContext(staticContext);
 				xqe = (SaxonXQExpression)global::com.brarozo.xbrl.xquery.XQueryConnection.getConnection().createExpression();
 				// Every query in this class runs against doc as the context item. The read methods
 				// rely on xqe being created and bound here, and calling one before loadDocument

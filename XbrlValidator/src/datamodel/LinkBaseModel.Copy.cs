@@ -56,7 +56,9 @@ namespace com.brarozo.xbrl.validator.datamodel
 				// The default element namespace is set on the shared connection before the
 				// expression is created, so unprefixed names such as /linkbase and
 				// //calculationLink in the queries below resolve in the linkbase namespace.
-				XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+				XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+				staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+				XQueryConnection.getConnection().setStaticContext(staticContext);
 				// Backslashes become forward slashes so FileStructure.getFileName and readRoot see
 				// one path separator style.
 				fileName = fileName.Replace('\\', '/');

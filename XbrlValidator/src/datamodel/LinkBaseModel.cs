@@ -58,7 +58,9 @@ namespace com.brarozo.xbrl.validator.datamodel
             LinkbaseDocument linkbaseDocument = null;
             try
             {
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 fileName = fileName.Replace('\\', '/');
                 xqe = (SaxonXQExpression) XQueryConnection.getConnection().createExpression();
                 // Every read and check method below queries this shared expression, so they only
@@ -117,7 +119,9 @@ namespace com.brarozo.xbrl.validator.datamodel
             LinkbaseDocument linkbaseDocument = null;
             try
             {
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 fileName = fileName.Replace('\\', '/');
                 xqe = (SaxonXQExpression) XQueryConnection.getConnection().createExpression();
                 xqe.bindItem(XQConstants.CONTEXT_ITEM, doc);

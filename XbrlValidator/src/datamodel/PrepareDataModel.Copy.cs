@@ -145,7 +145,9 @@ namespace com.brarozo.xbrl.validator.datamodel {
                 // shared connection's static context before the expression is created, so the new
                 // expression picks it up. It also stays in effect for later expressions made from
                 // that connection.
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression xqe = ((SaxonXQExpression)XQueryConnection.getConnection().createExpression());
                 xqe.bindItem(XQConstants.CONTEXT_ITEM, itemDocument);
                 XQResultSequence result = xqe.executeQuery(((string)"let $x := /langValueList/langValue return $x"));
@@ -202,7 +204,9 @@ namespace com.brarozo.xbrl.validator.datamodel {
             java.lang.System.@out.println(filePath);
             try {
                 XQItem itemDocument = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression xqe = ((SaxonXQExpression)XQueryConnection.getConnection().createExpression());
                 xqe.bindItem(XQConstants.CONTEXT_ITEM, itemDocument);
                 XQResultSequence result = xqe.executeQuery(((string)"let $x := /type/itemtype return $x"));
@@ -239,7 +243,9 @@ namespace com.brarozo.xbrl.validator.datamodel {
             java.lang.System.@out.println(filePath);
             try {
                 XQItem itemDocument = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression xqe = ((SaxonXQExpression)XQueryConnection.getConnection().createExpression());
                 xqe.bindItem(XQConstants.CONTEXT_ITEM, itemDocument);
                 XQResultSequence result = xqe.executeQuery(((string)"let $x := /currency/code return $x"));
@@ -278,7 +284,9 @@ namespace com.brarozo.xbrl.validator.datamodel {
             filePath.Replace('\\', '/');
             try {
                 XQItem itemDocument = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression xqe = ((SaxonXQExpression)XQueryConnection.getConnection().createExpression());
                 xqe.bindItem(XQConstants.CONTEXT_ITEM, itemDocument);
                 XQResultSequence result = xqe.executeQuery(((string)"let $x := /Taxonomies/Element return $x"));
@@ -339,7 +347,9 @@ namespace com.brarozo.xbrl.validator.datamodel {
             java.lang.System.@out.println(filePath);
             try {
                 XQItem itemDocument = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression xqe = ((SaxonXQExpression)XQueryConnection.getConnection().createExpression());
                 xqe.bindItem(XQConstants.CONTEXT_ITEM, itemDocument);
                 XQResultSequence result = xqe.executeQuery(((string)"let $x := /Erxl/Loc return $x"));

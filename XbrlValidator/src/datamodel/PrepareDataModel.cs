@@ -159,7 +159,9 @@ namespace com.brarozo.xbrl.validator.datamodel
                 XQItem doc = XQueryFunctions.getXQItem(filePath);
                 // This is set on the shared connection's static context before createExpression.
                 // The expression is created from that context, so the setting has to come first.
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression saxonXQExpression = (SaxonXQExpression)(XQueryConnection.getConnection().createExpression());
                 // The query is evaluated against the loaded file because the document is bound as
                 // the context item.
@@ -223,7 +225,9 @@ namespace com.brarozo.xbrl.validator.datamodel
             try
             {
                 XQItem doc = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression saxonXQExpression = (SaxonXQExpression)(XQueryConnection.getConnection().createExpression());
                 saxonXQExpression.bindItem(XQConstants.CONTEXT_ITEM, doc);
                 XQResultSequence xQResultSequence = saxonXQExpression.executeQuery("let $x := /type/itemtype return $x");
@@ -266,7 +270,9 @@ namespace com.brarozo.xbrl.validator.datamodel
             try
             {
                 XQItem doc = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression saxonXQExpression = (SaxonXQExpression)(XQueryConnection.getConnection().createExpression());
                 saxonXQExpression.bindItem(XQConstants.CONTEXT_ITEM, doc);
                 XQResultSequence xQResultSequence = saxonXQExpression.executeQuery("let $x := /currency/code return $x");
@@ -311,7 +317,9 @@ namespace com.brarozo.xbrl.validator.datamodel
             try
             {
                 XQItem doc = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression saxonXQExpression = (SaxonXQExpression)(XQueryConnection.getConnection().createExpression());
                 saxonXQExpression.bindItem(XQConstants.CONTEXT_ITEM, doc);
                 XQResultSequence xQResultSequence = saxonXQExpression.executeQuery("let $x := /Taxonomies/Element return $x");
@@ -382,7 +390,9 @@ namespace com.brarozo.xbrl.validator.datamodel
             try
             {
                 XQItem doc = XQueryFunctions.getXQItem(filePath);
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 SaxonXQExpression saxonXQExpression = (SaxonXQExpression)(XQueryConnection.getConnection().createExpression());
                 saxonXQExpression.bindItem(XQConstants.CONTEXT_ITEM, doc);
                 XQResultSequence xQResultSequence = saxonXQExpression.executeQuery("let $x := /Erxl/Loc return $x");

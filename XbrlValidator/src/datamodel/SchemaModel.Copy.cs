@@ -40,7 +40,9 @@ namespace com.brarozo.xbrl.validator.datamodel
 			{
 				// Unprefixed names in every query below resolve to the XML Schema namespace, so
 				// paths like /schema/import select XSD elements written without a prefix.
-				XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
+				XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+				staticContext.setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
+				XQueryConnection.getConnection().setStaticContext(staticContext);
 				// Backslashes become forward slashes so the file name helper sees one separator
 				// style on every platform.
 				fileName = fileName.Replace('\\', '/');

@@ -49,7 +49,9 @@ namespace com.brarozo.xbrl.validator.datamodel
                 // This is set on the connection before createExpression, so the expression built
                 // next resolves the unprefixed names in every query (/schema/element and so on) to
                 // the XML Schema namespace.
-                XQueryConnection.getConnection().getStaticContext().setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
+                XQStaticContext staticContext = XQueryConnection.getConnection().getStaticContext();
+                staticContext.setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
+                XQueryConnection.getConnection().setStaticContext(staticContext);
                 // Windows separators become '/' before the file name is taken from the path and
                 // used as a key.
                 fileName = fileName.Replace('\\', '/');

@@ -24,6 +24,7 @@ namespace com.brarozo.xbrl.xquery {
                 // some namespace declarations.
                 con = ((SaxonXQConnection)(XQueryConnection.getConnection()));
                 org.w3c.dom.Element root = com.brarozo.xbrl.validator.util.XMLReader.getReader(filename).getDocumentElement();
+                XQStaticContext staticContext = con.getStaticContext();
                 if (root.hasAttributes()) {
                     org.w3c.dom.NamedNodeMap nm = root.getAttributes();
                     for (int i = 0; i < nm.getLength(); i++) {
@@ -33,14 +34,15 @@ namespace com.brarozo.xbrl.xquery {
                         // "xmlns:xbrli" declares "xbrli". A name with no colon (indexOf gives -1,
                         // plus 1 is 0) is used whole, so a plain "xmlns" attribute is declared as
                         // the prefix "xmlns".
-                        con.getStaticContext().declareNamespace(java.lang.String.instancehelper_substring(name, (java.lang.String.instancehelper_indexOf(name, 58) + 1)), val);
+                        staticContext.declareNamespace(java.lang.String.instancehelper_substring(name, (java.lang.String.instancehelper_indexOf(name, 58) + 1)), val);
                     }
                 }
                 // Only the last call to setDefaultElementTypeNamespace takes effect, so unprefixed
                 // element names in queries resolve to the XML Schema namespace, not the linkbase
                 // one.
-                con.getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
-                con.getStaticContext().setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
+                staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+                staticContext.setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
+                con.setStaticContext(staticContext);
             }
             catch (java.lang.Exception x) {
                 x.printStackTrace();
@@ -113,17 +115,19 @@ namespace com.brarozo.xbrl.xquery {
             try {
                 SaxonXQConnection con = ((SaxonXQConnection)(XQueryConnection.getConnection()));
                 org.w3c.dom.Element root = com.brarozo.xbrl.validator.util.XMLReader.getReader(filename).getDocumentElement();
+                XQStaticContext staticContext = con.getStaticContext();
                 if (root.hasAttributes()) {
                     org.w3c.dom.NamedNodeMap nm = root.getAttributes();
                     for (int i = 0; i < nm.getLength(); i++) {
                         string name = nm.item(i).getNodeName();
                         string val = nm.item(i).getNodeValue();
-                        con.getStaticContext().declareNamespace(java.lang.String.instancehelper_substring(name, (java.lang.String.instancehelper_indexOf(name, 58) + 1)), val);
+                        staticContext.declareNamespace(java.lang.String.instancehelper_substring(name, (java.lang.String.instancehelper_indexOf(name, 58) + 1)), val);
                     }
                 }
-                con.getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
-                con.getStaticContext().setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
-                con.getStaticContext().declareNamespace("functx", "http://www.functx.com");
+                staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/linkbase");
+                staticContext.setDefaultElementTypeNamespace("http://www.w3.org/2001/XMLSchema");
+                staticContext.declareNamespace("functx", "http://www.functx.com");
+                con.setStaticContext(staticContext);
                 string linkbase = "D:/sollevel-20081231/sollevel-20081231_def.xml";
                 string xsdbase = "D:/sollevel-20081231/sollevel-20081231.xsd";
                 // Keeps an explicitMember only when some loc in the definition linkbase is the

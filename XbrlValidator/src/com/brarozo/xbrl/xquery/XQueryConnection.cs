@@ -14,10 +14,12 @@ namespace com.brarozo.xbrl.xquery
 				if (connection == null)
 				{
 					connection = new net.sf.saxon.xqj.SaxonXQConnection();
-					connection.getStaticContext().declareNamespace("xbrli", "http://www.xbrl.org/2003/instance");
-					connection.getStaticContext().declareNamespace("link", "http://www.xbrl.org/2003/linkbase");
-					connection.getStaticContext().declareNamespace("xlink", "http://www.w3.org/1999/xlink");
-					connection.getStaticContext().declareNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
+					javax.xml.xquery.XQStaticContext staticContext = connection.getStaticContext();
+					staticContext.declareNamespace("xbrli", "http://www.xbrl.org/2003/instance");
+					staticContext.declareNamespace("link", "http://www.xbrl.org/2003/linkbase");
+					staticContext.declareNamespace("xlink", "http://www.w3.org/1999/xlink");
+					staticContext.declareNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
+					connection.setStaticContext(staticContext);
 				}
 				return connection;
 			}

@@ -147,13 +147,15 @@ namespace com.brarozo.xbrl.xquery
 			{
 				// Each key is a prefix and its value is the namespace URI; declaring the same
 				// prefix again replaces the earlier binding.
+				XQStaticContext staticContext = con.getStaticContext();
 				java.util.Iterator iterator = namespacePrefixList.keySet().iterator();
 				while (iterator.hasNext())
 				{
 					string text = java.lang.String.instancehelper_toString((string)iterator.next());
 					// A null value in the table would reach declareNamespace as a null URI.
-					con.getStaticContext().declareNamespace(text, java.lang.String.instancehelper_toString((string)namespacePrefixList.get(text)));
+					staticContext.declareNamespace(text, java.lang.String.instancehelper_toString((string)namespacePrefixList.get(text)));
 				}
+				con.setStaticContext(staticContext);
 			}
 			catch (XQException ex)
 			{
@@ -175,7 +177,9 @@ namespace com.brarozo.xbrl.xquery
 		{
 			try
 			{
-				con.getStaticContext().declareNamespace(prefix, uri);
+				XQStaticContext staticContext = con.getStaticContext();
+				staticContext.declareNamespace(prefix, uri);
+				con.setStaticContext(staticContext);
 			}
 			catch (XQException ex)
 			{
@@ -276,15 +280,18 @@ namespace com.brarozo.xbrl.xquery
 				fileName = java.lang.String.instancehelper_replace(fileName, '\\', '/');
 				java.io.InputStream inputStream = XMLReader.getInputStreamReader(fileName);
 				SaxonXQConnection connection = (SaxonXQConnection)XQueryConnection.getConnection();
-				// These declarations change the shared connection's static context, so every later
-				// expression from it sees these prefixes and default element namespace.
-				connection.getStaticContext().declareNamespace("xlink", "http://www.w3.org/1999/xlink");
-				connection.getStaticContext().declareNamespace("link", "http://www.xbrl.org/2003/linkbase");
-				connection.getStaticContext().declareNamespace("xbrli", "http://www.xbrl.org/2003/instance");
-				connection.getStaticContext().declareNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
+				// These declarations change the shared connection's static context once it is set
+				// back, so every later expression from it sees these prefixes and default element
+				// namespace.
+				XQStaticContext staticContext = connection.getStaticContext();
+				staticContext.declareNamespace("xlink", "http://www.w3.org/1999/xlink");
+				staticContext.declareNamespace("link", "http://www.xbrl.org/2003/linkbase");
+				staticContext.declareNamespace("xbrli", "http://www.xbrl.org/2003/instance");
+				staticContext.declareNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
 				// Unprefixed element names in queries resolve to the XBRL instance namespace, so
 				// "context" matches xbrli:context.
-				connection.getStaticContext().setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				staticContext.setDefaultElementTypeNamespace("http://www.xbrl.org/2003/instance");
+				connection.setStaticContext(staticContext);
 				XQItem item = connection.createItemFromDocument(inputStream, null, null);
 				result = (SaxonXQExpression)connection.createExpression();
 				// The returned expression already has the document bound as context item; the
