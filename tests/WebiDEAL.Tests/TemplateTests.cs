@@ -120,6 +120,21 @@ namespace WebiDEAL.Tests
         }
 
         [Fact]
+        public void ViewOnlyRoleCannotChangeMappings()
+        {
+            SavePreLnkBases();
+            LoginTests.AddOperator(this);
+            var cell = new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = Role, PropPubStrCell = "2~1", PropPubStrCode = "C100", PropPubPriEle = "tst:Cash", PropPubStrPeriodType = "instant", PropPubStrDataType = "monetary" };
+            Controller<MappingController>("admin").FunPubApplyMapping(cell);
+            var mapping = Controller<MappingController>("operator");
+            Assert.Equal(false, ((List<object>)mapping.FunPubRemoveMapping(cell).Data)[0]);
+            cell.PropPubStrCode = "C200";
+            Assert.Equal(false, ((List<object>)mapping.FunPubApplyMapping(cell).Data)[0]);
+            Assert.Equal(false, ((List<object>)mapping.FunPubSaveProperties(cell).Data)[0]);
+            Assert.Equal("C100", new ClsMappingEle().FunPubSelectByPreLnkId(1001, Role).Single().PropPubStrCode);
+        }
+
+        [Fact]
         public void CustomElementCellFollowsEveryTopLevelRow()
         {
             System.Web.HttpUtility.HtmlEncode(""); // its first use swaps the configuration (see Portal.Set)

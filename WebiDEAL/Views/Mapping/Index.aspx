@@ -12,7 +12,7 @@
 <% if (Model.PropPubLstStaging != null) { %><p>Codes: <% foreach (var Code in Model.PropPubLstStaging) { %><%= Html.Encode(Code.PropPubStrCode) %> <% } %></p><% } %>
 <% if (Model.PropPubStrContent != null) { %>
 <h3>Cell mapping</h3>
-<form id="FrmCell" action="<%= Url.Action("FunPubApplyMapping") %>" method="get" onsubmit="return FillCell(this);">
+<form id="FrmCell" action="<%= Url.Action("FunPubApplyMapping") %>" method="post" onsubmit="return FillCell(this);"><%= Html.AntiForgeryToken() %>
   <input type="hidden" name="PropPubIntReturnId" value="<%= Model.PropPubIntReturnId %>" />
   <input type="hidden" name="PropPubStrRoleURI" value="<%= Html.AttributeEncode(Model.PropPubStrPreLnkBaseRoleURI) %>" />
   <input type="hidden" name="PropPubPriEle" /><input type="hidden" name="PropPubStrDimDoms" /><input type="hidden" name="PropPubStrPeriodType" />

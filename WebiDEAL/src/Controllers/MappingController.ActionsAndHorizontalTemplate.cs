@@ -106,12 +106,18 @@ namespace WebiDEAL.Controllers
 
         #region JSON
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult FunPubApplyMapping(ClsMappingEle objMappingEle)
         {
             try
             {
                 if (Session["LoginId"] == null)
                 { return Json(new List<Object>() { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet); }
+
+                ClsRoleAccess objRoleAccess = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString());
+                if (!objRoleAccess.PropPubIntHasNew && !objRoleAccess.PropPubIntHasEdit)
+                { return Json(new List<Object>() { false, "Access denied" }, JsonRequestBehavior.AllowGet); }
 
                 new ClsMapping().FunPubSaveMapping(objMappingEle);
 
@@ -123,12 +129,18 @@ namespace WebiDEAL.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult FunPubSaveProperties(ClsMappingEle objMappingEle)
         {
             try
             {
                 if (Session["LoginId"] == null)
                 { return Json(new List<Object>() { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet); }
+
+                ClsRoleAccess objRoleAccess = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString());
+                if (!objRoleAccess.PropPubIntHasNew && !objRoleAccess.PropPubIntHasEdit)
+                { return Json(new List<Object>() { false, "Access denied" }, JsonRequestBehavior.AllowGet); }
 
                 new ClsMapping().FunPubSaveProperties(objMappingEle);
 
@@ -140,12 +152,18 @@ namespace WebiDEAL.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult FunPubRemoveMapping(ClsMappingEle objMappingEle)
         {
             try
             {
                 if (Session["LoginId"] == null)
                 { return Json(new List<Object>() { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet); }
+
+                ClsRoleAccess objRoleAccess = new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString());
+                if (!objRoleAccess.PropPubIntHasNew && !objRoleAccess.PropPubIntHasEdit)
+                { return Json(new List<Object>() { false, "Access denied" }, JsonRequestBehavior.AllowGet); }
 
                 new ClsMapping().FunPubDeleteMapping(objMappingEle);
 
