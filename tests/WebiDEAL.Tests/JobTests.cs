@@ -218,6 +218,13 @@ namespace WebiDEAL.Tests
         public void InstanceIsApprovedOrRejectedWithComment()
         {
             var log = CarriedOut();
+            // an operator whose role may not edit Approval changes nothing
+            LoginTests.AddOperator(this);
+            File.WriteAllText(Db + "XML_RoleAccess.xml", File.ReadAllText(Db + "XML_RoleAccess.xml").Replace("\"Approval\" RoleId=\"2\" HasNew=\"false\" HasEdit=\"true\"", "\"Approval\" RoleId=\"2\" HasNew=\"false\" HasEdit=\"false\""));
+            Assert.Equal(false, Json(Controller<ApprovalController>("operator").ChangeApprovalStatus(1001, log.DTC))[0]);
+            Assert.Equal(false, Json(Controller<ApprovalController>("operator").ChangeRejectionStatus(1001, log.DTC, "wrong totals"))[0]);
+            Assert.Equal(log.Status.ToString(), XDocument.Load(Db + "XML_InstanceLog.xml").Descendants("Row").Single().Attribute("Status").Value);
+
             var approval = Controller<ApprovalController>("admin");
             Assert.Single(((ClsInstanceLogListModel)((ViewResult)approval.Index()).Model).PropPubEnInstanceLogMod);
 

@@ -48,6 +48,10 @@ namespace WebiDEAL.Controllers
                 {
                     return Json(new List<object> { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet);
                 }
+                if (new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString()).PropPubIntHasEdit == false)
+                {
+                    return Json(new List<object> { false, "Access denied" }, JsonRequestBehavior.AllowGet);
+                }
                 new ClsInstanceLog().FunPubUpdateStatus((int)ClsInstanceLog.enumStatus.FactApproved, FormId, DTC, null);
                 new ClsAudit(ControllerContext.RouteData.Values["Controller"].ToString(), ClsAudit.auditType.Update, Session["LoginId"].ToString(), String.Format("Query updated"), null, null).FunPubInsertAudit();
                 if (new ClsInstanceLog().FunPubSelect(FormId).FilingFrequency == "FB")
@@ -120,6 +124,10 @@ namespace WebiDEAL.Controllers
                 if (Session["LoginId"] == null)
                 {
                     return Json(new List<object> { false, "Session timeout! Please LogOut and LogIn" }, JsonRequestBehavior.AllowGet);
+                }
+                if (new ClsRoleAccess().FunPubIsAccessible(Session["LoginId"].ToString(), ControllerContext.RouteData.Values["Controller"].ToString()).PropPubIntHasEdit == false)
+                {
+                    return Json(new List<object> { false, "Access denied" }, JsonRequestBehavior.AllowGet);
                 }
                 new ClsInstanceLog().FunPubUpdateRejectionComment((int)ClsInstanceLog.enumStatus.FactRejectedComment, FormId, DTC, Comment);
                 new ClsAudit(ControllerContext.RouteData.Values["Controller"].ToString(), ClsAudit.auditType.Update, Session["LoginId"].ToString(), String.Format("Query updated"), null, null).FunPubInsertAudit();
