@@ -46,15 +46,20 @@ namespace WebiDEAL.Tests
 
         /// <summary>
         /// Mono builds ConfigurationSettings.AppSettings anew from the loaded configuration on each
-        /// read, so the value is set in that configuration. HttpUtility's first use (WebRender) puts System.Web's
-        /// configuration system in its place, so the client one is kept and put back.
+        /// read, so the value is set in that configuration. HttpUtility's first use puts System.Web's
+        /// configuration system in its place, so the client one is kept, HttpUtility is used once, and the client one is put back.
         /// </summary>
         static object clientSystem;
 
         public static void Set(string key, string value)
         {
             FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            object system = clientSystem = clientSystem ?? field.GetValue(null);
+            if (clientSystem == null)
+            {
+                clientSystem = field.GetValue(null);
+                HttpUtility.HtmlEncode("<");
+            }
+            object system = clientSystem;
             field.SetValue(null, system);
             var config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(system, null);
             config.AppSettings.Settings.Remove(key);

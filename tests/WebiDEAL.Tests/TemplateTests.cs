@@ -78,6 +78,11 @@ namespace WebiDEAL.Tests
 
             mapping.FunPubRemoveMapping(cell);
             Assert.Equal("", new ClsMappingEle().FunPubSelectByPreLnkId(1001, Role).Single().PropPubStrCode);
+
+            // a code is shown as the text it is
+            cell.PropPubStrCode = "R&D<1>";
+            mapping.FunPubApplyMapping(cell);
+            Assert.Contains("<span id='MapCode'>R&amp;D&lt;1&gt;</span>", ((ClsMapping)((ViewResult)mapping.Index(new ClsMapping { PropPubIntReturnId = 1001, PropPubStrPreLnkBaseRoleURI = Role })).Model).PropPubStrContent);
         }
             [Fact]
         public void ExtractQueryIsSavedEditedAndSwitched()

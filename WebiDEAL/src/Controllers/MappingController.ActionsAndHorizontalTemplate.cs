@@ -327,7 +327,7 @@ namespace WebiDEAL.Controllers
                     {
                         if (objMappingEle.PropPubStrCode != string.Empty)
                         {
-                            tc21.text = tc21.text + "<div id='MapCodeCont'><span id='MapCode'>" + objMappingEle.PropPubStrCode + "</span><span id='SpClose' onclick='BindDelCurrMapCode(this);'>X</span></div>";
+                            tc21.text = tc21.text + "<div id='MapCodeCont'><span id='MapCode'>" + HttpUtility.HtmlEncode(objMappingEle.PropPubStrCode) + "</span><span id='SpClose' onclick='BindDelCurrMapCode(this);'>X</span></div>";
                         }
                     }
                 }
@@ -447,7 +447,7 @@ namespace WebiDEAL.Controllers
                             {
                                 if (objMappingEleFin.PropPubStrCode != string.Empty)
                                 {
-                                    objTempTblCell1.text = objTempTblCell1.text + "<div id='MapCodeCont'><span id='MapCode'>" + objMappingEleFin.PropPubStrCode + "</span><span id='SpClose' onclick='BindDelCurrMapCode(this);'>X</span></div>";
+                                    objTempTblCell1.text = objTempTblCell1.text + "<div id='MapCodeCont'><span id='MapCode'>" + HttpUtility.HtmlEncode(objMappingEleFin.PropPubStrCode) + "</span><span id='SpClose' onclick='BindDelCurrMapCode(this);'>X</span></div>";
                                 }
 
                                 if (objMappingEleFin.PropPubStrFormula != null && objMappingEleFin.PropPubStrFormula.Trim() != string.Empty)
@@ -490,7 +490,7 @@ namespace WebiDEAL.Controllers
                                 {
                                     if (objMappingEleFin.PropPubStrCode != string.Empty)
                                     {
-                                        objTempTblCell1.text = objTempTblCell1.text + "<div id='MapCodeCont'><span id='MapCode'>" + objMappingEleFin.PropPubStrCode + "</span><span id='SpClose' onclick='BindDelCurrMapCode(this);'>X</span></div>";
+                                        objTempTblCell1.text = objTempTblCell1.text + "<div id='MapCodeCont'><span id='MapCode'>" + HttpUtility.HtmlEncode(objMappingEleFin.PropPubStrCode) + "</span><span id='SpClose' onclick='BindDelCurrMapCode(this);'>X</span></div>";
                                     }
 
                                     if (objMappingEleFin.PropPubStrFormula != null && objMappingEleFin.PropPubStrFormula.Trim() != string.Empty )
