@@ -55,7 +55,7 @@ namespace BridgeTool.BO
         {
             try
             {
-                providerDS.Clear();
+                providerDS = new DataSet();
                 providerXMLDetails.WriteXml(FilePath);
             }
             catch (Exception ex)

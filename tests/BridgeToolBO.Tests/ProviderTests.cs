@@ -23,6 +23,12 @@ namespace BridgeToolBO.Tests
             Assert.Equal("Bank", bank["Name"]);
             Assert.Equal("TEXT-PIPE", bank["DataSource"]);
             Assert.True(System.IO.File.Exists(DataFile(@"F1ROOT\Maps\Provider.xml")));
+
+            // The list read from an instance, edited and handed back to the same instance, is saved whole.
+            DataSet list = provider.getProviders();
+            list.Tables["Provider"].Rows[0]["Multiplier"] = "100";
+            provider.setProviderSource(list);
+            Assert.Equal("100", new Provider("F1").getProviders().Tables["Provider"].Rows.Cast<DataRow>().Single()["Multiplier"]);
         }
 
         [Fact]
