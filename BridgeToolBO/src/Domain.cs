@@ -18,6 +18,7 @@ namespace BridgeTool.BO
     {
         string mapperFilePath;
         string mappedFilePath;
+        string formMappedFilePath;
 
    
         public string errStr = "";
@@ -26,9 +27,10 @@ namespace BridgeTool.BO
         {
 
             FolderPath fp = new FolderPath();
-            // The path is resolved once here; the vendor branches below rewrite it in place, so
-            // the instance stays tied to the first alias handled.
+            // The path is resolved once here; the vendor branches below point it at the alias's
+            // own file on each call.
             mappedFilePath = fp.getPath("DomainMapped", formName);
+            formMappedFilePath = mappedFilePath;
 
         }
 
@@ -129,9 +131,8 @@ namespace BridgeTool.BO
 
                 if ( vendorCode != "")
                 {
-                    // The check keeps repeated calls from adding the alias prefix twice.
-                    if (!mappedFilePath.Contains("_DomainMapped.xml"))//when vendor provides multiple Alias
-                    mappedFilePath = mappedFilePath.Replace("DomainMapped.xml",provAliasName+"_DomainMapped.xml");
+                    // Taken from the form's file each time, so a second alias gets its own file.
+                    mappedFilePath = formMappedFilePath.Replace("DomainMapped.xml",provAliasName+"_DomainMapped.xml");//when vendor provides multiple Alias
                     
                     provider = vendorCode;
 
@@ -203,8 +204,7 @@ namespace BridgeTool.BO
 
                 if (vendorCode != "")
                 {
-                    if (!mappedFilePath.Contains("_DomainMapped.xml"))//when vendor provides multiple Alias
-                        mappedFilePath = mappedFilePath.Replace("DomainMapped.xml", provAliasName + "_DomainMapped.xml");
+                    mappedFilePath = formMappedFilePath.Replace("DomainMapped.xml", provAliasName + "_DomainMapped.xml");//when vendor provides multiple Alias
 
                     provider = vendorCode;
 

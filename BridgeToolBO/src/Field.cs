@@ -17,11 +17,13 @@ namespace BridgeTool.BO
         private DataSet dsField = new DataSet();
         string MapperFilepath = "";
         string MappedFilepath = "";
+        string FormMappedFilepath = "";
 
         public Field(string formName)
         {
             FolderPath folderPath = new FolderPath();
             MappedFilepath = folderPath.getPath("FieldMapped", formName);
+            FormMappedFilepath = MappedFilepath;
         }
 
         DataSet fieldDS
@@ -86,8 +88,7 @@ namespace BridgeTool.BO
                 {
                     // As with filters, a vendor code switches to "<provider>_FieldMapped.xml" and
                     // keys the entry by the vendor code.
-                    if (!MappedFilepath.Contains("_FieldMapped.xml"))
-                        MappedFilepath = MappedFilepath.Replace("FieldMapped.xml", providerName + "_FieldMapped.xml");
+                    MappedFilepath = FormMappedFilepath.Replace("FieldMapped.xml", providerName + "_FieldMapped.xml");
                     providerName = vendorCode;
                 }
 
@@ -212,8 +213,7 @@ namespace BridgeTool.BO
             {
                 if (vendorCode != "")
                 {
-                    if (!MappedFilepath.Contains("_FieldMapped.xml"))
-                        MappedFilepath = MappedFilepath.Replace("FieldMapped.xml", providerName + "_FieldMapped.xml");
+                    MappedFilepath = FormMappedFilepath.Replace("FieldMapped.xml", providerName + "_FieldMapped.xml");
                     providerName = vendorCode;
                 }
                 //create mapper xml if not exists

@@ -18,17 +18,19 @@ namespace BridgeTool.BO
 
         public string errStr = "";
         string FilePath = "";
+        string FormFilePath = "";
         DataSet filterXML = new DataSet();     
         DataSet dsProviderFilter = new DataSet();
 
         /// <summary>
-        /// FilePath may be rewritten later by the vendor-code branch, so one instance keeps
-        /// pointing at the per-provider file once it has been switched.
+        /// FilePath is rewritten by the vendor-code branch to the alias's own file on each such
+        /// call, and then stays there.
         /// </summary>
         public Filter(string formName)
         {
             FolderPath folderPath = new FolderPath();
             FilePath = folderPath.getPath("Filter", formName);           
+            FormFilePath = FilePath;
         }
         DataSet filterDS
         {
@@ -51,12 +53,10 @@ namespace BridgeTool.BO
         {
             string provName = provAliasName;
             // With a vendor code the data moves to a "<alias>_Filter.xml" file and entries are
-            // keyed by the vendor code instead of the alias; the Contains check stops the alias
-            // being prefixed twice on repeat calls.
+            // keyed by the vendor code instead of the alias; each alias gets its own file.
             if (vendorCode != "")
             {
-                if (!FilePath.Contains("_Filter.xml"))
-                    FilePath = FilePath.Replace("Filter.xml", provAliasName + "_Filter.xml");
+                FilePath = FormFilePath.Replace("Filter.xml", provAliasName + "_Filter.xml");
                 provName = vendorCode;
             }
 
@@ -195,8 +195,7 @@ namespace BridgeTool.BO
             string provName = provAliasName;
             if (vendorCode != "")
             {
-                if (!FilePath.Contains("_Filter.xml"))
-                    FilePath = FilePath.Replace("Filter.xml", provAliasName + "_Filter.xml");
+                FilePath = FormFilePath.Replace("Filter.xml", provAliasName + "_Filter.xml");
                 provName = vendorCode;
             }
             filterDS.Clear();

@@ -40,6 +40,7 @@ namespace BridgeToolBO.Tests
             Assert.True(vendor.setFieldMapped("Bank", vendorMap, "V1"));
             Assert.Equal("V1", XDocument.Load(DataFile(@"F1ROOT\Maps\Bank_FieldMapped.xml")).Root.Element("Field").Attribute("Provider").Value);
             Assert.Equal("amt", new Field("F1").getFieldMapped("Bank", "V1").Tables["Element"].Rows[0]["XMLTag"]);
+            Assert.Empty(vendor.getFieldMapped("Ledger", "V1").Tables["Element"].Rows);   // a second alias reads its own file
         }
 
         [Fact]
@@ -60,6 +61,15 @@ namespace BridgeToolBO.Tests
 
             Assert.True(new Domain("F1").RemoveDomainsForDimensionProvider("Bank", new[] { "RegionAxis" }.ToList(), "F1"));
             Assert.Empty(new Domain("F1").getDomainMapped("Bank", "").Tables["Element"].Rows);
+
+            // One instance keeps each alias of a vendor in the alias's own file.
+            Domain vendor = new Domain("F1");
+            DataSet vendorMap = vendor.getDomainMapped("Bank", "V1");
+            Add(vendorMap.Tables["Domain"], "Provider", "V1", "Domain_Id", 0);
+            Add(vendorMap.Tables["Element"], "TagName", "North", "XBRLValue", "North region", "XMLValue", "N", "isDefault", "0", "Domain_Id", 0);
+            Assert.True(vendor.setDomainMapped("Bank", "V1", vendorMap));
+            Assert.Empty(vendor.getDomainMapped("Ledger", "V1").Tables["Element"].Rows);
+            Assert.Single(new Domain("F1").getDomainMapped("Bank", "V1").Tables["Element"].Rows);
         }
 
         [Fact]
