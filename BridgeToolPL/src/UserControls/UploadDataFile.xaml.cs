@@ -408,8 +408,8 @@ namespace BridgeTool.PL.UserControls
                     DataProperty propreader = new DataProperty();
                     string uiform = cmbxForm.SelectedValue.ToString();
                     // The Excel report is processed only when the provider and form properties
-                    // load. If they do not, an error is shown, but the directory step and the save
-                    // below still run.
+                    // load. If they do not, or the processing fails, an error is shown and the
+                    // file is not saved.
                     bool propReadStatus = propreader.ReadProperty(providerName, uiform);
                     bool createsFileStatus = false;
                     if (propReadStatus)
@@ -417,11 +417,12 @@ namespace BridgeTool.PL.UserControls
                         SummaryData Obj = new SummaryData(txtUplFile.Text);
                         createsFileStatus = Obj.ProcessExcel(sorhUid, providerName, cmbxForm.SelectedValue.ToString());
                     }
-                    else
+                    if (!createsFileStatus)
                     {
                         this.errMessage.Clear();
                         this.errMessage.Add(new ErrorDispObj("Error in processing Excel-report", "error"));
                         MyRibbonWindow.setErr(this.errMessage);
+                        return;
                     }
 
                     FolderPath fp = new FolderPath();
