@@ -369,12 +369,10 @@ namespace BridgeTool.BAL
                     {
 
                         valid = true;
-                        // This clears the Filter_Id filter set just above, so every Context row is
-                        // tested against every filter.
-                        ds.Tables["Context"].DefaultView.RowFilter = "";
+                        // Only this filter's Context rows, as set by the Filter_Id filter above.
                         if (ds.Tables["Context"].DefaultView.Count > 0)
                         {
-                            foreach (DataRow dr1 in ds.Tables["Context"].Rows)
+                            foreach (DataRowView dr1 in ds.Tables["Context"].DefaultView)
                             {
 
                                 for (int i = 0; i < wvalue.GetLength(1); i++)

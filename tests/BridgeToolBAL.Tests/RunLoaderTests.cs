@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using BridgeTool.BAL;
 using BridgeTool.BO;
 using NPOI.SS.UserModel;
@@ -38,18 +40,18 @@ namespace BridgeToolBAL.Tests
             return Save(book, "template.xlsx");
         }
 
-        [Fact]
-        public void RunLoaderFillsTheTemplateFromTheUploadedData()
+        /// <summary>Adds form F1 with the mapped Bank provider, lets filters be set, uploads data and runs the loader on template.</summary>
+        ExcelLoader RunLoader(string template, string data, Action filters)
         {
-            string template = Template();
             FormBO form = new FormBO { FormName = "F1", SchemeLoc = TaxonomyEntry, TxnPrefix = "bal", SegType = "scenario", Multiplier = 1000,
                 PeriodType = "Quarterly", FormRoot = "F1", XbrlHeader = "", XbrlPrefix = "" };
             ManageFormBAL forms = new ManageFormBAL();
             Assert.True(forms.SaveForm(form, "F1", "Add", forms.GetChildForms(template)), forms.errorStr);
             MapProvider();
             File.WriteAllText(DataFile(@"F1\Maps\CtrParties.xml"), "<CtrParties />");
+            filters();
             string upload = Path.Combine(Root, "upload.txt");
-            File.WriteAllText(upload, "cash_col\n100000\n");
+            File.WriteAllText(upload, data);
             Assert.True(new DataLoaderBAL().SaveUploadedFile(new UploadFilesBO { FileName = upload, ProviderObj = new ProviderBAL().GetProviderLists("F1").Single(), Date = "2024-03-31", ToDate = "" }, "F1"));
 
             BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
@@ -57,6 +59,14 @@ namespace BridgeToolBAL.Tests
                 formDetails = new DataLoaderBAL().GetFormDetails("F1"), worker = worker };
             ExcelLoader loader = new ExcelLoader();
             Assert.True(loader.RunLoader(run), loader.ExcelLoaderErr);
+            return loader;
+        }
+
+        [Fact]
+        public void RunLoaderFillsTheTemplateFromTheUploadedData()
+        {
+            string template = Template();
+            ExcelLoader loader = RunLoader(template, "cash_col\n100000\n", () => { });
 
             IWorkbook filled;
             using (FileStream fs = File.OpenRead(template)) filled = WorkbookFactory.Create(fs);
@@ -64,6 +74,24 @@ namespace BridgeToolBAL.Tests
             Assert.Equal(7, filled.GetSheet("MainSheet").GetRow(2).GetCell(35).NumericCellValue);   // the bank code, AJ3
             Assert.True(filled.IsSheetVeryHidden(0));
             Assert.Empty(loader.lsDomsNotAdded);
+        }
+
+        [Fact]
+        public void RunLoaderChecksEachFilterAgainstItsOwnContextsOnly()
+        {
+            // Cash above 10 is dropped in region N, income above 10 in region S, as the filter screen saves them.
+            RunLoader(Template(), "cash_col|income_col|region_col\n100000|5|N\n2000|5|S\n", () =>
+            {
+                FilterLogBAL filters = new FilterLogBAL();
+                DataSet set = filters.GetFilters("Bank", "F1", "");
+                Add(set.Tables["Filter"], "XMLTag", "CASH_COL", "MinValue", "", "MaxValue", "10", "Filter_Id", 0, "FilterDetail_Id", 0);
+                Add(set.Tables["Context"], "DimValue", "REGION_COL", "Context_text", "N", "Filter_Id", 0);
+                Add(set.Tables["Filter"], "XMLTag", "INCOME_COL", "MinValue", "", "MaxValue", "10", "Filter_Id", 1, "FilterDetail_Id", 0);
+                Add(set.Tables["Context"], "DimValue", "REGION_COL", "Context_text", "S", "Filter_Id", 1);
+                Assert.True(filters.SetFilter("Bank", set, "F1", ""), filters.errorStr);
+            });
+            Assert.Equal(new[] { "2000" }, XDocument.Load(DataFile(@"F1\Exec\Intermediate.xml")).Root.Elements("Row")
+                .Select(r => r.Elements("PrimEle").First(p => (string)p.Attribute("Tag") == "Cash").Attribute("Value").Value));
         }
     }
 }
