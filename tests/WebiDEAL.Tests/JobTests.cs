@@ -43,7 +43,7 @@ namespace WebiDEAL.Tests
         /// bank's code, an extract query on a provider database of the SQL Server stand-in that holds C100 for two dates),
         /// then a request that extracts and makes the instance, queued and carried out.
         /// </summary>
-        ClsInstanceLog CarriedOut(bool taxonomyForTheValidator = true)
+        ClsInstanceLog CarriedOut(bool taxonomyForTheValidator = true, string unit = "INR")
         {
             TemplateTests.UseTaxonomy(this);
             if (taxonomyForTheValidator)
@@ -55,7 +55,7 @@ namespace WebiDEAL.Tests
             returns.Save(Db + "Returns.xml");
             new ClsReturn { PropPubIntId = 1001, PropPubLstPreLnkBase = new[] { new ClsPreLnkBase { PropPubIntId = 1, PropPubStrName = "Balance table", PropPubStrRoleURI = TemplateTests.Role, PropPubBoolIsSelected = true, PropPubLstDimDoms = new List<ClsDimDoms>() } } }.FunPubSavePreLnkBases();
             // cell 3~1 (code C200, tst:Assets) is mapped too, but no provider row gives its code
-            foreach (var cell in new[] { new[] { "2~1", "C100", "tst:Cash" }, new[] { "3~1", "C200", "tst:Assets" } }.Select(Map => new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = TemplateTests.Role, PropPubStrCell = Map[0], PropPubStrCode = Map[1], PropPubPriEle = Map[2], PropPubStrPeriodType = "instant", PropPubStrDataType = "monetaryItemType", PropPubStrUnitId = "INR", PropPubIntMultiplier = "1" }))
+            foreach (var cell in new[] { new[] { "2~1", "C100", "tst:Cash" }, new[] { "3~1", "C200", "tst:Assets" } }.Select(Map => new ClsMappingEle { PropPubIntReturnId = 1001, PropPubStrRoleURI = TemplateTests.Role, PropPubStrCell = Map[0], PropPubStrCode = Map[1], PropPubPriEle = Map[2], PropPubStrPeriodType = "instant", PropPubStrDataType = "monetaryItemType", PropPubStrUnitId = unit, PropPubIntMultiplier = "1" }))
             {
                 Controller<MappingController>("admin").FunPubApplyMapping(cell);
                 Controller<MappingController>("admin").FunPubSaveProperties(cell);
@@ -174,6 +174,17 @@ namespace WebiDEAL.Tests
             var context = instance.Root.Elements(xbrli + "context").Single(Ctx => (string)Ctx.Attribute("id") == (string)fact.Attribute("contextRef"));
             Assert.Equal("2026-11-27", context.Descendants(xbrli + "instant").Single().Value);
             Assert.Equal("B01", context.Descendants(xbrli + "identifier").Single().Value);
+        }
+
+        /// <summary>A cell of a ratio unit gets the unit's numerator over its denominator.</summary>
+        [Fact]
+        public void RatioUnitDividesItsNumeratorByItsDenominator()
+        {
+            File.WriteAllText(Db + "UnitsDetail.xml", File.ReadAllText(Db + "UnitsDetail.xml").Replace("</UnitDetails>", "<UnitID Id=\"INRPERSHARE\"><Type>Ratio</Type><UnitDetail><Numerator>iso4217:INR</Numerator><Denominator>xbrli:shares</Denominator></UnitDetail></UnitID></UnitDetails>"));
+            var log = CarriedOut(unit: "INRPERSHARE");
+            XNamespace xbrli = "http://www.xbrl.org/2003/instance";
+            var unit = XDocument.Load(Root + "Inst/1001/" + log.InstanceDocPath).Root.Elements(xbrli + "unit").Single();
+            Assert.Equal(new[] { "iso4217:INR", "xbrli:shares" }, new[] { unit.Descendants(xbrli + "unitNumerator").Single().Value, unit.Descendants(xbrli + "unitDenominator").Single().Value });
         }
 
         [Fact]

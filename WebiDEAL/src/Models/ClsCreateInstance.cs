@@ -407,7 +407,7 @@ namespace WebiDEAL.Models
                         else if (Unit.PropPubUnitType.ToUpper() == "RATIO")
                         {
                             StrUnitRef.Append("<xbrli:divide> <xbrli:unitNumerator><xbrli:measure>" + Unit.PropPubNumerator + "</xbrli:measure></xbrli:unitNumerator>" + Environment.NewLine);
-                            StrUnitRef.Append("<xbrli:unitDenominator><xbrli:measure>" + Unit.PropPubNumerator + "</xbrli:measure></xbrli:unitDenominator></xbrli:divide>" + Environment.NewLine);
+                            StrUnitRef.Append("<xbrli:unitDenominator><xbrli:measure>" + Unit.PropPubDenominator + "</xbrli:measure></xbrli:unitDenominator></xbrli:divide>" + Environment.NewLine);
                             StrUnitRef.Append("</xbrli:unit>");
                         }
                     }
@@ -449,7 +449,7 @@ namespace WebiDEAL.Models
                         else if (UnitData.First().PropPubUnitType.ToUpper() == "RATIO")
                         {
                             StrUnitRef.Append("<xbrli:divide> <xbrli:unitNumerator><xbrli:measure>" + UnitData.First().PropPubNumerator + "</xbrli:measure></xbrli:unitNumerator>" + Environment.NewLine);
-                            StrUnitRef.Append("<xbrli:unitDenominator><xbrli:measure>" + UnitData.First().PropPubNumerator + "</xbrli:measure></xbrli:unitDenominator></xbrli:divide>" + Environment.NewLine);
+                            StrUnitRef.Append("<xbrli:unitDenominator><xbrli:measure>" + UnitData.First().PropPubDenominator + "</xbrli:measure></xbrli:unitDenominator></xbrli:divide>" + Environment.NewLine);
                             StrUnitRef.Append("</xbrli:unit>");
 
                         }
