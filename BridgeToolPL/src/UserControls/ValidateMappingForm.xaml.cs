@@ -253,11 +253,11 @@ namespace BridgeTool.PL.UserControls
 
                                 // A row past the end of either table is skipped silently rather
                                 // than reported as a mismatch.
-                                if (dsupp.Tables[0].Rows.Count > Row && dsExcel.Tables[0].Rows.Count > row)
+                                if (dsExcel.Tables[0].Rows.Count > Row && dsupp.Tables[0].Rows.Count > row)
                                 {
                                     // Values are compared by their string form, so 5 and "5.0"
                                     // count as different, and two DBNull values count as equal.
-                                    if (dsupp.Tables[0].Rows[Row].ItemArray[columnnumber].ToString() != dsExcel.Tables[0].Rows[row].ItemArray[destinationnumber].ToString())
+                                    if (dsExcel.Tables[0].Rows[Row].ItemArray[columnnumber].ToString() != dsupp.Tables[0].Rows[row].ItemArray[destinationnumber].ToString())
                                     {
                                         errorList.Add("Mismatch Data found for " + objValidateBO.Name + " in " + objValidateBO.Sourcecell + " and " + objValidateBO.Destinationcell);
 
