@@ -123,6 +123,17 @@ namespace InstanceValidator.Tests
         }
 
         [Fact]
+        public void ArcFromALabelResourceFindsItsEndAmongTheLinksResources()
+        {
+            // The second label arc starts at the label resource lab_Assets, not at a locator
+            string instance = Copy("arcfromresource.xml");
+
+            Program.ValidateData(instance);
+
+            Assert.DoesNotContain(ErrorFile(instance).Descendants("Error"), e => (string)e.Attribute("code") == "xbrl_arc_5");
+        }
+
+        [Fact]
         public void NilDateAndBooleanFactsAreValid()
         {
             // xsi:nil facts hold no value, so there is no date or boolean to check

@@ -251,6 +251,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
             {
                 lctr.addAll(((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrLocators());
                 rl.addAll(((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrReference());
+                rs.addAll(((ExtendedLink)(linkBaseDocument.getArrExtendedLink().get(i))).getArrResources());
             }
 
             // Local names containing "referenceArc" may point at a reference resource. Locators
