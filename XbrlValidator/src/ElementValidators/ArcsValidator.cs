@@ -293,8 +293,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		}
 
 		/// <summary>
-		/// Returns the from label of the first dimension-domain arc ending at fromDomain, otherwise
-		/// the dimension argument.
+		/// Returns the from label of the first dimension-domain arc ending at fromDomain, or at the
+		/// domain that fromDomain is a member of, otherwise the dimension argument.
 		/// </summary>
 		public virtual string getDimension(string fromDomain, ExtendedLink extendedLink, string dimension, java.util.List arcsList)
 		{
@@ -306,7 +306,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 				}
 				if (((Arcs)arcsList.get(i)).getTo().Equals(fromDomain) && ((Arcs)arcsList.get(i)).getArcRole().Equals("http://xbrl.org/int/dim/arcrole/domain-member"))
 				{
-					this.getDimension(((Arcs)arcsList.get(i)).getFrom(), extendedLink, dimension, arcsList);
+					return this.getDimension(((Arcs)arcsList.get(i)).getFrom(), extendedLink, dimension, arcsList);
 				}
 			}
 			return dimension;
