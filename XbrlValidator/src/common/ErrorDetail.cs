@@ -5,7 +5,8 @@ namespace com.brarozo.xbrl.validator.common {
 	/// <summary>
 	/// Holds one validation error: code, type, description, file name and extra info lines. The
 	/// static members also keep one XML buffer shared by the whole process. addError(errCode,
-	/// errType, errDesc) and addError1 append to it, and writeErroFile writes it out.
+	/// errType, errDesc) and addError1 append to it, and writeErroFile writes it out. The
+	/// five-argument addError keeps its error in errorList, which createErrorFile(folder) writes.
 	/// </summary>
 	public class ErrorDetail : global::java.lang.Object {
 		
@@ -16,6 +17,9 @@ namespace com.brarozo.xbrl.validator.common {
 		/// setErrorBuffer replaces it.
 		/// </summary>
 		private static global::java.lang.StringBuffer errorBuffer;
+		
+		[global::IKVM.Attributes.Signature("Ljava/util/ArrayList<Lcom/brarozo/xbrl/validator/common/ErrorDetail;>;")]
+		private static global::java.util.ArrayList errorList;
 		
 		[global::IKVM.Attributes.Signature("Ljava/util/ArrayList<Ljava/lang/String;>;")]
 		private global::java.util.ArrayList addInfo;
@@ -37,6 +41,7 @@ namespace com.brarozo.xbrl.validator.common {
 		static ErrorDetail()
 		{
 			errorBuffer = new global::java.lang.StringBuffer("<?xml version=\"1.0\" encoding=\"UTF-8\"?><ErrorDetail>");
+			errorList = new global::java.util.ArrayList();
 		}
 		
 		[global::IKVM.Attributes.Signature("()Ljava/util/ArrayList<Ljava/lang/String;>;")]
@@ -217,7 +222,7 @@ namespace com.brarozo.xbrl.validator.common {
 			try
 			{
 				global::java.lang.System.@out.println("Writing Error.xml.... Start");
-				global::java.util.ArrayList info = new global::java.util.ArrayList();
+				global::java.util.ArrayList info = errorList;
 				global::javax.xml.parsers.DocumentBuilderFactory documentBuilderFactory = global::javax.xml.parsers.DocumentBuilderFactory.newInstance();
 				global::javax.xml.parsers.DocumentBuilder documentBuilder = documentBuilderFactory.newDocumentBuilder();
 				global::org.w3c.dom.Document document = documentBuilder.newDocument();
@@ -316,6 +321,7 @@ namespace com.brarozo.xbrl.validator.common {
 				errorDetail.setErrDescription(errDescription);
 				errorDetail.getAddInfo().addAll(addInfo);
 				errorDetail.setFileName(fileName);
+				errorList.add(errorDetail);
 			}
 		}
 		
