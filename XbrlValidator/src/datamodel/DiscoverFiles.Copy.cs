@@ -571,11 +571,11 @@ namespace com.brarozo.xbrl.validator.datamodel
 					loadedDocs.add(com.brarozo.xbrl.validator.util.FileStructure.getFileName(fileName));
 					java.util.List xl = getSchemaList(fileName);
 					loadPreSchema(xl, fileName);
+					localDAO.setInstanceDocument(prepareDataModel.prepareInstanceModel(xbrl_xml, fileName, localDAO));
+					localDAO.getInstanceDocument().setArrSchemaRef(xl);
 					loadLinkbase();
 					loadImport();
 					loadInclude();
-					localDAO.setInstanceDocument(prepareDataModel.prepareInstanceModel(xbrl_xml, fileName, localDAO));
-					localDAO.getInstanceDocument().setArrSchemaRef(xl);
 				}
 				else if (root.Equals("xsd"))
 				{
