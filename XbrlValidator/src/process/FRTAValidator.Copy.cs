@@ -132,13 +132,13 @@ namespace com.brarozo.xbrl.validator.process
                             // The code returned by the root element check selects the error: 1
                             // raises frta_root_1, 2 raises frta_root_2, and any other value raises
                             // neither.
-                            ErrorModel.addErrorCode("frta_root_1", obj, (string)((SchemaDocument)this.arrSchemaDocument.@get(i)).getRootObj().getArrAttributeValue().@get(i));
+                            ErrorModel.addErrorCode("frta_root_1", obj, "elementFormDefault");
                         }
                         else
                         {
                             if (num == 2)
                             {
-                                ErrorModel.addErrorCode("frta_root_2", obj, (string)((SchemaDocument)this.arrSchemaDocument.@get(i)).getRootObj().getArrAttributeValue().@get(i));
+                                ErrorModel.addErrorCode("frta_root_2", obj, "attributeFormDefault");
                             }
                         }
                         // This check records its own findings directly into this file's error map.
