@@ -245,12 +245,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 									Resources resourcetemp = (Resources) resourceArr.get(k);
 									for (int l = 0; l < resourceArr.size(); l++)
 									{
-										if (resourcetemp.getLabel().Equals(((Resources) resourceArr.get(l)).getLabel()) && resourcetemp.getRole().Equals(((Resources) resourceArr.get(l)).getRole()) && resourcetemp.getLang().Equals(((Resources) resourceArr.get(l)).getLang()))
+										if (l != k && resourcetemp.getLabel().Equals(((Resources) resourceArr.get(l)).getLabel()) && resourcetemp.getRole().Equals(((Resources) resourceArr.get(l)).getRole()) && resourcetemp.getLang().Equals(((Resources) resourceArr.get(l)).getLang()))
 										{
-											return 0;
+											return 1;
 										}
 									}
-									return 1;
+									return 0;
 								}
 							}
 						}
