@@ -43,6 +43,12 @@ namespace WebiDEAL.Tests
             Controller<ReturnController>("admin").Create(new ClsReturn { PropPubStrName = "Deposits", PropPubIntPeriodId = 1, PropPubBoolIsActive = true, PropPubStrPostBackMode = "SAVE" });
             new ClsInstanceLog(1002, new DateTime(2026, 11, 30, 10, 0, 0), new DateTime(2026, 11, 27), (int)ClsInstanceLog.enumStatus.FactEntered, "admin", "", "", "", "", false, true, null).Insert();
             Assert.Equal(1002, ((ClsInstanceLogListModel)((ViewResult)Controller<ApprovalController>("admin").Index()).Model).PropPubEnInstanceLogMod.Single().FormId);
+
+            // deleting the duplicates of that run's reporting date keeps the runs of other forms for it
+            new ClsInstanceLog(1002, new DateTime(2026, 11, 30, 9, 0, 0), new DateTime(2026, 11, 27), (int)ClsInstanceLog.enumStatus.FactEntered, "admin", "", "", "", "", false, true, null).Insert();
+            new ClsInstanceLog(1001, new DateTime(2026, 11, 30, 8, 0, 0), new DateTime(2026, 11, 27), (int)ClsInstanceLog.enumStatus.FactEntered, "operator", "", "", "", "", false, true, null).Insert();
+            new ClsInstanceLog().FunPubDeleteRecord(1002, new DateTime(2026, 11, 27), new DateTime(2026, 11, 30, 10, 0, 0));
+            Assert.Equal(new[] { 1001, 1002 }, new ClsInstanceLog().Select().Select(Log => Log.FormId).OrderBy(Id => Id));
         }
 
         [Fact]

@@ -552,16 +552,17 @@ namespace WebiDEAL.Models
         /// <summary>
         /// Delete the Duplicate Reporting date value
         /// </summary>
+        /// <param name="FormId"></param>
         /// <param name="RepDate"></param>
-        public void FunPubDeleteRecord(DateTime RepDate, DateTime dtDTC)
+        public void FunPubDeleteRecord(int FormId, DateTime RepDate, DateTime dtDTC)
         {
             lock (ObjPriLogLock)
             {
             XDocument docXML = XDocument.Load(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
-            // Removes every row with this reporting date from all forms and users, keeping only
-            // rows whose DTC equals dtDTC. ReportingDate is stored without a time, so a RepDate
-            // with a time part removes nothing.
-            docXML.Root.Descendants("Row").Where(xml2 => DateTime.Parse(xml2.Attribute("ReportingDate").Value) == RepDate && DateTime.Parse(xml2.Attribute("DTC").Value) != dtDTC).Remove();
+            // Removes the form's rows with this reporting date, keeping only its row whose DTC
+            // equals dtDTC. ReportingDate is stored without a time, so a RepDate with a time part
+            // removes nothing.
+            docXML.Root.Descendants("Row").Where(xml2 => int.Parse(xml2.Attribute("FormId").Value) == FormId && DateTime.Parse(xml2.Attribute("ReportingDate").Value) == RepDate && DateTime.Parse(xml2.Attribute("DTC").Value) != dtDTC).Remove();
             docXML.Save(ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + "XML_InstanceLog.xml");
             }
         }
