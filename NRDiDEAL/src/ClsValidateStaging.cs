@@ -102,14 +102,13 @@ namespace NRDiDEAL
                                             {
                                                 lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = xeRow.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For NRER scheme only INR can be selected." });
                                             }
-                                            // An empty maturity is skipped here, and its
-                                            // master-list check is left to the ORIGINALMATURITY
-                                            // case. A non-empty value that is not an integer makes
-                                            // Convert.ToInt32 throw. Value 1 is barred for NRER
+                                            // A maturity that is empty or not an integer is
+                                            // skipped here, and its master-list check is left to
+                                            // the ORIGINALMATURITY case. Value 1 is barred for NRER
                                             // and FCNR but allowed for NROR.
-                                            if (xeRow.Attribute("ORIGINALMATURITY").Value != "")
+                                            if (int.TryParse(xeRow.Attribute("ORIGINALMATURITY").Value, out int originalMaturityNRER))
                                             {
-                                                if (Convert.ToInt32(xeRow.Attribute("ORIGINALMATURITY").Value) == 1)
+                                                if (originalMaturityNRER == 1)
                                                 {
                                                     lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = xeRow.Attribute("ORIGINALMATURITY").Value, RowNo = lineNo, ErrorDesc = "For NRER Original Maturity can't have value 1." });
                                                 }
@@ -124,9 +123,9 @@ namespace NRDiDEAL
                                             {
                                                 lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "AccCurrency", ErrorValue = xeRow.Attribute("ACCCURRENCY").Value, RowNo = lineNo, ErrorDesc = "For FCNR scheme INR can't be selected." });
                                             }
-                                            if (xeRow.Attribute("ORIGINALMATURITY").Value != "")
+                                            if (int.TryParse(xeRow.Attribute("ORIGINALMATURITY").Value, out int originalMaturityFCNR))
                                             {
-                                                if (Convert.ToInt32(xeRow.Attribute("ORIGINALMATURITY").Value) == 1)
+                                                if (originalMaturityFCNR == 1)
                                                 {
                                                     lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = xeRow.Attribute("ORIGINALMATURITY").Value, RowNo = lineNo, ErrorDesc = "For FCNR Original Maturity can't have value 1." });
                                                 }
@@ -160,13 +159,13 @@ namespace NRDiDEAL
                             }
                             else
                             {
-                                if (xeRow.Attribute("REMAININGMATURITY").Value != "")
+                                if (int.TryParse(xeRow.Attribute("REMAININGMATURITY").Value, out int remainingMaturity))
                                 {
                                     // The range check runs only after the original code matched
-                                    // the master list. Both values must parse as integers.
-                                    // Example: original 3 with remaining 5 is reported. An empty
-                                    // remaining maturity skips the check.
-                                    if (int.Parse(xAtrrDR.Value) < int.Parse(xeRow.Attribute("REMAININGMATURITY").Value))
+                                    // the master list. Example: original 3 with remaining 5 is
+                                    // reported. A remaining maturity that is empty or not an
+                                    // integer skips the check and is reported by its own case.
+                                    if (int.Parse(xAtrrDR.Value) < remainingMaturity)
                                     {
                                         lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "ORIGINALMATURITY", ErrorValue = xAtrrDR.Value, RowNo = lineNo, ErrorDesc = "Original Maturity can’t be less than Residual Maturity", ErrorType = ClsErrorDes.errortype.F });
                                     }

@@ -35,7 +35,7 @@ namespace NRDiDEAL.Tests
         [Fact]
         public void CodesMaturitiesAndSchemeRecordTypes()
         {
-            var errors = Validate("NRER SB 1 1 XX INR LI 5", "FCNR TD 2 4 US INR OB 5", "NROR SB 2 2 IN INR LI 0");
+            var errors = Validate("NRER SB 1 1 XX INR LI 5", "FCNR TD 2 4 US INR OB 5", "NROR SB 2 2 IN INR LI 0", "NRER SB x 2 IN INR OB 5", "FCNR TD x 2 US USD OB 5", "NROR SB 3 y IN INR OB 5");
             var row1 = errors.Where(e => e.RowNo == 1).Select(e => e.ErrorDesc).ToList();
             Assert.Contains("For NRER scheme LI is invalid Record type, the valid Record types are FI,IR,PR,PA,IA,PL,IL,LW,TR,OB,CB,UC,AI,SB.", row1);
             Assert.Contains("For NRER Original Maturity can't have value 1.", row1);
@@ -43,6 +43,9 @@ namespace NRDiDEAL.Tests
             Assert.Contains(errors, e => e.RowNo == 2 && e.ErrorDesc == "For FCNR scheme INR can't be selected.");
             Assert.Contains(errors, e => e.RowNo == 2 && e.ErrorDesc == "Original Maturity can’t be less than Residual Maturity");
             Assert.DoesNotContain(errors, e => e.RowNo == 3);
+            Assert.Contains(errors, e => e.RowNo == 4 && e.ErrorColumn == "ORIGINALMATURITY" && e.ErrorValue == "x" && e.ErrorDesc == "Code doesn't match with Master");
+            Assert.Contains(errors, e => e.RowNo == 5 && e.ErrorColumn == "ORIGINALMATURITY" && e.ErrorValue == "x" && e.ErrorDesc == "Code doesn't match with Master");
+            Assert.Contains(errors, e => e.RowNo == 6 && e.ErrorColumn == "REMAININGMATURITY" && e.ErrorValue == "y" && e.ErrorDesc == "Code doesn't match with Master");
         }
 
         [Fact]
