@@ -180,14 +180,11 @@ namespace NRDiDEAL
                             }
                             break;
                         case "RECORDAMOUNT":
-                            // Zero is accepted, and only negatives and empty values are reported.
-                            // A value of only spaces is not empty here, yet it trims to empty and
-                            // fails to convert. Conversion follows the current culture's number
-                            // format.
-                            if (xAtrrDR.Value != "")
+                            // Zero is accepted, and only negatives and values that are empty, only
+                            // spaces or not a number are reported. Conversion follows the current
+                            // culture's number format.
+                            if (decimal.TryParse(xAtrrDR.Value.Trim(), out decimal dec))
                             {
-                                decimal dec = Convert.ToDecimal(xAtrrDR.Value.Trim());
-
                                 if (dec < 0)
                                 {
                                     lsterrorlist.Add(new ClsErrorDes { ErrorColumn = "RECORDAMOUNT", ErrorValue = xAtrrDR.Value, RowNo = lineNo, ErrorDesc = "RecordAmount should be positive", ErrorType = ClsErrorDes.errortype.F });
@@ -270,11 +267,11 @@ namespace NRDiDEAL
                 List<string> lstINFLOWSValFCNR1 = new List<string> { "FI", "IR", "PR" };
                 List<string> lstOUTFLOWSValFCNR1 = new List<string> { "PA", "PL", "TR" };
 
-                var sumdataSetFCNR = from dat in Staging where dat.Attribute("SCHEME").Value == "FCNR" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != "" select dat;
+                var sumdataSetFCNR = from dat in Staging where dat.Attribute("SCHEME").Value == "FCNR" && strCurr == dat.Attribute("ACCCURRENCY").Value && decimal.TryParse(dat.Attribute("RECORDAMOUNT").Value, out _) select dat;
 
 
-                // An empty amount, already reported by the row check, is left out of the sums.
-                // decimal.Parse does not trim, so each other amount must parse as it stands.
+                // An amount that is empty or not a number, already reported by the row check, is
+                // left out of the sums.
                 decimal? inflows = (from dt in sumdataSetFCNR where lstINFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
 
                 decimal? outflows = (from dt in sumdataSetFCNR where lstOUTFLOWSValFCNR1.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
@@ -306,7 +303,7 @@ namespace NRDiDEAL
                 List<string> lstOUTFLOWSValNRER = new List<string> { "PA", "PL", "TR", "LW" };
                 var sumdataSetNRER =
                           from dat in Staging
-                          where dat.Attribute("SCHEME").Value == "NRER" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != ""
+                          where dat.Attribute("SCHEME").Value == "NRER" && strCurr == dat.Attribute("ACCCURRENCY").Value && decimal.TryParse(dat.Attribute("RECORDAMOUNT").Value, out _)
                           select dat;
                 decimal? inflowsnre =
                    (from dt in sumdataSetNRER where lstINFLOWSValNRER.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();
@@ -335,7 +332,7 @@ namespace NRDiDEAL
                 List<string> lstOUTFLOWSValNROR = new List<string> { "PA", "PL", "TR", "LW" };
                 var sumdataSetNROR =
                           from dat in Staging
-                          where dat.Attribute("SCHEME").Value == "NROR" && strCurr == dat.Attribute("ACCCURRENCY").Value && dat.Attribute("RECORDAMOUNT").Value != ""
+                          where dat.Attribute("SCHEME").Value == "NROR" && strCurr == dat.Attribute("ACCCURRENCY").Value && decimal.TryParse(dat.Attribute("RECORDAMOUNT").Value, out _)
                           select dat;
                 decimal? inflowsnror =
                    (from dt in sumdataSetNROR where lstINFLOWSValNROR.Contains(dt.Attribute("RECORDTYPECODE").Value) select decimal.Parse(dt.Attribute("RECORDAMOUNT").Value)).Sum();

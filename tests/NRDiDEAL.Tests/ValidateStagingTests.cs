@@ -51,9 +51,10 @@ namespace NRDiDEAL.Tests
         [Fact]
         public void AmountsAndBalances()
         {
-            var errors = Validate("NROR SB 2 2 IN INR OB 100", "NROR SB 2 2 IN INR LI 50", "NROR SB 2 2 IN INR CB 100", "NRER CA 3 3 IN INR FI -5", "NRER CA 3 3 IN INR FI ");
+            var errors = Validate("NROR SB 2 2 IN INR OB 100", "NROR SB 2 2 IN INR LI 50", "NROR SB 2 2 IN INR CB 100", "NRER CA 3 3 IN INR FI -5", "NRER CA 3 3 IN INR FI ", "NRER CA 3 3 IN INR FI abc");
             Assert.Contains(errors, e => e.RowNo == 4 && e.ErrorDesc == "RecordAmount should be positive");
             Assert.Contains(errors, e => e.RowNo == 5 && e.ErrorDesc == "RecordAmount should always have Value");
+            Assert.Contains(errors, e => e.RowNo == 6 && e.ErrorValue == "abc" && e.ErrorDesc == "RecordAmount should always have Value");
             Assert.Contains(errors, e => e.RowNo == 0 && e.ErrorDesc == "For the group [NRER|CA|3|3|IN|INR] 'OB' should be reported. ");
             Assert.Contains(errors, e => e.RowNo == 0 && e.ErrorDesc == "For the group [NRER|CA|3|3|IN|INR] 'CB' should be reported. ");
             Assert.Contains(errors, e => e.ErrorType == ClsErrorDes.errortype.NF && e.ErrorDesc.StartsWith("In NROR scheme consistency check") && e.ErrorDesc.EndsWith("INR currency."));
