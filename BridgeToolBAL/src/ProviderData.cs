@@ -233,10 +233,10 @@ namespace BridgeTool.BAL
                                     }
                                     catch
                                     {
-                                        // A value that fails to convert is kept unchanged rather
-                                        // than reported. Because of this, the outer catch below is
-                                        // never reached by a bad number.
+                                        // A value that fails to convert is kept unchanged and
+                                        // reported by the outer catch below.
                                         dataValue[rowCount, colCount] = fields[colCount];
+                                        throw;
                                     }
                                 }
                                 catch

@@ -21,6 +21,8 @@ namespace BridgeToolBAL.Tests
             DataLoaderBAL bal = new DataLoaderBAL();
             Assert.False(bal.ValidateUploadingFile(File("cash_col|region_col\n100|West\n"), "F1"));
             Assert.Contains("West", bal.errorStr);
+            Assert.False(bal.ValidateUploadingFile(File("cash_col|region_col\n1O0|N\n"), "F1"));   // not a number
+            Assert.Contains("1O0", bal.errorStr);
 
             UploadFilesBO upload = File("cash_col|region_col\n100|N\n");
             Assert.True(bal.ValidateUploadingFile(upload, "F1"), bal.errorStr);
