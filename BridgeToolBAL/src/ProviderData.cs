@@ -415,7 +415,8 @@ namespace BridgeTool.BAL
                         {
                             for (int i = 0; i < wvalue.GetLength(1); i++)
                             {
-                                if (wvalue[0, i] == xtag)
+                                // A blank value has no amount to hold against the bounds.
+                                if (wvalue[0, i] == xtag && wvalue[c, i] != "")
                                 {
                                     if (maxConValue && !minConValue)
                                     {

@@ -79,8 +79,9 @@ namespace BridgeToolBAL.Tests
         [Fact]
         public void RunLoaderChecksEachFilterAgainstItsOwnContextsOnly()
         {
-            // Cash above 10 is dropped in region N, income above 10 in region S, as the filter screen saves them.
-            RunLoader(Template(), "cash_col|income_col|region_col\n100000|5|N\n2000|5|S\n", () =>
+            // Cash above 10 is dropped in region N, income above 10 in region S, as the filter screen saves them;
+            // a row with no income is kept.
+            RunLoader(Template(), "cash_col|income_col|region_col\n100000|5|N\n2000|5|S\n300||S\n", () =>
             {
                 FilterLogBAL filters = new FilterLogBAL();
                 DataSet set = filters.GetFilters("Bank", "F1", "");
@@ -90,7 +91,7 @@ namespace BridgeToolBAL.Tests
                 Add(set.Tables["Context"], "DimValue", "REGION_COL", "Context_text", "S", "Filter_Id", 1);
                 Assert.True(filters.SetFilter("Bank", set, "F1", ""), filters.errorStr);
             });
-            Assert.Equal(new[] { "2000" }, XDocument.Load(DataFile(@"F1\Exec\Intermediate.xml")).Root.Elements("Row")
+            Assert.Equal(new[] { "2000", "300" }, XDocument.Load(DataFile(@"F1\Exec\Intermediate.xml")).Root.Elements("Row")
                 .Select(r => r.Elements("PrimEle").First(p => (string)p.Attribute("Tag") == "Cash").Attribute("Value").Value));
         }
     }
