@@ -282,9 +282,10 @@ namespace BridgeTool.BAL
                     // Rows without a fromdate are picked when todate falls in [start, end). The
                     // table name comes from tbl_returns and is joined into the text, not bound as
                     // a parameter.
+                    string p = _dbType == "Oracle" ? ":" : "@";
                     string query = "select * from " + _tranTable +
-                                                   " where  vendorcode=:vendorcode and ((fromdate >= :startdate" +
-                                                   " and todate < :enddate) or  (fromdate is null and todate <:enddate and todate >=:startdate ))";
+                                                   " where  vendorcode=" + p + "vendorcode and ((fromdate >= " + p + "startdate" +
+                                                   " and todate < " + p + "enddate) or  (fromdate is null and todate <" + p + "enddate and todate >=" + p + "startdate ))";
                     #endregion
 
 
@@ -296,23 +297,27 @@ namespace BridgeTool.BAL
                     List<string> ElementNotMapped = new List<string>();
 
 
-                    if (_dbType == "Oracle")
+                    // The rows are read alike from an Oracle or a SQL Server alias.
                     {
                         //Create Staging Objects;
-                        using (OracleConnection cn = new OracleConnection(_dbConnectionString))
+                        using (IDbConnection cn = _dbType == "Oracle" ? (IDbConnection)new OracleConnection(_dbConnectionString) : new SqlConnection(_dbConnectionString))
                         {
-                            using (OracleCommand cmd = new OracleCommand())
+                            using (IDbCommand cmd = cn.CreateCommand())
                             {
                                 try
                                 {
                                     cmd.Connection = cn;
                                     cmd.CommandText = query;
-                                    cmd.Parameters.AddWithValue("vendorcode", (object)vendor ?? DBNull.Value);
-                                    cmd.Parameters.AddWithValue("startdate", (object)start ?? DBNull.Value);
-                                    cmd.Parameters.AddWithValue("enddate", (object)end ?? DBNull.Value);
+                                    foreach (string[] par in new[] { new[] { "vendorcode", vendor }, new[] { "startdate", start }, new[] { "enddate", end } })
+                                    {
+                                        IDbDataParameter prm = cmd.CreateParameter();
+                                        prm.ParameterName = _dbType == "Oracle" ? par[0] : p + par[0];
+                                        prm.Value = (object)par[1] ?? DBNull.Value;
+                                        cmd.Parameters.Add(prm);
+                                    }
                                     cn.Open();
 
-                                    OracleDataReader read = cmd.ExecuteReader();
+                                    IDataReader read = cmd.ExecuteReader();
 
                                     while (read.Read())
                                     {
