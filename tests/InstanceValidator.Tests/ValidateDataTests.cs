@@ -141,5 +141,18 @@ namespace InstanceValidator.Tests
 
             Assert.True(Program.ValidateData(instance));
         }
+
+        [Fact]
+        public void ContextWithMoreDimensionsThanAnOpenCubeStillNeedsEachCubeDimension()
+        {
+            // The cube has Region and Product; context NoProduct gives Region, Channel and Segment
+            string instance = Copy("opencube.xml");
+
+            Program.ValidateData(instance);
+
+            var invalid = ErrorFile(instance).Descendants("Error").Where(e => (string)e.Attribute("code") == "dim_ins_element_1").Descendants("ElementName").Select(e => (string)e).ToList();
+            Assert.Contains("c:Sales contextRef : NoProduct", invalid);
+            Assert.DoesNotContain("c:Sales contextRef : Full", invalid);
+        }
     }
 }

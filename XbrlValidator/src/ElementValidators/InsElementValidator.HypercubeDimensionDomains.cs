@@ -394,6 +394,12 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 							}
 						}
 					}
+					// A cube dimension the context lacks fails, as it does with fewer context
+					// dimensions, unless every cube dimension has a default or the context has typed ones.
+					if (c < cubeDimensionDomainMap.size() && falg == 0 && contextTypedDimList.size() == 0)
+					{
+						return false;
+					}
 					if (cubeDimensionDomainMap.size() < contextTypedDimList.size())
 					{
 						it = cubeDimensionDomainMap.keySet().iterator();
