@@ -121,7 +121,7 @@ public class DimensionValidator : java.lang.Object, java.lang.Runnable {
                             ErrorModel.addErrorCode("dim_context_2", localErrorHash, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
                         else if (!string.Equals(localTypedMember.getChildNode().getDisplayName().Substring(localTypedMember.getChildNode().getDisplayName().IndexOf(':') + 1), type, System.StringComparison.OrdinalIgnoreCase))
                             ErrorModel.addErrorCode("dim_illegalTypedDimensionContent", localErrorHash, localTypedMember.getChildNode().getDisplayName() + "!!" + localTypedMember.getLinenumber());
-                    } else if (segmentValidator.checkSegmentDomain(((ExplicitMember)((Context)arrContext.get(i)).getEntity().getSegment().getArrExplicitMember().get(j)).getTextContent()) == 1) {
+                    } else if (segmentValidator.checkSegmentDomain(localTypedMember.getTextContent()) == 1) {
                         ErrorModel.addErrorCode("dim_context_4", localErrorHash, ((Context)arrContext.get(i)).getId() + "!!" + ((Context)arrContext.get(i)).getLinenumber());
                     }
                 }
