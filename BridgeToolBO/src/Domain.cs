@@ -219,10 +219,10 @@ namespace BridgeTool.BO
                 }
                errStr = "";
 
+                // The values are escaped in a copy, so the caller's DataSet is left as it was.
+                domainMappedDS = domainMappedDS.Copy();
                 foreach (DataRow dr in domainMappedDS.Tables["Element"].Rows)
                 {
-                    // This escapes the caller's DataSet in place, so its XMLValue column changes
-                    // after the call.
                     dr["XMLValue"] = Common.ReplaceXmlSpecialChars(dr["XMLValue"].ToString());
               
                 }

@@ -230,6 +230,8 @@ namespace BridgeTool.BO
                 if(dsFMapped.Tables.Count == 0)    // if the Mapper.xml file does not contain any data
                     dsFMapped = CreateDataSetForFieldMapped();  /* the DataSet is created with the table and column details.*/
 
+                // The tags are escaped in a copy, so the caller's DataSet is left as it was.
+                fieldMappedDS = fieldMappedDS.Copy();
                 foreach (DataRow dr in fieldMappedDS.Tables["Element"].Rows)
                 {
                     if (vendorCode != "")

@@ -65,8 +65,9 @@ namespace BridgeTool.BO
             {
                 try
                 {
-                    // Input rows are escaped in place, so the caller's DataSet is changed by this
-                    // call; getFilter reverses the same escaping when reading back.
+                    // Input rows are escaped in a copy, so the caller's DataSet is left as it was;
+                    // getFilter reverses the same escaping when reading back.
+                    SetFilterDS = SetFilterDS.Copy();
                     foreach (DataRow dr in SetFilterDS.Tables["Context"].Rows)
                     {
                         dr["Context_text"] = Common.ReplaceXmlSpecialChars(dr["Context_text"].ToString());

@@ -54,6 +54,7 @@ namespace BridgeToolBO.Tests
             Add(mapped.Tables["Domain"], "Provider", "Bank", "Domain_Id", 0);
             Add(mapped.Tables["Element"], "TagName", "North", "XBRLValue", "North region", "XMLValue", "N<S>", "isDefault", "1", "Domain_Id", 0);
             Assert.True(domain.setDomainMapped("Bank", "", mapped));
+            Assert.Equal("N<S>", mapped.Tables["Element"].Rows[0]["XMLValue"]);   // the caller's set is left as it was
 
             DataRow back = new Domain("F1").getDomainMapped("Bank", "").Tables["Element"].Rows.Cast<DataRow>().Single();
             Assert.Equal("North region", back["XBRLValue"]);
@@ -80,7 +81,9 @@ namespace BridgeToolBO.Tests
             Add(filters.Tables["FilterDetail"], "Provider", "Bank", "FilterDetail_Id", 0);
             Add(filters.Tables["Filter"], "XMLTag", "CASH_COL", "MinValue", "0", "MaxValue", "100", "Filter_Id", 0, "FilterDetail_Id", 0);
             Add(filters.Tables["Context"], "DimValue", "RegionAxis", "Context_text", "North", "Filter_Id", 0);
+            Add(filters.Tables["Context"], "DimValue", "RegionAxis", "Context_text", "N<S>", "Filter_Id", 0);
             Assert.True(filter.setFilter("Bank", "", filters));
+            Assert.Equal("N<S>", filters.Tables["Context"].Rows[1]["Context_text"]);   // the caller's set is left as it was
 
             DataSet back = new Filter("F1").getFilter("Bank", "");
             Assert.Equal("100", back.Tables["Filter"].Rows[0]["MaxValue"]);
