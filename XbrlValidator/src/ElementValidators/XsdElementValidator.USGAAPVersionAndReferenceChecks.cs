@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace com.brarozo.xbrl.validator.ElementValidators
@@ -62,7 +63,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                 }
                                 else
                                 {
-                                    new java.text.SimpleDateFormat("yyyyMMdd").parse(targtvalue);
+                                    DateTime.ParseExact(targtvalue, "yyyyMMdd", CultureInfo.InvariantCulture);
                                     // The month sits at index 4 in yyyyMMdd. A value shorter than
                                     // six characters throws here and fails through the catch.
                                     string month = targtvalue.Substring(4, 2);
