@@ -126,7 +126,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                                 // Tries yyyy-MM-dd first. Any exception from this block, including
                                 // from Substring or chk_leapyear, falls through to the compact
                                 // format.
-                                new java.text.SimpleDateFormat("yyyy-MM-dd").parse(targtvalue);
+                                DateTime.ParseExact(targtvalue, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                                 // The month sits at index 5 in yyyy-MM-dd, e.g. "2023-02-28" gives
                                 // "02".
                                 string month = targtvalue.Substring(5, 2);
@@ -143,7 +143,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
                             {
                                 try
                                 {
-                                    new java.text.SimpleDateFormat("yyyyMMdd").parse(targtvalue);
+                                    DateTime.ParseExact(targtvalue, "yyyyMMdd", CultureInfo.InvariantCulture);
                                     // In the fallback yyyyMMdd form the month sits at index 4.
                                     string month = targtvalue.Substring(4, 2);
                                     if (month.Equals("02") && (chk_leapyear(targtvalue)).Equals(1))
