@@ -172,8 +172,8 @@ namespace net.sf.saxon.s9api
                 net.sf.saxon.@event.NamespaceReducer red = new net.sf.saxon.@event.NamespaceReducer(r);
                 net.sf.saxon.@event.TreeReceiver tree = new net.sf.saxon.@event.TreeReceiver(red);
                 // All items are appended between a single startDocument and endDocument, so the
-                // sequence is written as one document. close comes last so the destination is
-                // finished.
+                // sequence is written as one document. The destination is closed last, so a
+                // serializer's output is flushed and released.
                 tree.open();
                 tree.startDocument(0);
                 XdmSequenceIterator it = value.iterator();
@@ -184,6 +184,7 @@ namespace net.sf.saxon.s9api
                 }
                 tree.endDocument();
                 tree.close();
+                destination.close();
             }
             catch (XPathException e)
             {
