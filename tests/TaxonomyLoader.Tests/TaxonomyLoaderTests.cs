@@ -107,6 +107,17 @@ namespace TaxonomyLoader.Tests
             Assert.Equal("entry.xsd#tst_Cash", cash.ToHref);
             Assert.Equal(1.0, cash.Weight);
 
+            // Written out again: a link with no title points at a new roleType named by its role's
+            // last segment; a role the schema already declares points at that roleType's own id.
+            List<RoleType> roleTyps = TaxonomyManaging._DTS.XsdSchemas.Single(s => s.FileName == "entry.xsd").RoleTypes;
+            List<CalculationLink> links = new List<CalculationLink> {
+                new CalculationLink { Role = "http://example.com/role/Cash", CalcArcs = new List<CalculationArc>() },
+                new CalculationLink { Role = "http://example.com/role/Table", Title = "Balance", CalcArcs = new List<CalculationArc>() } };
+            string calLinkbase = CalculationClasses.WriteCalculationLinkbase(ref roleTyps, links, "ext.xsd");
+            Assert.Contains("roleURI=\"http://example.com/role/Cash\" xlink:type=\"simple\" xlink:href=\"ext.xsd#Cash\"", calLinkbase);
+            Assert.Equal("Cash", roleTyps.Single(r => r.RoleUri == "http://example.com/role/Cash").Id);
+            Assert.Contains("roleURI=\"http://example.com/role/Table\" xlink:type=\"simple\" xlink:href=\"ext.xsd#Table\"", calLinkbase);
+
             DefinitionArc all = txm.GetDefinitionArcs("http://example.com/role/Table").Single().Children[0];
             Assert.Equal("http://xbrl.org/int/dim/arcrole/all", all.ArcRole);
             Assert.Equal("scenario", all.ContextElement);

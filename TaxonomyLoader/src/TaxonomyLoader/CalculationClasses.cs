@@ -234,9 +234,11 @@ namespace TaxonomyLoader
 
                 RoleRef rf = new RoleRef();
                 rf.RoleUri = pret.Role;
-                // The roleRef href points into the extension schema by the link's Title, matching
-                // the Id given to any RoleType created below.
-                rf.Href = extSchFilNam + "#" + pret.Title;
+                // The roleRef href points into the extension schema by the link's Title, or by the
+                // role's last segment when it has none, matching the Id given to any RoleType
+                // created below; a role that already has a RoleType points at that one's Id.
+                string rtId = pret.Title ?? pret.Role.Substring(pret.Role.LastIndexOf('/') + 1);
+                rf.Href = extSchFilNam + "#" + rtId;
                 roleList.Add(rf);
                 bool addRoleType = true;
                 foreach (RoleType rt in roleTyps)
@@ -247,6 +249,7 @@ namespace TaxonomyLoader
                         // Adds the usage each time the role is met, so a role shared by two links
                         // gets "link:calculationLink" twice.
                         rt.UsedOn.Add("link:calculationLink");
+                        rf.Href = extSchFilNam + "#" + rt.Id;
                         addRoleType = false;
                         break;
                     }
@@ -254,7 +257,7 @@ namespace TaxonomyLoader
                 if (addRoleType)
                 {
                     RoleType rt = new RoleType();
-                    rt.Id = pret.Title;
+                    rt.Id = rtId;
                     rt.RoleUri = rf.RoleUri;
                     rt.Definition = pret.Title;
                     rt.UsedOn.Add("link:calculationLink");
