@@ -649,9 +649,9 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		}
 
 		/// <summary>
-		/// Records measure errors for monetary facts. The fact's unit must pass
-		/// UnitValidator.chkMeasure and must name a currency from SharedDAO's list. Errors go into
-		/// localErrorHash; nothing is returned.
+		/// Records measure errors for monetary and shares facts. The fact's unit must pass
+		/// UnitValidator.chkMeasure and must name a currency from SharedDAO's list, or for a shares
+		/// fact have one measure naming shares. Errors go into localErrorHash; nothing is returned.
 		/// </summary>
 		public virtual void chkMeasure(InsElement ins, InstanceDocument inobj, HashMap localErrorHash)
 		{
@@ -756,34 +756,35 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						}
 					}
 				}
-				string text8 = text;
-				if (text8.Contains("sharesItemType"))
+				logger.log(Level.INFO, "Exiting chkMeasure method,which takes InsElement and InstanceDocument as parameters, of InsElementValidator,return 2");
+			}
+			string text8 = text;
+			if (text8.Contains("sharesItemType"))
+			{
+				for (int k = 0; k < inobj.getArrUnit().size(); k++)
 				{
-					for (int k = 0; k < inobj.getArrUnit().size(); k++)
+					Unit unit = (Unit)inobj.getArrUnit().@get(k);
+					if (ins.getUnitRef().Equals(unit.getId()))
 					{
-						Unit unit = (Unit)inobj.getArrUnit().@get(k);
-						if (ins.getUnitRef().Equals(unit.getId()))
+						if (unitValidator.chkMeasure(unit) == 1)
 						{
-							if (unitValidator.chkMeasure(unit) == 1)
+							ErrorModel.addErrorCode("xbrl_measure2", localErrorHash, new StringBuilder().append("id = ").append(ins.getId()).append(" Reportvalue = ").append(ins.getReportValue()).toString());
+						}
+						else
+						{
+							if (unit.getDivide().Equals(""))
 							{
-								ErrorModel.addErrorCode("xbrl_measure2", localErrorHash, new StringBuilder().append("id = ").append(ins.getId()).append(" Reportvalue = ").append(ins.getReportValue()).toString());
-							}
-							else
-							{
-								if (unit.getDivide().Equals(""))
+								string measureTxt4 = unit.getMeasureTxt1();
+								if (measureTxt4.Contains("shares"))
 								{
-									string measureTxt4 = unit.getMeasureTxt1();
-									if (measureTxt4.Contains("shares"))
-									{
-										logger.log(Level.INFO, "Exiting chkMeasure method,which takes InsElement and InstanceDocument as parameters, of InsElementValidator,return 0");
-									}
+									logger.log(Level.INFO, "Exiting chkMeasure method,which takes InsElement and InstanceDocument as parameters, of InsElementValidator,return 0");
+									return;
 								}
-								ErrorModel.addErrorCode("xbrl_measure3", localErrorHash, new StringBuilder().append("id = ").append(ins.getId()).append(" Reportvalue = ").append(ins.getReportValue()).toString());
 							}
+							ErrorModel.addErrorCode("xbrl_measure3", localErrorHash, new StringBuilder().append("id = ").append(ins.getId()).append(" Reportvalue = ").append(ins.getReportValue()).toString());
 						}
 					}
 				}
-				logger.log(Level.INFO, "Exiting chkMeasure method,which takes InsElement and InstanceDocument as parameters, of InsElementValidator,return 2");
 			}
 		}
 
