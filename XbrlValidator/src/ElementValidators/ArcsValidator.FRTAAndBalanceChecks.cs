@@ -400,8 +400,8 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 						break;
 					}
 				}
-				// There is no catch here, so every child name must resolve in a loaded schema.
-				if (String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":dimensionItem") || String.instancehelper_endsWith(xsdElement.getType(), "nonnum:domainItemType") || String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":hypercubeItem"))
+				// A name that no loaded schema declares stays in the set, as in chkprimaryItemChildInPre.
+				if (xsdElement != null && (String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":dimensionItem") || String.instancehelper_endsWith(xsdElement.getType(), "nonnum:domainItemType") || String.instancehelper_endsWith(xsdElement.getSubstitutionGroup(), ":hypercubeItem")))
 				{
 					hashSet3.add(childName);
 				}
