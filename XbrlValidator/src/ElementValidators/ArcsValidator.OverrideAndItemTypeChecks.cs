@@ -87,9 +87,10 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 		}
 
 		/// <summary>
-		/// Matching is by substring, so a name that is contained in a longer one also matches. When
-		/// several entries match, the last one wins. Resources are searched only when no locator
-		/// matched, and the result is null when nothing matches.
+		/// A locator matches when the part of its href after '#' is the name, as findElementName
+		/// gives it; a resource matches when its id contains the name. When several entries match,
+		/// the last one wins. Resources are searched only when no locator matched, and the result is
+		/// null when nothing matches.
 		/// </summary>
 		public virtual string findLabel(List arrLoc, List arrResources, string to)
 		{
@@ -99,7 +100,7 @@ namespace com.brarozo.xbrl.validator.ElementValidators
 			{
 				string hrefValue = ((Locator)arrLoc.get(i)).getHref();
 
-				if (hrefValue.Contains(to))
+				if (hrefValue.Substring(hrefValue.IndexOf("#") + 1).Equals(to))
 				{
 					loc = ((Locator)arrLoc.get(i)).getLabel();
 				}
