@@ -51,6 +51,7 @@ namespace InstanceValidator.Tests
             Assert.Contains("xbrl_fact_4", errors);     // numeric fact without unitRef
             Assert.Contains("xbrl_context_2", errors);  // two contexts with one id
             Assert.Contains("xbrl_context_6", errors);  // period ends before it starts
+            Assert.Contains("xbrl_measure3", errors);   // shares fact measured in a currency
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace com.brarozo.xbrl.validator.process
       XsdElement xsdElement = new XsdElement();
       TreeMap errorFile = ErrorModel.addFile(StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), this.localErrorDetail);
       TreeMap mcaErrorFile = ErrorModel.addFile(StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), this.localErrorDetailMCA);
-      ErrorModel.addFile(StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), this.localErrorDetailUSGGAP);
+      TreeMap usgaapErrorFile = ErrorModel.addFile(StringEscapeUtils.escapeHtml(this.instanceDocument.getFileName()), this.localErrorDetailUSGGAP);
       try
       {
         for (int itemIndex = 0; itemIndex < ((List) elements).size(); ++itemIndex)
@@ -154,6 +154,7 @@ namespace com.brarozo.xbrl.validator.process
             if (sourceUnit != null && targetUnit != null && (!sourceUnit.getMeasureTxt1().containsAll(targetUnit.getMeasureTxt1()) || sourceUnit.getMeasureTxt1().size() != targetUnit.getMeasureTxt1().size() || !sourceUnit.getMeasureTxt2().containsAll(targetUnit.getMeasureTxt2()) || sourceUnit.getMeasureTxt2().size() != targetUnit.getMeasureTxt2().size()))
               ErrorModel.addErrorCode("xbrl_measure_essence_alias", errorFile, new StringBuilder().append(((InsElement) ((List) elements).get(itemIndex)).getLocalName()).append("!!").append(((InsElement) ((List) elements).get(itemIndex)).getLinenumber()).toString());
           }
+          insElmt.chkMeasure((InsElement) ((List) elements).get(itemIndex), this.instanceDocument, errorFile, usgaapErrorFile);
           // result is reused here for the unit reference outcome, replacing the context result.
           result = insElmt.chkUnitRef((InsElement) ((List) elements).get(itemIndex), this.instanceDocument);
           int decimalsResult = -1;
