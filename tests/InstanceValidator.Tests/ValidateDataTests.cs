@@ -155,5 +155,19 @@ namespace InstanceValidator.Tests
             Assert.Contains("c:Sales contextRef : NoProduct", invalid);
             Assert.DoesNotContain("c:Sales contextRef : Full", invalid);
         }
+
+        [Fact]
+        public void TupleIsCheckedAgainstItsOwnComplexTypeOnly()
+        {
+            // OfficerType allows attributes of the instance namespace, AuditorType of the xlink namespace; Director's own type allows none
+            string instance = Copy("pc-tupletypes.xml");
+
+            Program.ValidateData(instance);
+
+            var flagged = ErrorFile(instance).Descendants("Error").Where(e => (string)e.Attribute("code") == "xbrl_xsd_element_6").Descendants("ElementName").Select(e => (string)e).ToList();
+            Assert.Contains("t_Officer", flagged);
+            Assert.Contains("t_Auditor", flagged);
+            Assert.DoesNotContain("t_Director", flagged);
+        }
     }
 }

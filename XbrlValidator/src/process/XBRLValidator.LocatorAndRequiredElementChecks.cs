@@ -183,6 +183,14 @@ namespace com.brarozo.xbrl.validator.process
 
 		public virtual int chkComplexAttr(XsdElement xe)
 		{
+			// The element's own anonymous type is read onto it, and a named type is found by the
+			// local name of the element's type.
+			string attrNamespace = xe.getAttrNamespace();
+			if (attrNamespace != null && (attrNamespace.Equals("http://www.xbrl.org/2003/instance") || attrNamespace.Equals("http://www.w3.org/1999/xlink")))
+			{
+				return 1;
+			}
+			string typeName = xe.getType() == null ? null : xe.getType().Substring(xe.getType().IndexOf(':') + 1);
 			List schemaDocuments = localDAO.getArrSchemaDocument();
 			for (int docIndex = 0; docIndex < schemaDocuments.size(); docIndex++)
 			{
@@ -190,8 +198,12 @@ namespace com.brarozo.xbrl.validator.process
 				for (int typeIndex = 0; typeIndex < schemaDocument.getArrComplexType().size(); typeIndex++)
 				{
 					ComplexType complexType = (ComplexType)schemaDocument.getArrComplexType().get(typeIndex);
+					if (typeName == null || !typeName.Equals(complexType.getComplexTypeName()))
+					{
+						continue;
+					}
 					string complexAttrRefName = complexType.getComplexAttrRefName();
-					if (complexAttrRefName != null && (complexAttrRefName.Equals("http://www.xbrl.org/2003/instance") || complexAttrRefName.Equals("http://www.w3.org/1999/xlink")))
+					if (complexType.complexAttrRefFlag() || (complexAttrRefName != null && (complexAttrRefName.Equals("http://www.xbrl.org/2003/instance") || complexAttrRefName.Equals("http://www.w3.org/1999/xlink"))))
 					{
 						return 1;
 					}
