@@ -105,7 +105,7 @@ namespace com.brarozo.xbrl.validator.connection
 			try
 			{
 				// For example, 2022-04-01 plus P18M gives 2023-10-01, and an end date strictly
-				// earlier than that is reported. Adding months clamps the day to the month's end,
+				// later than that is reported. Adding months clamps the day to the month's end,
 				// so 2021-08-31 gives 2023-02-28. The same contextRef filters and '/' handling as
 				// in the end-date check apply.
 				result = XQuery.getImport() + "declare variable $docs external; \n" +
@@ -125,7 +125,7 @@ namespace com.brarozo.xbrl.validator.connection
 				         "return if($x[xs:date(if(contains(text(),'/')) \n" +
 				         "then(replace(text(),'/','-')) \n" +
 				         "else(text())) \n" +
-				         "< xs:date(if(contains(xs:string($temp),'/')) \n" +
+				         "> xs:date(if(contains(xs:string($temp),'/')) \n" +
 				         "then(replace(xs:string($temp),'/','-')) \n" +
 				         "else($temp)) and @contextRef = $y/@contextRef])then(<r id='{$doc_ins/@id}'>{$x}</r>)else()";
 			}
