@@ -39,6 +39,25 @@ namespace WebiDEAL.Tests
             Assert.Contains("Cash", model.PropPubStrContent);
             Assert.Contains("Total assets", model.PropPubStrContent);
         }
+        [Fact]
+        public void ContentBuilderRequestsForTwoReturnsAtOnceEachShowTheirOwnTaxonomy()
+        {
+            SavePreLnkBases();
+            // return 1002: a copy of 1001 whose Assets is labelled "Total holdings"
+            Copy(Db + "1001", Db + "1002");
+            File.WriteAllText(Db + "1002/Taxonomy/entry-lab.xml", File.ReadAllText(Db + "1002/Taxonomy/entry-lab.xml").Replace("Total assets", "Total holdings"));
+            var returns = XDocument.Load(Db + "Returns.xml");
+            var second = new XElement(returns.Root.Element("Return"));
+            second.SetAttributeValue("Id", 1002);
+            returns.Root.Add(second);
+            returns.Save(Db + "Returns.xml");
+            var pages = Enumerable.Range(0, 8).AsParallel().AsOrdered().WithDegreeOfParallelism(8).Select(i => ((ClsContentBuilder)((ViewResult)Controller<ContentBuilderController>("admin").Index(new FormCollection(), new ClsContentBuilder { PropPubIntReturnId = 1001 + i % 2, PropPubStrPreLnkBaseRoleURI = Role, PropPubStrPostMode = "SELPRELNK" })).Model).PropPubStrContent).ToArray();
+            for (int i = 0; i < pages.Length; i++)
+            {
+                Assert.Contains(i % 2 == 0 ? "Total assets" : "Total holdings", pages[i]);
+                Assert.DoesNotContain(i % 2 == 0 ? "Total holdings" : "Total assets", pages[i]);
+            }
+        }
             [Fact]
         public void ContentBuilderSavesTheLayoutAndKeepsCustomElements()
         {

@@ -87,11 +87,11 @@ namespace WebiDEAL.Controllers
                     {
                         if (objContBuild.PropPubIsPriEleVert)
                         {
-                            GenerateVertPriTemplateViewSB(ref objContBuild);
+                            lock (ClsCommon.ObjPubTaxonomyLock) GenerateVertPriTemplateViewSB(ref objContBuild);
                         }
                         else
                         {
-                            GenerateHoriPriTemplateViewSB(ref objContBuild);
+                            lock (ClsCommon.ObjPubTaxonomyLock) GenerateHoriPriTemplateViewSB(ref objContBuild);
                         }
                     }
                 }
@@ -99,11 +99,11 @@ namespace WebiDEAL.Controllers
                 {
                     if (objContBuild.PropPubIsPriEleVert)
                     {
-                        GenerateVertPriTemplateViewSB(ref objContBuild);
+                        lock (ClsCommon.ObjPubTaxonomyLock) GenerateVertPriTemplateViewSB(ref objContBuild);
                     }
                     else
                     {
-                        GenerateHoriPriTemplateViewSB(ref objContBuild);
+                        lock (ClsCommon.ObjPubTaxonomyLock) GenerateHoriPriTemplateViewSB(ref objContBuild);
                     }
                 }
 

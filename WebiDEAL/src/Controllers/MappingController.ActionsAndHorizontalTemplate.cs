@@ -80,11 +80,11 @@ namespace WebiDEAL.Controllers
 
                 if (objContBuild.PropPubIsPriEleVert)
                 {
-                    GenerateVertPriTemplateViewSB(ref objContBuild);
+                    lock (ClsCommon.ObjPubTaxonomyLock) GenerateVertPriTemplateViewSB(ref objContBuild);
                 }
                 else
                 {
-                    GenerateHoriPriTemplateViewSB(ref objContBuild);
+                    lock (ClsCommon.ObjPubTaxonomyLock) GenerateHoriPriTemplateViewSB(ref objContBuild);
                 }
                 
                 objMapping.PropPubStrContent = objContBuild.PropPubStrContent;

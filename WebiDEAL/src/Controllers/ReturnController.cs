@@ -191,6 +191,7 @@ namespace WebiDEAL.Controllers
                 {
                     if (objReturn.PropPubIntId != 0)
                     {
+                        lock (ClsCommon.ObjPubTaxonomyLock)
                         if (objReturn.PropPubStrXSDPath != null)
                         {
                             string strPath = ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + objReturn.PropPubIntId + "//Taxonomy//" + objReturn.PropPubStrXSDPath;
@@ -369,6 +370,7 @@ namespace WebiDEAL.Controllers
                 {
                     if (objReturn.PropPubIntId != 0)
                     {
+                        lock (ClsCommon.ObjPubTaxonomyLock)
                         if (objReturn.PropPubStrXSDPath != null)
                         {
                             string strPath = ConfigurationSettings.AppSettings["RepositoryPath"] + ConfigurationSettings.AppSettings["XmlDataBasePath"] + objReturn.PropPubIntId + "//Taxonomy//" + objReturn.PropPubStrXSDPath;

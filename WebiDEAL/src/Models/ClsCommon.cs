@@ -12,6 +12,11 @@ namespace WebiDEAL.Models
     {
         const string StrStandardLabelRole = "http://www.xbrl.org/2003/role/label";
 
+        /// <summary>
+        /// Held by a request from its taxonomy load to its last lookup, so that another request's load cannot replace the taxonomy in between.
+        /// </summary>
+        public static readonly object ObjPubTaxonomyLock = new object();
+
         public static XsdElement GetXsdElebyHref(string ParamStrId)
         {
             return TaxonomyManaging._DTS.XsdSchemas.SelectMany(Sch => Sch.Elements).FirstOrDefault(Ele => Ele.Id == ParamStrId);
