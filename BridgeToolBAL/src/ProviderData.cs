@@ -152,7 +152,7 @@ namespace BridgeTool.BAL
                 String[] fields;
                 bool isLine1 = true;
                 bool validDimVal;
-                using (fs = new FileStream(fileName, FileMode.Open))
+                using (fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 using (sr = new StreamReader(fs))
                 {
                     colCount = 0;
@@ -179,7 +179,7 @@ namespace BridgeTool.BAL
                     dataValue = new String[rowCount, colCount];
                     hdrType = new String[colCount];
                 }
-                using (fs = new FileStream(fileName, FileMode.Open))
+                using (fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 using (sr = new StreamReader(fs))
                 {
                     colCount = 0;

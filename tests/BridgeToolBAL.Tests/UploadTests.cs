@@ -26,6 +26,8 @@ namespace BridgeToolBAL.Tests
 
             UploadFilesBO upload = File("cash_col|region_col\n100|N\n");
             Assert.True(bal.ValidateUploadingFile(upload, "F1"), bal.errorStr);
+            using (new FileStream(upload.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))   // held open by a reader
+                Assert.True(bal.ValidateUploadingFile(upload, "F1"), bal.errorStr);
             Assert.True(bal.SaveUploadedFile(upload, "F1"), bal.errorStr);
             Assert.Equal("Bank_20240331_20240331.txt", upload.FileName);
 
