@@ -1278,7 +1278,7 @@ namespace BridgeTool.BAL
 
         /// <summary>
         /// Keeps the fields that parse as decimals and turns every other non-empty field into an
-        /// empty field. Empty fields are dropped. "10,abc,,20" gives "10,,20". If there is no comma
+        /// empty field. Empty fields are kept. "10,abc,,20" gives "10,,,20". If there is no comma
         /// to remove, the catch returns an empty string.
         /// </summary>
         private string insertFigureValues(string appendFigureValues)
@@ -1305,6 +1305,8 @@ namespace BridgeTool.BAL
                                 appendFigureValues = appendFigureValues + ",";
                             }
                         }
+                        else
+                            appendFigureValues = appendFigureValues + ",";
                     }
                 }
                 //Code to remove the last comma ","

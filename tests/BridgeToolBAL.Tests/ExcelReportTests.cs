@@ -107,5 +107,22 @@ namespace BridgeToolBAL.Tests
             string text = mapping.ConvertExcelToTempText(file, "F1", "Ledger", "Sheet", new List<string>());
             Assert.Equal(new[] { "region_col|cash_col|income_col", "|100|5", "S|250|7" }, File.ReadAllLines(text).Where(l => l != ""));
         }
+
+        [Fact]
+        public void OldLayoutSheetKeepsAFigureWithNoValueAsAnEmptyColumn()
+        {
+            string[][] rows = { new[] { "region_col", "cash_col", "income_col" }, new[] { "North", "n/a", "700" } };
+            string file = Ledger(new XSSFWorkbook(), "old.xlsx", rows);
+            File.WriteAllText(DataFile(@"App\UtilityData.xml"), "<Providers><Provider Name='Sheet'><Sheet Name='Ledger'><MainBlock Multiplier='1' StartRow='2' EndRow='2'>"
+                + "<PrimElement><Tag id='Cash' col='B'/><Tag id='Income' col='C'/></PrimElement><IgnoreList Rows='' Columns=''/><DimElement Tag='RegionAxis'/>"
+                + "<RowContext><Element Tag='North'/></RowContext></MainBlock></Sheet></Provider></Providers>");
+            Assert.True(new DataProperty().ReadProperty_Old("Sheet"));
+            Assert.True(new SummaryData(file).ProcessExcel_Old("2024-03-31", "Sheet", "F1"));
+
+            // The Excel loader reads the block's .dat back; cash_col's "n/a" gives no figure, so Cash stays empty.
+            string[,] data = new CSVWriter().GetDataValueFromCSV(CSVWriter.UtilityCSVPath + @"\Ledger_1.dat");
+            Assert.NotNull(data);
+            Assert.Equal(new[] { "RegionAxis", "Cash", "Income", "North", "", "700" }, data.Cast<string>());
+        }
     }
 }
