@@ -160,7 +160,7 @@ namespace InstanceValidator.Tests
         public void TupleIsCheckedAgainstItsOwnComplexTypeOnly()
         {
             // OfficerType allows attributes of the instance namespace, AuditorType of the xlink namespace; Director's own type allows none
-            string instance = Copy("pc-tupletypes.xml");
+            string instance = Copy("tupletypes.xml");
 
             Program.ValidateData(instance);
 

@@ -39,6 +39,7 @@ namespace WebiDEAL.Tests
             Assert.Contains("Cash", model.PropPubStrContent);
             Assert.Contains("Total assets", model.PropPubStrContent);
         }
+
         [Fact]
         public void ContentBuilderRequestsForTwoReturnsAtOnceEachShowTheirOwnTaxonomy()
         {
